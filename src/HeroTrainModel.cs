@@ -1,0 +1,10 @@
+/// <summary>
+/// Holds no state of its own.
+/// </summary>
+public class HeroTrainModel:Model
+{
+	public HeroTrainModel()
+	{
+
+	}
+}

@@ -1,0 +1,47 @@
+using System.Xml;
+using System.Collections.Generic;
+
+/// <summary>
+/// Row keyed by id, with diamond stored as a float.
+/// </summary>
+public class T_base_diamond_add_train_Template
+{
+
+	public int id;
+	public string name;
+
+    public float diamond;
+	
+
+}
+public class T_base_diamond_add_train :XMLReader
+{
+    public Dictionary<int, T_base_diamond_add_train_Template> DataSet = new Dictionary<int, T_base_diamond_add_train_Template>();
+
+    private static T_base_diamond_add_train_Template Template;
+
+    public override void ParseNode(XmlNode node)
+    {
+        Template = new T_base_diamond_add_train_Template();
+        Template.id = int.Parse(node["id"].InnerText);
+		Template.name = node["name"].InnerText;
+        // float.Parse depends on the current culture's decimal separator.
+        Template.diamond = float.Parse(node["diamond"].InnerText);
+
+        // The first row with an id wins.
+        if (!DataSet.ContainsKey(Template.id))
+            DataSet.Add(Template.id, Template);
+    }
+
+    public bool HasTemplate(int key)
+    {
+        return DataSet.ContainsKey(key);
+    }
+
+    public T_base_diamond_add_train_Template GetTemplate(int key)
+    {
+        // Throws for an unknown id.
+        return DataSet[key];
+    }
+
+}
