@@ -5,13 +5,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Script.Can;
-using Game;
-using Game.CamHandling;
-using CSProtocol;
-using QL;
 using UnityEngine.AI;
-using Battle;
 
 /// <summary>
 /// Drives one computer-controlled unit: picks its walk target, its attack or heal target, and fires

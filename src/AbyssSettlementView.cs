@@ -1,5 +1,4 @@
 using UnityEngine;
-using Qualerex.Utility;
 /// <summary>
 /// Result screen for an exploration fight. Every exit button leaves through a Loading scene switch
 /// and then returns this object to the pool, so it must not keep state between uses.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Qualerex.Utility;
 
 /// <summary>
 /// Prompt to buy action points. It shows the current action count and a live countdown to the next

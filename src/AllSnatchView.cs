@@ -1,10 +1,7 @@
-using MissileEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Module_Casino;
-using ExitGames.Client.Photon;
 using System.Linq;
 
 /// <summary>

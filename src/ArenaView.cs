@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Battle;
 
 /// <summary>
 /// Arena screen: opponents are shown as models under PosArr slots, and the countdowns for challenge

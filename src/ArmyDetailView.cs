@@ -5,6 +5,7 @@ using System.Collections.Generic;
 //军队详细
 public class ArmyDetailView : View
 {
+    public enum Attribute { Attack = 1, Defense, AttackSpeed, Accuracy, Dodge, HP }   // army train ids
     #region property
     [HideInInspector]
     public static ArmyDetailView instance;

@@ -1,5 +1,4 @@
 using System.Collections;
-using MyTools;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -951,7 +950,7 @@ public class AttackTarget:MonoBehaviour
 
                 // Ticks once per second during normal battle state and pauses otherwise, so the
                 // area effect stops damaging while the battle is paused or ending.
-                if (BattleManager.instrance.state == RSubState.normal)
+                if (BattleManager.instrance.state == BattleState.During)
                 {
                     if (m_playTime >= 1.0f)
                     {
@@ -971,7 +970,7 @@ public class AttackTarget:MonoBehaviour
             case AttackStyle.Wall:
                 // A wall's life is timed only while the battle runs normally. Time spent outside
                 // the normal state does not count toward buffTime.
-                if (BattleManager.instrance.state == RSubState.normal)
+                if (BattleManager.instrance.state == BattleState.During)
                 {
                     if (m_playTime >= buffTime)
                     {
@@ -1007,7 +1006,7 @@ public class AttackTarget:MonoBehaviour
 
             case AttackStyle.Otc_Wall:
 
-                if (BattleManager.instrance.state == RSubState.normal)
+                if (BattleManager.instrance.state == BattleState.During)
                 {
                     // Otc_Wall is a delayed spawner: once buffTime has passed it creates a real
                     // wall object for each own buff, then recycles itself.
@@ -1215,7 +1214,7 @@ public class AttackTarget:MonoBehaviour
             }
             // The repeat stops on its own once the battle leaves the normal state, so a heal or
             // bleed does not continue through a pause or result screen.
-            if (RSubState.normal != BattleManager.instrance.state && IsInvoking("BuffInvoke"))
+            if (BattleState.During != BattleManager.instrance.state && IsInvoking("BuffInvoke"))
             {
                 CancelInvoke("BuffInvoke");
             }
@@ -1507,7 +1506,7 @@ public class AttackTarget:MonoBehaviour
     /// <param name="mTarget">M target.目标</param>
     void CreateHurtEffect(string effectName, GameObject mTarget)
     {
-        if (BattleManager.instrance.state != RSubState.normal)
+        if (BattleManager.instrance.state != BattleState.During)
         {
             return;
         }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using SimpleJson;
 
 /// <summary>
 /// Detail panel for an ordinary bag item or gem: sell or combine, use, and for amount-based uses a

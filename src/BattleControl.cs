@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using MyBattleSpace;
-using Games.LogicObj;
 
 /// <summary>
 /// Battle scene controller: ends battles, opens the matching result panel for each mode, and

@@ -77,7 +77,7 @@ public class Attribute
 
     public int site = 0;
 
-    public FightSoulMark soulMark=null;
+    public FightSoulMark soulMark;
     /// <summary>
     /// 濒死复活
     /// </summary>

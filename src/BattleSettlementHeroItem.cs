@@ -1,5 +1,4 @@
 using UnityEngine;
-using Games.LogicObj;
 using selvavel.proto.message;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Games.LogicObj;
 
 /// <summary>
 /// A reward slot on the result panel: picks icon atlas, quality frame and an optional hero or level

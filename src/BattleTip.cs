@@ -1,6 +1,4 @@
 using UnityEngine;
-using Games.LogicObj;
-using MyBattleSpace;
 
 /// <summary>
 /// Battle guide tip: places a text bubble and uses a mask or the camera control to wait for the

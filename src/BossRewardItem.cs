@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI;
 
 /// <summary>
 /// Reward slot that shows item, equipment or currency icons and can play a reveal effect.

@@ -1,8 +1,5 @@
 using UnityEngine;
-using Module_Casino;
 using System.Collections.Generic;
-using Framework;
-using Battle;
 
 /// <summary>
 /// Ticket purchase popup: a slider and +/- buttons choose a count, the cost is count times the

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CampService;
-using CoClass;
 using Type = System.Type;
 using Object = UnityEngine.Object;
 /// <summary>

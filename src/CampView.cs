@@ -2,9 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using selvavel.protoDTO;
 using selvavel.proto.message;
-using LyLanguage;
 
 /// <summary>
 /// Screen for the faction team event. It derives the current phase from the server clock and runs

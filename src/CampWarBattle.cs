@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using selvavel.proto.message;
-using LyLanguage;
 
 /// <summary>
 /// Team battle report panel. m_showType 1 is qualifying and 2 is finals, taken from the button

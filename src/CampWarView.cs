@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using selvavel.proto.message;
-using selvavel.proto.enums;
-using Google.ProtocolBuffers.Collections;
 
 
 /// <summary>

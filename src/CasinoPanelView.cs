@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Game.UI;
 using ProtoBuf;
 using selvavel.proto.message;
 using System;

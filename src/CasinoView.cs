@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module_Casino;
 using System.Collections.Generic;
 using System;
 

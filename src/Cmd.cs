@@ -10,6 +10,7 @@ public class Cmd {
 	public const int CMD_PUSH_GM_ORDER = 9999;
     public const int CMD_PUSH_GET_BASE_CONFIG = 5027; //取得base配置
     public const int CMD_BACK_GET_BASE_CONFIG = 40; //取得base配置
+    public const int CMD_BACK_CONFIG_INFO_SEND = CMD_BACK_GET_BASE_CONFIG;
 	/// <summary>
 	/// Gateway-stage requests use the 15000 and 16000 ranges (login 15001, heartbeat 16001), while
 	/// their replies are small numbers (login 1, heartbeat 101).
@@ -41,9 +42,11 @@ public class Cmd {
 	public const int C_LOGIN_MAIL_INFO = 37;
 	public const int C_LOGIN_FRIEND_INFO = 38;
 	public const int C_SYNC_RED_POINT = 136;
+	public const int CMD_BACK_SYN_RED_POINT = C_SYNC_RED_POINT;
 	
 	public const int G_BIND_PHONE = 5026;
 	public const int C_BIND_PHONE = 137;
+	public const int CMD_BACK_BIND_PHONE = C_BIND_PHONE;
 	
 	/// <summary>
 	/// Battle entry shows the common pairing: request 6000 is answered by 1000 and 6001 by 1001, a
@@ -258,8 +261,10 @@ public class Cmd {
 	public const int CMD_PUSH_PLAYER_SIGN = 5012;
 
 	public const int CMD_BACK_PLAYER_SIGN_INFO = 15;
+	public const int CMD_BACK_GAME_SIGN_INFO = CMD_BACK_PLAYER_SIGN_INFO;
 	
 	public const int CMD_BACK_PLAYER_SIGN = 16;
+	public const int CMD_BACK_GAME_SIGN_RESULT = CMD_BACK_PLAYER_SIGN;
 	//end 
 	
 	public const int CMD_BACK_LADDER_SETTLE = 1505;
@@ -373,6 +378,7 @@ public class Cmd {
 	public const int CMD_PUSH_GATEWAY_HEART_BEAT = 16001;
 	
 	public const int CMD_BACK_GATEWAY_HEART_BEAT = 101;
+	public const int CMD_BACK_HEART_BEAT = CMD_BACK_GATEWAY_HEART_BEAT;
 	
 	//挑战副本
 	
@@ -713,6 +719,7 @@ public class Cmd {
     
     // 首冲资格
     public const int C_FALSE_FIRST_CHARGE = 140;
+    public const int CMD_BACK_FALSE_FIRST_CHARGE = C_FALSE_FIRST_CHARGE;
     public const int G_FALSE_FIRST_CHARGE = 5132;
     
     //记录商城收据
@@ -740,8 +747,10 @@ public class Cmd {
 	//同步系统时间
 	public const int CMD_PUSH_ATEWAY_SYS_CUR_TIME = 15005;
 	public const int CMD_BACK_SYS_CUR_TIME = 105;
+	public const int CMD_BACK_SYS_CURR_TIME = CMD_BACK_SYS_CUR_TIME;
 	
 	public const int CMD_BACK_PLAYER_RES_TIME = 31;
+	public const int CMD_BACK_SYN_COUNT_TIME = CMD_BACK_PLAYER_RES_TIME;
 	public const int CMD_PUSH_PLAYER_REQ_TIME = 5022;
 	
 	//金银矿
@@ -845,6 +854,7 @@ public class Cmd {
 	public const int CMD_PUSH_PLAYER_REDEEM_CODE = 5023;
 	
 	public const int CMD_BACK_PLAYER_REDEEM_CODE = 32;
+	public const int CMD_BACK_REDEEM_CODE = CMD_BACK_PLAYER_REDEEM_CODE;
 	
 	
 	//突破预览

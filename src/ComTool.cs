@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using GameEnums;
-using ConfigXml;
 using System.Collections;
 
 //各种parse的方法
@@ -11,7 +9,7 @@ public static class ComTool
 	public static Texture2D blurTex;
 
 	// 设置文本
-	public static void SetLabel(UILabel uiLabel , int textId )
+	public static void SetLabel(this UILabel uiLabel , int textId )
 	{
 		if ( uiLabel != null )
 		{
@@ -20,7 +18,7 @@ public static class ComTool
 	}
 
 	// 设置需要格式化的文本
-	public static void SetReplaceLabel(UILabel uiLabel , int id , params object[] replaceContent )
+	public static void SetReplaceLabel(this UILabel uiLabel , int id , params object[] replaceContent )
 	{
 		if ( uiLabel != null )
 		{

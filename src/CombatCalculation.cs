@@ -260,7 +260,7 @@ public class CombatCalculation
 			skillHitRate=1;	
 		}else{
 		// Dividing the skill id by 100 drops its last two digits to find the common template.
-		T_base_skilldetailed_Template tplt = XMLManager.GetSkillCommonDSTplt(mSkill/100);//技能id的前四位
+		T_base_skillcommon_Template tplt = XMLManager.GetSkillCommonDSTplt(mSkill/100);//技能id的前四位
         skillHitRate = tplt.skill_param;
 		}
         lifeBack = (att.hitHestore * skillHitRate);	

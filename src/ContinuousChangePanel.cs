@@ -1,5 +1,4 @@
 using System;
-using Message;
 
 /// <summary>
 /// Panel that buys m_changeTimers gold exchanges in one request; the diamond total shown is the sum

@@ -3194,7 +3194,7 @@ public abstract class Controller : MonoBehaviour
             {
                 if (isSync && (state == RState.idle || state == RState.run))
                 {
-                    if (BattleManager.instrance.state == RState.idle && status.statusCal.life > 0 && status.statusCal.CanAttack())
+                    if (BattleManager.instrance.state == BattleState.During && status.statusCal.life > 0 && status.statusCal.CanAttack())
                     {
                         LadderReset(false);
                     }

@@ -310,6 +310,7 @@ public class EquipInfo : System.IComparable
     public int equipType;
     public List<EquipStoneInfo> equipStones = new List<EquipStoneInfo>();
     public int quality;
+    public enum EquipType { UseEquip = 1 }
     /// <summary>
     /// Sorts best equipment first: descending quality, then descending strengthen level, then
     /// descending id. For example, quality 4 sorts before quality 3, and at equal quality

@@ -1575,7 +1575,9 @@ public enum RState
     attack3,
     death,
     none,
-    idle1
+    idle1,
+    attack4,
+    skill1
 }
 
 public enum RandomSkill
@@ -1656,7 +1658,8 @@ public enum SquadSkillType
 {
     HeroOne,
     HeroTwo,
-    HeroThree
+    HeroThree,
+    Hero
 }
 
 // 布阵状态
@@ -1667,7 +1670,9 @@ public enum SquadState
     RelicDefence,
     ArenaDefence,
     LadderDefence,
-    AbyssExplore
+    AbyssExplore,
+    Embattle,
+    QianDiao
 }
 
 public enum SquadTag
@@ -1687,7 +1692,8 @@ public enum StrongerType
     Hero = 1,
     Army,
     Equip,
-    Play
+    Play,
+    All = 0
 }
 
 // 同步类型
@@ -1700,7 +1706,8 @@ public enum SyncType
 public enum TaskShowType
 {
     DayTask,
-    OtherTask
+    OtherTask,
+    Daily = 3
 }
 
 // 任务跳转类型
@@ -1741,7 +1748,10 @@ public enum TaskType
     HeroAchievement,
     SoulMuse,
     ArmyTrain,
-    DeepHeart
+    DeepHeart,
+    RepeatTask = 2,
+    dayActive = 3,
+    dayTask = 3
 }
 
 // 培养属性

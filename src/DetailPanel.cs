@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Message;
 
 /// <summary>
 /// Player profile panel with energy timers, sound and music switches, gift codes, account binding

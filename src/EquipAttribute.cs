@@ -8,6 +8,7 @@ using UnityEngine;
 /// </summary>
 public class EquipAttribute : View
 {
+    public enum AttributeShowType { EquipState = 0 }
     EquipInfo m_info;
 
     UISprite m_icon;

@@ -1,13 +1,13 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using XMLTable;
 
 /// <summary>
 /// Bag screen: shows owned gear for one category tab at a time, reusing pooled item slots, and
 /// reports whether any divine gear can be upgraded.
 /// </summary>
 public class EquipBagView : View {
+	public enum EquipBagShowType { HeroEquip = 0 }
 	//base data
 	EquipModel		m_model;
 	//ui

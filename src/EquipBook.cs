@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using XMLTable;
 
 /// <summary>
 /// Catalogue screen: tabs 1 to 5 group gear by quality, 6 lists sets and 7 lists divine gear;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using XMLTable;
 
 /// <summary>
 /// Catalogue cell: holding 0.3 s without dragging shows a tip; a short tap opens the detail view

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using XMLTable;
 
 /// <summary>
 /// A set row: title, three description lines and the six pieces of the set.

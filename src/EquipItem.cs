@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using KXSGCodec;
 using System.Collections.Generic;
 
 /// <summary>
@@ -155,7 +154,7 @@ public class EquipItem : MonoBehaviour
     public void DoClickItem(GameObject obj)
     {
         SELECT = true;
-        if (GameManager.instrance.equipState == EquipState.EQUIP_HORECAD)
+        if (GameManager.instrance.equipState == EquipItemState.EquipBagView)
         {
             int temp = 1;
             if (m_equipInfo.strengthenLv < 0)

@@ -4,9 +4,8 @@ using UnityEngine;
 
 using System;
 using selvavel.proto.message;
-using LYProtoBuf;
-using Game;
 
+#if DUPLICATE_COPY // a second copy of this enum; the build keeps the one in UIDefine.cs
 /// <summary>
 /// 游戏状态
 /// </summary>
@@ -33,6 +32,7 @@ public enum GameState
     FuBen_HaiDao,
     Ladder,
 }
+#endif
 
 public class GameManager : MonoBehaviour
 {
@@ -1615,7 +1615,7 @@ public class GameManager : MonoBehaviour
     /// 服务器数据出错处理
     /// </summary>
     /// <param name="isWait"></param>
-    public void WaitServier(bool isWait)
+    public void WaitServier(bool isWait = true)
     {
         if (isWaitReceive)
         {
@@ -4037,7 +4037,7 @@ public class GameManager : MonoBehaviour
     }
 
     //灵魂石激活判定
-    public bool SoulMarkActiveRedPointTip(bool isHero)
+    public bool SoulMarkActiveRedPointTip(bool isHero = true)
     {
         int needLevel = 0;
         T_base_config_Template t_SoulMark = XMLManager.GetBaseConfigDSTplt("SoulMarkOpenLv");

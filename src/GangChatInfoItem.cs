@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using UI;
 using System;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using Message;
-using GameData;
 using UnityEngine;
 
 public class GetSoulPowerItem : UnityEngine.MonoBehaviour {

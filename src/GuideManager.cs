@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using XMLTable;
 
 /// <summary>
 /// Name:<c>GuideManager</c>
@@ -834,7 +833,7 @@ public class GuideManager : MonoBehaviour {
                             MapSectionNode node = m_touchObj.GetComponentInChildren<MapSectionNode>();
                             if (null != node)
                             {
-                                node.SetGuideEvent(CloseTipObj);
+                                node.SetGuideEvent(() => CloseTipObj());
                             }
                             m_parent = this.transform;
                         }
@@ -965,7 +964,7 @@ public class GuideManager : MonoBehaviour {
         }
     }
 
-    public void GuideCamSwitch(bool open, CamEffectType mType = CamEffectType.UiCamEffect)
+    public void GuideCamSwitch(bool open = true, CamEffectType mType = CamEffectType.UiCamEffect)
     {
         if (open == false)
             return;
@@ -1574,10 +1573,10 @@ public class GuideManager : MonoBehaviour {
         Right.SetActive(false);
     }
 
-    public void DoNextSetp(GameObject go)
+    public void DoNextSetp(GameObject go = null)
     {
         // Taps are ignored before server selection is done.
-        if (GameManager.instrance.state <= GameState.SelectServet)
+        if (GameManager.instrance.state <= GameState.Login)
             return;
         if (m_OpebSpecialGuide)
         {            
@@ -1910,7 +1909,7 @@ public class GuideManager : MonoBehaviour {
     /// 关闭特殊引导的过度页
     /// </summary>
     /// <param name="obj"></param>
-    public void CloseSpecialTipObj(GameObject obj)
+    public void CloseSpecialTipObj(GameObject obj = null)
     {
         if (isStepFinish == false && m_OpebSpecialGuide == true)
         {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using BattleEnum;
 using System;
 
 /// <summary>
@@ -71,7 +70,7 @@ public class HeadIcon : MonoBehaviour {
 	/// Hides the overlay once morale covers the cost; otherwise fill is the share still missing,
 	/// e.g. cost 10, morale 6, partial 0.5 gives (10 - 6.5) / 10 = 0.35.
 	/// </summary>
-	public void SetIconColor(int allPower, float fill_amount) { //CD
+	public void SetIconColor(int allPower, float fill_amount = 0) { //CD
 		if (allPower >= m_NeenPower) {
 			this.m_cd.enabled = false;
 			

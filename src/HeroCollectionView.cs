@@ -506,7 +506,7 @@ public class HeroCollectionView : View
             return;
         }
 
-        T_base_hero_collection_Template item = args[0] as T_base_hero_collection_Template;
+        T_base_hero_collection_Template item = (T_base_hero_collection_Template)args[0];
         m_selectItemId = item.id;
         m_itemIcon.spriteName = args[1] as string;
         UILabel label = args[2] as UILabel;

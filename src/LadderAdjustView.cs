@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Game;
 using selvavel.proto.message;
-using selvavel.utility;
 
 /// <summary>
 /// Popup showing a lineup of three heroes, three armies and three skills, either the player's own

@@ -1,5 +1,4 @@
 using UnityEngine;
-using selvavel.utility;
 using selvavel.proto.message;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using selvavel.utility;
 using selvavel.proto.message;
 
 /// <summary>

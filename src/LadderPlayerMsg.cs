@@ -1,6 +1,5 @@
 using UnityEngine;
 using selvavel;
-using selvavel.utility;
 using selvavel.proto.message;
 
 /// <summary>

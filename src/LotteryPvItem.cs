@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using LotteryService;
 using System.Collections.Generic;
 /// <summary>
 /// Prize item cell that shows an icon, a quality frame and an optional level badge. Holding the

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using Com.Proto;
-using Proto;
-using Com.Proto.Model.Actor;
 
 /// <summary>
 /// Listens for the Action_AllSnath notification; the handler is registered in OnDisable and removed

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using Com.Proto;
-using Proto;
-using Com.Proto.Model.Actor;
 
 /// <summary>
 /// One treasure-draw row: shows the prize, the player's entries, the fill ratio against needCount,

@@ -229,7 +229,7 @@ public class NewSDKManager : quicksdk.QuickSDKListener
         Debug.LogWarning("传到SDK" + msg + ":::" + date);
         try
         {
-            if (GameManager.instrance.channelNumber == ChannelType.quick && GameManager.instrance.ZyyTd == CUEmulator.Normal)
+            if (GameManager.instrance.channelNumber == ChannelType.quick && GameManager.instrance.ZyyTd == ZyyType.None)
             {
                 print("newsdkManager line 285");
                 if (msg.Equals("loginUnity"))

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Proto;
-using Com.Proto;
-using Com.Proto.Model.Actor;
 
 /// <summary>
 /// Loot box tile: shows the box name, its price and the icon of its highest-ranked prize, and
@@ -38,7 +35,7 @@ public class OpenBoxBox : MonoBehaviour
     /// <param name="info">宝箱数目(可开启就info有数据，不可开启就为空)</param>
     /// <param name="view">所属的scrollView(二级界面的scrollview)</param>
     /// <param name="isRoll">宝箱的类型(true可开启 false为不可开启，显示开箱子的引导图片)</param>
-    public void Init(OpenBoxInfo info,OpenBoxView view,bool isRoll)
+    public void Init(OpenBoxInfo info,OpenBoxView view,bool isRoll = false)
     {
 
         m_isRoll = isRoll;

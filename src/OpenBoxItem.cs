@@ -1,9 +1,5 @@
-using DataAccess.Con;
-using DataAccess.XML;
 using UnityEngine;
 
-using Proto;
-using Com.Proto;
 
 
 /// <summary>

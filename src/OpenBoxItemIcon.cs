@@ -1,11 +1,6 @@
 using System;
-using DataAccess.Con;
-using DataAccess.XML;
 using UnityEngine;
 
-using Proto;
-using Com.Proto;
-using Com.Proto.Model.Actor;
 
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using Com.Proto;
-using Proto;
 
 /// <summary>
 /// One line of the box-opening announcement, telling which player won which prize.

@@ -313,7 +313,7 @@ public class PlayerMsgPanel : MonoBehaviour
                 if (m_info.godEquips[i].position == pos)
                 {
                     int godId = m_info.godEquips[i].id;
-                    T_base_God_Equip_Template godTplt = XMLManager.GetGodequip(godId);
+                    T_base_godequip_Template godTplt = XMLManager.GetGodequip(godId);
                     T_base_equip_Template baseTplt = XMLManager.GetBaseEquipDSTplt(godTplt.equip_type);
                     m_godEquipIcon.spriteName = baseTplt.pic;
                     m_godEquipQuality.enabled = true;

@@ -41,7 +41,7 @@ public class PoolManager : MonoBehaviour
     /// 然后点击attach后拖拽到场景中的其它物体上，方便操作。
     /// </summary>
     /// <returns>The game object.</returns>
-    public GameObject GetResource(string res, Transform parent, int layer)
+    public GameObject GetResource(string res, Transform parent = null, int layer = -1)
     {
         // A pooled object is reused first; loading only happens when the pool has nothing under
         // this key.

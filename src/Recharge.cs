@@ -1,4 +1,3 @@
-using BattleData;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using LitJson;
 using System;
-using Battle;
 
 
 /// <summary>
@@ -245,7 +244,7 @@ public class RechargeItem : MonoBehaviour {
                    serverId,
                    userId,
                    roleCreatetime,
-                   /*cpOrderId*/chargeInfo.productId.ToString(), product_name, cpExtend/*平台*/, productId, product_desc,NewSDKManager.Instance.jaltelinChannelId);
+                   /*cpOrderId*/chargeInfo.productId.ToString(), product_name, cpExtend/*平台*/, productId, product_desc,NewSDKManager.Instance.yinhuChannelId);
             }
             else if (GameManager.instrance.channelNumber == ChannelType.new185)
             {

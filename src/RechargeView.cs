@@ -94,7 +94,7 @@ public class RechargeView : View
    
     }
 
-    public void SetEnterTaget(int targetIndex)
+    public void SetEnterTaget(int targetIndex = 0)
     {
 
         GameManager.instrance.ControlCameraEffect(CamEffectType.MainCameEffect, true);

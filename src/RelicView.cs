@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using selvavel.proto.message;
-using MessageID;
-using Google.ProtocolBuffers;
 /// <summary>
 /// Map screen for relic capture. InitPage rebuilds one marker per node, RefreshPage handles node
 /// detail, squad and sync updates, and a once-a-second coroutine drives the reset, cooldown and

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using selvavel.proto.message;
 using System;
-using Battle;
 
 /// <summary>
 /// One tile of the exploration map. State 0 is unrevealed, 1 is revealed with content, and 2 is a

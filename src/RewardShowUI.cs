@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DG.Tweening;
-using Spine.Unity;
 using selvavel.proto.message;
 
 

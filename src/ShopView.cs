@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using selvavel.proto;
 using selvavel.proto.message;
-using Battle;
 
 public class ShopView : View
 {
@@ -596,7 +595,7 @@ public class ShopView : View
         //刷新战场商店
         if (GameManager.instrance.m_ShopEnums == ShopList.ShopCamp)
         {
-            m_Price = GameManager.instance.GetItemNum(288);
+            m_Price = GameManager.instrance.GetItemNum(288);
             m_ShopMoneyText.text = m_Price.ToString();
             for (int i = 0; i < m_CampShopList.Count; i++)
             {
@@ -837,7 +836,7 @@ public class ShopView : View
                 break;
             case ShopList.ShopCamp:
                 BtnShow(m_CampShopBtn);
-                m_Price = GameManager.instance.GetItemNum(288);
+                m_Price = GameManager.instrance.GetItemNum(288);
                 m_ShopMoneyText.text = m_Price.ToString();
                 // Camp items are built only when the list is empty. The nested loops add one item
                 // per configured store entry and matching server item, so a duplicate itemId on

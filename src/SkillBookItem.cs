@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DataModel;
 
 /// <summary>
 /// 英雄技能书物体

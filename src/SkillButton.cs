@@ -260,7 +260,7 @@ public class SkillButton : MonoBehaviour
         Debug.Log(" m_isCoolDown =  " + m_isCoolDown);
         if (m_isCoolDown)
         {
-            if (BattleManager.instrance.state == BattleManager.BState.Play
+            if (BattleManager.instrance.state == BattleState.During
                 || (GameManager.instrance.instanceId == 105 && StoryManager.instanrce.m_openChapStoryGuide))
             {
                 if (isPress)
@@ -446,7 +446,7 @@ public class SkillButton : MonoBehaviour
 
         // Reaching here in play means the skill is not ready, so releasing shows the not-ready
         // hint.
-        if (BattleManager.instrance.state == BattleManager.BState.Play && !isPress)
+        if (BattleManager.instrance.state == BattleState.During && !isPress)
         {
             GameManager.instrance.HideTip(ref GameManager.m_flyTextObj);
             BattleControl.instrance.CreateFlyTextInBattle(XMLManager.GetContentDSTplt(6029));
@@ -742,7 +742,7 @@ public class SkillButton : MonoBehaviour
 
         if (m_isCoolDown)
         {
-            if (BattleManager.instrance.state == BattleManager.BState.Play
+            if (BattleManager.instrance.state == BattleState.During
                 || (GameManager.instrance.instanceId == 105 && StoryManager.instanrce.m_openChapStoryGuide))
             {
                 m_canPutOtc = false;
@@ -852,7 +852,7 @@ public class SkillButton : MonoBehaviour
             }
         }
 
-        if (BattleManager.instrance.state == BattleManager.BState.Play)
+        if (BattleManager.instrance.state == BattleState.During)
         {
             GameManager.instrance.HideTip(ref GameManager.m_flyTextObj);
             BattleControl.instrance.CreateFlyTextInBattle(XMLManager.GetContentDSTplt(6029));
@@ -1762,7 +1762,7 @@ public class SkillButton : MonoBehaviour
         }
         if (m_isCoolDown)
         {
-            if (BattleManager.instrance.state == BattleManager.BState.Play
+            if (BattleManager.instrance.state == BattleState.During
                 || (GameManager.instrance.instanceId == 105 && StoryManager.instanrce.m_openChapStoryGuide))
             {
                 m_canPutOtc = false;
@@ -1887,7 +1887,7 @@ public class SkillButton : MonoBehaviour
             }
         }
 
-        if (BattleManager.instrance.state == BattleManager.BState.Play)
+        if (BattleManager.instrance.state == BattleState.During)
         {
             GameManager.instrance.HideTip(ref GameManager.m_flyTextObj);
             BattleControl.instrance.CreateFlyTextInBattle(XMLManager.GetContentDSTplt(6029));

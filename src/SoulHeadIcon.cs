@@ -48,7 +48,7 @@ public class SoulHeadIcon : MonoBehaviour {
 		m_lineFlag.SetActive (nInfo.inLine == 1);
 	}
 
-	public void DoShow(GameObject go){
+	public void DoShow(GameObject go = null){
 		NotifyManager.RaiseEventHandle (Enum.GetName (typeof(FunctionAction), FunctionAction.Action_SoulMarkSelect),m_heroId,gameObject);
 		Debug.Log(" pos1 = " + transform.position.y);
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataModel;
 
 /// <summary>
 /// 布阵中的小兵

@@ -69,7 +69,7 @@ public class StrongerView : View {
     public override void InitPage()
     {
         ResetPoisition();
-        if (GameManager.strongPanelType != StrongerType.All) ShowTag(m_tagList[(int)GameManager.strongPanelType - 1]);
+        if (GameManager.strongPanelType != (int)StrongerType.All) ShowTag(m_tagList[(int)GameManager.strongPanelType - 1]);
         else ShowTag(m_tagList[0]);
     }
 

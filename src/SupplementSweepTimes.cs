@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using Games.GlobeDefine;
-using Games.Events;
 
 
 /// <summary>

@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using UnityEngine;
 using ProtoBuf.Meta;
 using selvavel.proto.message;
-using ly.zsqp.common.proto;
 
 public class SystemServer : TcpServer
 {

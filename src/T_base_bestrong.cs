@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// One row of the tips table, filled by T_base_bestrong.ParseNode.
 /// </summary>
@@ -19,6 +20,7 @@ public class T_base_bestrong_Template
 	
 
 }
+#endif
 public class T_base_bestrong : XMLReader
 {
     public Dictionary<int, T_base_bestrong_Template> DataSet = new Dictionary<int, T_base_bestrong_Template>();

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// One row of the bet table, keyed by id.
 /// </summary>
@@ -16,6 +17,7 @@ public class T_base_bet_Template
 	
 
 }
+#endif
 public class T_base_bet : XMLReader
 {
     public Dictionary<int, T_base_bet_Template> DataSet = new Dictionary<int, T_base_bet_Template>();

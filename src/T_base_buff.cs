@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// One buff row. duration and interval are floats, the rest of the numbers are ints.
 /// </summary>
@@ -26,6 +27,7 @@ public class T_base_buff_Template
 	
 
 }
+#endif
 public class T_base_buff : XMLReader
 {
 	private XmlDocument xmlDoc; 

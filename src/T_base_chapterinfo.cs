@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// One chapter row. resource is split into strings and the three id lists into ints.
 /// </summary>
@@ -17,6 +18,7 @@ public class T_base_chapterinfo_Template
 	
 
 }
+#endif
 public class T_base_chapterinfo_DataSet : XMLReader
 {
 

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// One guide step. Rows are grouped by part, then by step within a part.
 /// </summary>
@@ -20,6 +21,7 @@ public class T_base_condition_guide_Template
 	
 
 }
+#endif
 /// <summary>
 /// DataSet maps part to a step-keyed dictionary, so one lookup returns a whole part.
 /// </summary>

@@ -3,6 +3,7 @@ using System.Xml;
 using System.Collections.Generic;
 using UnityEngine;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// config_float_value always holds the parsed values. config_value holds the same values as ints.
 /// </summary>
@@ -15,6 +16,7 @@ public class T_base_config_Template
 	
 
 }
+#endif
 public class T_base_config_DataSet : XMLReader
 {
     public Dictionary<string, T_base_config_Template> DataSet = new Dictionary<string, T_base_config_Template>();

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// A name and int value pair, keyed by name.
 /// </summary>
@@ -13,6 +14,7 @@ public class T_base_copter_attr_Template
 	
 
 }
+#endif
 public class T_base_copter_attr : XMLReader
 {
     public Dictionary<string, T_base_copter_attr_Template> DataSet = new Dictionary<string, T_base_copter_attr_Template>();

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Reward row. The item and equip lists are flat int lists from the secondary split.
 /// </summary>
@@ -16,6 +17,7 @@ public class T_base_copter_award_Template
 	
 
 }
+#endif
 public class T_base_copter_award : XMLReader
 {
     public Dictionary<int, T_base_copter_award_Template> DataSet = new Dictionary<int, T_base_copter_award_Template>();

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Instance row. monster is a string array; award_id is stored here as an int and not resolved
 /// during parsing.
@@ -19,6 +20,7 @@ public class T_base_copter_instance_Template
 	
 
 }
+#endif
 public class T_base_copter_instance : XMLReader
 {
     public Dictionary<int, T_base_copter_instance_Template> DataSet = new Dictionary<int, T_base_copter_instance_Template>();

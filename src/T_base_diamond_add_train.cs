@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Row keyed by id, with diamond stored as a float.
 /// </summary>
@@ -14,6 +15,7 @@ public class T_base_diamond_add_train_Template
 	
 
 }
+#endif
 public class T_base_diamond_add_train :XMLReader
 {
     public Dictionary<int, T_base_diamond_add_train_Template> DataSet = new Dictionary<int, T_base_diamond_add_train_Template>();

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Price row keyed by buy_times. There is no separate id.
 /// </summary>
@@ -10,6 +11,7 @@ public class T_base_energy_Template
 
 	public int need_diamond;
 }
+#endif
 
 public class T_base_energy_DataSet : XMLReader
 {

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Equipment row. Most multi-value fields are string arrays, synthetic_id is an int list.
 /// </summary>
@@ -35,6 +36,7 @@ public class T_base_equip_Template
 	
 
 }
+#endif
 public class T_base_equip_DataSet : XMLReader
 {
     public Dictionary<int, T_base_equip_Template> DataSet = new Dictionary<int, T_base_equip_Template>();

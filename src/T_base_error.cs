@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Error text row keyed by id.
 /// </summary>
@@ -13,6 +14,7 @@ public class T_base_error_Template
 	
 
 }
+#endif
 public class T_base_error : XMLReader
 {
     public Dictionary<int, T_base_error_Template> DataSet = new Dictionary<int, T_base_error_Template>();

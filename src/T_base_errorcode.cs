@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Error code description row keyed by id.
 /// </summary>
@@ -11,6 +12,7 @@ public class T_base_errorcode_Template
 	public string desc;
 
 }
+#endif
 public class T_base_errorcode_DataSet : XMLReader
 {
     private Dictionary<int, T_base_errorcode_Template> DataSet = new Dictionary<int, T_base_errorcode_Template>();

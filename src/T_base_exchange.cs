@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Exchange price row keyed by exchange_times.
 /// </summary>
@@ -12,6 +13,7 @@ public class T_base_exchange_Template
 	
 	public int get_gold;
 }
+#endif
 
 public class T_base_exchange_DataSet : XMLReader
 {

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Per-level row keyed by lv. The XML element name heart_need_vlaue is spelled the same as the
 /// field.
@@ -26,6 +27,7 @@ public class T_base_exp_Template
 	
 
 }
+#endif
 public class T_base_exp_DataSet : XMLReader
 {
     public Dictionary<int, T_base_exp_Template> DataSet = new Dictionary<int, T_base_exp_Template>();

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Box row keyed by id.
 /// </summary>
@@ -18,6 +19,7 @@ public class T_base_explorebox_Template
 
     
 }
+#endif
 public class T_base_explorebox : XMLReader
 {
     public Dictionary<int, T_base_explorebox_Template> DataSet = new Dictionary<int, T_base_explorebox_Template>();

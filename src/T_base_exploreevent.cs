@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Event row with two int lists, award and back_award.
 /// </summary>
@@ -17,6 +18,7 @@ public class T_base_exploreevent_Template
 	
 
 }
+#endif
 public class T_base_exploreevent : XMLReader
 {
     public Dictionary<int, T_base_exploreevent_Template> DataSet = new Dictionary<int, T_base_exploreevent_Template>();

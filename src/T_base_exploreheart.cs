@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Row keyed by id. attr is a name string, and the values and powers are ints.
 /// </summary>
@@ -19,6 +20,7 @@ public class T_base_exploreheart_Template
 	
 
 }
+#endif
 public class T_base_exploreheart : XMLReader
 {
     public Dictionary<int, T_base_exploreheart_Template> DataSet = new Dictionary<int, T_base_exploreheart_Template>();

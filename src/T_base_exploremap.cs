@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Map row. boss, moster and box are string arrays; moster is the element name as it appears in the
 /// XML.
@@ -20,6 +21,7 @@ public class T_base_exploremap_Template
 	
 
 }
+#endif
 public class T_base_exploremap : XMLReader
 {
     public Dictionary<int, T_base_exploremap_Template> DataSet = new Dictionary<int, T_base_exploremap_Template>();

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Row keyed by id, with heroId and an equip_id int list.
 /// </summary>
@@ -18,6 +19,7 @@ public class T_base_fatalism_Template
 	
 
 }
+#endif
 public class T_base_fatalism_DataSet : XMLReader
 {
     private static T_base_fatalism_Template Template;

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Maps an attribute type string to its description text.
 /// </summary>
@@ -10,6 +11,7 @@ public class T_base_fightattrname_Template
 	public string type;
 	public string desc;
 }
+#endif
 
 public class T_base_fightattrname_DataSet : XMLReader
 {

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Maps level to instanceId, keyed by level.
 /// </summary>
@@ -13,6 +14,7 @@ public class T_base_gang_bass_instance_Template
 	
 
 }
+#endif
 public class T_base_gang_bass_instance : XMLReader
 {
     public Dictionary<int, T_base_gang_bass_instance_Template> DataSet = new Dictionary<int, T_base_gang_bass_instance_Template>();

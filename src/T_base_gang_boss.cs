@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Boss row. otcSkill and bossMenberAward are int lists; bossAward is a single int.
 /// </summary>
@@ -20,6 +21,7 @@ public class T_base_gang_boss_Template
     public int cash;
 
 }
+#endif
 public class T_base_gang_boss : XMLReader
 {
     public Dictionary<int, T_base_gang_boss_Template> DataSet = new Dictionary<int, T_base_gang_boss_Template>();

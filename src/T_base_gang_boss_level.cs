@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Level row. Index i of boss pairs with index i of weight, but the lengths are not checked here.
 /// </summary>
@@ -15,6 +16,7 @@ public class T_base_gang_boss_level_Template
 	
 
 }
+#endif
 public class T_base_gang_boss_level : XMLReader
 {
     public Dictionary<int, T_base_gang_boss_level_Template> DataSet = new Dictionary<int, T_base_gang_boss_level_Template>();

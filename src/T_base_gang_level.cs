@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Collections.Generic;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
 /// Level row. signAward and menberStruct are int lists.
 /// </summary>
@@ -16,6 +17,7 @@ public class T_base_gang_level_Template
     public int signCash;
 
 }
+#endif
 public class T_base_gang_level : XMLReader
 {
     public Dictionary<int, T_base_gang_level_Template> DataSet = new Dictionary<int, T_base_gang_level_Template>();

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_quality_Template
 {
     public int id;
@@ -11,6 +12,7 @@ public struct T_base_quality_Template
     public float ap_life_per;
     public float ap_armor_per;
 };
+#endif
 
 /// <summary>
 /// T_base_quality 表数据

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_rankaward_Template
 {
     public int key;
@@ -18,6 +19,7 @@ public struct T_base_rankaward_Template
     public string desc;
     public int gang_score;
 };
+#endif
 
 /// <summary>
 /// t_base_rankaward

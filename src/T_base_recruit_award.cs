@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_recruit_award_Template
 {
     public int id;
@@ -10,6 +11,7 @@ public struct T_base_recruit_award_Template
     //类型、抽取次数、出现类型对应数量、几率
     public List<int> award;
 };
+#endif
 
 /// <summary>
 /// t_base_recruit_award 征兵类型表格

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_recruit_award_detail_Template
 {
     public int id;
@@ -11,6 +12,7 @@ public struct T_base_recruit_award_detail_Template
     public List<int[]> award_item;
     public List<int[]> award_equip;
 };
+#endif
 
 /// <summary>
 /// 征兵奖励详情 t_base_recruit_award_detail

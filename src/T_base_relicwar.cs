@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_relicwar_Template
 {
     public int id;
@@ -20,6 +21,7 @@ public struct T_base_relicwar_Template
     public List<int[]> occupy_award;
     public List<int[]> base_award;
 };
+#endif
 
 /// <summary>
 /// T_base_relicwar

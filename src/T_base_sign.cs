@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_sign_Template
 {
     public int id;
@@ -12,6 +13,7 @@ public struct T_base_sign_Template
     public int item_num;
     public int type;
 };
+#endif
 
 /// <summary>
 /// t_base_sign 签到奖励

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_skillcommon_Template
 {
     public int id;
@@ -30,6 +31,7 @@ public struct T_base_skillcommon_Template
     public List<int> skills_mark;
     public int item_id;
 } ;
+#endif
 
 /// <summary>
 /// t_base_skillcommon

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_skilldetailed_Template
 {
     public int id;
@@ -17,6 +18,7 @@ public struct T_base_skilldetailed_Template
     public int add_hatred;
     public int add_power;
 };
+#endif
 
 /// <summary>
 /// t_base_skilldetailed

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_soul_exp_Template
 {
     public int lv;
@@ -16,6 +17,7 @@ public struct T_base_soul_exp_Template
     public int prop_hero_power;
     public int prop_army_power;
 };
+#endif
 
 /// <summary>
 ///  t_base_soul_exp

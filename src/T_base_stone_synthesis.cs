@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_stone_synthesis_Template
 {
     public int level;
@@ -9,6 +10,7 @@ public struct T_base_stone_synthesis_Template
     public int cost;
     public int swapStoneCost;
 };
+#endif
 
 /// <summary>
 /// T_base_stone_synthesis 符石合成

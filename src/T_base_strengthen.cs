@@ -2,12 +2,14 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_strengthen_Template
 {
     public int lv;
     public int need_stone;
     public int sale_stone;
 };
+#endif
 
 /// <summary>
 /// T_base_strengthen 符石强化(等级对照表)

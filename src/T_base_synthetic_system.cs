@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_synthetic_systemo_Template
 {
     public int id;
@@ -9,6 +10,7 @@ public struct T_base_synthetic_systemo_Template
     public int target_id;
     public List<int[]> need_material;//type#key_id#quality
 };
+#endif
 
 /// <summary>
 /// T_base_synthetic_system 合成表模板

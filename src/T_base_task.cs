@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_task_Template
 {
     public int task_id;
@@ -25,6 +26,7 @@ public struct T_base_task_Template
     public string pic;
     public int award_active;    //每日任务活跃度奖励
 };
+#endif
 
 /// <summary>
 /// t_base_task

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_team_map_diff_Template
 {
     public int id;
@@ -21,6 +22,7 @@ public struct T_base_team_map_diff_Template
     public List<int> award_item;
     public List<int> award_ratio;
 };
+#endif
 
 /// <summary>
 /// t_base_team_map_diff

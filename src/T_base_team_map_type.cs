@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_team_map_type_Template
 {
     public int id;
@@ -14,6 +15,7 @@ public struct T_base_team_map_type_Template
     //奖励场景
     public string scene;
 };
+#endif
 
 /// <summary>
 /// t_base_team_map_type

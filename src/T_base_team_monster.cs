@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_team_monster_Template
 {
     public int id;
@@ -9,6 +10,7 @@ public struct T_base_team_monster_Template
     public int monster_id;
     public string pic;
 };
+#endif
 
 /// <summary>
 /// t_base_team_monster

@@ -2,11 +2,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct T_base_tipse_Template
 {
     public int id;
     public string tips;
 };
+#endif
 
 /// <summary>
 /// t_base_tips

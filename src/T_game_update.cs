@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.Xml;
 
+#if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 public struct  T_game_update_Template   //T_game_update
 {
 	public string channel_id;
 	public string url;
 };
+#endif
 /// <summary>
 /// t_base_update
 /// </summary>

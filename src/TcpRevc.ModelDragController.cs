@@ -72,7 +72,7 @@ public class ModelDragController : MonoBehaviour
     }
 
     //设置id
-    public void SetId(int id, bool isArmy)
+    public void SetId(int id, bool isArmy = false)
     {
         heroUid = id;
         isArmyModel = isArmy;

@@ -288,7 +288,7 @@ public static class TcpSend {
 		Send (reqMsg, 6208);
 	}
 
-	public static void RequestHeroEmbattle (long upUid, long downUId, int site, RecordNoviceProcess novice) { 
+	public static void RequestHeroEmbattle (long upUid, long downUId, int site, RecordNoviceProcess novice = null) { 
 		Debugger.Log (string.Format ("请求英雄布阵 "), "#00ff00");
 		GameManager.instrance.WaitServier ();
 		
@@ -357,7 +357,7 @@ public static class TcpSend {
 		Send (reqMsg, 6005);
 	}
 
-	public static void RequestArmyActivate (int id, RecordNoviceProcess novList) { 
+	public static void RequestArmyActivate (int id, RecordNoviceProcess novList = null) { 
 		if (null == GameManager.instrance.m_waitObj) {
 			Debugger.Log (string.Format ("请求激活玩家兵种 "), "#00ff00");
 			GameManager.instrance.WaitServier ();
@@ -408,7 +408,7 @@ public static class TcpSend {
 		Send (reqMsg, 6102);
 	}
 
-	public static void RequestCallHero (int id, RecordNoviceProcess novList) {
+	public static void RequestCallHero (int id, RecordNoviceProcess novList = null) {
 		if (null == GameManager.instrance.m_waitObj) {
 			Debugger.Log (string.Format ("请求召唤玩家英雄 "), "#00ff00");
 			GameManager.instrance.WaitServier ();
@@ -3369,7 +3369,7 @@ public static class TcpSend {
 		Send (new reqCultureSoulMsg{ targetType = targetType, targetId = targetId, propType = propType, cultureType = cultureType }, Cmd.G_CULTURE_SOUL_MARK);
 	}
 
-	public static void ReqIndianaMsg (int id, int num, int type = 2) { 
+	public static void ReqIndianaMsg (int id = 0, int num = 0, int type = 2) { 
 		Debugger.Log (string.Format ("全民夺宝请求 "), "#00ff00");
 
 		if (type != 1) {

@@ -1,4 +1,3 @@
-using Battle;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

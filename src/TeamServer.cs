@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.IO;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using selvavel.proto.MessageStruct;
 using selvavel.proto.message;
 using System;
-using selvavel.proto.type;
 
 public class TeamServer : TcpServer
 {

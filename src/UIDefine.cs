@@ -1,7 +1,17 @@
 using System;
 using System.Collections.Generic;
-using Game.system;
 using UnityEngine;
+
+#if DUPLICATE_COPY // a second copy of this enum; the build keeps the one in FriendView.cs
+public enum FriendUIState
+{
+	None,
+	Main,
+	Add,
+	Delete,
+	Request
+}
+#endif
 
 /// <summary>
 /// No member has an explicit value, so each state's number is its position from Ready = 0. Insert
@@ -64,7 +74,10 @@ public enum EquipType
 	Necklace,
 	Ring,
 	Shoes,
-	God
+	God,
+	Core,
+	GodEquip = God,
+	Godequip = God
 }
 
 /// <summary>
@@ -91,6 +104,7 @@ public enum BagItemShowType
 	StoneCompound
 }
 
+#if DUPLICATE_COPY // a second copy of this enum; the build keeps the one in HeroDetailView.cs
 public enum HeroTrainShowType
 {
 	HeroMsg,
@@ -102,6 +116,7 @@ public enum HeroTrainShowType
 	TalentSkill,
 	Halos
 }
+#endif
 
 public enum HeroActivityState
 {
@@ -394,7 +409,14 @@ public enum BattleState
 {
 	During,
 	Win,
-	Lose
+	Lose,
+	Fight = During,
+	Init,
+	NONE,
+	NormalType = During,
+	Playing = During,
+	Prepare,
+	Running = During
 }
 
 /// <summary>
@@ -415,7 +437,8 @@ public enum InstanceType
 	instance_relicWar = 9,
 	instance_relicWarPVP = 10,
 	instance_abyss = 11,
-	instance_newLadder = 12
+	instance_newLadder = 12,
+	Null
 }
 
 public enum BattleUIAction
@@ -435,7 +458,8 @@ public enum MapType
 	Normal,
 	Quartet,
 	Maze,
-	Camp
+	Camp,
+	MainCity
 }
 
 public enum HeroLineUpBtnState
@@ -452,7 +476,10 @@ public enum FightType
 	PVP,
 	Copter,
 	Mine,
-	NewLadder
+	NewLadder,
+	Default = PVE,
+	None,
+	WorldLevel
 }
 
 public enum MatchState
@@ -482,7 +509,8 @@ public enum ActivityRequestType
 	Active,
 	Casino,
 	Welfare,
-	NewCarnival
+	NewCarnival,
+	ReqNull
 }
 
 public enum CampApplyBtnState
@@ -503,7 +531,8 @@ public enum CampState
 	QualifyDuring,
 	RestDuring,
 	FinalsDuring,
-	BattleEnd
+	BattleEnd,
+	QualifyApplyEnd = MatchTeam
 }
 
 public enum AudioName
@@ -556,7 +585,9 @@ public enum AddDiamondType
 	DIAMOND_WORLD_TREE_BLESS,
 	DIAMOND_EXCHANGE_CHAOS,
 	DIAMOND_EXCHANGE_ESSENCE,
-	DIAMOND_TASK_EXCHANGE
+	DIAMOND_TASK_EXCHANGE,
+	AtcDiamond,
+	GM
 }
 
 public enum AccountType
@@ -593,7 +624,8 @@ public enum HeroColReqType
 public enum AddType
 {
 	itSelf,
-	otherSelf
+	otherSelf,
+	plus
 }
 
 internal enum JobType
@@ -621,16 +653,8 @@ public enum ChatType
 	UnionSay,
 	UnionLog,
 	TeamTalk,
-	AllSay
-}
-
-public enum FriendUIState
-{
-	None,
-	Main,
-	Add,
-	Delete,
-	Request
+	AllSay,
+	gangLog
 }
 
 /// <summary>
@@ -666,7 +690,8 @@ public enum ActiveTag
 	SoulStoneExchange,
 	ChargeRank,
 	ConsumeRank,
-	NewConsume
+	NewConsume,
+	Recharge
 }
 
 /// <summary>
@@ -838,6 +863,7 @@ public enum CityShowType
 	MapModel
 }
 
+#if DUPLICATE_COPY // a second copy of this enum; the build keeps the one in CityUIOpen.cs
 public enum HallOpen
 {
 	EnterUpOtc,
@@ -861,6 +887,7 @@ public enum HallOpen
 	Casino,
 	Welfare
 }
+#endif
 
 public enum BagJumpType
 {
@@ -1000,7 +1027,29 @@ public enum ChannelType
 	hanfeng_ttzj = 10042,
 	wzry_ios = 10073,
 	wzry_android = 10074,
-	tanwan = 10092
+	tanwan = 10092,
+	bradenex_msyz,
+	bradenex_yhzj,
+	bradenex_msjsgl,
+	bradenex_zfzzr,
+	bradenex_tqzm,
+	bradenex_dddlb,
+	bradenex_slgl,
+	bradenex_chnsd,
+	bradenex_yyzg,
+	bradenex_sgzn,
+	bradenex_wzxms,
+	bradenex_ttzj,
+	calsalia,
+	dradera_yinhu,
+	draderaios_jaltelin,
+	haodong_jaltelin,
+	jaltelin_ios,
+	norvefen,
+	prinelio_jaltelin,
+	prinelio_yinhu,
+	songshu_jaltelin,
+	songshuios_jaltelin
 }
 
 public enum IOSTYPE
@@ -1028,7 +1077,13 @@ public enum NetType
 	songshuios,
 	yijie,
 	wzry,
-	tanwan
+	tanwan,
+	msgl_calsalia,
+	szjl_jaltelin,
+	haodong_jaltelin,
+	songshu_jaltelin,
+	aisi_jaltelin,
+	randomNet
 }
 
 public enum AttackStyle
@@ -1136,7 +1191,10 @@ public enum AIType
 	EnemyTeammates,
 	EnemySolider,
 	Cure,
-	EnemyCure
+	EnemyCure,
+	Monster = EnemyTeammates,
+	TeammatesRange = Teammates,
+	UserSolider = Soldier
 }
 
 public enum AttackDescript
@@ -1149,7 +1207,8 @@ public enum AttackDescript
 	dodge,
 	critical,
 	parryCritical,
-	rebound
+	rebound,
+	resurgence
 }
 
 public enum ShowType
@@ -1169,7 +1228,8 @@ public enum BuffPosition
 {
 	Top,
 	CenterGravity,
-	Bottom
+	Bottom,
+	HeadTop
 }
 
 public enum AbyssShowType
@@ -1333,7 +1393,8 @@ public enum BtnTipStyle
 	BtnGangChat,
 	BtnTeamIns,
 	BtnStronger,
-	BtnTarget
+	BtnTarget,
+	NONE
 }
 
 public struct BaseDetail

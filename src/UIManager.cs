@@ -807,7 +807,7 @@ public class UIManager : MonoBehaviour
         lastStateList.Add(state);
     }
 
-    public void SetState(UIState state, bool back, params object[] args)
+    public void SetState(UIState state, bool back = false, params object[] args)
     {
         // While the lucky animation plays, every switch is dropped, back moves included.
         if (isLuckyAnimPlaying)

@@ -72,4 +72,5 @@ public enum UIState
     UI_TargetPanel,
     UI_SharePanel,
     UI_SurprisePanel,
+    None
 }

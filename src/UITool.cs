@@ -9,7 +9,7 @@ public class UITool
     /// Projects a world position onto the NGUI camera plane, raised by offsetY, with z forced to 0
     /// so widgets stay on the UI plane.
     /// </summary>
-    public static Vector3 SetWorldToUIPoint(Vector3 point, float offsetY)
+    public static Vector3 SetWorldToUIPoint(Vector3 point, float offsetY = 0)
     {
         // With no main or UI camera, the scene camera is looked up by hierarchy path, so renaming
         // those objects makes this return Vector3.zero.

@@ -1,4 +1,3 @@
-using selvavel.gameTool.message;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using selvavel.proto.message;
-using Game.Data;
 
 public class UnionRank : MonoBehaviour {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Game.Data;
 
 /// <summary>
 /// 公会排行规则

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Game.Data;
 using selvavel.proto.message;
 
 public class UnionRedPacket : MonoBehaviour {

@@ -35,7 +35,7 @@ public class UnionSelectItem : MonoBehaviour {
 
     bool isOpen = false;              //是否开启
 
-    T_base_practice_Template tempInfo = null;
+    T_base_practice_Template tempInfo;
 
     int openLevel;
 

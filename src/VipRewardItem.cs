@@ -1,5 +1,4 @@
 using UnityEngine;
-using BattleData;
 
 public class VipRewardItem : ItemBase
 {

@@ -112,7 +112,7 @@ public class VirtualHead : MonoBehaviour
 			BattleManager.outSide_Point = destinVect;
 			BattleManager.outSide_Choose_Obj.transform.localPosition = destinVect;
 			// On release, the action stored here is invoked and then the marker is hidden.
-			GameManager.m_getOtcSkillAction = CastSkill;
+			GameManager.m_getOtcSkillAction = () => CastSkill();
 		} else {
 			BattleControl.instrance.CreateFlyTextInBattle ("投放: " + tempSkillCom.name);
 			if (GameManager.m_getOtcSkillAction != null)

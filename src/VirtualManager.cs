@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using X1Data;
 
 /// <summary>
 /// Debug scene driver. The static fields hold the selected troop, the selected hero and the

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using X1Data;
-using Utils;
 
 /// <summary>
 /// Builds the tester panel with heads for heroes, troops, bosses, monsters and skills, plus the

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Loader;
 
 /// <summary>
 /// One row of the daily-activity task list. Init fills it from a TaskInfo and its task template,

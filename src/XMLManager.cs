@@ -1,4 +1,3 @@
-using GameUI;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -9,5 +9,6 @@ public enum ZyyType
     zyyTd,
     taptap,//taptap
     sdgh,
+    quick
 
 }

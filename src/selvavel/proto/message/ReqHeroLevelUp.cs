@@ -1,8 +1,5 @@
 namespace selvavel.proto.message
 {
-    using Battle;
-    using Battle.Model;
-    using Game.Util;
     using ProtoBuf;
     using System;
     using System.ComponentModel;

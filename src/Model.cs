@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the screens' data models.
+/// </summary>
+public class Model
+{
+}

@@ -1,0 +1,28 @@
+namespace selvavel.proto.message
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ReqChallengePlayer")]
+  public partial class ReqChallengePlayer : global::ProtoBuf.IExtensible
+  {
+    public ReqChallengePlayer() {}
+
+    private int _playerId = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"playerId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int playerId
+    {
+      get { return _playerId; }
+      set { _playerId = value; }
+    }
+    private int _site = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"site", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int site
+    {
+      get { return _site; }
+      set { _site = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

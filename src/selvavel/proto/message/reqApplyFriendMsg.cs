@@ -1,0 +1,20 @@
+namespace selvavel.proto.message
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"reqApplyFriendMsg")]
+  public partial class reqApplyFriendMsg : global::ProtoBuf.IExtensible
+  {
+    public reqApplyFriendMsg() {}
+
+    private int _targetId = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"targetId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int targetId
+    {
+      get { return _targetId; }
+      set { _targetId = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

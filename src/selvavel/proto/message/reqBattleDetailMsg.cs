@@ -1,0 +1,28 @@
+namespace selvavel.proto.message
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"reqBattleDetailMsg")]
+  public partial class reqBattleDetailMsg : global::ProtoBuf.IExtensible
+  {
+    public reqBattleDetailMsg() {}
+
+    private string _teamUid = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"teamUid", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string teamUid
+    {
+      get { return _teamUid; }
+      set { _teamUid = value; }
+    }
+    private int _type = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int type
+    {
+      get { return _type; }
+      set { _type = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

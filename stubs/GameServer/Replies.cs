@@ -1,0 +1,338 @@
+// Stand-in game server: for each request id, the replies the client's handlers read.
+using System;
+using System.Collections.Generic;
+
+public static class Replies
+{
+    public delegate void Run(Session s, object req, List<Reply> o);
+
+    public class Handler
+    {
+        public string request;
+        public Run run;
+    }
+
+    public static readonly Dictionary<int, Handler> Table = new Dictionary<int, Handler>();
+
+    static void On(int cmd, string request, Run run)
+    {
+        Table[cmd] = new Handler { request = request, run = run };
+    }
+
+    static void Add(List<Reply> o, int cmd, string type, params object[] kv)
+    {
+        o.Add(new Reply { cmd = cmd, msg = Msg.Make(type, kv) });
+    }
+
+    static Replies()
+    {
+        // login: 15001 -> 1; 15003 -> 4, 37, 33, 21 (isOver 1), or 5 on a reconnect (loginType 2)
+        On(15001, "ReqCreateLoginMsg", (s, q, o) =>
+        {
+            Account a = Accounts.Find(Msg.Str(q, "userName"));
+            bool ok = a != null && a.sign == Msg.Str(q, "sign");
+            if (ok)
+                s.player = a.player;
+            Add(o, 1, "ResCreateLoginMsg", "userId", ok ? a.player.userId : 0, "createTime", ok ? a.player.createTime : 0,
+                "updateNicdName", 1, "isPass", 1, "result", ok ? 1 : 2);
+        });
+        On(15003, "ReqLoginMsg", (s, q, o) =>
+        {
+            Player p = s.player = s.player ?? Accounts.PlayerById(Msg.Int(q, "userId"));
+            if (p == null)
+            {
+                Add(o, 35, "resLoginErrorMsg");
+                return;
+            }
+            if (Msg.Int(q, "loginType") == 2)
+            {
+                Add(o, 5, "ResLoginMsg", LoginInfo(p));
+                return;
+            }
+            Add(o, 4, "ResLoginMsg", LoginInfo(p));
+            Add(o, 37, "MailLoginMsg", "mailInfo", Mails(p));
+            Add(o, 33, "EquipLoginMsg", "equipList", Equips(p), "isOver", 1);
+            Add(o, 21, "BagLoginMsg", "bagItemList", Bag(p), "isOver", 1);
+        });
+        On(16001, null, (s, q, o) => Add(o, 101, "ResHeartBeatMsg", "systemTime", Player.Now()));
+        // server settings the screens read from GameManager.ReceivedConfig (numbers only, no texts)
+        On(5027, null, (s, q, o) =>
+        {
+            List<object[]> configs = new List<object[]>();
+            foreach (string c in Configs.Split(' '))
+                configs.Add(new object[] { "name", c.Split('=')[0], "value", c.Split('=')[1] });
+            Add(o, 40, "ResBaseConfigMsg", "configs", configs);
+        });
+        Jobs();
+    }
+
+    const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
+        + " LotteryOfGoldAwardDailyTime=5 ShareOfTimes=3 ShareTheReward=1#10#1 vipPracticeisClient=3 SoulMarkCultivateVip=3#10"
+        + " TeamNum=3 TeamPerson=3 TeamOptionTime=10:00#22:00 relicwarResetTime=1#7 CasinoTicketPrice=10 CasinoScorePrice=10"
+        + " IndianaNeedTicket=1 LadderArenaSweepNeedVip=3 LadderArenaSweepNeedCapacity=1000";
+
+    static object[] LoginInfo(Player p)
+    {
+        List<object[]> heroes = new List<object[]>();
+        foreach (int[] h in p.heroes)
+            heroes.Add(Hero(h));
+        List<object[]> armies = new List<object[]>();
+        foreach (int[] a in p.armies)
+            armies.Add(new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "armyLv", 1 });
+        List<object[]> instances = new List<object[]>();
+        foreach (int id in p.instances)
+            instances.Add(new object[] { "uId", id, "id", id, "state", 1, "challengeTimes", 5 });
+        return new object[]
+        {
+            "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
+            "gangId", p.gangId, "diamonNeed", new object[0],
+        };
+    }
+
+    static object[] PlayerInfo(Player p)
+    {
+        return new object[]
+        {
+            "userId", p.userId, "name", p.name, "gold", p.gold, "diamond", p.diamond, "enargy", p.energy, "level", p.level,
+            "skillPoint", p.skillPoint, "vipLv", p.vipLv, "siteId", 1, "uuID", p.userId, "sysCurrentTime", Player.Now(),
+        };
+    }
+
+    static object[] Hero(int[] h)
+    {
+        return new object[]
+        {
+            "uId", h[0], "heroId", h[1], "inLine", h[2], "position", h[2], "level", h[3], "star", 1, "quality", 1, "nextStar", new object[0],
+        };
+    }
+
+    static List<object[]> Bag(Player p)
+    {
+        List<object[]> items = new List<object[]>();
+        foreach (KeyValuePair<int, int[]> kv in p.bag)
+            items.Add(new object[] { "uId", kv.Key, "id", kv.Value[0], "num", kv.Value[1], "type", 1 });
+        return items;
+    }
+
+    static List<object[]> Equips(Player p)
+    {
+        List<object[]> list = new List<object[]>();
+        foreach (int[] e in p.equips)
+            list.Add(new object[] { "uId", e[0], "id", e[1], "position", e[2], "type", e[2] > 0 ? 1 : 0 });
+        return list;
+    }
+
+    static List<object[]> Mails(Player p)
+    {
+        List<object[]> list = new List<object[]>();
+        foreach (Mail m in p.mails)
+            list.Add(new object[]
+            {
+                "mailId", m.id, "theme", "Mail " + m.id, "content", "", "haveAttachment", m.itemId == "" ? 0 : 1,
+                "have_receive_attachment", m.received, "itemId", m.itemId, "itemNum", m.itemNum, "itemType", m.itemType,
+                "state", m.state, "receiveDate", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+            });
+        return list;
+    }
+
+    static void Jobs()
+    {
+        // hall: buy gold and energy for diamonds
+        On(5009, null, (s, q, o) => { Pay(s, o, 10); Gold(s, o, 10000); });
+        On(5013, null, (s, q, o) => { Pay(s, o, 50); Gold(s, o, 50000); });
+        On(5010, null, (s, q, o) => { Pay(s, o, 20); s.player.energy += 60; Add(o, 10, "ResSyncEnargy", "curNum", s.player.energy); });
+        // charge: never paid here
+        On(5020, null, (s, q, o) => Add(o, 29, "resChargeMsg", "result", 0));
+        On(5021, null, (s, q, o) => Add(o, 29, "resChargeMsg", "result", 0));
+
+        // heroes: the roster opens on the skill-point reply
+        On(5007, "ReqPlayerSkillPointMsg", (s, q, o) =>
+            Add(o, 7, "ResPlayerSkillPointMsg", "skillPoint", s.player.skillPoint, "type", Msg.Int(q, "type")));
+
+        On(6107, "ReqHeroLevelUp", (s, q, o) =>
+        {
+            int[] h = s.player.heroes.Find(x => x[0] == Msg.Long(q, "herouId"));
+            if (h == null)
+                return;
+            TakeItem(s, o, Msg.Int(q, "uId"), Msg.Int(q, "num"));
+            h[3]++;
+            Add(o, 1107, "HeroRewardMsg", "uId", h[0], "addexp", 100, "beforeLv", h[3] - 1, "nowLv", h[3]);
+            Add(o, 1104, "HeroInfoMsg", Hero(h));
+        });
+
+        // troops: the training state (none running)
+        On(6206, null, (s, q, o) => Add(o, 1205, "ResArmyPracticeInfoMsg"));
+
+        // bag: use and sell update the item count; selling pays gold
+        On(6300, "ReqUseItemMsg", (s, q, o) => TakeItem(s, o, Msg.Int(q, "uId"), Msg.Int(q, "num")));
+        On(6302, "ReqSellItemMsg", (s, q, o) =>
+        {
+            TakeItem(s, o, Msg.Int(q, "uId"), Msg.Int(q, "num"));
+            Gold(s, o, 10 * Msg.Int(q, "num"));
+        });
+
+        // shop: the store list, its free-draw timer and buying
+        On(8004, null, (s, q, o) => Add(o, 3004, "ResStoreMsg",
+            "goldStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 100, "contactId", 40001, "buyLimit", 5, "maxBuyLimit", 5 } },
+            "diamondStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 10, "contactId", 1 } },
+            "buyVipShop", "0#0#0", "countDownTime", 3600, "freshenTime", 3600,
+            "normalLotteryInfo", new object[] { "goldPrice", 1000, "diamondPrice", 100 },
+            "tenLotteryInfo", new object[] { "goldPrice", 9000, "diamondPrice", 900 }));
+        On(8001, "ReqFreeTimeMsg", (s, q, o) => Add(o, 3001, "ResFreeTimeMsg", "type", Msg.Int(q, "type"), "count", 1));
+        On(8000, "ReqBuyMsg", (s, q, o) =>
+        {
+            int id = Msg.Int(q, "id"), num = Math.Max(1, Msg.Int(q, "num"));
+            s.player.AddItem(id, num);
+            Gold(s, o, -100 * num);
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            Add(o, 3000, "ResBuyMsg", "result", 1, "itemId", id, "num", num, "cost", 1, "buyType", 1);
+        });
+
+        // mail: read, take the attachment, delete, read all
+        On(8200, "ReqReadMailMsg", (s, q, o) =>
+        {
+            Mail m = FindMail(s, Msg.Int(q, "mailId"));
+            if (m != null)
+                m.state = 1;
+            Add(o, 3101, "ResReadMailMsg", "result", m != null ? 1 : 0, "mailId", Msg.Int(q, "mailId"), "type", Msg.Int(q, "type"));
+        });
+        On(8201, "ReqReceiveAttachmentMsg", (s, q, o) =>
+        {
+            Mail m = FindMail(s, Msg.Int(q, "mailId"));
+            if (m != null)
+                Receive(s, m);
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            Add(o, 3102, "ResReceiveAttachmentMsg", "result", m != null ? 1 : 0, "mailId", Msg.Int(q, "mailId"), "type", Msg.Int(q, "type"));
+        });
+        On(8202, "ReqDeleteMailMsg", (s, q, o) =>
+        {
+            List<int> ids = new List<int>((List<int>)Msg.Get(q, "mailIds"));
+            ids.AddRange((List<int>)Msg.Get(q, "sysMailIds"));
+            s.player.mails.RemoveAll(m => ids.Contains(m.id));
+            Add(o, 3103, "ReqDeleteMailMsg", "mailIds", Msg.Get(q, "mailIds"), "sysMailIds", Msg.Get(q, "sysMailIds"));
+        });
+        On(8203, null, (s, q, o) =>
+        {
+            foreach (Mail m in s.player.mails)
+            {
+                m.state = 1;
+                Receive(s, m);
+            }
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            o.Add(new Reply { cmd = 3104 });
+        });
+
+        // union: the list of unions to join
+        On(9000, null, (s, q, o) => Add(o, 4000, "ResGangListMsg", "gangInfos", new[]
+        {
+            new object[] { "id", 1, "gangName", "Union 1", "presidentName", "Player 1", "level", 1, "menberNum", 1, "bossLevel", 1, "shopLevel", 1 },
+        }));
+
+        On(9001, "ReqGangCreateMsg", (s, q, o) =>
+        {
+            s.player.gangId = 2;
+            s.player.gangName = Msg.Str(q, "gangName");
+            Add(o, 4001, "ResGangInfoMsg", Gang(s.player));
+        });
+        On(9002, null, (s, q, o) =>
+        {
+            if (s.player.gangId != 0)
+                Add(o, 4002, "ResGangInfoMsg", Gang(s.player));
+        });
+        On(9005, "ReqGangApplyMsg", (s, q, o) => Add(o, 4005, "ResGangApplyMsg", "result", Msg.Int(q, "type")));
+
+        // arena: own standing, then the rivals (the client asks for them when it has none)
+        On(6600, null, (s, q, o) =>
+        {
+            List<int> heroes = new List<int>();
+            foreach (int[] h in s.player.heroes)
+                heroes.Add(h[2] > 0 ? h[0] : 0);
+            Add(o, 1600, "ResPlayerArenaMsg", "myRank", 100, "challengeLeftTime", 5, "totalChallengeTimes", 5, "heroids", heroes,
+                "resetTime", DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeMilliseconds());
+        });
+        On(6601, null, (s, q, o) => Add(o, 1601, "ResArenaEnemyMsg",
+            "resetTime", DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeMilliseconds(),
+            "heroInfo", new[] { new object[] { "heroId", new[] { 10001 }, "powers", new[] { 100 }, "site", 99, "heroFightPower", 100,
+                "name", "Player 2", "rewardInfo", new object[] { "reputation", 10, "score", 10 } } }));
+
+        // battle: enter a chapter, the stage's fighters (-> battle scene), the end of the battle
+        On(6014, null, (s, q, o) => Add(o, 1011, "ResEnterChapterMsg"));
+        On(6000, "ReqParamMsg", (s, q, o) =>
+        {
+            List<object[]> heroes = new List<object[]>();
+            foreach (int[] h in s.player.heroes)
+                if (h[2] > 0)
+                    heroes.Add(new object[] { "fightInfo", Fight(h[1], h[0]) });
+            List<object[]> armies = new List<object[]>();
+            foreach (int[] a in s.player.armies)
+                if (a[2] > 0)
+                    armies.Add(new object[] { "fightInfo", Fight(a[1], a[0]) });
+            Add(o, 1000, "ResSingInstanceInfoMsg", "type", 1, "heroList", heroes, "armyList", armies,
+                "posList", new[] { new object[] { "x", 0, "y", 0 }, new object[] { "x", 0, "y", 2000 }, new object[] { "x", 0, "y", -2000 } });
+        });
+        On(6001, null, (s, q, o) =>
+        {
+            s.player.gold += 100;
+            Add(o, 1001, "ResBattleEndMsg", "result", 1, "challegeTimes", 5, "exp", 10, "gold", 100);
+        });
+    }
+
+    static object[] Gang(Player p)
+    {
+        return new object[]
+        {
+            "gangInfo", new object[] { "id", p.gangId, "gangName", p.gangName, "presidentName", p.name, "level", 1, "bossLevel", 1, "shopLevel", 1,
+                "practiceLevel", 1, "menberNum", 1 },
+            "menbers", new[] { new object[] { "playerId", p.userId, "nickName", p.name, "job", 1, "level", p.level } },
+        };
+    }
+
+    static object[] Fight(int id, int uId)
+    {
+        return new object[]
+        {
+            "Id", id, "uId", uId, "Lv", 1, "life", 1000, "attact", 100, "moveSpeed", 3, "attactDis", 2, "AttackFreq", 1, "soulMark", new object[0],
+        };
+    }
+
+    static void Gold(Session s, List<Reply> o, int add)
+    {
+        s.player.gold += add;
+        Add(o, 9, "ResAddMoney", "num", add, "curNum", s.player.gold);
+    }
+
+    static void Pay(Session s, List<Reply> o, int diamonds)
+    {
+        s.player.diamond -= diamonds;
+        Add(o, 11, "ResAddDiamond", "num", -diamonds, "curNum", s.player.diamond, "consume", diamonds);
+    }
+
+    static void TakeItem(Session s, List<Reply> o, int uId, int num)
+    {
+        int[] item;
+        if (!s.player.bag.TryGetValue(uId, out item))
+        {
+            Add(o, 1301, "ResUdpateBagItemMsg");
+            return;
+        }
+        item[1] = Math.Max(0, item[1] - Math.Max(1, num));
+        Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", new[] { new object[] { "uId", uId, "id", item[0], "num", item[1], "type", 1 } });
+        if (item[1] == 0)
+            s.player.bag.Remove(uId);
+    }
+
+    static Mail FindMail(Session s, int id)
+    {
+        return s.player.mails.Find(m => m.id == id);
+    }
+
+    static void Receive(Session s, Mail m)
+    {
+        if (m.received == 1 || m.itemId == "")
+            return;
+        m.received = 1;
+        string[] ids = m.itemId.Split('#'), nums = m.itemNum.Split('#');
+        for (int i = 0; i < ids.Length; i++)
+            s.player.AddItem(int.Parse(ids[i]), int.Parse(nums[i]));
+    }
+}

@@ -1,0 +1,280 @@
+// Stands in for the Unity engine: Resources, ScriptableObject, TextAsset, Application, PlayerPrefs, Screen, Input, SystemInfo.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	public class ScriptableObject : Object
+	{
+		public static ScriptableObject CreateInstance(Type type) => (ScriptableObject)Make(type);
+		public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+	}
+
+	public class TextAsset : Object
+	{
+		internal byte[] data = new byte[0];
+		public TextAsset() { }
+		public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
+		internal TextAsset(string name, byte[] data) { this.name = name; this.data = data; }
+		public string text => Encoding.UTF8.GetString(data);
+		public byte[] bytes => data;
+		public override string ToString() => text;
+	}
+
+	public static class Resources
+	{
+		static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
+
+		public static Object Load(string path) => Load(path, typeof(Object));
+		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+		public static Object Load(string path, Type type)
+		{
+			if (!loaded.TryGetValue((path, type), out var o) || o == null) loaded[(path, type)] = o = Find(path, type);
+			return o;
+		}
+		public static void UnloadAsset(Object assetToUnload) { }
+		internal static void Reset() => loaded.Clear();
+		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true, progress = 1 };
+
+		static Object Find(string path, Type type)
+		{
+			string file = Path.Combine(Host.DataPath, "Resources", path), name = Path.GetFileName(path);
+			if (type.IsAssignableFrom(typeof(TextAsset)))
+				foreach (var ext in new[] { ".xml", ".txt", ".bytes" })
+					if (File.Exists(file + ext)) return new TextAsset(name, File.ReadAllBytes(file + ext));
+			if (File.Exists(file + ".asset"))
+			{
+				var asset = FromText(name, File.ReadAllBytes(file + ".asset"));
+				if (type.IsInstanceOfType(asset)) return asset;
+			}
+			var table = Path.Combine(Host.DataPath, "Resources", "prefabs.txt");
+			if (File.Exists(table) && (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)))
+				foreach (var line in File.ReadAllLines(table))
+				{
+					var parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+					if (parts.Length == 0 || parts[0] != path) continue;
+					var prefab = Template(name);
+					foreach (var c in parts.Skip(1))
+					{
+						var t = FindType(c);
+						if (t == null) Debug.LogError("prefabs.txt: no component type " + c);
+						else prefab.AddComponent(t);
+					}
+					return type == typeof(Component) || !typeof(Component).IsAssignableFrom(type) ? prefab : prefab.GetComponent(type);
+				}
+			return Blank(name, type);
+		}
+
+		// missing art: a blank object of the asked type
+		internal static Object Blank(string name, Type type)
+		{
+			if (type == typeof(Object) || type == typeof(GameObject)) return Template(name);
+			if (typeof(Component).IsAssignableFrom(type)) return Template(name).GetComponent(type);
+			if (typeof(ScriptableObject).IsAssignableFrom(type)) { var so = ScriptableObject.CreateInstance(type); so.name = name; return so; }
+			if (type.IsAbstract) return null;
+			var o = (Object)Object.Make(type);
+			o.name = name;
+			return o;
+		}
+
+		static GameObject Template(string name)
+		{
+			var g = new GameObject(name, true, true);
+			World.all.Add(g);
+			return g;
+		}
+
+		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+		// an engine object type (Component, ScriptableObject...) of the game, the engine or a stand-in, by name
+		internal static Type FindType(string name)
+		{
+			if (name == null) return null;
+			if (types.TryGetValue(name, out var found)) return found;
+			foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type[] all;
+				try { all = a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { all = e.Types.Where(t => t != null).ToArray(); }
+				foreach (var t in all)
+					if ((t.FullName == name || t.Name == name) && typeof(Object).IsAssignableFrom(t)) return types[name] = t;
+			}
+			return null;
+		}
+
+		// a JSON object { "type": "<type>", "<public field>": value, ... } is a ScriptableObject with those fields,
+		// or a blank object of another engine type (an AudioClip, a GameObject...); anything else is a TextAsset
+		internal static Object FromText(string name, byte[] data)
+		{
+			int start = 0;
+			while (start < data.Length && (char.IsWhiteSpace((char)data[start]) || data[start] == 0xEF || data[start] == 0xBB || data[start] == 0xBF)) start++;
+			if (start < data.Length && data[start] == '{')
+			{
+				try
+				{
+					using var doc = JsonDocument.Parse(data.AsMemory(start));
+					if (doc.RootElement.TryGetProperty("type", out var tp) && FindType(tp.GetString()) is Type type && typeof(Object).IsAssignableFrom(type))
+					{
+						if (!typeof(ScriptableObject).IsAssignableFrom(type)) return Blank(name, type);
+						var so = ScriptableObject.CreateInstance(type);
+						so.name = name;
+						var options = new JsonSerializerOptions { IncludeFields = true, PropertyNameCaseInsensitive = true };
+						foreach (var p in doc.RootElement.EnumerateObject())
+						{
+							var f = type.GetField(p.Name) ?? type.GetFields().FirstOrDefault(x => string.Equals(x.Name, p.Name, StringComparison.OrdinalIgnoreCase));
+							if (f != null && !f.IsStatic) f.SetValue(so, p.Value.Deserialize(f.FieldType, options));
+						}
+						return so;
+					}
+				}
+				catch (JsonException) { }
+			}
+			return new TextAsset(name, data);
+		}
+	}
+
+	public class AsyncOperation : YieldInstruction
+	{
+		public bool isDone { get; internal set; }
+		public float progress { get; internal set; }
+		public int priority { get; set; }
+		public bool allowSceneActivation { get; set; } = true;
+	}
+
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+	public static class Application
+	{
+		static readonly List<(string name, AsyncOperation op)> levels = new List<(string, AsyncOperation)>();
+		public static RuntimePlatform platform => RuntimePlatform.WindowsPlayer;
+		public static string dataPath => Host.DataPath;
+		public static string streamingAssetsPath => Path.Combine(Host.DataPath, "StreamingAssets");
+		public static string persistentDataPath { get { Directory.CreateDirectory(Host.PersistentDataPath); return Host.PersistentDataPath; } }
+		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+		public static int targetFrameRate { get; set; } = -1;
+		public static bool isPlaying => true;
+		public static string loadedLevelName { get; private set; } = "";
+		public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+		public static void Quit() => Host.Quit();
+
+		// the scene changes at the end of the frame: roots not kept go, then the host builds the scene
+		public static AsyncOperation LoadLevelAsync(string name)
+		{
+			var op = new AsyncOperation();
+			levels.Add((name, op));
+			return op;
+		}
+
+		internal static void EndOfFrame()
+		{
+			while (levels.Count > 0)
+			{
+				var (name, op) = levels[0];
+				levels.RemoveAt(0);
+				foreach (var g in World.all.ToList())
+					if (!g.destroyed && !g.template && !g.keep && g.transform.parent == null) World.DestroyNow(g);
+				loadedLevelName = name;
+				Time.LevelLoaded();
+				Host.SceneBuilder?.Invoke(name);
+				op.progress = 1;
+				op.isDone = true;
+			}
+		}
+
+		internal static void Reset() { levels.Clear(); loadedLevelName = ""; }
+	}
+
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, string> prefs;
+		static string loadedFrom;
+		static string File => Path.Combine(Host.PersistentDataPath, "PlayerPrefs.json");
+		static Dictionary<string, string> Prefs
+		{
+			get
+			{
+				if (prefs == null || loadedFrom != File)
+				{
+					loadedFrom = File;
+					prefs = System.IO.File.Exists(File) ? JsonSerializer.Deserialize<Dictionary<string, string>>(System.IO.File.ReadAllText(File)) : new Dictionary<string, string>();
+				}
+				return prefs;
+			}
+		}
+		static string Get(string key, char kind) => Prefs.TryGetValue(key, out var v) && v.Length > 1 && v[0] == kind ? v.Substring(2) : null;
+		static void Set(string key, char kind, string value) { Prefs[key] = kind + ":" + value; Save(); }
+
+		public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string s ? int.Parse(s) : defaultValue;
+		public static float GetFloat(string key, float defaultValue = 0) => Get(key, 'f') is string s ? float.Parse(s, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
+		public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
+		public static void SetInt(string key, int value) => Set(key, 'i', value.ToString());
+		public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+		public static void SetString(string key, string value) => Set(key, 's', value ?? "");
+		public static bool HasKey(string key) => Prefs.ContainsKey(key);
+		public static void DeleteKey(string key) { Prefs.Remove(key); Save(); }
+		public static void DeleteAll() { Prefs.Clear(); Save(); }
+		public static void Save()
+		{
+			Directory.CreateDirectory(Host.PersistentDataPath);
+			System.IO.File.WriteAllText(File, JsonSerializer.Serialize(Prefs));
+		}
+	}
+
+	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
+
+	public sealed class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public static class Screen
+	{
+		public static int width { get; set; } = 1280;
+		public static int height { get; set; } = 720;
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+		public static bool autorotateToPortrait { get; set; }
+		public static bool autorotateToPortraitUpsideDown { get; set; }
+		public static bool autorotateToLandscapeLeft { get; set; } = true;
+		public static bool autorotateToLandscapeRight { get; set; } = true;
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+	public struct Touch
+	{
+		public int fingerId { get; set; }
+		public Vector2 position { get; set; }
+		public Vector2 deltaPosition { get; set; }
+		public float deltaTime { get; set; }
+		public int tapCount { get; set; }
+		public TouchPhase phase { get; set; }
+	}
+
+	public enum KeyCode { None = 0, Escape = 27, Space = 32, Q = 113, F1 = 282, F2 = 283, F3 = 284, F4 = 285 }
+
+	public static class Input
+	{
+		public static Vector3 mousePosition => Vector3.zero;
+		public static Touch[] touches => new Touch[0];
+		public static int touchCount => 0;
+		public static bool multiTouchEnabled { get; set; }
+		public static bool GetMouseButton(int button) => false;
+		public static bool GetMouseButtonDown(int button) => false;
+		public static bool GetMouseButtonUp(int button) => false;
+		public static bool GetKey(KeyCode key) => false;
+		public static bool GetKeyDown(KeyCode key) => false;
+	}
+
+	public static class SystemInfo
+	{
+		public static string deviceUniqueIdentifier => "0123456789abcdef0123456789abcdef";
+		public static string deviceModel => "PC";
+		public static string operatingSystem => Environment.OSVersion.ToString();
+		public static bool supportsImageEffects => false;
+	}
+}
