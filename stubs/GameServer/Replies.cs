@@ -2,7 +2,7 @@
 using System;
 using System.Collections.Generic;
 
-public static class Replies
+public static partial class Replies
 {
     public delegate void Run(Session s, object req, List<Reply> o);
 
@@ -51,6 +51,7 @@ public static class Replies
             }
             Add(o, 4, "ResLoginMsg", LoginInfo(p));
             Add(o, 37, "MailLoginMsg", "mailInfo", Mails(p));
+            Add(o, 38, "FriendLoginMsg", "friendList", Friends(p));
             Add(o, 33, "EquipLoginMsg", "equipList", Equips(p), "isOver", 1);
             Add(o, 21, "BagLoginMsg", "bagItemList", Bag(p), "isOver", 1);
         });
@@ -64,6 +65,11 @@ public static class Replies
             Add(o, 40, "ResBaseConfigMsg", "configs", configs);
         });
         Jobs();
+        RegisterShop();
+        RegisterHeroes();
+        RegisterBag();
+        RegisterBattle();
+        RegisterSocial();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
@@ -81,11 +87,11 @@ public static class Replies
             armies.Add(new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "armyLv", 1 });
         List<object[]> instances = new List<object[]>();
         foreach (int id in p.instances)
-            instances.Add(new object[] { "uId", id, "id", id, "state", 1, "challengeTimes", 5 });
+            instances.Add(new object[] { "uId", id, "id", id, "state", p.stars.ContainsKey(id) ? 2 : 1, "challengeTimes", 5, "scoreStar", p.stars.GetValueOrDefault(id) });
         return new object[]
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
-            "gangId", p.gangId, "diamonNeed", new object[0],
+            "gangId", p.gangId, "diamonNeed", new object[0], "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
         };
     }
 
@@ -95,6 +101,8 @@ public static class Replies
         {
             "userId", p.userId, "name", p.name, "gold", p.gold, "diamond", p.diamond, "enargy", p.energy, "level", p.level,
             "skillPoint", p.skillPoint, "vipLv", p.vipLv, "siteId", 1, "uuID", p.userId, "sysCurrentTime", Player.Now(),
+            "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "1",
+            "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
         };
     }
 
@@ -102,7 +110,12 @@ public static class Replies
     {
         return new object[]
         {
-            "uId", h[0], "heroId", h[1], "inLine", h[2], "position", h[2], "level", h[3], "star", 1, "quality", 1, "nextStar", new object[0],
+            "uId", h[0], "heroId", h[1], "inLine", h[2] > 0 ? 1 : 0, "position", h[2], "level", h[3], "star", h.Length > 4 ? h[4] : 1, "quality", 1,
+            "nextStar", new object[] { "life", 1100, "attack", 110, "armor", 11 }, "life", 1000 + 100 * h[3], "attack", 100 + 10 * h[3], "armor", 10,
+            "combatPower", 100 * h[3],
+            // the skills of the hero rows in t_base_hero (skill 100101#100201, talent_skills 100301)
+            "heroSkillInfo", new[] { new object[] { "skillId", 100101 }, new object[] { "skillId", 100201 } },
+            "heroInbornSkillInfo", new[] { new object[] { "skillId", 100301 } },
         };
     }
 
@@ -110,7 +123,7 @@ public static class Replies
     {
         List<object[]> items = new List<object[]>();
         foreach (KeyValuePair<int, int[]> kv in p.bag)
-            items.Add(new object[] { "uId", kv.Key, "id", kv.Value[0], "num", kv.Value[1], "type", 1 });
+            items.Add(Item(kv.Key, kv.Value));
         return items;
     }
 
@@ -118,7 +131,7 @@ public static class Replies
     {
         List<object[]> list = new List<object[]>();
         foreach (int[] e in p.equips)
-            list.Add(new object[] { "uId", e[0], "id", e[1], "position", e[2], "type", e[2] > 0 ? 1 : 0 });
+            list.Add(Equip(e));
         return list;
     }
 
@@ -130,7 +143,7 @@ public static class Replies
             {
                 "mailId", m.id, "theme", "Mail " + m.id, "content", "", "haveAttachment", m.itemId == "" ? 0 : 1,
                 "have_receive_attachment", m.received, "itemId", m.itemId, "itemNum", m.itemNum, "itemType", m.itemType,
-                "state", m.state, "receiveDate", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                "state", m.state, "receiveDate", DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
             });
         return list;
     }
@@ -183,7 +196,10 @@ public static class Replies
         {
             int id = Msg.Int(q, "id"), num = Math.Max(1, Msg.Int(q, "num"));
             s.player.AddItem(id, num);
-            Gold(s, o, -100 * num);
+            if (Msg.Int(q, "storeType") == 2)
+                Pay(s, o, 10 * num);
+            else
+                Gold(s, o, -100 * num);
             Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
             Add(o, 3000, "ResBuyMsg", "result", 1, "itemId", id, "num", num, "cost", 1, "buyType", 1);
         });
@@ -255,26 +271,6 @@ public static class Replies
             "heroInfo", new[] { new object[] { "heroId", new[] { 10001 }, "powers", new[] { 100 }, "site", 99, "heroFightPower", 100,
                 "name", "Player 2", "rewardInfo", new object[] { "reputation", 10, "score", 10 } } }));
 
-        // battle: enter a chapter, the stage's fighters (-> battle scene), the end of the battle
-        On(6014, null, (s, q, o) => Add(o, 1011, "ResEnterChapterMsg"));
-        On(6000, "ReqParamMsg", (s, q, o) =>
-        {
-            List<object[]> heroes = new List<object[]>();
-            foreach (int[] h in s.player.heroes)
-                if (h[2] > 0)
-                    heroes.Add(new object[] { "fightInfo", Fight(h[1], h[0]) });
-            List<object[]> armies = new List<object[]>();
-            foreach (int[] a in s.player.armies)
-                if (a[2] > 0)
-                    armies.Add(new object[] { "fightInfo", Fight(a[1], a[0]) });
-            Add(o, 1000, "ResSingInstanceInfoMsg", "type", 1, "heroList", heroes, "armyList", armies,
-                "posList", new[] { new object[] { "x", 0, "y", 0 }, new object[] { "x", 0, "y", 2000 }, new object[] { "x", 0, "y", -2000 } });
-        });
-        On(6001, null, (s, q, o) =>
-        {
-            s.player.gold += 100;
-            Add(o, 1001, "ResBattleEndMsg", "result", 1, "challegeTimes", 5, "exp", 10, "gold", 100);
-        });
     }
 
     static object[] Gang(Player p)
@@ -316,7 +312,7 @@ public static class Replies
             return;
         }
         item[1] = Math.Max(0, item[1] - Math.Max(1, num));
-        Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", new[] { new object[] { "uId", uId, "id", item[0], "num", item[1], "type", 1 } });
+        Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", new[] { Item(uId, item) });
         if (item[1] == 0)
             s.player.bag.Remove(uId);
     }

@@ -38,7 +38,13 @@ public static class WebLogin
             string path = ctx.Request.Url.AbsolutePath;
             string name = path.Substring(path.LastIndexOf('/') + 1);
             Console.WriteLine("web {0} {1}", name, string.Join("&", f.Keys));
-            if (name == "serverList")
+            if (!path.StartsWith("/user/"))
+            {
+                // no files here (update tables, downloads): as a CDN without them
+                ctx.Response.StatusCode = 404;
+                reply = "";
+            }
+            else if (name == "serverList")
             {
                 type = "text/xml";
                 reply = string.Format("<RECORDS><RECORD><id>{0}</id><site_id>{0}</site_id><site_name>S{0}</site_name>"

@@ -356,7 +356,13 @@ namespace UnityEngine
 			finally { constructing = before; }
 		}
 
-		internal static Component Add(GameObject go, Type type)
+		// a component a blank layout makes on demand while a component wakes up wakes up after it, as a
+		// prefab's children do after its root
+		static int waking;
+		static readonly List<MonoBehaviour> later = new List<MonoBehaviour>();
+		internal static Component Made(GameObject go, Type type) => Add(go, type, true, waking > 0);
+
+		internal static Component Add(GameObject go, Type type, bool wire = true, bool defer = false)
 		{
 			if (go.destroyed) return null;
 			if (type == typeof(Transform)) return go.transform;
@@ -367,8 +373,16 @@ namespace UnityEngine
 			var comp = NewComponent(type, go);
 			go.components.Add(comp);
 			FillSerialized(comp);
-			if (go.placeholder) Wire(comp);
-			if (comp is MonoBehaviour mb && go.activeInHierarchy) Awaken(mb);
+			int slot = later.Count;
+			waking++;
+			try { if (go.placeholder && wire) Wire(comp); }
+			finally { waking--; }
+			if (comp is MonoBehaviour mb)
+			{
+				if (defer) later.Insert(Math.Min(slot, later.Count), mb);
+				else if (go.activeInHierarchy) Awaken(mb);
+			}
+			WakeLater();
 			return comp;
 		}
 
@@ -397,9 +411,11 @@ namespace UnityEngine
 			}
 		}
 
-		// on a blank layout, an Inspector reference points at a blank child named after the field
-		static void Wire(Component comp)
+		// on a blank layout, an Inspector reference points at a component of its type on the object or above it,
+		// else at a blank child named after the field
+		internal static void Wire(Component comp)
 		{
+			if (comp == null) return;
 			var type = comp.GetType();
 			if (!wiring.Add(type)) return;
 			try
@@ -408,7 +424,15 @@ namespace UnityEngine
 				{
 					var t = f.FieldType;
 					if (!Serialized(f) || f.IsDefined(typeof(HideInInspector), true) || f.GetValue(comp) != null) continue;
-					if (t != typeof(GameObject) && t != typeof(Transform) && !(Concrete(t) && !wiring.Contains(t))) continue;
+					if (t != typeof(GameObject) && t != typeof(Transform) && !Concrete(t)) continue;
+					if (Concrete(t))
+					{
+						Component above = null;
+						for (var p = comp.transform; p != null && above == null; p = p.par)
+							above = p.gameObject.components.FirstOrDefault(c => c != comp && !c.destroyed && t.IsInstanceOfType(c));
+						if (above != null) { f.SetValue(comp, above); continue; }
+						if (wiring.Contains(t)) continue;
+					}
 					var child = comp.transform.Find(f.Name);
 					if (child == null) continue;
 					object v = t == typeof(GameObject) ? child.gameObject : t == typeof(Transform) ? child : child.gameObject.GetComponent(t);
@@ -431,8 +455,24 @@ namespace UnityEngine
 
 		internal static void Awaken(MonoBehaviour mb)
 		{
-			if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
-			if (mb.on && !mb.enabledCalled && !mb.destroyed && mb.gameObject.activeInHierarchy) { mb.enabledCalled = true; Call(mb, "OnEnable"); }
+			waking++;
+			try
+			{
+				if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
+				if (mb.on && !mb.enabledCalled && !mb.destroyed && mb.gameObject.activeInHierarchy) { mb.enabledCalled = true; Call(mb, "OnEnable"); }
+			}
+			finally { waking--; }
+			WakeLater();
+		}
+
+		static void WakeLater()
+		{
+			while (waking == 0 && later.Count > 0)
+			{
+				var next = later[0];
+				later.RemoveAt(0);
+				if (!next.destroyed && next.gameObject.activeInHierarchy) Awaken(next);
+			}
 		}
 
 		static void Disable(MonoBehaviour mb)

@@ -109,7 +109,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return placeholder && World.Concrete(type) ? AddComponent(type) : null;
+			return placeholder && World.Concrete(type) ? World.Made(this, type) : null;
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
@@ -122,7 +122,7 @@ namespace UnityEngine
 			foreach (var t in tr.SelfAndDescendants())
 				if (includeInactive || t.gameObject.activeInHierarchy)
 					foreach (var c in t.gameObject.components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return placeholder && World.Concrete(type) ? AddComponent(type) : null;
+			return placeholder && World.Concrete(type) ? World.Made(this, type) : null;
 		}
 		public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T), false);
 		public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
@@ -134,7 +134,7 @@ namespace UnityEngine
 		{
 			for (var t = tr; t != null; t = t.parent)
 				foreach (var c in t.gameObject.components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return placeholder && World.Concrete(type) ? AddComponent(type) : null;
+			return placeholder && World.Concrete(type) ? World.Made(this, type) : null;
 		}
 		public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T));
 		public T[] GetComponentsInParent<T>(bool includeInactive = false)

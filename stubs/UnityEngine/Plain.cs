@@ -85,7 +85,7 @@ namespace UnityEngine
 	public class SkinnedMeshRenderer : Renderer { }
 	public class LineRenderer : Renderer
 	{
-		readonly Dictionary<int, Vector3> points = new Dictionary<int, Vector3>();
+		Dictionary<int, Vector3> points = new Dictionary<int, Vector3>();
 		public void SetPosition(int index, Vector3 position) => points[index] = position;
 	}
 
@@ -145,6 +145,7 @@ namespace UnityEngine
 		public WrapMode wrapMode { get; set; }
 	}
 
+	[Serializable]
 	public sealed class AnimationState
 	{
 		internal bool playing;
@@ -160,7 +161,7 @@ namespace UnityEngine
 
 	public sealed class Animation : Behaviour, IEnumerable
 	{
-		readonly List<AnimationState> states = new List<AnimationState>();
+		List<AnimationState> states = new List<AnimationState>();
 		AnimationClip main;
 		public AnimationClip clip { get => main; set { main = value; if (value != null && State(value.name) == null) AddClip(value, value.name); } }
 		public WrapMode wrapMode { get; set; }

@@ -53,20 +53,91 @@ namespace UnityEngine
 			}
 			var table = Path.Combine(Host.DataPath, "Resources", "prefabs.txt");
 			if (File.Exists(table) && (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)))
-				foreach (var line in File.ReadAllLines(table))
+			{
+				var lines = File.ReadAllLines(table).Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
+				string Key(string l) => l.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries)[0];
+				if (lines.Any(l => Key(l) == path))
 				{
-					var parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-					if (parts.Length == 0 || parts[0] != path) continue;
+					// the root's components first, then the child lines `<prefab>/<path> [<Component> [{json}]…] [inactive]`,
+					// then the Inspector references, so they find those children
 					var prefab = Template(name);
-					foreach (var c in parts.Skip(1))
+					var added = Components(prefab, lines.Where(l => Key(l) == path));
+					foreach (var l in lines.Where(l => Key(l).StartsWith(path + "/")))
 					{
-						var t = FindType(c);
-						if (t == null) Debug.LogError("prefabs.txt: no component type " + c);
-						else prefab.AddComponent(t);
+						var child = prefab.transform.Find(Key(l).Substring(path.Length + 1)).gameObject;
+						added.AddRange(Components(child, new[] { l }));
 					}
+					foreach (var c in added) World.Wire(c);
 					return type == typeof(Component) || !typeof(Component).IsAssignableFrom(type) ? prefab : prefab.GetComponent(type);
 				}
+			}
 			return Blank(name, type);
+		}
+
+		// each word after the first names a component; a JSON object after a component fills its fields by name;
+		// a last word `inactive` leaves the object inactive
+		static List<Component> Components(GameObject go, IEnumerable<string> lines)
+		{
+			var added = new List<Component>();
+			foreach (var line in lines)
+			{
+				string rest = line.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries).Skip(1).FirstOrDefault() ?? "";
+				while (rest.Length > 0)
+				{
+					if (rest[0] == '{' && added.Count > 0)
+					{
+						var bytes = Encoding.UTF8.GetBytes(rest);
+						var reader = new Utf8JsonReader(bytes);
+						using var doc = JsonDocument.ParseValue(ref reader);
+						Fill(added[added.Count - 1], doc.RootElement, false);
+						rest = rest.Substring(Encoding.UTF8.GetString(bytes, 0, (int)reader.BytesConsumed).Length).TrimStart();
+						continue;
+					}
+					var parts = rest.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+					rest = parts.Length > 1 ? parts[1].TrimStart() : "";
+					if (parts[0] == "inactive" && rest.Length == 0) { go.SetActive(false); break; }
+					var t = FindType(parts[0]);
+					if (t == null) Debug.LogError("prefabs.txt: no component type " + parts[0]);
+					else added.Add(World.Add(go, t, false));
+				}
+			}
+			return added;
+		}
+
+		// public fields by name; an engine object inside is a blank one of the field's type (or of its "type"), with its "name"
+		static void Fill(object target, JsonElement json, bool typed = true)
+		{
+			var type = target.GetType();
+			foreach (var p in json.EnumerateObject())
+			{
+				var f = type.GetField(p.Name) ?? type.GetFields().FirstOrDefault(x => string.Equals(x.Name, p.Name, StringComparison.OrdinalIgnoreCase));
+				if (f != null && !f.IsStatic && !(typed && p.Name == "type")) f.SetValue(target, p.Value.Deserialize(f.FieldType, Json));
+			}
+		}
+
+		static readonly JsonSerializerOptions Json = new JsonSerializerOptions { IncludeFields = true, PropertyNameCaseInsensitive = true, Converters = { new Objects() } };
+
+		sealed class Objects : System.Text.Json.Serialization.JsonConverterFactory
+		{
+			public override bool CanConvert(Type t) => typeof(Object).IsAssignableFrom(t);
+			public override System.Text.Json.Serialization.JsonConverter CreateConverter(Type t, JsonSerializerOptions o) =>
+				(System.Text.Json.Serialization.JsonConverter)Activator.CreateInstance(typeof(One<>).MakeGenericType(t));
+		}
+
+		sealed class One<T> : System.Text.Json.Serialization.JsonConverter<T> where T : Object
+		{
+			public override T Read(ref Utf8JsonReader reader, Type t, JsonSerializerOptions o)
+			{
+				using var doc = JsonDocument.ParseValue(ref reader);
+				var e = doc.RootElement;
+				if (e.ValueKind != JsonValueKind.Object) return null;
+				if (e.TryGetProperty("type", out var tp) && FindType(tp.GetString()) is Type named && t.IsAssignableFrom(named)) t = named;
+				var name = e.TryGetProperty("name", out var n) ? n.GetString() : "";
+				var made = Blank(name, t);
+				if (made is ScriptableObject) Fill(made, e);
+				return made as T;
+			}
+			public override void Write(Utf8JsonWriter writer, T value, JsonSerializerOptions o) => throw new NotSupportedException();
 		}
 
 		// missing art: a blank object of the asked type
@@ -120,12 +191,7 @@ namespace UnityEngine
 						if (!typeof(ScriptableObject).IsAssignableFrom(type)) return Blank(name, type);
 						var so = ScriptableObject.CreateInstance(type);
 						so.name = name;
-						var options = new JsonSerializerOptions { IncludeFields = true, PropertyNameCaseInsensitive = true };
-						foreach (var p in doc.RootElement.EnumerateObject())
-						{
-							var f = type.GetField(p.Name) ?? type.GetFields().FirstOrDefault(x => string.Equals(x.Name, p.Name, StringComparison.OrdinalIgnoreCase));
-							if (f != null && !f.IsStatic) f.SetValue(so, p.Value.Deserialize(f.FieldType, options));
-						}
+						Fill(so, doc.RootElement);
 						return so;
 					}
 				}

@@ -44,7 +44,12 @@ namespace UnityEngine
 
 		public Transform root { get { var t = this; while (t.par != null) t = t.par; return t; } }
 		public int childCount => kids.Count;
-		public Transform GetChild(int index) => kids[index];
+		public Transform GetChild(int index)
+		{
+			// on a blank layout the missing children are made, named by their index
+			while (go.placeholder && index >= kids.Count && index < 1000) World.PlaceholderChild(this, kids.Count.ToString());
+			return kids[index];
+		}
 		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.par) if (t == p) return true; return false; }
 		public void DetachChildren() { foreach (var k in kids.ToArray()) k.SetParent(null, true); }
 		public int GetSiblingIndex() => par == null ? 0 : par.kids.IndexOf(this);
@@ -61,13 +66,13 @@ namespace UnityEngine
 			if (path == null) return null;
 			var t = this;
 			if (path == "") return t;
-			foreach (var part in path.Split('/'))
+			foreach (var part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
 			{
 				Transform next = null;
 				foreach (var k in t.kids) if (!k.destroyed && k.go.name == part) { next = k; break; }
 				if (next == null)
 				{
-					if (!create || !t.go.placeholder || part == "") return null;
+					if (!create || !t.go.placeholder) return null;
 					next = World.PlaceholderChild(t, part);
 				}
 				t = next;

@@ -61,15 +61,15 @@ namespace UnityEngine
 			done = true;
 		}
 
-		// GAME_WEB_HOST (host:port) replaces the host and port of every http(s) address
+		// GAME_WEB_HOST (host:port) replaces the host and port of every http(s) address; the stand-in server speaks plain http
 		static string Redirect(string url)
 		{
 			var to = Environment.GetEnvironmentVariable("GAME_WEB_HOST");
 			if (string.IsNullOrEmpty(to)) return url;
-			var b = new UriBuilder(url);
+			var b = new UriBuilder(url) { Scheme = "http" };
 			int colon = to.LastIndexOf(':');
 			if (colon > 0) { b.Host = to.Substring(0, colon); b.Port = int.Parse(to.Substring(colon + 1)); }
-			else b.Host = to;
+			else { b.Host = to; b.Port = -1; }
 			return b.Uri.ToString();
 		}
 

@@ -1,0 +1,93 @@
+// Stand-in game server: replies for the social jobs (union quit, friends, chat).
+using System;
+using System.Collections.Generic;
+
+public static partial class Replies
+{
+    // players the friend screens show besides the player: id -> name is "Player <id>"
+    static readonly int[] Strangers = { 20002, 20003 };
+
+    static void RegisterSocial()
+    {
+        // union: leaving sets the gang id back to 0 (the client then asks for the list again)
+        On(9010, null, (s, q, o) =>
+        {
+            s.player.gangId = 0;
+            Add(o, 4012, "SyncGangIdMsg", "gangId", 0);
+        });
+
+        // friends: the friend screen, suggestions, applying, accepting or refusing requests
+        On(7160, null, (s, q, o) =>
+        {
+            List<object[]> list = new List<object[]>();
+            foreach (int[] f in s.player.friends)
+                if (f[2] == 1)
+                    list.Add(new object[] { "id", f[0], "friendLv", 10, "friendName", "Player " + f[1], "lastOnlineTime", 0 });
+            Add(o, 2161, "ShowFriendListMsg", "sysCurTime", Player.Now(), "friendList", list);
+        });
+        On(7159, null, (s, q, o) =>
+        {
+            List<object[]> list = new List<object[]>();
+            foreach (int id in Strangers)
+                if (!s.player.friends.Exists(f => f[1] == id))
+                    list.Add(new object[] { "id", 0, "playerIdA", s.player.userId, "playerIdB", id, "friendLv", 10, "friendName", "Player " + id });
+            Add(o, 2160, "resFriendListMsg", "friendList", list);
+        });
+        On(7150, "reqApplyFriendMsg", (s, q, o) =>
+        {
+            int[] f = new[] { NextFriendId(s.player), Msg.Int(q, "targetId"), 3 };
+            s.player.friends.Add(f);
+            Add(o, 2150, "FriendInfoMsg", Friend(s.player, f));
+        });
+        On(7151, "reqAgreeApplyMsg", (s, q, o) =>
+        {
+            bool agree = Msg.Int(q, "isAgree") == 1;
+            List<object[]> list = new List<object[]>();
+            foreach (int id in (List<int>)Msg.Get(q, "ids"))
+            {
+                int[] f = s.player.friends.Find(x => x[0] == id && x[2] == 2);
+                if (f == null)
+                    continue;
+                if (agree)
+                    f[2] = 1;
+                else
+                    s.player.friends.Remove(f);
+                object[] m = Friend(s.player, f);
+                m[Array.IndexOf(m, "state") + 1] = agree ? 1 : 0;
+                list.Add(m);
+            }
+            Add(o, 2151, "resFriendListMsg", "friendList", list);
+        });
+
+        // chat: the server passes the message on to everyone, the sender included
+        On(7101, "reqChatMsg", (s, q, o) => Add(o, 2101, "ChatInfoMsg", "playerId", s.player.userId, "playerName", s.player.name,
+            "vip", s.player.vipLv, "type", Msg.Int(q, "type"), "msg", Msg.Str(q, "msg"), "chatTime", Player.Now()));
+    }
+
+    static int NextFriendId(Player p)
+    {
+        int id = 1;
+        foreach (int[] f in p.friends)
+            id = Math.Max(id, f[0] + 1);
+        return id;
+    }
+
+    // a friend record as the client reads it: A applied to B (state 2), or friends (state 1)
+    static object[] Friend(Player p, int[] f)
+    {
+        bool mine = f[2] == 3;
+        return new object[]
+        {
+            "id", f[0], "playerIdA", mine ? p.userId : f[1], "playerIdB", mine ? f[1] : p.userId, "state", f[2] == 1 ? 1 : 2,
+            "friendLv", 10, "friendName", "Player " + f[1],
+        };
+    }
+
+    static List<object[]> Friends(Player p)
+    {
+        List<object[]> list = new List<object[]>();
+        foreach (int[] f in p.friends)
+            list.Add(Friend(p, f));
+        return list;
+    }
+}

@@ -1,0 +1,141 @@
+using UnityEngine;
+using Xunit;
+
+// Bag, equipment and the Hall top bar's gold and energy purchases, each opened from the Hall as a player does.
+[Collection("game")]
+public class BagTests
+{
+    readonly GameSession game;
+
+    public BagTests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Hall = "HallUI/Hallpanel/UIHall/", Gold = Hall + "Anchor_Top/Table/0_Gold";
+    const string Bag = "HallUI/UI_Bag/", Item = Bag + "Panel/ItemMessage/";
+    const string Equip = "HallUI/UI_EquipPanel/", EquipBag = Equip + "Panel/SecondPanel/EquipBagPanel/ScrollView/Table/0";
+    const string Attr = Equip + "Panel/SecondPanel/EquipAttribute/", Slot = Equip + "Panel/SecondPanel/EquipHero/Hero/Equip/1";
+
+    [Fact]
+    public void BagUseAndSellShowNewCountAndGold()
+    {
+        OpenBagTab("4", "Gold Pouch");
+        int count = int.Parse(Label(Item + "Num")), gold = GameManager.uInfo.gold;
+
+        game.Click(Item + "BagGeneral/Use");
+        game.WaitUntil(() => Label(Item + "Num") == (count - 1).ToString(), 10);
+
+        game.Click(Item + "BagGeneral/Sell");
+        game.Click(Item + "BagItemHandle/Panel/Handle");
+        game.WaitUntil(() => Label(Item + "Num") == (count - 2).ToString() && Label(Gold) == (gold + 10).ToString(), 10);
+        Back();
+    }
+
+    [Fact]
+    public void BagSellingWholeStackEmptiesItsTab()
+    {
+        OpenBagTab("2", "Iron Ore");
+        int gold = GameManager.uInfo.gold;
+        game.Click(Item + "BagGeneral/Sell");
+        game.Click(Item + "BagItemHandle/Panel/Add");
+        game.Click(Item + "BagItemHandle/Panel/Add");
+        game.Click(Item + "BagItemHandle/Panel/Handle");
+        game.WaitUntil(() => game.Find(Item) == null && Label(Gold) == (gold + 30).ToString(), 10);
+        Assert.True(game.Find(Bag + "Panel/NoItemTips").GetComponent<UILabel>().enabled);
+        Back();
+    }
+
+    [Fact]
+    public void EquipWearThenUnload()
+    {
+        OpenEquip();
+        string pic = Sprite(EquipBag + "/Icon");
+        game.Click(EquipBag + "/Collider");
+        game.Click(Attr + "Buttons/Weared");
+        game.WaitUntil(() => Sprite(Slot) == pic, 10);
+
+        game.Click(Slot);
+        game.Click(Attr + "Buttons/Weared");
+        game.WaitUntil(() => Sprite(Slot) != pic, 10);
+        Back();
+    }
+
+    [Fact]
+    public void EquipStrengthenConsumesMaterial()
+    {
+        OpenEquip();
+        string str = Equip + "Panel/EquipStrengthen/";
+        game.Click(EquipBag + "/Collider");
+        game.Click(Attr + "Buttons/Strengthen");
+        game.WaitUntil(() => Label(str + "CurName/strengNum") == "+0", 5);
+        int gold = GameManager.uInfo.gold;
+
+        game.Click(str + "AddEquipPanel/Table/EquipStrengthenItem/Icon");
+        game.Click(str + "StrengthenButton");
+        game.WaitUntil(() => Label(str + "CurName/strengNum") == "+1" && GameManager.uInfo.gold < gold, 10);
+        Assert.Null(game.Find(str + "AddEquipPanel/Table/EquipStrengthenItem/Icon"));
+        game.Click(str + "CloseBtn");
+        Back();
+    }
+
+    [Fact]
+    public void TopBarBuysGoldAndEnergy()
+    {
+        game.LoginToHall();
+        Window<ExchangeGoldPanel>("ExchangeGold");
+        Window<SupplementEnergyPanel>("SupplementEnergy");
+        int gold = GameManager.uInfo.gold, energy = GameManager.uInfo.enargy;
+
+        game.Click(Hall + "Anchor_Top/Table/0_Gold/AddGold");
+        game.Click(Hall + "ExchangeGold/ExChangeBtn");
+        game.WaitUntil(() => Label(Gold) == (gold + 10000).ToString(), 10);
+
+        game.Click(Hall + "Anchor_Top/Table/2_Dynamic/AddDynamic");
+        game.Click(Hall + "SupplementEnergy/SupplementBtn");
+        game.WaitUntil(() => Label(Hall + "Anchor_Top/Table/2_Dynamic").Contains((energy + 60).ToString()), 10);
+        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+    }
+
+    void OpenBagTab(string tab, string firstItem)
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_LeftBottom/Table/EnterBag");
+        game.WaitUntil(() => game.Find(Bag) != null, 10);
+        game.Click(Bag + "Panel/Tag/" + tab);
+        game.WaitUntil(() => Label(Item + "Name") == firstItem, 5);
+    }
+
+    void OpenEquip()
+    {
+        game.LoginToHall();
+        Inactive("UI_EquipPanel", "Panel/EquipStrengthen");
+        Inactive("UI_EquipPanel", "Panel/SecondPanel/EquipAttribute/Synthetic");
+        game.Click(City + "Anchor_LeftBottom/Table/EnterEquipBag");
+        game.WaitUntil(() => game.Find(EquipBag) != null, 10);
+    }
+
+    // back to the city with the top bar's back button
+    void Back()
+    {
+        game.Click(Hall + "Anchor_Top/BackBtn");
+        game.WaitUntil(() => game.CityOpen, 10);
+    }
+
+    // a prefab's sub-panel that starts inactive (asked of prefabs.txt in engine-requests.txt)
+    static void Inactive(string prefab, string child)
+    {
+        ((GameObject)Resources.Load(prefab)).transform.Find(child).gameObject.SetActive(false);
+    }
+
+    // the Hall scene's own windows carry their panel (asked of the host's Hall builder in fixture-requests.txt);
+    // on the blank scene child, asking for the component adds it
+    void Window<T>(string name) where T : Component
+    {
+        UIManager.instance.hallView.transform.Find(name).GetComponent<T>();
+    }
+
+    string Sprite(string path) => game.Find(path)?.GetComponent<UISprite>()?.spriteName;
+
+    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
+}

@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The engine world is static: tests run one at a time and share one booted game.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+[CollectionDefinition("game")]
+public class GameCollection : ICollectionFixture<GameSession> { }
+
+/// One game, started as the program starts it (Boot), against the stand-in servers run in this process on free loopback ports.
+/// Use it from a test class marked [Collection("game")] that takes a GameSession in its constructor.
+public class GameSession : IDisposable
+{
+    public static int accounts;
+    readonly string persistent;
+    /// What the game wrote to its log (Debug.Log...), for failure messages.
+    public readonly System.Text.StringBuilder Log = new System.Text.StringBuilder();
+
+    public GameSession()
+    {
+        Program.WebPort = FreePort();
+        Program.GamePort = FreePort();
+        WebLogin.Start(Program.WebPort);
+        GameHost.Start(Program.GamePort);
+        Host.Log = (type, text) => { lock (Log) Log.Append(type == LogType.Log ? "" : "[" + type + "] ").AppendLine(text); };
+        Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + Program.WebPort);
+        persistent = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+        if (Directory.Exists(persistent)) Directory.Delete(persistent, true);
+        Boot.Start(Path.GetFullPath(Path.Combine(Path.GetDirectoryName(ThisFile()), "..", "..", "src")), persistent);
+        WaitUntil(() => Find("UIRoot/Loginmanager/LoginPanel") != null, 60);
+    }
+
+    static string ThisFile([System.Runtime.CompilerServices.CallerFilePath] string path = null) => path;
+
+    static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// Runs frames (a short real pause each, so replies from the servers come in as game time passes).
+    public void Step(int frames = 1)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Host.Step();
+            Thread.Sleep(2);
+        }
+    }
+
+    /// Lets `seconds` of game time pass.
+    public void Wait(float seconds)
+    {
+        float end = Time.time + seconds;
+        while (Time.time < end) Step();
+    }
+
+    /// Runs frames until cond holds; fails the test after maxGameSeconds of game time.
+    public void WaitUntil(Func<bool> cond, float maxGameSeconds = 20)
+    {
+        float end = Time.time + maxGameSeconds;
+        while (!cond())
+        {
+            if (Time.time > end) throw new TimeoutException("condition not met within " + maxGameSeconds + " game seconds; log tail:\n" + LogTail());
+            Step();
+        }
+    }
+
+    public string LogTail(int chars = 4000)
+    {
+        lock (Log) return Log.Length <= chars ? Log.ToString() : Log.ToString(Log.Length - chars, chars);
+    }
+
+    /// The active object at a path from a root's name ("HallUI/UI_Citypanel/..."), or null.
+    public GameObject Find(string path) => Shell.Find(path);
+
+    /// Sends OnClick to the object at path, then runs a frame.
+    public void Click(string path)
+    {
+        Assert.True(Shell.Click(path), "nothing active to click at " + path);
+        Step();
+    }
+
+    /// Types text into the input at path.
+    public void Type(string path, string text)
+    {
+        Assert.True(Shell.Type(path, text), "no input at " + path);
+        Step();
+    }
+
+    public bool CityOpen => Find("HallUI/UI_Citypanel") != null;
+
+    /// From the Login scene: registers a fresh account, logs in, enters the server; waits for the Hall with UI_Citypanel.
+    /// Once in the Hall, later calls only bring the game back to the city screen.
+    public void LoginToHall()
+    {
+        if (UIManager.instance != null && Find("HallUI") != null)
+        {
+            BackToCity();
+            return;
+        }
+        const string login = "UIRoot/Loginmanager/LoginPanel/PCLoginPanel/";
+        const string register = "UIRoot/Loginmanager/UI_RegisterPanel/";
+        const string enter = "UIRoot/Loginmanager/EnterPanel";
+        if (Find(enter) == null)
+        {
+            string user = "t" + Environment.ProcessId + "x" + (++accounts);
+            if (Find(register) == null) Click(login + "registerBtn");
+            WaitUntil(() => Find(register) != null, 5);
+            Type(register + "userName", user);
+            Type(register + "password1", "secret1");
+            Type(register + "password2", "secret1");
+            Click(register + "registerBtn");
+            WaitUntil(() => Find(login) != null, 20);
+            Type(login + "userName", user);
+            Type(login + "passWord", "secret1");
+            Click(login + "loginBtn");
+            WaitUntil(() => Find(enter) != null, 20);
+        }
+        // the enter button ignores clicks in the game's first 6 real seconds (and within 6 s of the last one)
+        while (Time.realtimeSinceStartup < 6.5f) Step();
+        Click(enter + "/EnterBtn");
+        WaitUntil(() => CityOpen, 60);
+    }
+
+    /// Back to the city screen of the Hall, with nothing open over it.
+    public void BackToCity()
+    {
+        if (CityOpen && UIManager.instance.uiState == UIState.UI_Citypanel) return;
+        UIManager.instance.lastStateList.Clear();
+        UIManager.instance.SetLastStateList(UIState.UI_Citypanel);
+        UIManager.instance.SetState(UIState.UI_Citypanel, false);
+        WaitUntil(() => CityOpen, 10);
+    }
+
+    public void Dispose()
+    {
+        try { Directory.Delete(persistent, true); } catch (IOException) { }
+    }
+}
