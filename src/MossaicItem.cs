@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// A gem icon of the mosaic screen. In the gem list (SetInfo with a bag entry) a tap socketing the
 /// gem takes one from the stack and BackDiamond puts one back; on a socket or in the synthesis
-/// panel (SetInfo with a gem id) it only shows that gem.
+/// panel (SetInfo with a gem id) it only shows that gem. The socket icons are used by MosaicView
+/// before their own Awake has run, so each call looks its parts up first if needed.
 /// </summary>
 public class MossaicItem : MonoBehaviour
 {
@@ -38,6 +39,10 @@ public class MossaicItem : MonoBehaviour
 
     public void SetInfo(int stone_id)
     {
+        if (null == m_icon)
+        {
+            Awake();
+        }
         m_stoneId = stone_id;
         m_icon.spriteName = XMLManager.GetBaseItemSDTplt(stone_id).pic_id;
     }
@@ -51,18 +56,30 @@ public class MossaicItem : MonoBehaviour
 
     public void ShowUpEffect()
     {
+        if (null == m_icon)
+        {
+            Awake();
+        }
         m_noHoleEffect.SetActive(false);
         m_upEffect.SetActive(true);
     }
 
     public void ShowNoHoleEffect()
     {
+        if (null == m_icon)
+        {
+            Awake();
+        }
         m_upEffect.SetActive(false);
         m_noHoleEffect.SetActive(true);
     }
 
     public void RemoveEffect()
     {
+        if (null == m_icon)
+        {
+            Awake();
+        }
         m_upEffect.SetActive(false);
         m_noHoleEffect.SetActive(false);
     }

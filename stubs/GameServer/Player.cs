@@ -14,20 +14,21 @@ public class Player
     public int userId;
     public string name;
     public long createTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-    public int gold = 100000, diamond = 1000, energy = 100, level = 16, skillPoint = 10, vipLv, gangId;
+    // level 20: the hall shows its gain panel (world tree, gem hang-up); 23: its ladder button
+    public int gold = 100000, diamond = 1000, energy = 100, level = 23, skillPoint = 10, vipLv, gangId;
     public string gangName;
-    // hero: uId, heroId, inLine (1..2 in the line-up), level, star
+    // hero: uId, heroId, inLine (line-up site + 1: 1..3 in the line-up, 0 = out), level, star
     public List<int[]> heroes = new List<int[]> { new[] { 1, 10001, 1, 1, 1 }, new[] { 2, 10002, 2, 1, 1 }, new[] { 3, 10003, 0, 1, 1 } };
     // army: uId, armyId, inLine
     public List<int[]> armies = new List<int[]> { new[] { 1, 20001, 1 } };
     // bag: uId -> { item id, count [, item type (page type, 1 by default)] }
-    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } } };
-    // equipment: uId, equip id, worn position (hero site, -1 = in the bag), strengthen level
+    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 2, 6 } } };
+    // equipment: uId, equip id, worn position (hero site, -1 = in the bag), strengthen level [, gem item ids in holes 0..2 (0 = empty)]
     public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 } };
     // purchases left today: gold exchanges, energy refills
     public int exchangeGoldTimes = 10, buyEnergyTimes = 5;
     public List<Mail> mails = new List<Mail> { new Mail { id = 1, itemId = "1", itemNum = "1", itemType = "1" },
-        new Mail { id = 2, itemId = "", itemNum = "", itemType = "" } };
+        new Mail { id = 2, itemId = "", itemNum = "", itemType = "" }, new Mail { id = 3, itemId = "1", itemNum = "2", itemType = "1" } };
     // friend records: record id, the other player's id, kind (1 friend, 2 asks me, 3 I asked)
     public List<int[]> friends = new List<int[]> { new[] { 1, 20001, 2 } };
     // stage 105 cleared: the hall shows its lottery button from then on
@@ -35,8 +36,31 @@ public class Player
     // tasks: t_base_task id, task type (1002: a main task, done at level 1)
     public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 } };
     public bool signed;
-    // cleared stages: instance id -> star bits (the stage shows state 2)
-    public Dictionary<int, int> stars = new Dictionary<int, int> { { 105, 1 } };
+    // activities: 7-day login gift day 1 taken; lucky-wheel spins; money tree 1 sign (-1 not bought, 0 growing); vitality chests taken (1..5)
+    public bool sevenTaken;
+    public int spins;
+    public string moneyTree = "-1";
+    public int[] vitality = new int[5];
+    // arena: rank, score, challenges left today, the rival beaten
+    public int arenaRank = 100, arenaScore, arenaTimes = 5;
+    public bool arenaBeaten;
+    // renamed once (later renames cost diamonds); the redeem code used
+    public int alertName;
+    public bool redeemed;
+    // gold mine: seconds added to the capture time of the mine held
+    public int mineAddTime;
+    // hero collection (t_base_hero_collection, one tier of 1 hero): the active top, level and star entries (0 = none)
+    public int colBase, colLevel, colStar;
+    // cleared stages: instance id -> star bits (the stage shows state 2; 102 has all three stars: it can be swept)
+    public Dictionary<int, int> stars = new Dictionary<int, int> { { 105, 1 }, { 102, 7 } };
+    // free sweeps left today; sweeps done per stage (each takes one of the stage's 5 challenges)
+    public int sweepTimes = 5;
+    public Dictionary<int, int> swept = new Dictionary<int, int>();
+    // tower: the floor to fight next, the highest floor a sweep may reach (0: none)
+    public int copterLevel = 1, copterAllow = 3;
+    // world tree: when its fruit is ripe (unix seconds), blessings today, magic stones; gems waiting in the hang-up
+    public long treeRipe = Now() + 600;
+    public int treeBless, magicStone, hangUp = 30;
 
     public Player(int id, string name)
     {

@@ -59,7 +59,7 @@ public static partial class Replies
 
     static object[] Equip(int[] e)
     {
-        return new object[] { "uId", e[0], "id", e[1], "position", e[2], "type", e[2] >= 0 ? 1 : 0, "strengthenLv", e[3], "combatPower", Power(e) };
+        return new object[] { "uId", e[0], "id", e[1], "position", e[2], "type", e[2] >= 0 ? 1 : 0, "strengthenLv", e[3], "combatPower", Power(e), "equipStones", Stones(e) };
     }
 
     static object[] Item(int uId, int[] item)

@@ -8,7 +8,7 @@ public static partial class Replies
     {
         // chapter map: entering a chapter; a stage's free sweeps (opens the stage popup)
         On(6014, null, (s, q, o) => Add(o, 1011, "ResEnterChapterMsg"));
-        On(5008, null, (s, q, o) => Add(o, 8, "ResInstanceSweepMsg", "sweepTimes", 5, "cdTime", 0));
+        On(5008, null, (s, q, o) => Add(o, 8, "ResInstanceSweepMsg", "sweepTimes", s.player.sweepTimes, "cdTime", 0));
 
         // the stage's fighters: the line-up heroes and troops (-> Loading -> battle scene)
         On(6000, "ReqParamMsg", (s, q, o) =>

@@ -39,7 +39,7 @@ public static partial class Replies
         });
 
         // tasks: the daily activeness (asked at login; the claim reply updates it), no points yet
-        On(7001, null, (s, q, o) => Add(o, 2002, "resActiveInfoMsg", "activeValue", 0));
+        On(7001, null, (s, q, o) => Add(o, 2002, "resActiveInfoMsg", Vitality(s.player)));
         // tasks: claiming a task's reward (its t_base_task award_item) takes it off the list
         On(7000, "ReqTaskAwardMsg", (s, q, o) =>
         {
@@ -54,7 +54,7 @@ public static partial class Replies
             Add(o, 2000, "ResTaskAwardMsg", "result", task != null ? 1 : 0, "taskId", id);
         });
 
-        // activities (welfare, active…): every activity closed (mark 1), no base or detail data
+        // activities (welfare, active…): every activity closed (mark 1) but OpenMarks; their data in Replies.Active.cs
         On(5100, null, (s, q, o) =>
         {
             List<object> kv = new List<object>();
@@ -63,12 +63,12 @@ public static partial class Replies
                 + " dailyDouble vipDailyWelfare superTreasureMark chargeRank openBox indiana consumeRank newConsume dailyDraw").Split(' '))
             {
                 kv.Add(m);
-                kv.Add(1);
+                kv.Add(Array.IndexOf(OpenMarks, m) >= 0 ? 0 : 1);
             }
             Add(o, 131, "MarkMsg", kv.ToArray());
         });
-        On(5101, null, (s, q, o) => Add(o, 132, "ActivityBaseDataMsg"));
-        On(5102, null, (s, q, o) => Add(o, 133, "ActivityDataMsg", "clearActivityDataMsg", new object[0], "ticket", "0#0#0"));
+        On(5101, null, (s, q, o) => Add(o, 132, "ActivityBaseDataMsg", ActiveBase()));
+        On(5102, null, (s, q, o) => Add(o, 133, "ActivityDataMsg", ActiveData(s.player)));
 
         // daily check-in: one day (t_base_sign id 1, item 1); signing it puts the item in the bag
         On(5011, null, (s, q, o) => Add(o, 15, "ResSignListMsg", "signMsg", new[]

@@ -70,12 +70,18 @@ public static partial class Replies
         RegisterBag();
         RegisterBattle();
         RegisterSocial();
+        RegisterArena();
+        RegisterPlayer();
+        RegisterActive();
+        RegisterPve();
+        RegisterMine();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
         + " LotteryOfGoldAwardDailyTime=5 ShareOfTimes=3 ShareTheReward=1#10#1 vipPracticeisClient=3 SoulMarkCultivateVip=3#10"
         + " TeamNum=3 TeamPerson=3 TeamOptionTime=10:00#22:00 relicwarResetTime=1#7 CasinoTicketPrice=10 CasinoScorePrice=10"
-        + " IndianaNeedTicket=1 LadderArenaSweepNeedVip=3 LadderArenaSweepNeedCapacity=1000";
+        + " IndianaNeedTicket=1 LadderArenaSweepNeedVip=3 LadderArenaSweepNeedCapacity=1000"
+        + " MineNpcRestTime=12#20";
 
     static object[] LoginInfo(Player p)
     {
@@ -91,7 +97,7 @@ public static partial class Replies
         return new object[]
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
-            "gangId", p.gangId, "diamonNeed", new object[0], "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
+            "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[0], "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
         };
     }
 
@@ -110,7 +116,7 @@ public static partial class Replies
     {
         return new object[]
         {
-            "uId", h[0], "heroId", h[1], "inLine", h[2] > 0 ? 1 : 0, "position", h[2], "level", h[3], "star", h.Length > 4 ? h[4] : 1, "quality", 1,
+            "uId", h[0], "heroId", h[1], "inLine", h[2] > 0 ? 1 : 0, "position", Math.Max(0, h[2] - 1), "level", h[3], "star", h.Length > 4 ? h[4] : 1, "quality", 1,
             "nextStar", new object[] { "life", 1100, "attack", 110, "armor", 11 }, "life", 1000 + 100 * h[3], "attack", 100 + 10 * h[3], "armor", 10,
             "combatPower", 100 * h[3],
             // the skills of the hero rows in t_base_hero (skill 100101#100201, talent_skills 100301)
@@ -262,14 +268,11 @@ public static partial class Replies
         {
             List<int> heroes = new List<int>();
             foreach (int[] h in s.player.heroes)
-                heroes.Add(h[2] > 0 ? h[0] : 0);
-            Add(o, 1600, "ResPlayerArenaMsg", "myRank", 100, "challengeLeftTime", 5, "totalChallengeTimes", 5, "heroids", heroes,
-                "resetTime", DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeMilliseconds());
+                heroes.Add(h[2] > 0 ? h[1] : 0);
+            Add(o, 1600, "ResPlayerArenaMsg", "myRank", s.player.arenaRank, "myScore", s.player.arenaScore, "challengeLeftTime", s.player.arenaTimes,
+                "totalChallengeTimes", 5, "heroids", heroes, "resetTime", 3600);
         });
-        On(6601, null, (s, q, o) => Add(o, 1601, "ResArenaEnemyMsg",
-            "resetTime", DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeMilliseconds(),
-            "heroInfo", new[] { new object[] { "heroId", new[] { 10001 }, "powers", new[] { 100 }, "site", 99, "heroFightPower", 100,
-                "name", "Player 2", "rewardInfo", new object[] { "reputation", 10, "score", 10 } } }));
+        On(6601, null, (s, q, o) => Add(o, 1601, "ResArenaEnemyMsg", ArenaEnemies(s.player)));
 
     }
 
@@ -287,7 +290,7 @@ public static partial class Replies
     {
         return new object[]
         {
-            "Id", id, "uId", uId, "Lv", 1, "life", 1000, "attact", 100, "moveSpeed", 3, "attactDis", 2, "AttackFreq", 1, "soulMark", new object[0],
+            "Id", id, "uId", uId, "Lv", 1, "life", 1000, "attact", 100, "moveSpeed", 3, "attactDis", 3, "hit", 1, "AttackFreq", 1, "soulMark", new object[0],
         };
     }
 

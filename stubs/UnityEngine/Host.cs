@@ -86,50 +86,30 @@ namespace UnityEngine
 	public static class Time
 	{
 		static readonly Stopwatch clock = Stopwatch.StartNew();
-		static float scale = 1, levelStart;
-		public const float Frame = 1f / 30f;
+		static float scale = 1;
+		internal const float Frame = 1f / 30f;
 		public static float time { get; private set; }
 		public static float unscaledTime { get; private set; }
 		public static float deltaTime => Frame * scale;
 		public static float unscaledDeltaTime => Frame;
-		public static float smoothDeltaTime => deltaTime;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float fixedTime => time;
-		public static float maximumDeltaTime { get; set; } = 0.3333333f;
 		public static float timeScale { get => scale; set => scale = Math.Max(0, value); }
 		public static int frameCount { get; private set; }
 		public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
-		public static float timeSinceLevelLoad => time - levelStart;
-		public static int captureFramerate { get; set; }
 		internal static void Advance() { frameCount++; time += deltaTime; unscaledTime += Frame; }
-		internal static void LevelLoaded() => levelStart = time;
-		internal static void Reset() { time = unscaledTime = levelStart = 0; frameCount = 0; scale = 1; }
+		internal static void Reset() { time = unscaledTime = 0; frameCount = 0; scale = 1; }
 	}
 
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum LogType { Error, Warning, Log, Exception }
 
 	public static class Debug
 	{
-		public static bool isDebugBuild => true;
 		internal static void Write(LogType type, string text) => Host.Log?.Invoke(type, text);
 		public static void Log(object message) => Write(LogType.Log, message?.ToString() ?? "Null");
-		public static void Log(object message, Object context) => Log(message);
 		public static void LogWarning(object message) => Write(LogType.Warning, message?.ToString() ?? "Null");
-		public static void LogWarning(object message, Object context) => LogWarning(message);
 		public static void LogError(object message) => Write(LogType.Error, message?.ToString() ?? "Null");
-		public static void LogError(object message, Object context) => LogError(message);
-		public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-		public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
-		public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-		public static void LogException(Exception e) => Write(LogType.Exception, e.ToString());
-		public static void LogException(Exception e, Object context) => LogException(e);
-		public static void DrawLine(Vector3 start, Vector3 end) { }
+		internal static void LogException(Exception e) => Write(LogType.Exception, e.ToString());
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-		public static void Break() { }
 	}
 
 	public class YieldInstruction { }
@@ -141,14 +121,6 @@ namespace UnityEngine
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 	public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current => null;
-		public bool MoveNext() => keepWaiting;
-		public void Reset() { }
-	}
 
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -243,7 +215,7 @@ namespace UnityEngine
 	static class World
 	{
 		internal static readonly List<GameObject> all = new List<GameObject>();
-		internal static readonly List<(Object obj, float time)> pendingDestroy = new List<(Object, float)>();
+		internal static readonly List<Object> pendingDestroy = new List<Object>();
 		internal static GameObject constructing;
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static readonly HashSet<Type> wiring = new HashSet<Type>();
@@ -330,8 +302,7 @@ namespace UnityEngine
 
 		internal static void EndOfFrame()
 		{
-			foreach (var p in pendingDestroy.ToArray())
-				if (p.time <= Time.time) { pendingDestroy.Remove(p); DestroyNow(p.obj); }
+			foreach (var o in pendingDestroy.ToArray()) { pendingDestroy.Remove(o); DestroyNow(o); }
 			Application.EndOfFrame();
 			all.RemoveAll(g => g.destroyed);
 		}
@@ -368,8 +339,7 @@ namespace UnityEngine
 			if (type == typeof(Transform)) return go.transform;
 			if (!Concrete(type)) { Debug.LogError("AddComponent: cannot add " + type); return null; }
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (t != null && !go.components.Any(c => !c.destroyed && t.IsInstanceOfType(c)) && Concrete(t)) Add(go, t);
+				if (rc.type != null && !go.components.Any(c => !c.destroyed && rc.type.IsInstanceOfType(c)) && Concrete(rc.type)) Add(go, rc.type);
 			var comp = NewComponent(type, go);
 			go.components.Add(comp);
 			FillSerialized(comp);
@@ -552,7 +522,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject g, Transform parent, Dictionary<object, object> map)
 		{
-			var c = new GameObject(g.name, false, g.placeholder) { layer = g.layer, tag = g.tag };
+			var c = new GameObject(g.name, false, g.placeholder) { layer = g.layer, tag = g.tag, closed = g.closed };
 			c.self = g.self;
 			all.Add(c);
 			map[g] = c;

@@ -19,27 +19,24 @@ namespace UnityEngine
 		readonly Dictionary<string, object> props = new Dictionary<string, object>();
 		internal Material() { }
 		public Material(Shader shader) { this.shader = shader; name = shader?.name ?? ""; }
-		public Material(Material source) { shader = source.shader; name = source.name; props = new Dictionary<string, object>(source.props); }
 		public Shader shader { get; set; }
 		public int renderQueue { get; set; } = 2000;
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-		public Texture mainTexture { get => props.TryGetValue("_MainTex", out var t) ? t as Texture : null; set => props["_MainTex"] = value; }
 		public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
 		public Vector2 mainTextureScale { get => GetTextureScale("_MainTex"); set => SetTextureScale("_MainTex", value); }
 		T Get<T>(string key, T otherwise) => props.TryGetValue(key, out var v) && v is T t ? t : otherwise;
 		public bool HasProperty(string propertyName) => props.ContainsKey(propertyName);
 		public void SetFloat(string propertyName, float value) => props[propertyName] = value;
-		public float GetFloat(string propertyName) => Get(propertyName, 0f);
 		public void SetColor(string propertyName, Color value) => props[propertyName] = value;
-		public Color GetColor(string propertyName) => Get(propertyName, Color.white);
+		Color GetColor(string propertyName) => Get(propertyName, Color.white);
 		public void SetVector(string propertyName, Vector4 value) => props[propertyName] = value;
 		public void SetTextureOffset(string propertyName, Vector2 offset) => props[propertyName + "_ST_offset"] = offset;
-		public Vector2 GetTextureOffset(string propertyName) => Get(propertyName + "_ST_offset", Vector2.zero);
+		Vector2 GetTextureOffset(string propertyName) => Get(propertyName + "_ST_offset", Vector2.zero);
 		public void SetTextureScale(string propertyName, Vector2 scale) => props[propertyName + "_ST_scale"] = scale;
-		public Vector2 GetTextureScale(string propertyName) => Get(propertyName + "_ST_scale", Vector2.one);
+		Vector2 GetTextureScale(string propertyName) => Get(propertyName + "_ST_scale", Vector2.one);
 	}
 
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+	public enum TextureFormat { RGB24 = 3 }
 
 	public class Texture : Object
 	{
@@ -59,7 +56,7 @@ namespace UnityEngine
 	public class RenderTexture : Texture
 	{
 		internal RenderTexture() : this(2, 2, 0) { }
-		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+		internal RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
 		public static RenderTexture GetTemporary(int width, int height, int depthBuffer) => new RenderTexture(width, height, depthBuffer);
 		public static void ReleaseTemporary(RenderTexture temp) { }
 	}
@@ -75,11 +72,9 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material[] mats;
-		public bool enabled { get; set; } = true;
 		public bool useLightProbes { get; set; }
 		public Material[] materials { get => mats ??= new[] { new Material((Shader)null) { name = name } }; set => mats = value; }
 		public Material material { get => materials.Length > 0 ? materials[0] : null; set => materials = new[] { value }; }
-		public Material sharedMaterial { get => material; set => material = value; }
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
@@ -115,10 +110,7 @@ namespace UnityEngine
 
 	// ---- audio (plays nothing) ----
 
-	public sealed class AudioClip : Object
-	{
-		public float length { get; set; }
-	}
+	public sealed class AudioClip : Object { }
 
 	public sealed class AudioSource : Behaviour
 	{
@@ -130,7 +122,7 @@ namespace UnityEngine
 
 	// ---- animation (keeps state, draws nothing) ----
 
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	// a curve without keys: straight, the value is the time
 	[Serializable]
@@ -139,32 +131,26 @@ namespace UnityEngine
 		public float Evaluate(float time) => time;
 	}
 
-	public sealed class AnimationClip : Object
-	{
-		public float length { get; set; }
-		public WrapMode wrapMode { get; set; }
-	}
+	public sealed class AnimationClip : Object { }
 
 	[Serializable]
 	public sealed class AnimationState
 	{
 		internal bool playing;
-		public AnimationClip clip { get; internal set; }
-		public string name { get; internal set; }
-		public float length => clip?.length ?? 0;
-		public float time { get; set; }
+		internal AnimationClip clip;
+		internal string name;
+		internal float time;
+		public float length => 0; // a blank clip has no frames
 		public float speed { get; set; } = 1;
 		public WrapMode wrapMode { get; set; }
-		public bool enabled { get => playing; set => playing = value; }
 		public float normalizedTime { get => length > 0 ? time / length : 0; set => time = value * length; }
 	}
 
-	public sealed class Animation : Behaviour, IEnumerable
+	public sealed class Animation : Behaviour
 	{
 		List<AnimationState> states = new List<AnimationState>();
 		AnimationClip main;
 		public AnimationClip clip { get => main; set { main = value; if (value != null && State(value.name) == null) AddClip(value, value.name); } }
-		public WrapMode wrapMode { get; set; }
 
 		AnimationState State(string name) => states.FirstOrDefault(s => s.name == name);
 		// on a blank layout a missing clip is a blank one
@@ -175,12 +161,11 @@ namespace UnityEngine
 			return State(name);
 		}
 		public AnimationState this[string name] => Need(name);
-		public IEnumerator GetEnumerator() => states.ToArray().GetEnumerator();
 		public AnimationClip GetClip(string name) => Need(name)?.clip;
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			RemoveClip(newName);
-			states.Add(new AnimationState { clip = clip, name = newName, wrapMode = clip?.wrapMode ?? WrapMode.Default });
+			states.Add(new AnimationState { clip = clip, name = newName });
 		}
 		public void RemoveClip(string clipName) => states.RemoveAll(s => s.name == clipName);
 		public bool isPlaying => states.Any(s => s.playing);
@@ -206,8 +191,7 @@ namespace UnityEngine
 			{
 				if (!s.playing) continue;
 				s.time += Time.deltaTime * s.speed;
-				var mode = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-				if (s.time >= s.length && (mode == WrapMode.Default || mode == WrapMode.Once)) { s.playing = false; s.time = 0; }
+				if (s.time >= s.length && (s.wrapMode == WrapMode.Default || s.wrapMode == WrapMode.Once)) { s.playing = false; s.time = 0; }
 			}
 		}
 	}
@@ -219,7 +203,6 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public float time { get; set; }
 		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
 		public void Simulate(float t, bool withChildren, bool restart) { time = restart ? t : time + t; }
 	}
 
@@ -228,44 +211,37 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 	}
 	public class BoxCollider : Collider
 	{
 		public Vector3 size { get; set; } = Vector3.one;
 		public Vector3 center { get; set; }
 	}
-	public class SphereCollider : Collider
-	{
-		public float radius { get; set; } = 0.5f;
-	}
+	public class SphereCollider : Collider { }
 	public class MeshCollider : Collider { }
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float distance) => origin + direction * distance;
+		internal Vector3 origin, direction;
+		internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider { get; set; }
 		public Vector3 point { get; set; }
-		public Transform transform => collider?.transform;
 	}
 
 	public static class Physics
 	{
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
-		public static RaycastHit[] RaycastAll(Ray ray) => new RaycastHit[0];
 		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) => new RaycastHit[0];
 		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) => new Collider[0];
 	}
 
 	// ---- navigation (straight lines) ----
 
-	public enum ObstacleAvoidanceType { NoObstacleAvoidance, LowQualityObstacleAvoidance, MedQualityObstacleAvoidance, GoodQualityObstacleAvoidance, HighQualityObstacleAvoidance }
+	public enum ObstacleAvoidanceType { MedQualityObstacleAvoidance = 2, HighQualityObstacleAvoidance = 4 }
 
 	public sealed class NavMeshAgent : Behaviour
 	{
@@ -298,7 +274,6 @@ namespace UnityEngine
 	public struct NavMeshHit
 	{
 		public Vector3 position { get; set; }
-		public bool hit { get; set; }
 	}
 
 	public static class NavMesh
@@ -306,7 +281,7 @@ namespace UnityEngine
 		// the whole plane is walkable: the nearest point is the point itself
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
-			hit = new NavMeshHit { position = sourcePosition, hit = true };
+			hit = new NavMeshHit { position = sourcePosition };
 			return true;
 		}
 	}
@@ -327,14 +302,14 @@ namespace UnityEngine
 		public AndroidJavaClass(string className) : base(className) { }
 	}
 
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+	public enum FullScreenMovieControlMode { Hidden = 3 }
 
 	public static class Handheld
 	{
 		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) => true;
 	}
 
-	public sealed class Security
+	public static class Security
 	{
 		public static bool PrefetchSocketPolicy(string ip, int atPort, int timeout) => true;
 	}

@@ -10,19 +10,15 @@ namespace UnityEngine
 {
 	public class ScriptableObject : Object
 	{
-		public static ScriptableObject CreateInstance(Type type) => (ScriptableObject)Make(type);
-		public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+		internal static ScriptableObject CreateInstance(Type type) => (ScriptableObject)Make(type);
 	}
 
 	public class TextAsset : Object
 	{
-		internal byte[] data = new byte[0];
-		public TextAsset() { }
-		public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
+		readonly byte[] data = new byte[0];
+		internal TextAsset() { }
 		internal TextAsset(string name, byte[] data) { this.name = name; this.data = data; }
 		public string text => Encoding.UTF8.GetString(data);
-		public byte[] bytes => data;
-		public override string ToString() => text;
 	}
 
 	public static class Resources
@@ -30,7 +26,6 @@ namespace UnityEngine
 		static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
 
 		public static Object Load(string path) => Load(path, typeof(Object));
-		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 		public static Object Load(string path, Type type)
 		{
 			if (!loaded.TryGetValue((path, type), out var o) || o == null) loaded[(path, type)] = o = Find(path, type);
@@ -38,7 +33,9 @@ namespace UnityEngine
 		}
 		public static void UnloadAsset(Object assetToUnload) { }
 		internal static void Reset() => loaded.Clear();
-		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true, progress = 1 };
+		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true };
+
+		static readonly HashSet<string> building = new HashSet<string>();
 
 		static Object Find(string path, Type type)
 		{
@@ -61,56 +58,81 @@ namespace UnityEngine
 					// the root's components first, then the child lines `<prefab>/<path> [<Component> [{json}]…] [inactive]`,
 					// then the Inspector references, so they find those children
 					var prefab = Template(name);
-					var added = Components(prefab, lines.Where(l => Key(l) == path));
-					foreach (var l in lines.Where(l => Key(l).StartsWith(path + "/")))
+					building.Add(path);
+					try
 					{
-						var child = prefab.transform.Find(Key(l).Substring(path.Length + 1)).gameObject;
-						added.AddRange(Components(child, new[] { l }));
+						var values = new List<(GameObject go, Component comp, JsonElement json)>();
+						var added = Components(prefab, lines.Where(l => Key(l) == path), values);
+						foreach (var l in lines.Where(l => Key(l).StartsWith(path + "/")))
+						{
+							var child = prefab.transform.Find(Key(l).Substring(path.Length + 1), true, true).gameObject;
+							added.AddRange(Components(child, new[] { l }, values));
+						}
+						// the values once every child is there: a string for an object is a path below the prefab's root;
+						// a JSON object with no component before it fills the fields of that name on the object's components
+						var outer = pathRoot;
+						pathRoot = prefab.transform;
+						try
+						{
+							foreach (var (go, comp, json) in values)
+								foreach (var target in comp != null ? new[] { comp } : go.components.Where(c => !(c is Transform)).ToArray())
+									Fill(target, json, false, comp != null);
+						}
+						finally { pathRoot = outer; }
+						foreach (var c in added) World.Wire(c);
 					}
-					foreach (var c in added) World.Wire(c);
+					finally { building.Remove(path); }
 					return type == typeof(Component) || !typeof(Component).IsAssignableFrom(type) ? prefab : prefab.GetComponent(type);
 				}
 			}
 			return Blank(name, type);
 		}
 
-		// each word after the first names a component; a JSON object after a component fills its fields by name;
+		static Transform pathRoot;
+
+		// each word after the first names a component, a JSON object after it fills its fields by name,
+		// `tag=<tag>` sets the object's tag, `closed` makes no blank children below the object (a missing one is null);
 		// a last word `inactive` leaves the object inactive
-		static List<Component> Components(GameObject go, IEnumerable<string> lines)
+		static List<Component> Components(GameObject go, IEnumerable<string> lines, List<(GameObject, Component, JsonElement)> values)
 		{
 			var added = new List<Component>();
 			foreach (var line in lines)
 			{
 				string rest = line.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries).Skip(1).FirstOrDefault() ?? "";
+				bool last = false;
 				while (rest.Length > 0)
 				{
-					if (rest[0] == '{' && added.Count > 0)
+					if (rest[0] == '{')
 					{
 						var bytes = Encoding.UTF8.GetBytes(rest);
 						var reader = new Utf8JsonReader(bytes);
 						using var doc = JsonDocument.ParseValue(ref reader);
-						Fill(added[added.Count - 1], doc.RootElement, false);
+						values.Add((go, added.Count > 0 && last ? added[added.Count - 1] : null, doc.RootElement.Clone()));
+						last = false;
 						rest = rest.Substring(Encoding.UTF8.GetString(bytes, 0, (int)reader.BytesConsumed).Length).TrimStart();
 						continue;
 					}
 					var parts = rest.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
 					rest = parts.Length > 1 ? parts[1].TrimStart() : "";
+					last = false;
 					if (parts[0] == "inactive" && rest.Length == 0) { go.SetActive(false); break; }
+					if (parts[0] == "closed") { go.closed = true; continue; }
+					if (parts[0].StartsWith("tag=")) { go.tag = parts[0].Substring(4); continue; }
 					var t = FindType(parts[0]);
 					if (t == null) Debug.LogError("prefabs.txt: no component type " + parts[0]);
-					else added.Add(World.Add(go, t, false));
+					else { added.Add(World.Add(go, t, false)); last = true; }
 				}
 			}
 			return added;
 		}
 
 		// public fields by name; an engine object inside is a blank one of the field's type (or of its "type"), with its "name"
-		static void Fill(object target, JsonElement json, bool typed = true)
+		static void Fill(object target, JsonElement json, bool typed = true, bool loose = true)
 		{
 			var type = target.GetType();
 			foreach (var p in json.EnumerateObject())
 			{
-				var f = type.GetField(p.Name) ?? type.GetFields().FirstOrDefault(x => string.Equals(x.Name, p.Name, StringComparison.OrdinalIgnoreCase));
+				var f = type.GetField(p.Name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) ?? (loose ? type.GetFields().FirstOrDefault(x => string.Equals(x.Name, p.Name, StringComparison.OrdinalIgnoreCase)) : null);
 				if (f != null && !f.IsStatic && !(typed && p.Name == "type")) f.SetValue(target, p.Value.Deserialize(f.FieldType, Json));
 			}
 		}
@@ -130,10 +152,19 @@ namespace UnityEngine
 			{
 				using var doc = JsonDocument.ParseValue(ref reader);
 				var e = doc.RootElement;
+				if (e.ValueKind == JsonValueKind.String && pathRoot != null)
+				{
+					var at = pathRoot.Find(e.GetString(), true, true);
+					return (T)(Object)(t == typeof(GameObject) ? at.gameObject : t == typeof(Transform) ? at : at.gameObject.GetComponent(t));
+				}
 				if (e.ValueKind != JsonValueKind.Object) return null;
 				if (e.TryGetProperty("type", out var tp) && FindType(tp.GetString()) is Type named && t.IsAssignableFrom(named)) t = named;
 				var name = e.TryGetProperty("name", out var n) ? n.GetString() : "";
-				var made = Blank(name, t);
+				// a GameObject or component by name is the prefab asset of that name, as an Inspector reference to a prefab is
+				Object made = null;
+				if ((t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) && !building.Contains(name) && Load(name) is GameObject asset)
+					made = t == typeof(GameObject) ? asset : asset.GetComponent(t);
+				made ??= Blank(name, t);
 				if (made is ScriptableObject) Fill(made, e);
 				return made as T;
 			}
@@ -203,13 +234,10 @@ namespace UnityEngine
 
 	public class AsyncOperation : YieldInstruction
 	{
-		public bool isDone { get; internal set; }
-		public float progress { get; internal set; }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
+		internal bool isDone;
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 	public static class Application
@@ -222,7 +250,6 @@ namespace UnityEngine
 		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static int targetFrameRate { get; set; } = -1;
 		public static bool isPlaying => true;
-		public static string loadedLevelName { get; private set; } = "";
 		public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
 		public static void Quit() => Host.Quit();
 
@@ -242,15 +269,12 @@ namespace UnityEngine
 				levels.RemoveAt(0);
 				foreach (var g in World.all.ToList())
 					if (!g.destroyed && !g.template && !g.keep && g.transform.parent == null) World.DestroyNow(g);
-				loadedLevelName = name;
-				Time.LevelLoaded();
 				Host.SceneBuilder?.Invoke(name);
-				op.progress = 1;
 				op.isDone = true;
 			}
 		}
 
-		internal static void Reset() { levels.Clear(); loadedLevelName = ""; }
+		internal static void Reset() => levels.Clear();
 	}
 
 	public static class PlayerPrefs
@@ -280,48 +304,43 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
 		public static void SetString(string key, string value) => Set(key, 's', value ?? "");
 		public static bool HasKey(string key) => Prefs.ContainsKey(key);
-		public static void DeleteKey(string key) { Prefs.Remove(key); Save(); }
 		public static void DeleteAll() { Prefs.Clear(); Save(); }
-		public static void Save()
+		static void Save()
 		{
 			Directory.CreateDirectory(Host.PersistentDataPath);
 			System.IO.File.WriteAllText(File, JsonSerializer.Serialize(Prefs));
 		}
 	}
 
-	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
+	public enum ScreenOrientation { AutoRotation = 5 }
 
-	public sealed class SleepTimeout
+	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Screen
 	{
 		public static int width { get; set; } = 1280;
 		public static int height { get; set; } = 720;
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.AutoRotation;
 		public static bool autorotateToPortrait { get; set; }
 		public static bool autorotateToPortraitUpsideDown { get; set; }
 		public static bool autorotateToLandscapeLeft { get; set; } = true;
 		public static bool autorotateToLandscapeRight { get; set; } = true;
-		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+		public static int sleepTimeout { get; set; } = -2;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Ended = 3, Canceled = 4 }
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, Q = 113, F1 = 282, F2 = 283, F3 = 284, F4 = 285 }
+	public enum KeyCode { Escape = 27, Q = 113, F1 = 282, F2 = 283, F3 = 284, F4 = 285 }
 
 	public static class Input
 	{

@@ -47,32 +47,25 @@ namespace UnityEngine
 		public Transform GetChild(int index)
 		{
 			// on a blank layout the missing children are made, named by their index
-			while (go.placeholder && index >= kids.Count && index < 1000) World.PlaceholderChild(this, kids.Count.ToString());
+			while (go.placeholder && !go.closed && index >= kids.Count && index < 1000) World.PlaceholderChild(this, kids.Count.ToString());
 			return kids[index];
 		}
-		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.par) if (t == p) return true; return false; }
-		public void DetachChildren() { foreach (var k in kids.ToArray()) k.SetParent(null, true); }
-		public int GetSiblingIndex() => par == null ? 0 : par.kids.IndexOf(this);
-		public void SetSiblingIndex(int i) { if (par == null) return; par.kids.Remove(this); par.kids.Insert(Math.Clamp(i, 0, par.kids.Count), this); }
-		public void SetAsFirstSibling() => SetSiblingIndex(0);
-		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 		public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
 
-		// a/b/c path below this transform; on a placeholder layout a missing step is created
+		// a/b/c path below this transform (empty steps are skipped); on a blank layout a missing step is made
 		public Transform Find(string path) => Find(path, true);
 		public Transform FindChild(string path) => Find(path, true);
-		internal Transform Find(string path, bool create)
+		internal Transform Find(string path, bool create, bool always = false)
 		{
 			if (path == null) return null;
 			var t = this;
-			if (path == "") return t;
 			foreach (var part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
 			{
 				Transform next = null;
 				foreach (var k in t.kids) if (!k.destroyed && k.go.name == part) { next = k; break; }
 				if (next == null)
 				{
-					if (!create || !t.go.placeholder) return null;
+					if (!create || !t.go.placeholder || (t.go.closed && !always)) return null;
 					next = World.PlaceholderChild(t, part);
 				}
 				t = next;
@@ -89,19 +82,9 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 lossyScale => par == null ? ls : Vector3.Scale(par.lossyScale, ls);
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
 		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
-		public bool hasChanged { get; set; }
-		public Matrix4x4 localToWorldMatrix
-		{
-			get
-			{
-				Vector3 o = position, x = TransformVector(Vector3.right), y = TransformVector(Vector3.up), z = TransformVector(Vector3.forward);
-				return new Matrix4x4 { m00 = x.x, m10 = x.y, m20 = x.z, m01 = y.x, m11 = y.y, m21 = y.z, m02 = z.x, m12 = z.y, m22 = z.z, m03 = o.x, m13 = o.y, m23 = o.z, m33 = 1 };
-			}
-		}
 
-		public Vector3 TransformPoint(Vector3 p)
+		internal Vector3 TransformPoint(Vector3 p)
 		{
 			var v = lp + lr * Vector3.Scale(ls, p);
 			return par == null ? v : par.TransformPoint(v);
@@ -113,27 +96,13 @@ namespace UnityEngine
 			var v = Quaternion.Inverse(lr) * (p - lp);
 			return new Vector3(Div(v.x, ls.x), Div(v.y, ls.y), Div(v.z, ls.z));
 		}
-		public Vector3 InverseTransformPoint(float x, float y, float z) => InverseTransformPoint(new Vector3(x, y, z));
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-		public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
-		public Vector3 InverseTransformVector(Vector3 v) => InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero);
 
-		public void Translate(Vector3 t) => Translate(t, Space.Self);
-		public void Translate(Vector3 t, Space space) => position += space == Space.World ? t : TransformDirection(t);
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-		public void Translate(float x, float y, float z, Space space) => Translate(new Vector3(x, y, z), space);
-		public void Translate(Vector3 t, Transform relativeTo) => position += relativeTo != null ? relativeTo.TransformDirection(t) : t;
-		public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
-		public void Rotate(Vector3 euler, Space space)
+		public void Translate(Vector3 t) => position += rotation * t;
+		public void Rotate(float x, float y, float z, Space space)
 		{
-			var q = Quaternion.Euler(euler);
+			var q = Quaternion.Euler(x, y, z);
 			if (space == Space.Self) lr = lr * q; else rotation = q * rotation;
 		}
-		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-		public void Rotate(float x, float y, float z, Space space) => Rotate(new Vector3(x, y, z), space);
-		public void Rotate(Vector3 axis, float angle) => lr = lr * Quaternion.AngleAxis(angle, axis);
-		public void Rotate(Vector3 axis, float angle, Space space) { if (space == Space.Self) Rotate(axis, angle); else rotation = Quaternion.AngleAxis(angle, axis) * rotation; }
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			var q = Quaternion.AngleAxis(angle, axis);
@@ -142,6 +111,5 @@ namespace UnityEngine
 		}
 		public void LookAt(Transform target) { if (target != null) LookAt(target.position); }
 		public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position);
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp) => rotation = Quaternion.LookRotation(worldPosition - position, worldUp);
 	}
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 		public void AddField(string fieldName, string value) => fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
 		public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
-		public byte[] data => new FormUrlEncodedContent(fields).ReadAsByteArrayAsync().Result;
 	}
 
 	public sealed class WWW : IDisposable
@@ -27,14 +26,6 @@ namespace UnityEngine
 
 		public WWW(string url) : this(url, (HttpContent)null) { }
 		public WWW(string url, WWWForm form) : this(url, new FormUrlEncodedContent(form.fields)) { }
-		public WWW(string url, byte[] postData) : this(url, postData == null ? null : Body(postData)) { }
-
-		static HttpContent Body(byte[] b)
-		{
-			var c = new ByteArrayContent(b);
-			c.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/x-www-form-urlencoded");
-			return c;
-		}
 
 		WWW(string url, HttpContent post)
 		{
@@ -73,9 +64,8 @@ namespace UnityEngine
 			return b.Uri.ToString();
 		}
 
-		public string url { get; }
+		readonly string url;
 		public bool isDone => done;
-		public float progress => done ? 1 : 0;
 		public string error => done ? err : null;
 		public byte[] bytes => done ? data : new byte[0];
 		public string text

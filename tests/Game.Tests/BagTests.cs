@@ -83,8 +83,6 @@ public class BagTests
     public void TopBarBuysGoldAndEnergy()
     {
         game.LoginToHall();
-        Window<ExchangeGoldPanel>("ExchangeGold");
-        Window<SupplementEnergyPanel>("SupplementEnergy");
         int gold = GameManager.uInfo.gold, energy = GameManager.uInfo.enargy;
 
         game.Click(Hall + "Anchor_Top/Table/0_Gold/AddGold");
@@ -109,8 +107,6 @@ public class BagTests
     void OpenEquip()
     {
         game.LoginToHall();
-        Inactive("UI_EquipPanel", "Panel/EquipStrengthen");
-        Inactive("UI_EquipPanel", "Panel/SecondPanel/EquipAttribute/Synthetic");
         game.Click(City + "Anchor_LeftBottom/Table/EnterEquipBag");
         game.WaitUntil(() => game.Find(EquipBag) != null, 10);
     }
@@ -120,19 +116,6 @@ public class BagTests
     {
         game.Click(Hall + "Anchor_Top/BackBtn");
         game.WaitUntil(() => game.CityOpen, 10);
-    }
-
-    // a prefab's sub-panel that starts inactive (asked of prefabs.txt in engine-requests.txt)
-    static void Inactive(string prefab, string child)
-    {
-        ((GameObject)Resources.Load(prefab)).transform.Find(child).gameObject.SetActive(false);
-    }
-
-    // the Hall scene's own windows carry their panel (asked of the host's Hall builder in fixture-requests.txt);
-    // on the blank scene child, asking for the component adds it
-    void Window<T>(string name) where T : Component
-    {
-        UIManager.instance.hallView.transform.Find(name).GetComponent<T>();
     }
 
     string Sprite(string path) => game.Find(path)?.GetComponent<UISprite>()?.spriteName;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The campaign: from the Hall to the chapter map, a stage's popup, the battle and back.
+// The campaign: from the Hall to the chapter map, a stage's popup, the battle, its settlement and back.
 [Collection("game")]
 public class BattleTests
 {
@@ -15,21 +15,46 @@ public class BattleTests
     const string City = "HallUI/UI_Citypanel/Panel/UIHall/";
     const string Map = "HallUI/UI_MapPanel/", Popup = Map + "UI_FBDetail/Panel/";
     const string Stage1 = Map + "MapSectionPanel/1_1/tubiao/1/UI_MapNodeBossItem";
+    const string Settlement = "GuideManager/UI_BattleSettlementPanel/";
 
     [Fact]
-    public void Stage101OpensFromTheChapterMap()
+    public void Stage101IsFoughtAndWon()
     {
         game.LoginToHall();
         game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
         game.Click("HallUI/UI_CopyPanel/Panel/Left");
         game.WaitUntil(() => game.Find("HallUI/UI_MapPanel_new") != null, 5);
         game.Click("HallUI/UI_MapPanel_new/Panel/Map/List/MapNode_1/Collider");
+        OpenStage1();
+
+        game.Click(Popup + "ChallegeBtn");
+        // the first time, stage 101 opens with its story scene; the player skips it
+        game.WaitUntil(() => game.Find("JuqingCamera/Camera1_01") != null, 30);
+        game.Click("StoryUI/pass");
+        game.WaitUntil(() => game.Find(Settlement + "Panel/BtnPanel/BackButton") != null, 180);
+        Assert.Null(game.Find(Settlement + "FailPanel"));
+        Assert.Equal(2, GameManager.instanceDic[101].state);
+
+        game.Click(Settlement + "Panel/BtnPanel/BackButton");
+        game.WaitUntil(() => game.Find(Stage1) != null, 60);
+        OpenStage1();
+        game.Click(Popup + "CloseBtn");
+        game.BackToCity();
+    }
+
+    // the popup of stage 101 (it reopens the stage last viewed until its close button is used)
+    void OpenStage1()
+    {
         game.WaitUntil(() => game.Find(Stage1) != null, 5);
         Tap(Stage1);
         game.WaitUntil(() => game.Find(Popup + "ChallegeBtn") != null, 10);
+        if (game.Find(Popup + "Title").GetComponent<UILabel>().text != "Stage 1-1")
+        {
+            game.Click(Popup + "CloseBtn");
+            Tap(Stage1);
+            game.WaitUntil(() => game.Find(Popup + "ChallegeBtn") != null, 10);
+        }
         Assert.Equal("Stage 1-1", game.Find(Popup + "Title").GetComponent<UILabel>().text);
-        game.Click(Popup + "CloseBtn");
-        game.BackToCity();
     }
 
     // a tap on a 3D node of the map (it reads the mouse, not NGUI)

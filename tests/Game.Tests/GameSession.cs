@@ -127,6 +127,7 @@ public class GameSession : IDisposable
         }
         // the enter button ignores clicks in the game's first 6 real seconds (and within 6 s of the last one)
         while (Time.realtimeSinceStartup < 6.5f) Step();
+        Step(); // the enter panel wires its button in Start, a frame after it shows
         Click(enter + "/EnterBtn");
         WaitUntil(() => CityOpen, 60);
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,11 +20,8 @@ public class HeroesTests
     [Fact]
     public void HeroLevelUpShowsNewLevel()
     {
-        game.LoginToHall();
-        game.Click(City + "EnterHeroBag");
-        game.WaitUntil(() => Label(Msg + "Name") == "Hero 1", 10);
+        OpenHero1();
         int lv = int.Parse(Label(Msg + "Lv").Substring(2));
-
         game.Click(Msg + "LevelUp");
         string potions = Heroes + "LevelUp/ItemList/Table/0/Icon/Num";
         int count = int.Parse(Label(potions));
@@ -32,12 +30,72 @@ public class HeroesTests
         Back();
     }
 
+    [Fact]
+    public void HeroStarUpShowsNewStar()
+    {
+        OpenHero1();
+        game.Click(Heroes + "HeroMsg/Stars/StarUp");
+        string now = Heroes + "StarUp/Now/";
+        game.WaitUntil(() => game.Find(now + "1") != null, 10);
+        int stars = Enumerable.Range(1, 5).Count(i => game.Find(now + i) != null);
+        game.Click(Heroes + "StarUp/Confirm");
+        game.WaitUntil(() => game.Find(now + (stars + 1)) != null, 10);
+        Back();
+    }
+
+    [Fact]
+    public void TroopActivationLightsItsIcon()
+    {
+        game.LoginToHall();
+        game.Click(City + "EnterArmyBag");
+        string troops = "HallUI/UI_ArmyDetailPanel/Panel/", icon = troops + "HeroIcon/Table/20002";
+        game.WaitUntil(() => game.Find(icon) != null, 10);
+        Assert.Equal(Color.black, game.Find(icon).GetComponent<UISprite>().color);
+
+        Settle();
+        game.Click(icon);
+        game.Click(troops + "ArmyDetail/CurDetail/BreakupBtn");
+        game.WaitUntil(() => game.Find(icon).GetComponent<UISprite>().color == Color.white, 10);
+        Back();
+    }
+
+    [Fact]
+    public void LineUpPutsHeroOnSeat()
+    {
+        game.LoginToHall();
+        game.Click(City + "EnterLineUp");
+        string squad = "HallUI/UI_SquadPanel/HeroPanel/", hero = squad + "move/ScrollVIew/IconList/10003";
+        game.WaitUntil(() => game.Find(hero) != null, 10);
+        Assert.NotEqual("Hero 3", Label(squad + "HeroInfo/0/mName"));
+
+        Settle();
+        // holding the hero's icon shows the seat arrows; the first seat's arrow takes it there
+        game.Find(hero).SendMessage("OnPress", true);
+        game.Click("HallUI/UI_SquadPanel/HeroFlag/Arrow/0");
+        game.WaitUntil(() => Label(squad + "HeroInfo/0/mName") == "Hero 3", 10);
+        Back();
+    }
+
+    // the hero screen from the Hall, with the first hero chosen in its list
+    void OpenHero1()
+    {
+        game.LoginToHall();
+        game.Click(City + "EnterHeroBag");
+        game.WaitUntil(() => game.Find("HallUI/UI_HeroDetailPanel/HeroMessagePanel/HeroIcon/Table/10001") != null, 10);
+        Settle();
+        game.Click("HallUI/UI_HeroDetailPanel/HeroMessagePanel/HeroIcon/Table/10001");
+        game.WaitUntil(() => Label(Msg + "Name") == "Hero 1", 10);
+    }
+
     // back to the city with the top bar's back button
     void Back()
     {
         game.Click(Hall + "Anchor_Top/BackBtn");
         game.WaitUntil(() => game.CityOpen, 10);
     }
+
+    // the screen's first requests answered (the game ignores a new request while it waits for one)
+    void Settle() => game.WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
 
     string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
 }

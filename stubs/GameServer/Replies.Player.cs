@@ -1,0 +1,49 @@
+// Stand-in game server: replies for the player's own jobs (nickname, redeem code, game notices).
+using System;
+using System.Collections.Generic;
+
+public static partial class Replies
+{
+    // the one code the stand-in redeems (once per player): item 1 x1
+    const string RedeemCode = "GIFT1";
+
+    static void RegisterPlayer()
+    {
+        // nickname: the first change is free, later ones cost 100 diamonds (t_base_config UpdateNameCost)
+        On(5018, "reqUpdateNickNameMsg", (s, q, o) =>
+        {
+            string name = Msg.Str(q, "newNickName");
+            if (s.player.alertName == 1)
+                Pay(s, o, 100);
+            s.player.name = name;
+            s.player.alertName = 1;
+            Add(o, 23, "resInputNickNameMsg", "result", 1, "nickName", name);
+        });
+
+        // redeem code: the known code once gives its item; any other code fails (result 0)
+        On(5023, "reqRedeemCodeMsg", (s, q, o) =>
+        {
+            bool ok = Msg.Str(q, "redeemCode") == RedeemCode && !s.player.redeemed;
+            if (ok)
+            {
+                s.player.redeemed = true;
+                s.player.AddItem(1, 1);
+                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            }
+            Add(o, 32, "resRedeemCodeMsg", "result", ok ? 1 : 0,
+                "itemList", ok ? new[] { new object[] { "itemId", 1, "itemNum", 1, "itemType", 1 } } : new object[0][]);
+        });
+
+        // game notices: the titles (asked once after login), then a notice's text
+        On(8600, null, (s, q, o) => Add(o, 3402, "SyncGameNoticeTitleMsg", "titles", new[]
+        {
+            new object[] { "id", 1, "statu", 0, "title", "Notice 1", "type", 0 },
+        }));
+        On(8601, "ReqGameNoticeContentMsg", (s, q, o) =>
+        {
+            int id = Msg.Int(q, "id");
+            Add(o, 3401, "ResGameNoticeContentMsg", "id", id, "content", "Notice " + id + " text", "type", 0,
+                "startTime", "2026-01-01 00:00", "endTime", "2026-12-31 00:00");
+        });
+    }
+}

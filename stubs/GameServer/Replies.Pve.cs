@@ -1,0 +1,94 @@
+// Stand-in game server: the screens around the PvE battle: stage sweep, tower, world tree, gem hang-up.
+using System;
+using System.Collections.Generic;
+
+public static partial class Replies
+{
+    static void RegisterPve()
+    {
+        // sweep of a cleared stage (type 1 once, 2 as often as the free sweeps allow): energy, a challenge and a free sweep each; gold and an item
+        On(6006, "ReqInstanceSweepMsg", (s, q, o) =>
+        {
+            Player p = s.player;
+            int id = Msg.Int(q, "instanceId"), times = Msg.Int(q, "type") == 2 ? p.sweepTimes : 1;
+            p.sweepTimes -= times;
+            p.swept[id] = p.swept.GetValueOrDefault(id) + times;
+            p.energy -= 6 * times;
+            Add(o, 10, "ResSyncEnargy", "curNum", p.energy);
+            Gold(s, o, 100 * times);
+            p.AddItem(40001, times);
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Add(o, 1006, "ResBattleEndMsg", "type", 0, "result", 1, "challegeTimes", 5 - p.swept[id], "sweepTimes", p.sweepTimes,
+                "exp", 10 * times, "gold", 100 * times, "rewardMsg", new[] { new object[] { "itemId", 40001, "num", times, "type", 1 } });
+        });
+
+        // tower: the floors; a sweep (10 diamonds, no ticket) clears up to the allowed floor and pays gold and an item
+        On(6650, null, (s, q, o) => Add(o, 1650, "ResCopterMsg", "condition", 1, "currentLevel", s.player.copterLevel,
+            "allowLevel", s.player.copterAllow, "myRank", 1, "myCopterCount", s.player.copterLevel - 1, "resetIsFirst", 1, "resetNeedDiamond", 10,
+            "attribute", new object[] { "param", new[] { new object[] { "name", "apHp", "value", 100 } } }));
+        On(6652, null, (s, q, o) =>
+        {
+            Player p = s.player;
+            if (p.copterAllow == 0)
+            {
+                Add(o, 1652, "CopterAwardMsg", "sweepLevel", p.copterLevel, "sweepCanNot", 1);
+                return;
+            }
+            Pay(s, o, 10);
+            Gold(s, o, 100);
+            p.AddItem(40001, 1);
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            p.copterLevel = p.copterAllow + 1;
+            p.copterAllow = 0;
+            Add(o, 1652, "CopterAwardMsg", "gold", 100, "sweepLevel", p.copterLevel,
+                "item", new[] { new object[] { "itemId", 40001, "num", 1, "type", 1 } });
+        });
+
+        // world tree: its state; a blessing ripens the fruit at once (the first is free); the harvest pays 100 magic stones
+        On(8300, null, (s, q, o) => Add(o, 3200, "ResWorldTreeShow", TreeInfo(s.player)));
+        On(8302, null, (s, q, o) =>
+        {
+            Player p = s.player;
+            if (p.treeBless > 0)
+                Pay(s, o, 1 + p.treeBless);
+            p.treeBless++;
+            p.treeRipe = Player.Now();
+            Add(o, 3201, "ResUpWorldTreeLevel", "type", 2, "gainMagicStore", 100, "worldTreeLv", 1, "overplusTime", 0);
+        });
+        On(8303, null, (s, q, o) =>
+        {
+            Player p = s.player;
+            if (p.treeRipe > Player.Now())
+            {
+                Add(o, 3202, "ResWorldTreeGain", "result", 0, "gainTime", (int)(p.treeRipe - Player.Now()));
+                return;
+            }
+            p.treeRipe = Player.Now() + 3600;
+            p.magicStone += 100;
+            Add(o, 28, "resChangeMagicStone", "num", 100, "curNum", p.magicStone);
+            Add(o, 3202, "ResWorldTreeGain", "result", 1, "gainTime", 3600, "gainMagicStore", 100, "magic_store", 100, "gainNum", 1);
+        });
+
+        // gem hang-up: the gems gathered so far; taking them puts them in the bag (item 40080)
+        On(8651, null, (s, q, o) => Add(o, 3500, "ResHangUpShowMsg", "hangUpCount", s.player.hangUp, "sysCurTime", Player.Now(),
+            "buyOrdinaryStone", 10, "buyRareStone", 20, "buyLegendStone", 30));
+        On(8652, null, (s, q, o) =>
+        {
+            Player p = s.player;
+            int n = p.hangUp;
+            p.hangUp = 0;
+            p.AddItem(40080, n);
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Add(o, 3501, "ResHangUpGainMsg", "itemList", new[] { new object[] { "itemId", 40080, "num", n, "type", 1 } });
+        });
+    }
+
+    static object[] TreeInfo(Player p)
+    {
+        return new object[]
+        {
+            "gainTime", (int)Math.Max(0, p.treeRipe - Player.Now()), "blessCount", p.treeBless, "isFreeBless", p.treeBless > 0 ? 1 : 0,
+            "worldTreeLv", 1, "transmigrate", 1, "gainMagicStore", 100,
+        };
+    }
+}

@@ -1,0 +1,142 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The activity screens (activity hub, new-player carnival, casino, vitality), each opened from the Hall as a player does.
+[Collection("game")]
+public class ActiveTests
+{
+    readonly GameSession game;
+
+    public ActiveTests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/";
+
+    [Fact]
+    public void MoneyTreeBuyPaysDiamonds()
+    {
+        game.LoginToHall();
+        int diamond = GameManager.uInfo.diamond, count = Count(40001);
+        Settle();
+        game.Click(City + "TopTable/Active");
+        game.WaitUntil(() => game.Find("HallUI/UI_ActivePanel") != null, 10);
+        game.Click("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/MoneyTree/Bg");
+        const string tree = "HallUI/UI_ActivePanel/RightPanel/ViewPanel/MoneyTree/Grid/0/";
+        game.WaitUntil(() => game.Find(tree + "BuyBtn") != null, 5);
+
+        game.Click(tree + "BuyBtn");
+        game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 100, 10);
+        ShowsReward(40001);
+        Assert.Equal(count + 2, Count(40001));
+        Assert.Null(game.Find(tree + "BuyBtn"));
+        Assert.Equal(XMLManager.GetContentDSTplt(6035), game.Find(tree + "Tips").GetComponent<UILabel>().text);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void SevenDayGiftTakenOnce()
+    {
+        game.LoginToHall();
+        int gold = GameManager.uInfo.gold, count = Count(40001);
+        Settle();
+        game.Click(City + "TopTable/NewCarnival");
+        const string seven = "HallUI/UI_NewCarnivalPanel/RightPanel/ViewPanel/Seven/Panel/Table";
+        ActiveSevenItem day = null;
+        game.WaitUntil(() => (day = First<ActiveSevenItem>(seven)) != null && day.transform.Find("Btn").gameObject.activeSelf, 10);
+
+        Click(day.transform.Find("Btn").gameObject);
+        game.WaitUntil(() => day.transform.Find("HasGet").gameObject.activeSelf, 10);
+        ShowsReward(40001);
+        Assert.Equal(gold + 100, GameManager.uInfo.gold);
+        Assert.Equal(count + 1, Count(40001));
+        Assert.False(day.transform.Find("Btn").gameObject.activeSelf);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void LuckyWheelSpinShowsPrize()
+    {
+        game.LoginToHall();
+        int count = Count(40020);
+        Settle();
+        game.Click(City + "TopTable/Casino");
+        const string lucky = "HallUI/UI_CasinoPanel/RightPanel/ViewPanel/Lucky/LeftPanel/";
+        game.WaitUntil(() => game.Find(lucky + "Btn") != null, 10);
+
+        game.Click(lucky + "Btn");
+        game.WaitUntil(() => Count(40020) == count + 2, 10);
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
+            .Any(r => r.m_showId == 40020) == true, 30);
+        // the free spin is used: the ticket price shows instead of the free tip
+        Assert.Null(game.Find(lucky + "FreeTips"));
+        Assert.NotNull(game.Find(lucky + "Btn/Price"));
+        // no tickets for the next spin: the ticket shop opens instead
+        game.Click(lucky + "Btn");
+        game.WaitUntil(() => game.Find("HallUI/UI_BuyLotteryPanel") != null, 5);
+        Assert.Equal(count + 2, Count(40020));
+        game.Click("HallUI/UI_BuyLotteryPanel/Close");
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void VitalityChestTakenOnce()
+    {
+        game.LoginToHall();
+        int count = Count(40002);
+        if (game.Find(City + "TaskPanel/table/EnterVitality") == null) game.Click(City + "Table/EnterTask");
+        game.Click(City + "TaskPanel/table/EnterVitality");
+        const string panel = "HallUI/UI_VitalityPanel/";
+        game.WaitUntil(() => game.Find(panel + "1/box") != null, 10);
+
+        game.Click(panel + "1/box");
+        game.Click(panel + "Reward/Button");
+        game.WaitUntil(() => GameManager.vitalityInfo.getAward1 == 1, 10);
+        ShowsReward(40002);
+        Assert.Equal(count + 1, Count(40002));
+        Assert.True(game.Find(panel + "1/get").activeSelf);
+        // taken already: the chest says so and sends nothing
+        game.Click(panel + "1/box");
+        game.Click(panel + "Reward/Button");
+        FlyText(XMLManager.GetContentDSTplt(1932));
+        Assert.Equal(count + 1, Count(40002));
+        game.BackToCity();
+    }
+
+    // the Hall's own activity query (sent when the city shows) has come back: a screen's query is not taken for the Hall's
+    void Settle() => game.WaitUntil(() => GameManager.instrance.activityReqType == ActivityRequestType.None, 10);
+
+    // the reward panel holds a cell for item id
+    void ShowsReward(int id)
+    {
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
+            .Any(r => r.m_showId == id) == true, 5);
+    }
+
+    void FlyText(string text) => game.WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
+        && GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text == text, 5);
+
+    // the bag's count of an item (0 when absent)
+    static int Count(int id) => GameManager.bagItemDic.Values.Where(b => b.id == id).Sum(b => b.num);
+
+    // the first active child under path that carries T (GetComponents adds nothing to a placeholder)
+    T First<T>(string path) where T : Component
+    {
+        GameObject parent = game.Find(path);
+        if (parent == null) return null;
+        foreach (Transform t in parent.transform)
+        {
+            T c = t.gameObject.GetComponents<T>().FirstOrDefault();
+            if (c != null && t.gameObject.activeInHierarchy) return c;
+        }
+        return null;
+    }
+
+    void Click(GameObject g)
+    {
+        g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        game.Step();
+    }
+}

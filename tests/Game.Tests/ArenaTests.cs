@@ -1,0 +1,136 @@
+using UnityEngine;
+using Xunit;
+
+// The arena (from the challenge hub: rank, rival, challenge, battle, result), the rank lists and another player's info.
+[Collection("game")]
+public class ArenaTests
+{
+    readonly GameSession game;
+
+    public ArenaTests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Arena = "HallUI/UI_Arena/";
+
+    [Fact]
+    public void ArenaChallengeEndsWithResult()
+    {
+        OpenArena();
+        Assert.Equal("100", game.Find(Arena).GetComponent<ArenaView>().ranking.text);
+        Assert.Equal("Player 2", game.Find(Arena + "Rivals/0/name").GetComponent<UILabel>().text);
+
+        Click(game.Find(Arena + "Rivals/0/Pos").transform.GetChild(0).gameObject);
+        game.Click(Arena + "TipView/ChallengeBtn");
+        try
+        {
+            game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypePVP(), 30);
+            CountDown();
+            ArenaAccountView result = null;
+            game.WaitUntil(() => (result = game.Find("BattleUI/UI_PVPResultPanel")?.GetComponent<ArenaAccountView>()) != null, 300);
+            Click(BattleManager.instrance.state == BattleState.Lose ? result.failBtn : result.vectoryBtn);
+            game.WaitUntil(() => game.CityOpen, 60);
+            OpenArena();
+            Assert.Equal(" : 4[-]/5", game.Find(Arena).GetComponent<ArenaView>().challengeLeftNum.text);
+        }
+        finally
+        {
+            LeaveBattle();
+        }
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void NewRivalsCostADiamond()
+    {
+        OpenArena();
+        int diamond = GameManager.uInfo.diamond;
+        game.Click(Arena + "refleshBtn");
+        game.Click(Arena + "sureBtn");
+        game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 1, 10);
+        Assert.NotNull(game.Find(Arena + "Rivals/0/Pos/Model_10002"));
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void ArenaRankingShowsTopAndOwnRank()
+    {
+        OpenArena();
+        game.Click(Arena + "rankBtn");
+        game.WaitUntil(() => game.Find(Arena + "rankView/UIgrid/0") != null, 10);
+        Assert.Equal("Player 2", game.Find(Arena + "rankView/UIgrid/0/Name").GetComponent<UILabel>().text);
+        Assert.Equal(GameManager.instrance.mArenaInfo.myRank.ToString(), game.Find(Arena + "rankView/PlayerAreanInfo/Rank").GetComponent<UILabel>().text);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void RankListShowsPlayersAndOnesInfo()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_LeftTop/Table/EnterRank");
+        const string List = "HallUI/UI_RankPanel/RightPanel/Panel/Rank_LvPanel/ItemList/Grid";
+        game.WaitUntil(() => game.Find(List)?.GetComponentsInChildren<RankPanelItem>().Length > 0, 10);
+        RankPanelItem first = game.Find(List).GetComponentsInChildren<RankPanelItem>()[0];
+        Assert.Equal("Player 2", first.transform.Find("Name").GetComponent<UILabel>().text);
+
+        first.transform.Find("Icon").gameObject.SendMessage("OnClick");
+        const string Info = "HallUI/Hallpanel/UIHall/UI_PlayerMsgPanel/Panel/";
+        game.WaitUntil(() => game.Find(Info) != null, 10);
+        Assert.Equal("Player 2", game.Find(Info + "Top/PlayerName").GetComponent<UILabel>().text);
+        Assert.Equal("Hero 2", game.Find(Info + "HeroModel/HeroName").GetComponent<UILabel>().text);
+        game.Click(Info + "CloseBtn");
+        game.BackToCity();
+    }
+
+    // from the Hall through the challenge hub to the arena, with its rival shown
+    void OpenArena()
+    {
+        game.LoginToHall();
+        ArenaPrefabs();
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Arena/Bg");
+        game.WaitUntil(() => game.Find(Arena + "Rivals/0/Pos")?.transform.childCount > 0, 10);
+    }
+
+    void Click(GameObject g)
+    {
+        g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        game.Step();
+    }
+
+    // the opening countdown "2", "1", "start", go: its animation's events, which the stand-in engine does not play
+    void CountDown()
+    {
+        BattleTimeCountEffect count = null;
+        game.WaitUntil(() => (count = BattleControl.instrance.GetComponentInChildren<BattleTimeCountEffect>()) != null, 10);
+        game.Step();
+        for (int i = 0; i < 4; i++)
+            count.BeginTimeCount();
+    }
+
+    // a battle left unfinished goes back to the Hall as its result panel's button does
+    void LeaveBattle()
+    {
+        if (BattleControl.instrance == null)
+            return;
+        GameManager.instrance.switchId = SwitchView.Back;
+        GameManager.instrance.JumpScene(GameState.Loading);
+        game.WaitUntil(() => game.CityOpen, 60);
+    }
+
+    // Inspector references of the prefabs that a blank layout cannot give: the arena's rival slots (ArenaView.PosArr),
+    // the result panel's lose buttons in their own container (its win shows hide that container)
+    static void ArenaPrefabs()
+    {
+        GameObject arena = Resources.Load("UI_Arena") as GameObject;
+        ArenaView view = arena.GetComponent<ArenaView>();
+        if (view.PosArr.Length == 0)
+            view.PosArr = new[] { arena.transform.Find("Rivals/0/Pos") };
+        GameObject result = Resources.Load("UI_PVPResultPanel") as GameObject;
+        ArenaAccountView account = result.GetComponent<ArenaAccountView>();
+        if (account.quitLose.transform.parent == result.transform)
+            account.quitLose = result.transform.Find("Lose/quitLose").gameObject;
+    }
+}

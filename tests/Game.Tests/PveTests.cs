@@ -1,0 +1,133 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The screens around the PvE battle: sweeping a cleared stage, the tower, the world tree, the gem hang-up.
+[Collection("game")]
+public class PveTests
+{
+    readonly GameSession game;
+
+    public PveTests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/";
+    const string Map = "HallUI/UI_MapPanel/", Popup = Map + "UI_FBDetail/Panel/", Tower = "HallUI/UI_CopterPanel/Panel/", Tree = "HallUI/UI_WorldTreePanel/Panel/", Gems = "HallUI/UI_GemHangupPanel/Panel/";
+
+    [Fact]
+    public void SweepOfThreeStarStageSpendsEnergyAndShowsReward()
+    {
+        game.LoginToHall();
+        int energy = GameManager.uInfo.enargy, gold = GameManager.uInfo.gold;
+        OpenStage(2);
+        Assert.Equal("Stage 1-2", Label(Popup + "Title"));
+
+        game.Click(Popup + "MoppingupBtn");
+        game.WaitUntil(() => game.Find(Popup + "FBSettleAccount") != null, 10);
+        Assert.Equal(energy - 6, GameManager.uInfo.enargy);
+        Assert.Equal(gold + 100, GameManager.uInfo.gold);
+        Assert.Equal("100", Label(Popup + "FBSettleAccount/Gold"));
+        MailRewardItem reward = game.Find(Popup + "FBSettleAccount/RewardList").GetComponentsInChildren<MailRewardItem>().First();
+        Assert.Equal("1", reward.transform.Find("Num").GetComponent<UILabel>().text);
+        Assert.Equal("4", Label(Popup + "ChallegeTimes"));
+        game.WaitUntil(() => Label(Popup + "TimesTable/FreeTimes") == "4/10", 10);
+
+        game.Click(Popup + "FBSettleAccount/CloseBtn");
+        Assert.Null(game.Find(Popup + "FBSettleAccount"));
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void SweepOfStageWithoutThreeStarsIsRefused()
+    {
+        game.LoginToHall();
+        int energy = GameManager.uInfo.enargy;
+        OpenStage(3);
+        game.Click(Popup + "MoppingupBtn");
+        game.Wait(1);
+        Assert.Null(game.Find(Popup + "FBSettleAccount"));
+        Assert.Equal(energy, GameManager.uInfo.enargy);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void TowerSweepPaysDiamondsAndMovesToNextFloor()
+    {
+        game.LoginToHall();
+        int diamond = GameManager.uInfo.diamond;
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Copter/Bg");
+        game.WaitUntil(() => game.Find(Tower) != null, 10);
+        Assert.Equal("1", Label(Tower + "LeftPanel/RecommendLv"));
+
+        game.Click(Tower + "RightPanel/Buttons/SweepBtn");
+        game.Click(Tower + "RightPanel/mopupTip/Button");
+        game.WaitUntil(() => Label(Tower + "LeftPanel/RecommendLv") == "4", 10);
+        Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == 40001) == true, 5);
+        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+
+        // all floors swept: a second sweep is refused by the screen
+        game.Click(Tower + "RightPanel/Buttons/SweepBtn");
+        Assert.Null(game.Find(Tower + "RightPanel/mopupTip"));
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void WorldTreeBlessRipensAndHarvestGivesMagicStones()
+    {
+        game.LoginToHall();
+        int stones = GameManager.uInfo.magicStone;
+        game.Click(City + "Anchor_LeftBottom/Table/EnterGain");
+        game.Click(City + "Anchor_LeftBottom/GainPanel/table/EnterUpOtc");
+        game.WaitUntil(() => game.Find(Tree) != null, 10);
+
+        // the fruit is not ripe yet: no harvest; the first blessing is free and ripens it
+        game.Click(Tree + "RightPanel/Get/Button");
+        game.Click(Tree + "RightPanel/Greeting/Button");
+        game.WaitUntil(() => UIManager.instance.worldTreeInfo.blessCount == 1, 10);
+        Assert.Equal(stones, GameManager.uInfo.magicStone);
+        game.Click(Tree + "RightPanel/Get/Button");
+        game.WaitUntil(() => Label(Tree + "StoneNum") == (stones + 100).ToString(), 10);
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == 40000) == true, 5);
+        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void GemHangupRewardGoesToBag()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_LeftBottom/Table/EnterGain");
+        game.Click(City + "Anchor_LeftBottom/GainPanel/table/EnterGemHangup");
+        game.WaitUntil(() => game.Find(Gems) != null, 10);
+        string gathered = Label(Gems + "Slider/Num");
+        Assert.NotEqual("0/200", gathered);
+
+        game.Click(Gems + "GetBg/GetBtn");
+        game.WaitUntil(() => Label(Gems + "Slider/Num") == "0/200", 10);
+        Assert.Equal(gathered.Split('/')[0], GameManager.bagItemDic.Values.Where(b => b.id == 40080).Sum(b => b.num).ToString());
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == 40080) == true, 5);
+        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.BackToCity();
+    }
+
+    // the campaign map of chapter 1 and the popup of its stage n (a tap on the 3D node: it reads the mouse, not NGUI)
+    void OpenStage(int n)
+    {
+        game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
+        game.Click("HallUI/UI_CopyPanel/Panel/Left");
+        game.WaitUntil(() => game.Find("HallUI/UI_MapPanel_new") != null, 5);
+        game.Click("HallUI/UI_MapPanel_new/Panel/Map/List/MapNode_1/Collider");
+        string node = Map + "MapSectionPanel/1_1/tubiao/" + n + "/UI_MapNodeBossItem";
+        game.WaitUntil(() => game.Find(node) != null, 5);
+        game.Find(node).SendMessage("OnMouseDown");
+        game.Find(node).SendMessage("OnMouseUp");
+        game.WaitUntil(() => game.Find(Popup + "MoppingupBtn") != null, 10);
+    }
+
+    string Label(string path) => game.Find(path).GetComponent<UILabel>().text;
+}
