@@ -45,7 +45,7 @@ public static partial class Replies
         });
 
         // world tree: its state; a blessing ripens the fruit at once (the first is free); the harvest pays 100 magic stones
-        On(8300, null, (s, q, o) => Add(o, 3200, "ResWorldTreeShow", TreeInfo(s.player)));
+        On(8300, "ReqWorldTreeShow", (s, q, o) => Add(o, 3200, "ResWorldTreeShow", TreeInfo(s.player, Msg.Int(q, "friendId"))));
         On(8302, null, (s, q, o) =>
         {
             Player p = s.player;
@@ -83,12 +83,13 @@ public static partial class Replies
         });
     }
 
-    static object[] TreeInfo(Player p)
+    // a friend's tree (friendId > 0) is shown as the player's own
+    static object[] TreeInfo(Player p, int friendId)
     {
         return new object[]
         {
             "gainTime", (int)Math.Max(0, p.treeRipe - Player.Now()), "blessCount", p.treeBless, "isFreeBless", p.treeBless > 0 ? 1 : 0,
-            "worldTreeLv", 1, "transmigrate", 1, "gainMagicStore", 100,
+            "worldTreeLv", 1, "transmigrate", 1, "gainMagicStore", 100, "friendId", friendId,
         };
     }
 }

@@ -23,7 +23,9 @@ public class ActiveTests
         Settle();
         game.Click(City + "TopTable/Active");
         game.WaitUntil(() => game.Find("HallUI/UI_ActivePanel") != null, 10);
-        game.Click("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/MoneyTree/Bg");
+        // the open activity's tab shows, a closed one's not; the money tree (a tree to buy: red dot) is selected
+        Assert.NotNull(game.Find("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/MoneyTree"));
+        Assert.Null(game.Find("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/HalfPrice"));
         const string tree = "HallUI/UI_ActivePanel/RightPanel/ViewPanel/MoneyTree/Grid/0/";
         game.WaitUntil(() => game.Find(tree + "BuyBtn") != null, 5);
 

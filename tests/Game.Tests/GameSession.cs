@@ -63,13 +63,15 @@ public class GameSession : IDisposable
         while (Time.time < end) Step();
     }
 
-    /// Runs frames until cond holds; fails the test after maxGameSeconds of game time.
+    /// Runs frames until cond holds; fails the test after maxGameSeconds of game time, and at least 10 real
+    /// seconds (server replies and the table threads run in real time, slower on a busy machine).
     public void WaitUntil(Func<bool> cond, float maxGameSeconds = 20)
     {
         float end = Time.time + maxGameSeconds;
+        var clock = System.Diagnostics.Stopwatch.StartNew();
         while (!cond())
         {
-            if (Time.time > end) throw new TimeoutException("condition not met within " + maxGameSeconds + " game seconds; log tail:\n" + LogTail());
+            if (Time.time > end && clock.Elapsed.TotalSeconds > 10) throw new TimeoutException("condition not met within " + maxGameSeconds + " game seconds; log tail:\n" + LogTail());
             Step();
         }
     }

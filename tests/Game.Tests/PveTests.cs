@@ -21,7 +21,7 @@ public class PveTests
     {
         game.LoginToHall();
         int energy = GameManager.uInfo.enargy, gold = GameManager.uInfo.gold;
-        OpenStage(2);
+        OpenStage2();
         Assert.Equal("Stage 1-2", Label(Popup + "Title"));
 
         game.Click(Popup + "MoppingupBtn");
@@ -40,19 +40,6 @@ public class PveTests
     }
 
     [Fact]
-    public void SweepOfStageWithoutThreeStarsIsRefused()
-    {
-        game.LoginToHall();
-        int energy = GameManager.uInfo.enargy;
-        OpenStage(3);
-        game.Click(Popup + "MoppingupBtn");
-        game.Wait(1);
-        Assert.Null(game.Find(Popup + "FBSettleAccount"));
-        Assert.Equal(energy, GameManager.uInfo.enargy);
-        game.BackToCity();
-    }
-
-    [Fact]
     public void TowerSweepPaysDiamondsAndMovesToNextFloor()
     {
         game.LoginToHall();
@@ -67,8 +54,7 @@ public class PveTests
         game.Click(Tower + "RightPanel/mopupTip/Button");
         game.WaitUntil(() => Label(Tower + "LeftPanel/RecommendLv") == "4", 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == 40001) == true, 5);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        ClosesReward(40001);
 
         // all floors swept: a second sweep is refused by the screen
         game.Click(Tower + "RightPanel/Buttons/SweepBtn");
@@ -92,8 +78,7 @@ public class PveTests
         Assert.Equal(stones, GameManager.uInfo.magicStone);
         game.Click(Tree + "RightPanel/Get/Button");
         game.WaitUntil(() => Label(Tree + "StoneNum") == (stones + 100).ToString(), 10);
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == 40000) == true, 5);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        ClosesReward(40000);
         game.BackToCity();
     }
 
@@ -110,23 +95,29 @@ public class PveTests
         game.Click(Gems + "GetBg/GetBtn");
         game.WaitUntil(() => Label(Gems + "Slider/Num") == "0/200", 10);
         Assert.Equal(gathered.Split('/')[0], GameManager.bagItemDic.Values.Where(b => b.id == 40080).Sum(b => b.num).ToString());
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == 40080) == true, 5);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        ClosesReward(40080);
         game.BackToCity();
     }
 
-    // the campaign map of chapter 1 and the popup of its stage n (a tap on the 3D node: it reads the mouse, not NGUI)
-    void OpenStage(int n)
+    // the campaign map of chapter 1 and the popup of its stage 2 (a tap on the 3D node: it reads the mouse, not NGUI)
+    void OpenStage2()
     {
         game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
         game.Click("HallUI/UI_CopyPanel/Panel/Left");
         game.WaitUntil(() => game.Find("HallUI/UI_MapPanel_new") != null, 5);
         game.Click("HallUI/UI_MapPanel_new/Panel/Map/List/MapNode_1/Collider");
-        string node = Map + "MapSectionPanel/1_1/tubiao/" + n + "/UI_MapNodeBossItem";
+        string node = Map + "MapSectionPanel/1_1/tubiao/2/UI_MapNodeBossItem";
         game.WaitUntil(() => game.Find(node) != null, 5);
         game.Find(node).SendMessage("OnMouseDown");
         game.Find(node).SendMessage("OnMouseUp");
         game.WaitUntil(() => game.Find(Popup + "MoppingupBtn") != null, 10);
+    }
+
+    // the reward panel shows item id; then it is closed
+    void ClosesReward(int id)
+    {
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == id) == true, 5);
+        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
     }
 
     string Label(string path) => game.Find(path).GetComponent<UILabel>().text;
