@@ -75,6 +75,7 @@ public static partial class Replies
         RegisterActive();
         RegisterPve();
         RegisterMine();
+        RegisterPve2();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
