@@ -47,6 +47,8 @@ public static class GameHost
     {
         Session s = new Session();
         s.stream = client.GetStream();
+        lock (live)
+            live.Add(s);
         try
         {
             MessageData data;
@@ -64,7 +66,39 @@ public static class GameHost
         {
             Console.WriteLine("game link: " + e.Message);
         }
+        lock (live)
+            live.Remove(s);
         client.Close();
+    }
+
+    // the open links, for the tests' hooks below
+    static readonly List<Session> live = new List<Session>();
+
+    /// <summary>Test hook: closes every open link, as a lost connection does.</summary>
+    public static void DropAll()
+    {
+        lock (live)
+            foreach (Session s in live)
+                s.stream.Close();
+    }
+
+    /// <summary>Test hook: writes bytes (whole frames) to every open link, in separate writes cut at the given offsets.</summary>
+    public static void Push(byte[] bytes, params int[] cuts)
+    {
+        lock (live)
+            foreach (Session s in live)
+                lock (s)
+                {
+                    int from = 0;
+                    foreach (int cut in cuts)
+                    {
+                        s.stream.Write(bytes, from, cut - from);
+                        s.stream.Flush();
+                        Thread.Sleep(50);
+                        from = cut;
+                    }
+                    s.stream.Write(bytes, from, bytes.Length - from);
+                }
     }
 
     // the 20 bytes of Message_Head (MessageConst is internal to the game)

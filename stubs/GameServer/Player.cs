@@ -17,14 +17,15 @@ public class Player
     // level 20: the hall shows its gain panel (world tree, gem hang-up); 23: its ladder button
     public int gold = 100000, diamond = 1000, energy = 100, level = 23, skillPoint = 10, vipLv, gangId;
     public string gangName;
-    // hero: uId, heroId, inLine (line-up site + 1: 1..3 in the line-up, 0 = out), level, star
-    public List<int[]> heroes = new List<int[]> { new[] { 1, 10001, 1, 1, 1 }, new[] { 2, 10002, 2, 1, 1 }, new[] { 3, 10003, 0, 1, 1 } };
+    // (hero 2 is level 2: above its skills' level 1, so they can rise)
+    // hero: uId, heroId, inLine (line-up site + 1: 1..3 in the line-up, 0 = out), level, star [, quality, skill ids 1 and 2]
+    public List<int[]> heroes = new List<int[]> { new[] { 1, 10001, 1, 1, 1 }, new[] { 2, 10002, 2, 2, 1 }, new[] { 3, 10003, 0, 1, 1 } };
     // army: uId, armyId, inLine
     public List<int[]> armies = new List<int[]> { new[] { 1, 20001, 1 } };
     // bag: uId -> { item id, count [, item type (page type, 1 by default)] }
-    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 2, 6 } } };
+    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 2, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } } };
     // equipment: uId, equip id, worn position (hero site, -1 = in the bag), strengthen level [, gem item ids in holes 0..2 (0 = empty)]
-    public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 } };
+    public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 }, new[] { 3, 2, -1, 0 } };
     // purchases left today: gold exchanges, energy refills
     public int exchangeGoldTimes = 10, buyEnergyTimes = 5;
     public List<Mail> mails = new List<Mail> { new Mail { id = 1, itemId = "1", itemNum = "1", itemType = "1" },
@@ -61,6 +62,10 @@ public class Player
     // world tree: when its fruit is ripe (unix seconds), blessings today, magic stones; gems waiting in the hang-up
     public long treeRipe = Now() + 600;
     public int treeBless, magicStone, hangUp = 30;
+    // abyss: the heart's level (item 284, the abyss fire, pays for each level)
+    public int heart;
+    // own union membership: its level; signed in today, contribution, gold and diamond donations today; union cash; union shop stock (item 1)
+    public int gangLevel = 1, gangSign, gangContribute, gangMoneyNum, gangDiamondNum, gangCash, gangShopNum = 5;
 
     public Player(int id, string name)
     {

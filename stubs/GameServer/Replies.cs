@@ -75,14 +75,16 @@ public static partial class Replies
         RegisterActive();
         RegisterPve();
         RegisterMine();
+        RegisterUnion();
         RegisterPve2();
+        RegisterEquip2();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
         + " LotteryOfGoldAwardDailyTime=5 ShareOfTimes=3 ShareTheReward=1#10#1 vipPracticeisClient=3 SoulMarkCultivateVip=3#10"
         + " TeamNum=3 TeamPerson=3 TeamOptionTime=10:00#22:00 relicwarResetTime=1#7 CasinoTicketPrice=10 CasinoScorePrice=10"
         + " IndianaNeedTicket=1 LadderArenaSweepNeedVip=3 LadderArenaSweepNeedCapacity=1000"
-        + " MineNpcRestTime=12#20";
+        + " MineNpcRestTime=12#20 TeamMapBuyTime=50";
 
     static object[] LoginInfo(Player p)
     {
@@ -108,7 +110,7 @@ public static partial class Replies
         {
             "userId", p.userId, "name", p.name, "gold", p.gold, "diamond", p.diamond, "enargy", p.energy, "level", p.level,
             "skillPoint", p.skillPoint, "vipLv", p.vipLv, "siteId", 1, "uuID", p.userId, "sysCurrentTime", Player.Now(),
-            "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "1",
+            "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100",
             "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
         };
     }
@@ -117,11 +119,11 @@ public static partial class Replies
     {
         return new object[]
         {
-            "uId", h[0], "heroId", h[1], "inLine", h[2] > 0 ? 1 : 0, "position", Math.Max(0, h[2] - 1), "level", h[3], "star", h.Length > 4 ? h[4] : 1, "quality", 1,
+            "uId", h[0], "heroId", h[1], "inLine", h[2] > 0 ? 1 : 0, "position", Math.Max(0, h[2] - 1), "level", h[3], "star", h.Length > 4 ? h[4] : 1, "quality", h.Length > 5 ? h[5] : 1,
             "nextStar", new object[] { "life", 1100, "attack", 110, "armor", 11 }, "life", 1000 + 100 * h[3], "attack", 100 + 10 * h[3], "armor", 10,
             "combatPower", 100 * h[3],
             // the skills of the hero rows in t_base_hero (skill 100101#100201, talent_skills 100301)
-            "heroSkillInfo", new[] { new object[] { "skillId", 100101 }, new object[] { "skillId", 100201 } },
+            "heroSkillInfo", new[] { new object[] { "skillId", h.Length > 6 ? h[6] : 100101 }, new object[] { "skillId", h.Length > 7 ? h[7] : 100201 } },
             "heroInbornSkillInfo", new[] { new object[] { "skillId", 100301 } },
         };
     }
@@ -255,6 +257,7 @@ public static partial class Replies
         {
             s.player.gangId = 2;
             s.player.gangName = Msg.Str(q, "gangName");
+            NewGang(s.player);
             Add(o, 4001, "ResGangInfoMsg", Gang(s.player));
         });
         On(9002, null, (s, q, o) =>
@@ -281,9 +284,9 @@ public static partial class Replies
     {
         return new object[]
         {
-            "gangInfo", new object[] { "id", p.gangId, "gangName", p.gangName, "presidentName", p.name, "level", 1, "bossLevel", 1, "shopLevel", 1,
-                "practiceLevel", 1, "menberNum", 1 },
-            "menbers", new[] { new object[] { "playerId", p.userId, "nickName", p.name, "job", 1, "level", p.level } },
+            "gangInfo", new object[] { "id", p.gangId, "gangName", p.gangName, "presidentName", p.name, "level", p.gangLevel, "bossLevel", 1, "shopLevel", 1,
+                "practiceLevel", 1, "menberNum", 1, "cash", p.gangCash },
+            "menbers", new[] { Member(p) },
         };
     }
 

@@ -132,6 +132,9 @@ public class GameSession : IDisposable
         Step(); // the enter panel wires its button in Start, a frame after it shows
         Click(enter + "/EnterBtn");
         WaitUntil(() => CityOpen, 60);
+        // a new Hall asks for the store; its reply opens the last shop tab visited, so wait for it and go back to the city
+        WaitUntil(() => UIManager.instance.shopRefreshTime != 0, 10);
+        BackToCity();
     }
 
     /// Back to the city screen of the Hall, with nothing open over it.

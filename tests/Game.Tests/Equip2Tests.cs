@@ -1,0 +1,101 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Compound in the bag, equipment sell, the VIP lottery and the first recharge, each opened from the Hall as a player does.
+[Collection("game")]
+public class Equip2Tests
+{
+    readonly GameSession game;
+
+    public Equip2Tests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Item = "HallUI/UI_Bag/Panel/ItemMessage/";
+    const string EquipBag = "HallUI/UI_EquipPanel/Panel/SecondPanel/EquipBagPanel/ScrollView/Table", Attr = "HallUI/UI_EquipPanel/Panel/SecondPanel/EquipAttribute/";
+
+    [Fact]
+    public void CompoundSpendsFragmentsForEquipment()
+    {
+        game.LoginToHall();
+        int fragments = Count(40031), armors = Equips(2);
+        game.Click(City + "Anchor_LeftBottom/Table/EnterBag");
+        game.WaitUntil(() => game.Find("HallUI/UI_Bag") != null, 10);
+        game.Click("HallUI/UI_Bag/Panel/Tag/3");
+        game.WaitUntil(() => Label(Item + "Name") == "Plain Armor", 5);
+
+        game.Click(Item + "BagCompound/Compound");
+        game.WaitUntil(() => Count(40031) == fragments - 5 && Equips(2) == armors + 1, 10);
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
+            .Any(r => r.m_showId == 2) == true, 5);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void EquipSellRemovesItAndPaysGold()
+    {
+        game.LoginToHall();
+        int gold = GameManager.uInfo.gold, armors = Equips(2);
+        game.Click(City + "Anchor_LeftBottom/Table/EnterEquipBag");
+        EquipItem armor = null;
+        game.WaitUntil(() => (armor = game.Find(EquipBag)?.GetComponentsInChildren<EquipItem>().FirstOrDefault(e => e.m_equipInfo?.id == 2)) != null, 10);
+
+        game.Click(EquipBag + "/" + armor.name + "/Collider");
+        game.Click(Attr + "Buttons/Sell");
+        game.WaitUntil(() => Equips(2) == armors - 1 && GameManager.uInfo.gold == gold + 10, 10);
+        game.WaitUntil(() => game.Find(EquipBag).GetComponentsInChildren<EquipItem>().Count(e => e.m_equipInfo?.id == 2) == armors - 1, 5);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void VipLotteryDrawRevealsHeroesAndKeepsWonSlot()
+    {
+        game.LoginToHall();
+        int diamond = GameManager.uInfo.diamond, count = Count(40101);
+        game.Click(City + "Anchor_RightTop/TopTable/EnterVipLottery");
+        const string Vip = "HallUI/UI_VipLotteryPanel/Panel/";
+        game.WaitUntil(() => game.Find(Vip + "Anchor_bottom/LotteryBtn/LotteryBtn") != null, 10);
+        Assert.Equal("100", Label(Vip + "Anchor_bottom/LotteryBtn/LotteryBtn/Price"));
+
+        game.Click(Vip + "Anchor_bottom/LotteryBtn/LotteryBtn");
+        game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 100 && Count(40101) == count + 1, 10);
+        // the six slots reveal a hero each, then all but the won slot (40101: the first of itemStr) fade out
+        VipLotteryItem[] slots = game.Find(Vip + "Anchor_bottom/HeroParent").GetComponentsInChildren<VipLotteryItem>();
+        game.WaitUntil(() => slots.Count(v => v.GetIsShow()) == 6, 20);
+        game.WaitUntil(() => slots.Count(v => v.GetIsShow()) == 1, 30);
+        Assert.True(slots[0].GetIsShow());
+        // (the won slot then turns until it faces front, which a fixed frame time may never meet: the prize panel is not awaited)
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void FirstRechargeBuyOpensRechargeGrantingNothing()
+    {
+        game.LoginToHall();
+        int diamond = GameManager.uInfo.diamond;
+        // until the Hall scene's UIHall child "GrowFund" carries its FirstRecharge (asked of the host), the test adds it
+        GameObject grow = UIManager.instance.hallView.m_growFunView;
+        if (grow.GetComponents<FirstRecharge>().Length == 0)
+        {
+            grow.SetActive(false);
+            grow.AddComponent<FirstRecharge>();
+        }
+        game.Click(City + "Anchor_RightTop/TopTable/EnterFirstRecharge");
+        game.WaitUntil(() => UIManager.instance.hallView.m_growFunView.activeInHierarchy, 10);
+        game.Click("HallUI/Hallpanel/UIHall/GrowFund/BuyBtn");
+        game.WaitUntil(() => game.Find("HallUI/UI_RechargePanel") != null, 10);
+        Assert.False(UIManager.instance.hallView.m_growFunView.activeSelf);
+        Assert.Equal(diamond, GameManager.uInfo.diamond);
+        game.BackToCity();
+        Assert.NotNull(game.Find(City + "Anchor_RightTop/TopTable/EnterFirstRecharge"));
+    }
+
+    // the bag's count of an item, the count of owned equipment of an id
+    static int Count(int id) => GameManager.bagItemDic.Values.Where(b => b.id == id).Sum(b => b.num);
+
+    static int Equips(int id) => GameManager.equipList.Values.Count(e => e.id == id);
+
+    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
+}

@@ -1,0 +1,157 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The union home's sign-in, donating and shop, and the hero advance and skill screens, each opened from the Hall as a player does.
+[Collection("game")]
+public class UnionTests
+{
+    readonly GameSession game;
+
+    public UnionTests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/Anchor_LeftBottom/Table/";
+    const string Home = "HallUI/UI_UnionPanel/", Left = Home + "LeftPanel/LeftBg/";
+    const string Heroes = "HallUI/UI_HeroDetailPanel/HeroMessagePanel/", Right = Heroes + "RightPanel/";
+
+    [Fact]
+    public void UnionSignInDonateAndHallUpgrade()
+    {
+        JoinUnion();
+        int contribute = int.Parse(Label(Left + "data/Contribute"));
+
+        // signing in (9012 -> 4011, 4007, 4013) greys the button and adds the contribution
+        game.Click(Left + "SignInBtn");
+        game.WaitUntil(() => Label(Left + "data/Contribute") == (contribute + 10).ToString()
+            && game.Find(Left + "SignInBtn").GetComponent<UISprite>().color == Color.black, 10);
+
+        // donating gold (9013 -> 9, 4011, 4007, 4014) spends it, adds contribution, and the day's donation shows used up
+        int gold = GameManager.uInfo.gold;
+        game.Click(Left + "donateBtn");
+        string donate = Home + "UI_GangDonate/Center/";
+        game.WaitUntil(() => game.Find(donate + "Gold/Button") != null, 10);
+        game.Click(donate + "Gold/Button");
+        game.WaitUntil(() => Label(Left + "data/Contribute") == (contribute + 11).ToString() && Label(donate + "Gold/needNum/Num") == "2", 10);
+        Assert.Equal(gold - 1, GameManager.uInfo.gold);
+        Assert.Equal(Color.black, game.Find(donate + "Gold/Button").GetComponent<UISprite>().color);
+        game.Click(donate + "CloseBtn");
+
+        // the union's cash (10 from the sign-in, 1 from the donation) raises the hall (9008 -> 4007, 4008) to level 2
+        game.Click(Left + "LvUpBtn");
+        game.Click(Home + "UI_UnionBuild/Bg/HallUpdateBtn");
+        game.WaitUntil(() => Label(Left + "Level") == "LV 2" && game.Find("GuideManager/UI_UnionLevelUp/Mask/Mask") != null, 10);
+        game.Click("GuideManager/UI_UnionLevelUp/Mask/Mask");
+        game.Click(Home + "UI_UnionBuild/Bg/Close");
+        LeaveUnion();
+    }
+
+    [Fact]
+    public void UnionShopBuyPutsItemInBag()
+    {
+        JoinUnion();
+        game.Click(Home + "ButtomPanel/ShopBtn");
+        string table = "HallUI/UI_ShopPanel/RightPanel/Panel/ScrollView/Table";
+        UnionShopItem item = null;
+        game.WaitUntil(() => (item = game.Find(table)?.GetComponentsInChildren<UnionShopItem>().FirstOrDefault()) != null, 10);
+
+        // buying (9015 -> 9, 1301, 4016) spends gold and puts the item in the bag; the shop asked again (9014 -> 4015) shows one less left
+        int gold = GameManager.uInfo.gold, count = ItemCount(1);
+        string left = Label(item.transform.Find("ItemParent/TipNum"));
+        item.transform.Find("ItemParent/ContributionBtn").gameObject.SendMessage("OnClick");
+        game.WaitUntil(() => ItemCount(1) == count + 1 && GameManager.uInfo.gold == gold - 100 && Label(item.transform.Find("ItemParent/TipNum")).EndsWith(" 4"), 10);
+        Assert.EndsWith(" 5", left);
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 10);
+        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.BackToCity();
+        LeaveUnion();
+    }
+
+    [Fact]
+    public void HeroAdvanceRaisesQualityAndSpendsShard()
+    {
+        OpenHero2();
+        // the advance button asks for the next quality (6109 -> 1109), then the advance panel shows
+        game.Click(Right + "HeroMsg/SoulStoneNum/Advance");
+        string stones = Right + "Advance/StoneNum";
+        game.WaitUntil(() => Label(stones)?.Contains("/") == true, 10);
+        int own = int.Parse(Label(stones).Split('/')[0]), quality = Hero2.quality;
+
+        // advancing (6101 -> 1301, 1104) spends a shard and raises the hero's quality
+        game.Click(Right + "Advance/Btn");
+        game.WaitUntil(() => Hero2.quality == quality + 1 && Label(stones) == (own - 1) + "/1", 10);
+        Back();
+    }
+
+    [Fact]
+    public void HeroSkillUpRaisesLevelAndSpendsSkillPoint()
+    {
+        OpenHero2();
+        game.Click(Right + "HeroMsg/Skill/SkillMessage");
+        string skill = Right + "SkillMessage/SkillTable/0/";
+        game.WaitUntil(() => Label(skill + "Lv") == "1" && Label(Right + "SkillMessage/SkillPoint")?.Contains("/") == true, 10);
+        int points = GameManager.uInfo.skillPoint, gold = GameManager.uInfo.gold;
+
+        // a skill's level-up (6106 -> 9, 1106) shows its new level, one skill point and its gold spent
+        game.Click(skill + "Open/Button");
+        game.WaitUntil(() => Label(skill + "Lv") == "2" && GameManager.uInfo.skillPoint == points - 1, 10);
+        Assert.StartsWith((points - 1) + "/", Label(Right + "SkillMessage/SkillPoint"));
+        Assert.Equal(gold - 100, GameManager.uInfo.gold);
+        Back();
+    }
+
+    static HeroInfo Hero2 => GameManager.heroDic.Values.First(h => h.heroId == 10002);
+
+    // the hero screen from the Hall, with hero 2 (level 2, 5 shards) chosen in its list
+    void OpenHero2()
+    {
+        game.LoginToHall();
+        game.Click(City + "EnterHeroBag");
+        string icon = Heroes + "HeroIcon/Table/10002";
+        game.WaitUntil(() => game.Find(icon) != null, 10);
+        game.WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
+        game.Click(icon);
+        game.WaitUntil(() => Label(Right + "HeroMsg/HeroTitle/Name") == "Hero 2", 10);
+    }
+
+    void Back()
+    {
+        game.Click("HallUI/Hallpanel/UIHall/Anchor_Top/BackBtn");
+        game.WaitUntil(() => game.CityOpen, 10);
+    }
+
+    // the union list from the Hall, a new union made: its home shows
+    void JoinUnion()
+    {
+        game.LoginToHall();
+        game.Click(City + "EnterUnion");
+        game.WaitUntil(() => game.Find("HallUI/UI_GangListPanel") != null || game.Find(Home) != null, 10);
+        if (game.Find(Home) != null)
+            return;
+        string gangs = "HallUI/UI_GangListPanel/Anchor_Top/Top/Gang/";
+        game.Click("HallUI/UI_GangListPanel/Anchor_Botton/Botton/Create");
+        game.Type(gangs + "CreatePanel/Account/AccountInput", "Eagles");
+        game.Click(gangs + "CreatePanel/Create");
+        game.WaitUntil(() => Label(Left + "data/UnionName") == "Eagles", 10);
+    }
+
+    // out of the union again (as SocialTests expects the player) and back to the city
+    void LeaveUnion()
+    {
+        game.BackToCity();
+        game.Click(City + "EnterUnion");
+        game.WaitUntil(() => game.Find(Home) != null, 10);
+        game.Click(Home + "RightPanel/RightBg/MenberListPanel/UI_UnioPlayerInfo/Exit");
+        game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
+        game.WaitUntil(() => GameManager.uInfo.gangId == 0 && game.Find("HallUI/UI_GangListPanel") != null, 10);
+        game.BackToCity();
+    }
+
+    static int ItemCount(int id) => GameManager.bagItemDic.Values.Where(i => i.id == id).Sum(i => i.num);
+
+    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
+
+    static string Label(Transform t) => t.GetComponent<UILabel>().text;
+}
