@@ -19,7 +19,7 @@ public class ActiveTests
     public void MoneyTreeBuyPaysDiamonds()
     {
         game.LoginToHall();
-        int diamond = GameManager.uInfo.diamond, count = Count(40001);
+        int diamond = GameManager.uInfo.diamond, count = GameSession.BagCount(40001);
         Settle();
         game.Click(City + "TopTable/Active");
         game.WaitUntil(() => game.Find("HallUI/UI_ActivePanel") != null, 10);
@@ -32,7 +32,7 @@ public class ActiveTests
         game.Click(tree + "BuyBtn");
         game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 100, 10);
         ShowsReward(40001);
-        Assert.Equal(count + 2, Count(40001));
+        Assert.Equal(count + 2, GameSession.BagCount(40001));
         Assert.Null(game.Find(tree + "BuyBtn"));
         Assert.Equal(XMLManager.GetContentDSTplt(6035), game.Find(tree + "Tips").GetComponent<UILabel>().text);
         game.BackToCity();
@@ -42,18 +42,18 @@ public class ActiveTests
     public void SevenDayGiftTakenOnce()
     {
         game.LoginToHall();
-        int gold = GameManager.uInfo.gold, count = Count(40001);
+        int gold = GameManager.uInfo.gold, count = GameSession.BagCount(40001);
         Settle();
         game.Click(City + "TopTable/NewCarnival");
         const string seven = "HallUI/UI_NewCarnivalPanel/RightPanel/ViewPanel/Seven/Panel/Table";
         ActiveSevenItem day = null;
-        game.WaitUntil(() => (day = First<ActiveSevenItem>(seven)) != null && day.transform.Find("Btn").gameObject.activeSelf, 10);
+        game.WaitUntil(() => (day = game.First<ActiveSevenItem>(seven)) != null && day.transform.Find("Btn").gameObject.activeSelf, 10);
 
-        Click(day.transform.Find("Btn").gameObject);
+        game.Click(day.transform.Find("Btn").gameObject);
         game.WaitUntil(() => day.transform.Find("HasGet").gameObject.activeSelf, 10);
         ShowsReward(40001);
         Assert.Equal(gold + 100, GameManager.uInfo.gold);
-        Assert.Equal(count + 1, Count(40001));
+        Assert.Equal(count + 1, GameSession.BagCount(40001));
         Assert.False(day.transform.Find("Btn").gameObject.activeSelf);
         game.BackToCity();
     }
@@ -62,14 +62,14 @@ public class ActiveTests
     public void LuckyWheelSpinShowsPrize()
     {
         game.LoginToHall();
-        int count = Count(40020);
+        int count = GameSession.BagCount(40020);
         Settle();
         game.Click(City + "TopTable/Casino");
         const string lucky = "HallUI/UI_CasinoPanel/RightPanel/ViewPanel/Lucky/LeftPanel/";
         game.WaitUntil(() => game.Find(lucky + "Btn") != null, 10);
 
         game.Click(lucky + "Btn");
-        game.WaitUntil(() => Count(40020) == count + 2, 10);
+        game.WaitUntil(() => GameSession.BagCount(40020) == count + 2, 10);
         game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
             .Any(r => r.m_showId == 40020) == true, 30);
         // the free spin is used: the ticket price shows instead of the free tip
@@ -78,7 +78,7 @@ public class ActiveTests
         // no tickets for the next spin: the ticket shop opens instead
         game.Click(lucky + "Btn");
         game.WaitUntil(() => game.Find("HallUI/UI_BuyLotteryPanel") != null, 5);
-        Assert.Equal(count + 2, Count(40020));
+        Assert.Equal(count + 2, GameSession.BagCount(40020));
         game.Click("HallUI/UI_BuyLotteryPanel/Close");
         game.BackToCity();
     }
@@ -87,7 +87,7 @@ public class ActiveTests
     public void VitalityChestTakenOnce()
     {
         game.LoginToHall();
-        int count = Count(40002);
+        int count = GameSession.BagCount(40002);
         if (game.Find(City + "TaskPanel/table/EnterVitality") == null) game.Click(City + "Table/EnterTask");
         game.Click(City + "TaskPanel/table/EnterVitality");
         const string panel = "HallUI/UI_VitalityPanel/";
@@ -97,13 +97,13 @@ public class ActiveTests
         game.Click(panel + "Reward/Button");
         game.WaitUntil(() => GameManager.vitalityInfo.getAward1 == 1, 10);
         ShowsReward(40002);
-        Assert.Equal(count + 1, Count(40002));
+        Assert.Equal(count + 1, GameSession.BagCount(40002));
         Assert.True(game.Find(panel + "1/get").activeSelf);
         // taken already: the chest says so and sends nothing
         game.Click(panel + "1/box");
         game.Click(panel + "Reward/Button");
-        FlyText(XMLManager.GetContentDSTplt(1932));
-        Assert.Equal(count + 1, Count(40002));
+        game.FlyText(XMLManager.GetContentDSTplt(1932));
+        Assert.Equal(count + 1, GameSession.BagCount(40002));
         game.BackToCity();
     }
 
@@ -115,30 +115,5 @@ public class ActiveTests
     {
         game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
             .Any(r => r.m_showId == id) == true, 5);
-    }
-
-    void FlyText(string text) => game.WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
-        && GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text == text, 5);
-
-    // the bag's count of an item (0 when absent)
-    static int Count(int id) => GameManager.bagItemDic.Values.Where(b => b.id == id).Sum(b => b.num);
-
-    // the first active child under path that carries T (GetComponents adds nothing to a placeholder)
-    T First<T>(string path) where T : Component
-    {
-        GameObject parent = game.Find(path);
-        if (parent == null) return null;
-        foreach (Transform t in parent.transform)
-        {
-            T c = t.gameObject.GetComponents<T>().FirstOrDefault();
-            if (c != null && t.gameObject.activeInHierarchy) return c;
-        }
-        return null;
-    }
-
-    void Click(GameObject g)
-    {
-        g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        game.Step();
     }
 }

@@ -21,7 +21,7 @@ public class ArenaTests
         Assert.Equal("100", game.Find(Arena).GetComponent<ArenaView>().ranking.text);
         Assert.Equal("Player 2", game.Find(Arena + "Rivals/0/name").GetComponent<UILabel>().text);
 
-        Click(game.Find(Arena + "Rivals/0/Pos").transform.GetChild(0).gameObject);
+        game.Click(game.Find(Arena + "Rivals/0/Pos").transform.GetChild(0).gameObject);
         game.Click(Arena + "TipView/ChallengeBtn");
         try
         {
@@ -29,7 +29,7 @@ public class ArenaTests
             CountDown();
             ArenaAccountView result = null;
             game.WaitUntil(() => (result = game.Find("BattleUI/UI_PVPResultPanel")?.GetComponent<ArenaAccountView>()) != null, 300);
-            Click(BattleManager.instrance.state == BattleState.Lose ? result.failBtn : result.vectoryBtn);
+            game.Click(BattleManager.instrance.state == BattleState.Lose ? result.failBtn : result.vectoryBtn);
             game.WaitUntil(() => game.CityOpen, 60);
             OpenArena();
             Assert.Equal(" : 4[-]/5", game.Find(Arena).GetComponent<ArenaView>().challengeLeftNum.text);
@@ -92,12 +92,6 @@ public class ArenaTests
         game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
         game.Click("HallUI/UI_ChallegePanel/Panel/Arena/Bg");
         game.WaitUntil(() => game.Find(Arena + "Rivals/0/Pos")?.transform.childCount > 0, 10);
-    }
-
-    void Click(GameObject g)
-    {
-        g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        game.Step();
     }
 
     // the opening countdown "2", "1", "start", go: its animation's events, which the stand-in engine does not play

@@ -21,14 +21,14 @@ public class BagTests
     public void BagUseAndSellShowNewCountAndGold()
     {
         OpenBagTab("4", "Gold Pouch");
-        int count = int.Parse(Label(Item + "Num")), gold = GameManager.uInfo.gold;
+        int count = int.Parse(game.Label(Item + "Num")), gold = GameManager.uInfo.gold;
 
         game.Click(Item + "BagGeneral/Use");
-        game.WaitUntil(() => Label(Item + "Num") == (count - 1).ToString(), 10);
+        game.WaitUntil(() => game.Label(Item + "Num") == (count - 1).ToString(), 10);
 
         game.Click(Item + "BagGeneral/Sell");
         game.Click(Item + "BagItemHandle/Panel/Handle");
-        game.WaitUntil(() => Label(Item + "Num") == (count - 2).ToString() && Label(Gold) == (gold + 10).ToString(), 10);
+        game.WaitUntil(() => game.Label(Item + "Num") == (count - 2).ToString() && game.Label(Gold) == (gold + 10).ToString(), 10);
         Back();
     }
 
@@ -41,7 +41,7 @@ public class BagTests
         game.Click(Item + "BagItemHandle/Panel/Add");
         game.Click(Item + "BagItemHandle/Panel/Add");
         game.Click(Item + "BagItemHandle/Panel/Handle");
-        game.WaitUntil(() => game.Find(Item) == null && Label(Gold) == (gold + 30).ToString(), 10);
+        game.WaitUntil(() => game.Find(Item) == null && game.Label(Gold) == (gold + 30).ToString(), 10);
         Assert.True(game.Find(Bag + "Panel/NoItemTips").GetComponent<UILabel>().enabled);
         Back();
     }
@@ -50,14 +50,14 @@ public class BagTests
     public void EquipWearThenUnload()
     {
         OpenEquip();
-        string pic = Sprite(EquipBag + "/Icon");
+        string pic = game.Sprite(EquipBag + "/Icon");
         game.Click(EquipBag + "/Collider");
         game.Click(Attr + "Buttons/Weared");
-        game.WaitUntil(() => Sprite(Slot) == pic, 10);
+        game.WaitUntil(() => game.Sprite(Slot) == pic, 10);
 
         game.Click(Slot);
         game.Click(Attr + "Buttons/Weared");
-        game.WaitUntil(() => Sprite(Slot) != pic, 10);
+        game.WaitUntil(() => game.Sprite(Slot) != pic, 10);
         Back();
     }
 
@@ -68,12 +68,12 @@ public class BagTests
         string str = Equip + "Panel/EquipStrengthen/";
         game.Click(EquipBag + "/Collider");
         game.Click(Attr + "Buttons/Strengthen");
-        game.WaitUntil(() => Label(str + "CurName/strengNum") == "+0", 5);
+        game.WaitUntil(() => game.Label(str + "CurName/strengNum") == "+0", 5);
         int gold = GameManager.uInfo.gold;
 
         game.Click(str + "AddEquipPanel/Table/EquipStrengthenItem/Icon");
         game.Click(str + "StrengthenButton");
-        game.WaitUntil(() => Label(str + "CurName/strengNum") == "+1" && GameManager.uInfo.gold < gold, 10);
+        game.WaitUntil(() => game.Label(str + "CurName/strengNum") == "+1" && GameManager.uInfo.gold < gold, 10);
         Assert.Null(game.Find(str + "AddEquipPanel/Table/EquipStrengthenItem/Icon"));
         game.Click(str + "CloseBtn");
         Back();
@@ -87,11 +87,11 @@ public class BagTests
 
         game.Click(Hall + "Anchor_Top/Table/0_Gold/AddGold");
         game.Click(Hall + "ExchangeGold/ExChangeBtn");
-        game.WaitUntil(() => Label(Gold) == (gold + 10000).ToString(), 10);
+        game.WaitUntil(() => game.Label(Gold) == (gold + 10000).ToString(), 10);
 
         game.Click(Hall + "Anchor_Top/Table/2_Dynamic/AddDynamic");
         game.Click(Hall + "SupplementEnergy/SupplementBtn");
-        game.WaitUntil(() => Label(Hall + "Anchor_Top/Table/2_Dynamic").Contains((energy + 60).ToString()), 10);
+        game.WaitUntil(() => game.Label(Hall + "Anchor_Top/Table/2_Dynamic").Contains((energy + 60).ToString()), 10);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
     }
 
@@ -101,7 +101,7 @@ public class BagTests
         game.Click(City + "Anchor_LeftBottom/Table/EnterBag");
         game.WaitUntil(() => game.Find(Bag) != null, 10);
         game.Click(Bag + "Panel/Tag/" + tab);
-        game.WaitUntil(() => Label(Item + "Name") == firstItem, 5);
+        game.WaitUntil(() => game.Label(Item + "Name") == firstItem, 5);
     }
 
     void OpenEquip()
@@ -117,8 +117,4 @@ public class BagTests
         game.Click(Hall + "Anchor_Top/BackBtn");
         game.WaitUntil(() => game.CityOpen, 10);
     }
-
-    string Sprite(string path) => game.Find(path)?.GetComponent<UISprite>()?.spriteName;
-
-    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
 }

@@ -20,14 +20,14 @@ public class Equip2Tests
     public void CompoundSpendsFragmentsForEquipment()
     {
         game.LoginToHall();
-        int fragments = Count(40031), armors = Equips(2);
+        int fragments = GameSession.BagCount(40031), armors = Equips(2);
         game.Click(City + "Anchor_LeftBottom/Table/EnterBag");
         game.WaitUntil(() => game.Find("HallUI/UI_Bag") != null, 10);
         game.Click("HallUI/UI_Bag/Panel/Tag/3");
-        game.WaitUntil(() => Label(Item + "Name") == "Plain Armor", 5);
+        game.WaitUntil(() => game.Label(Item + "Name") == "Plain Armor", 5);
 
         game.Click(Item + "BagCompound/Compound");
-        game.WaitUntil(() => Count(40031) == fragments - 5 && Equips(2) == armors + 1, 10);
+        game.WaitUntil(() => GameSession.BagCount(40031) == fragments - 5 && Equips(2) == armors + 1, 10);
         game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
             .Any(r => r.m_showId == 2) == true, 5);
         game.BackToCity();
@@ -53,14 +53,14 @@ public class Equip2Tests
     public void VipLotteryDrawRevealsHeroesAndKeepsWonSlot()
     {
         game.LoginToHall();
-        int diamond = GameManager.uInfo.diamond, count = Count(40101);
+        int diamond = GameManager.uInfo.diamond, count = GameSession.BagCount(40101);
         game.Click(City + "Anchor_RightTop/TopTable/EnterVipLottery");
         const string Vip = "HallUI/UI_VipLotteryPanel/Panel/";
         game.WaitUntil(() => game.Find(Vip + "Anchor_bottom/LotteryBtn/LotteryBtn") != null, 10);
-        Assert.Equal("100", Label(Vip + "Anchor_bottom/LotteryBtn/LotteryBtn/Price"));
+        Assert.Equal("100", game.Label(Vip + "Anchor_bottom/LotteryBtn/LotteryBtn/Price"));
 
         game.Click(Vip + "Anchor_bottom/LotteryBtn/LotteryBtn");
-        game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 100 && Count(40101) == count + 1, 10);
+        game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 100 && GameSession.BagCount(40101) == count + 1, 10);
         // the six slots reveal a hero each, then all but the won slot (40101: the first of itemStr) fade out
         VipLotteryItem[] slots = game.Find(Vip + "Anchor_bottom/HeroParent").GetComponentsInChildren<VipLotteryItem>();
         game.WaitUntil(() => slots.Count(v => v.GetIsShow()) == 6, 20);
@@ -93,9 +93,6 @@ public class Equip2Tests
     }
 
     // the bag's count of an item, the count of owned equipment of an id
-    static int Count(int id) => GameManager.bagItemDic.Values.Where(b => b.id == id).Sum(b => b.num);
 
     static int Equips(int id) => GameManager.equipList.Values.Count(e => e.id == id);
-
-    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
 }

@@ -98,6 +98,42 @@ public class GameSession : IDisposable
         Step();
     }
 
+    /// Sends OnClick to an object, then runs a frame.
+    public void Click(GameObject g)
+    {
+        g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        Step();
+    }
+
+    public string Label(string path) => Find(path)?.GetComponent<UILabel>()?.text;
+
+    public string Sprite(string path) => Find(path)?.GetComponent<UISprite>()?.spriteName;
+
+    /// The first active child under path that carries T (GetComponents adds nothing to a placeholder).
+    public T First<T>(string path) where T : Component
+    {
+        GameObject parent = Find(path);
+        if (parent == null) return null;
+        foreach (Transform t in parent.transform)
+        {
+            T[] c = t.gameObject.GetComponents<T>();
+            if (c.Length > 0 && t.gameObject.activeInHierarchy) return c[0];
+        }
+        return null;
+    }
+
+    /// Waits for the game's fly text (its one-line tip) to show text.
+    public void FlyText(string text) => WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
+        && GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text == text, 5);
+
+    /// The bag's count of an item (0 when absent).
+    public static int BagCount(int id)
+    {
+        int n = 0;
+        foreach (BagItemInfo b in GameManager.bagItemDic.Values) if (b.id == id) n += b.num;
+        return n;
+    }
+
     public bool CityOpen => Find("HallUI/UI_Citypanel") != null;
 
     /// From the Login scene: registers a fresh account, logs in, enters the server; waits for the Hall with UI_Citypanel.

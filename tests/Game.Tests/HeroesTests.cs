@@ -21,12 +21,12 @@ public class HeroesTests
     public void HeroLevelUpShowsNewLevel()
     {
         OpenHero1();
-        int lv = int.Parse(Label(Msg + "Lv").Substring(2));
+        int lv = int.Parse(game.Label(Msg + "Lv").Substring(2));
         game.Click(Msg + "LevelUp");
         string potions = Heroes + "LevelUp/ItemList/Table/0/Icon/Num";
-        int count = int.Parse(Label(potions));
+        int count = int.Parse(game.Label(potions));
         game.Click(Heroes + "LevelUp/Use");
-        game.WaitUntil(() => Label(Heroes + "LevelUp/Title/Lv") == "LV" + (lv + 1) && Label(potions) == (count - 1).ToString(), 10);
+        game.WaitUntil(() => game.Label(Heroes + "LevelUp/Title/Lv") == "LV" + (lv + 1) && game.Label(potions) == (count - 1).ToString(), 10);
         Back();
     }
 
@@ -66,13 +66,13 @@ public class HeroesTests
         game.Click(City + "EnterLineUp");
         string squad = "HallUI/UI_SquadPanel/HeroPanel/", hero = squad + "move/ScrollVIew/IconList/10003";
         game.WaitUntil(() => game.Find(hero) != null, 10);
-        Assert.NotEqual("Hero 3", Label(squad + "HeroInfo/0/mName"));
+        Assert.NotEqual("Hero 3", game.Label(squad + "HeroInfo/0/mName"));
 
         Settle();
         // holding the hero's icon shows the seat arrows; the first seat's arrow takes it there
         game.Find(hero).SendMessage("OnPress", true);
         game.Click("HallUI/UI_SquadPanel/HeroFlag/Arrow/0");
-        game.WaitUntil(() => Label(squad + "HeroInfo/0/mName") == "Hero 3", 10);
+        game.WaitUntil(() => game.Label(squad + "HeroInfo/0/mName") == "Hero 3", 10);
         Back();
     }
 
@@ -84,7 +84,7 @@ public class HeroesTests
         game.WaitUntil(() => game.Find("HallUI/UI_HeroDetailPanel/HeroMessagePanel/HeroIcon/Table/10001") != null, 10);
         Settle();
         game.Click("HallUI/UI_HeroDetailPanel/HeroMessagePanel/HeroIcon/Table/10001");
-        game.WaitUntil(() => Label(Msg + "Name") == "Hero 1", 10);
+        game.WaitUntil(() => game.Label(Msg + "Name") == "Hero 1", 10);
     }
 
     // back to the city with the top bar's back button
@@ -96,6 +96,4 @@ public class HeroesTests
 
     // the screen's first requests answered (the game ignores a new request while it waits for one)
     void Settle() => game.WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
-
-    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
 }

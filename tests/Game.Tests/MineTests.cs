@@ -24,7 +24,7 @@ public class MineTests
         game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
         game.Click("HallUI/UI_ChallegePanel/Panel/Ore/Bg");
         game.WaitUntil(() => game.Find(Mine + "MinePanel/MineTable/1") != null, 10);
-        Assert.Equal(GameManager.uInfo.name, Label(Mine + "MinePanel/MineTable/0/OwnerName"));
+        Assert.Equal(GameManager.uInfo.name, game.Label(Mine + "MinePanel/MineTable/0/OwnerName"));
 
         int diamond = GameManager.uInfo.diamond;
         game.Click(Mine + "MinePanel/MineTable/0/Icon");
@@ -43,8 +43,8 @@ public class MineTests
         game.LoginToHall();
         game.Click(City + "Anchor_RightBottom/Table/EnterLadder");
         game.WaitUntil(() => game.Find(Ladder + "Bottom/Rank/Rank") != null, 10);
-        Assert.Equal("3", Label(Ladder + "Bottom/Rank/Rank"));
-        Assert.Equal("5/5", Label(Ladder + "Title/ChallegePoint"));
+        Assert.Equal("3", game.Label(Ladder + "Bottom/Rank/Rank"));
+        Assert.Equal("5/5", game.Label(Ladder + "Title/ChallegePoint"));
 
         game.Click(Ladder + "Title/RankBtn");
         LadderRankItem first = null;
@@ -61,25 +61,24 @@ public class MineTests
         game.WaitUntil(() => game.Find(EquipBag + "ScrollView/Table/0") != null, 10);
         game.Click(EquipBag + "ScrollView/Table/0/Collider");
         EquipInfo equip = UIManager.instance.selectEquipInfo;
-        int gems = Gems();
+        int gems = GameSession.BagCount(40090);
         game.Click(Attr + "Buttons/MosaiBtn");
         game.Click(Attr + "MosaicPanel/GemAtt/GemPanel/ScrollViewList/Table/0");
         game.Click(Attr + "MosaicPanel/CloseBtn");
         game.WaitUntil(() => GameManager.equipList[equip.uId].equipStones.Count > 0, 10);
-        Assert.Equal(gems - 1, Gems());
+        Assert.Equal(gems - 1, GameSession.BagCount(40090));
         game.Click(EquipBag + "ScrollView/Table/0/Collider");
         Assert.Equal("item_40090", game.Find(Attr + "ScrollView/EquipAttrShowPanel/MoscAtt/IconList/1").GetComponent<UISprite>().spriteName);
 
         game.Click(Attr + "CloseBtn");
         game.Click(EquipBag + "TakeOffStones");
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
-        game.WaitUntil(() => Gems() == gems, 10);
+        game.WaitUntil(() => GameSession.BagCount(40090) == gems, 10);
         Assert.Empty(GameManager.equipList[equip.uId].equipStones);
         game.BackToCity();
     }
 
     // the bag's count of the gem 40090
-    static int Gems() => GameManager.bagItemDic.Values.Where(b => b.id == 40090).Sum(b => b.num);
 
     [Fact]
     public void HeroCollectionActivatesEntry()
@@ -101,6 +100,4 @@ public class MineTests
         Assert.Equal("10", game.Find(Col).transform.Find("RightPanel/MainAttr/TotalAttrValue").GetComponent<UILabel>().text);
         game.BackToCity();
     }
-
-    string Label(string path) => game.Find(path)?.GetComponent<UILabel>().text;
 }

@@ -21,7 +21,7 @@ public class PlayerTests
     public void DetailSwitchesSoundAndMusicAndRenames()
     {
         OpenDetail();
-        Assert.Equal(GameManager.uInfo.name, Label(Detail + "Name"));
+        Assert.Equal(GameManager.uInfo.name, game.Label(Detail + "Name"));
 
         game.Click(Detail + "SoundBtn/Bg");
         game.Click(Detail + "MusicBtn/Bg");
@@ -37,7 +37,7 @@ public class PlayerTests
         Assert.False(game.Find(Detail + "MusicBtn").GetComponent<UISprite>().enabled);
 
         string name = Rename();
-        Assert.Equal(name, Label(Detail + "Name"));
+        Assert.Equal(name, game.Label(Detail + "Name"));
         CloseDetail();
     }
 
@@ -61,7 +61,7 @@ public class PlayerTests
         game.Type(Detail + "UI_ChangeNamePanel/newName", name);
         game.Click(Detail + "UI_ChangeNamePanel/sureBtn");
         if (confirm != null) game.Click(confirm);
-        game.WaitUntil(() => Label(Hall + "Anchor_Top/PlayerInfo/Name") == name, 10);
+        game.WaitUntil(() => game.Label(Hall + "Anchor_Top/PlayerInfo/Name") == name, 10);
         return name;
     }
 
@@ -69,19 +69,19 @@ public class PlayerTests
     public void RedeemCodeWrongKeepsBoxThenRightGivesItem()
     {
         OpenDetail();
-        int count = Count(1);
+        int count = GameSession.BagCount(1);
         game.Click(Detail + "EnterCodeBtn");
         game.Type(Detail + "Gift/InputNum", "WRONG");
         game.Click(Detail + "Gift/SureBtn");
         game.WaitUntil(() => game.Find("GuideManager/UI_Wait") == null, 10);
         game.Wait(0.5f);
         Assert.NotNull(game.Find(Detail + "Gift"));
-        Assert.Equal(count, Count(1));
+        Assert.Equal(count, GameSession.BagCount(1));
 
         game.Type(Detail + "Gift/InputNum", "GIFT1");
         game.Click(Detail + "Gift/SureBtn");
         game.WaitUntil(() => game.Find(Detail + "Gift") == null, 10);
-        Assert.Equal(count + 1, Count(1));
+        Assert.Equal(count + 1, GameSession.BagCount(1));
         CloseDetail();
     }
 
@@ -111,8 +111,8 @@ public class PlayerTests
         game.LoginToHall();
         game.WaitUntil(() => GameManager.gameNoticeTitlelList.Count > 0, 10);
         game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_LeftTop/Table/EnterSystemNotice");
-        game.WaitUntil(() => Label(Hall + "GameNotice/NoticeParent/NoticeContentDesp/content") == "Notice 1 text", 10);
-        Assert.Equal("Notice 1", Label(Hall + "GameNotice/NoticeParent/TitleTip"));
+        game.WaitUntil(() => game.Label(Hall + "GameNotice/NoticeParent/NoticeContentDesp/content") == "Notice 1 text", 10);
+        Assert.Equal("Notice 1", game.Label(Hall + "GameNotice/NoticeParent/TitleTip"));
         game.Click(Hall + "GameNotice/ColoseNotice");
         Assert.Null(game.Find(Hall + "GameNotice"));
     }
@@ -154,8 +154,4 @@ public class PlayerTests
         detail.transform.Find("Gift").gameObject.SetActive(false);
         detail.AddComponent<DetailPanel>();
     }
-
-    static int Count(int id) => GameManager.bagItemDic.Values.Where(b => b.id == id).Sum(b => b.num);
-
-    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
 }

@@ -25,12 +25,12 @@ public class Pve2Tests
         // the elite screen is opened by the task, vitality and stronger screens' "go" buttons
         UIManager.instance.SetState(UIState.UI_ElitePlane);
         game.WaitUntil(() => game.Find(Elite + "EliterList/Table/0") != null, 10);
-        Assert.Equal("Elite 1", Label(Elite + "EliterList/Table/0/ChapterTitle"));
+        Assert.Equal("Elite 1", game.Label(Elite + "EliterList/Table/0/ChapterTitle"));
         Assert.True(game.Find(Elite + "BtnPanel/SweepBtn/RedPoint").GetComponent<UISprite>().enabled);
 
         game.Click(Elite + "BtnPanel/SweepBtn");
         game.WaitUntil(() => GameManager.instanceEliteDic[111].challengeTimes == 0, 10);
-        Assert.EndsWith(": 0", Label(Elite + "EliterList/Table/0/ChallengeTimers"));
+        Assert.EndsWith(": 0", game.Label(Elite + "EliterList/Table/0/ChallengeTimers"));
         Assert.Equal(gold + 200, GameManager.uInfo.gold);
         ClosesReward(40020);
         Assert.False(game.Find(Elite + "BtnPanel/SweepBtn/RedPoint").GetComponent<UISprite>().enabled);
@@ -46,22 +46,22 @@ public class Pve2Tests
     public void AbyssFloorShowsAndHeartLevelsUpForAbyssFire()
     {
         game.LoginToHall();
-        int fire = Count(284);
+        int fire = GameSession.BagCount(284);
         game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
         game.Click("HallUI/UI_CopyPanel/Panel/Right");
         game.WaitUntil(() => game.Find(Abyss + "Center/panel/table/6") != null, 10);
         // the player stands on the first cell; its neighbour is still in the fog
-        Assert.Equal("chasm_floor_2", Sprite(Abyss + "Center/panel/table/0/floor"));
-        Assert.Equal("chasm_floor_3", Sprite(Abyss + "Center/panel/table/1/floor"));
+        Assert.Equal("chasm_floor_2", game.Sprite(Abyss + "Center/panel/table/0/floor"));
+        Assert.Equal("chasm_floor_3", game.Sprite(Abyss + "Center/panel/table/1/floor"));
         Assert.Equal(1, game.Find(Abyss + "Center/panel/table/6").GetComponent<RemaneMapItem>().mInfol.type);
 
         game.Click(Abyss + "Right/abyssHeart");
         game.WaitUntil(() => game.Find(Heart + "Center/1") != null, 10);
-        Assert.Equal("Lv0", Label(Heart + "Center/1/0"));
-        Assert.Equal(fire.ToString(), Label(Heart + "Right/firePoint"));
+        Assert.Equal("Lv0", game.Label(Heart + "Center/1/0"));
+        Assert.Equal(fire.ToString(), game.Label(Heart + "Right/firePoint"));
         game.Click(Heart + "Right/Button");
-        game.WaitUntil(() => Label(Heart + "Center/1/0") == "Lv1", 10);
-        Assert.Equal((fire - 10).ToString(), Label(Heart + "Right/firePoint"));
+        game.WaitUntil(() => game.Label(Heart + "Center/1/0") == "Lv1", 10);
+        Assert.Equal((fire - 10).ToString(), game.Label(Heart + "Right/firePoint"));
         game.WaitUntil(() => game.Find("GuideManager/UI_UnionLevelUp/Mask/Mask") != null, 5);
         game.Click("GuideManager/UI_UnionLevelUp/Mask/Mask");
         game.BackToCity();
@@ -83,11 +83,11 @@ public class Pve2Tests
         game.WaitUntil(() => game.Find(Info + "CreatePanel/LeftPanel/TeamMsg") != null, 10);
         TeamMapItem map = game.Find(Info + "CreatePanel/RightPanel/BagList/Table").GetComponentInChildren<TeamMapItem>();
         Assert.Equal(40100, map.id);
-        Assert.Equal("2", Label(Info + "CreatePanel/RightPanel/BagList/Table/" + map.name + "/Icon/Num"));
+        Assert.Equal("2", game.Label(Info + "CreatePanel/RightPanel/BagList/Table/" + map.name + "/Icon/Num"));
 
         game.Click(Info + "CreatePanel/RightPanel/CreateRoomBtn");
         game.WaitUntil(() => game.Find(Room + "RightPanel/BagList/0") != null, 10);
-        Assert.Equal(GameManager.uInfo.name, Label(Room + "RightPanel/BagList/0/Name"));
+        Assert.Equal(GameManager.uInfo.name, game.Label(Room + "RightPanel/BagList/0/Name"));
         Assert.Null(game.Find(Room + "RightPanel/BagList/1"));
         Assert.True(GameManager.isTeamCreator);
         game.BackToCity();
@@ -99,11 +99,4 @@ public class Pve2Tests
         game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == id) == true, 5);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
     }
-
-    string Label(string path) => game.Find(path).GetComponent<UILabel>().text;
-
-    string Sprite(string path) => game.Find(path).GetComponent<UISprite>().spriteName;
-
-    // the bag's count of an item (0 when absent)
-    static int Count(int id) => GameManager.bagItemDic.Values.Where(b => b.id == id).Sum(b => b.num);
 }

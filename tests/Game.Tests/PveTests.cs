@@ -22,17 +22,17 @@ public class PveTests
         game.LoginToHall();
         int energy = GameManager.uInfo.enargy, gold = GameManager.uInfo.gold;
         OpenStage2();
-        Assert.Equal("Stage 1-2", Label(Popup + "Title"));
+        Assert.Equal("Stage 1-2", game.Label(Popup + "Title"));
 
         game.Click(Popup + "MoppingupBtn");
         game.WaitUntil(() => game.Find(Popup + "FBSettleAccount") != null, 10);
         Assert.Equal(energy - 6, GameManager.uInfo.enargy);
         Assert.Equal(gold + 100, GameManager.uInfo.gold);
-        Assert.Equal("100", Label(Popup + "FBSettleAccount/Gold"));
+        Assert.Equal("100", game.Label(Popup + "FBSettleAccount/Gold"));
         MailRewardItem reward = game.Find(Popup + "FBSettleAccount/RewardList").GetComponentsInChildren<MailRewardItem>().First();
         Assert.Equal("1", reward.transform.Find("Num").GetComponent<UILabel>().text);
-        Assert.Equal("4", Label(Popup + "ChallegeTimes"));
-        game.WaitUntil(() => Label(Popup + "TimesTable/FreeTimes") == "4/10", 10);
+        Assert.Equal("4", game.Label(Popup + "ChallegeTimes"));
+        game.WaitUntil(() => game.Label(Popup + "TimesTable/FreeTimes") == "4/10", 10);
 
         game.Click(Popup + "FBSettleAccount/CloseBtn");
         Assert.Null(game.Find(Popup + "FBSettleAccount"));
@@ -48,11 +48,11 @@ public class PveTests
         game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
         game.Click("HallUI/UI_ChallegePanel/Panel/Copter/Bg");
         game.WaitUntil(() => game.Find(Tower) != null, 10);
-        Assert.Equal("1", Label(Tower + "LeftPanel/RecommendLv"));
+        Assert.Equal("1", game.Label(Tower + "LeftPanel/RecommendLv"));
 
         game.Click(Tower + "RightPanel/Buttons/SweepBtn");
         game.Click(Tower + "RightPanel/mopupTip/Button");
-        game.WaitUntil(() => Label(Tower + "LeftPanel/RecommendLv") == "4", 10);
+        game.WaitUntil(() => game.Label(Tower + "LeftPanel/RecommendLv") == "4", 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
         ClosesReward(40001);
 
@@ -77,7 +77,7 @@ public class PveTests
         game.WaitUntil(() => UIManager.instance.worldTreeInfo.blessCount == 1, 10);
         Assert.Equal(stones, GameManager.uInfo.magicStone);
         game.Click(Tree + "RightPanel/Get/Button");
-        game.WaitUntil(() => Label(Tree + "StoneNum") == (stones + 100).ToString(), 10);
+        game.WaitUntil(() => game.Label(Tree + "StoneNum") == (stones + 100).ToString(), 10);
         ClosesReward(40000);
         game.BackToCity();
     }
@@ -89,11 +89,11 @@ public class PveTests
         game.Click(City + "Anchor_LeftBottom/Table/EnterGain");
         game.Click(City + "Anchor_LeftBottom/GainPanel/table/EnterGemHangup");
         game.WaitUntil(() => game.Find(Gems) != null, 10);
-        string gathered = Label(Gems + "Slider/Num");
+        string gathered = game.Label(Gems + "Slider/Num");
         Assert.NotEqual("0/200", gathered);
 
         game.Click(Gems + "GetBg/GetBtn");
-        game.WaitUntil(() => Label(Gems + "Slider/Num") == "0/200", 10);
+        game.WaitUntil(() => game.Label(Gems + "Slider/Num") == "0/200", 10);
         Assert.Equal(gathered.Split('/')[0], GameManager.bagItemDic.Values.Where(b => b.id == 40080).Sum(b => b.num).ToString());
         ClosesReward(40080);
         game.BackToCity();
@@ -119,6 +119,4 @@ public class PveTests
         game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == id) == true, 5);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
     }
-
-    string Label(string path) => game.Find(path).GetComponent<UILabel>().text;
 }

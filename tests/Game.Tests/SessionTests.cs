@@ -48,7 +48,7 @@ public class SessionTests
         game.WaitUntil(() => game.Find(Login) != null, 30);
         Assert.False(NetMgr.GetInstance().Connected);
         Assert.Equal(0, GameManager.uInfo.playerId);
-        FlyText("logged in elsewhere");
+        game.FlyText("logged in elsewhere");
 
         // the guest button: the web server's tourist account (user/getTourist), logged in, at the enter panel
         game.Click(Login + "/traverllerBtn");
@@ -78,12 +78,9 @@ public class SessionTests
         byte[] tip = MessageParse.Parse(Msg.Make("resLoginErrorMsg", "msg", "split reply"), 35, 0, 0, 0);
         // one stream: the unknown frame whole, then the reply cut inside its head and inside its body
         GameHost.Push(unknown.Concat(tip).ToArray(), unknown.Length + 5, unknown.Length + 24);
-        FlyText("split reply");
+        game.FlyText("split reply");
         Assert.True(NetMgr.GetInstance().Connected);
     }
 
     const string Login = "UIRoot/Loginmanager/LoginPanel", Enter = "UIRoot/Loginmanager/EnterPanel";
-
-    void FlyText(string text) => game.WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
-        && GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text == text, 5);
 }

@@ -19,17 +19,17 @@ public class ShopTests
     public void ShopBuyPaysGoldAndFillsBag()
     {
         game.LoginToHall();
-        int gold = GameManager.uInfo.gold, count = Count(40001);
+        int gold = GameManager.uInfo.gold, count = GameSession.BagCount(40001);
         game.Click(City + "Anchor_RightTop/Table/EnterShop");
         game.WaitUntil(() => game.Find("HallUI/UI_ShopPanel") != null, 10);
         game.Click("HallUI/UI_ShopPanel/LeftPanel/TagPanel/Tag/ReputationTexture/Bg1");
         ShopGoldItem item = null;
-        game.WaitUntil(() => (item = First<ShopGoldItem>("HallUI/UI_ShopPanel/RightPanel/Panel/ScrollView/Table")) != null, 10);
+        game.WaitUntil(() => (item = game.First<ShopGoldItem>("HallUI/UI_ShopPanel/RightPanel/Panel/ScrollView/Table")) != null, 10);
 
-        Click(item.transform.Find("BuyBg").gameObject);
+        game.Click(item.transform.Find("BuyBg").gameObject);
         game.WaitUntil(() => item.transform.Find("Times").GetComponent<UILabel>().text == "4", 10);
         Assert.Equal(gold - 100, GameManager.uInfo.gold);
-        Assert.Equal(count + 1, Count(40001));
+        Assert.Equal(count + 1, GameSession.BagCount(40001));
         ShowsReward(40001);
         game.BackToCity();
     }
@@ -38,15 +38,15 @@ public class ShopTests
     public void DiamondShopBuyPaysDiamonds()
     {
         game.LoginToHall();
-        int diamond = GameManager.uInfo.diamond, count = Count(1);
+        int diamond = GameManager.uInfo.diamond, count = GameSession.BagCount(1);
         game.Click(City + "Anchor_RightTop/Table/EnterShop");
         game.WaitUntil(() => game.Find("HallUI/UI_ShopPanel") != null, 10);
         game.Click("HallUI/UI_ShopPanel/LeftPanel/TagPanel/Tag/DiamondTexture/Bg1");
         ShopDiamondItem item = null;
-        game.WaitUntil(() => (item = First<ShopDiamondItem>("HallUI/UI_ShopPanel/RightPanel/Panel/ScrollView/Table")) != null, 10);
+        game.WaitUntil(() => (item = game.First<ShopDiamondItem>("HallUI/UI_ShopPanel/RightPanel/Panel/ScrollView/Table")) != null, 10);
 
-        Click(item.transform.Find("BugBg").gameObject);
-        game.WaitUntil(() => Count(1) == count + 1, 10);
+        game.Click(item.transform.Find("BugBg").gameObject);
+        game.WaitUntil(() => GameSession.BagCount(1) == count + 1, 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
         ShowsReward(1);
         game.BackToCity();
@@ -56,14 +56,14 @@ public class ShopTests
     public void LotteryDrawShowsReward()
     {
         game.LoginToHall();
-        int count = Count(40001);
+        int count = GameSession.BagCount(40001);
         game.Click(City + "Anchor_RightTop/Table/EnterLottery");
         game.WaitUntil(() => game.Find("HallUI/UI_ShopLotteryPanel") != null, 10);
 
         game.Click("HallUI/UI_ShopLotteryPanel/ShopLottery/1/One/1_1");
-        game.WaitUntil(() => Count(40001) == count + 1, 10);
+        game.WaitUntil(() => GameSession.BagCount(40001) == count + 1, 10);
         RewardItemScript reward = null;
-        game.WaitUntil(() => (reward = First<RewardItemScript>("HallUI/UI_ShopReward/Reward/Plane/Table")) != null, 10);
+        game.WaitUntil(() => (reward = game.First<RewardItemScript>("HallUI/UI_ShopReward/Reward/Plane/Table")) != null, 10);
         Assert.Equal(40001, reward.m_showId);
         game.BackToCity();
     }
@@ -75,10 +75,10 @@ public class ShopTests
         int diamond = GameManager.uInfo.diamond;
         game.Click("HallUI/Hallpanel/UIHall/Anchor_Top/Table/1_Diamond/AddDiamond");
         game.WaitUntil(() => game.Find("HallUI/UI_RechargePanel") != null, 10);
-        RechargeItem pack = First<RechargeItem>("HallUI/UI_RechargePanel/Panel/RechargePanle/ListPanle/ListTable");
+        RechargeItem pack = game.First<RechargeItem>("HallUI/UI_RechargePanel/Panel/RechargePanle/ListPanle/ListTable");
         Assert.NotNull(pack);
 
-        Click(pack.transform.Find("Bg").gameObject);
+        game.Click(pack.transform.Find("Bg").gameObject);
         string unpaid = XMLManager.GetContentDSTplt(1101);
         game.WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
             && GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text == unpaid, 10);
@@ -91,17 +91,17 @@ public class ShopTests
     public void TaskClaimShowsReward()
     {
         game.LoginToHall();
-        int count = Count(40020);
+        int count = GameSession.BagCount(40020);
         game.Click(City + "Anchor_RightTop/Table/EnterTask");
         game.Click(City + "Anchor_RightTop/TaskPanel/table/EnterTask");
         game.WaitUntil(() => game.Find("HallUI/UI_TaskPanel") != null, 10);
         TaskItem task = null;
-        game.WaitUntil(() => (task = First<TaskItem>("HallUI/UI_TaskPanel/Panel/ItemList/Grid")) != null, 5);
+        game.WaitUntil(() => (task = game.First<TaskItem>("HallUI/UI_TaskPanel/Panel/ItemList/Grid")) != null, 5);
 
-        Click(task.transform.Find("Button").gameObject);
-        game.WaitUntil(() => Count(40020) == count + 1, 10);
+        game.Click(task.transform.Find("Button").gameObject);
+        game.WaitUntil(() => GameSession.BagCount(40020) == count + 1, 10);
         ShowsReward(40020);
-        Assert.Null(First<TaskItem>("HallUI/UI_TaskPanel/Panel/ItemList/Grid"));
+        Assert.Null(game.First<TaskItem>("HallUI/UI_TaskPanel/Panel/ItemList/Grid"));
         game.BackToCity();
     }
 
@@ -109,16 +109,16 @@ public class ShopTests
     public void CheckInSignsOnce()
     {
         game.LoginToHall();
-        int count = Count(1);
+        int count = GameSession.BagCount(1);
         game.Click(City + "Anchor_RightTop/TopTable/Welfare");
         game.WaitUntil(() => game.Find("HallUI/UI_WelfarePanel/RightPanel/ViewPanel/2") != null, 10);
-        CheckInItem day = First<CheckInItem>("HallUI/UI_WelfarePanel/RightPanel/ViewPanel/2/Table");
+        CheckInItem day = game.First<CheckInItem>("HallUI/UI_WelfarePanel/RightPanel/ViewPanel/2/Table");
         Assert.Equal(0, GameManager.uInfo.signDate);
 
-        Click(day.transform.Find("Icon").gameObject);
+        game.Click(day.transform.Find("Icon").gameObject);
         game.WaitUntil(() => GameManager.uInfo.signDate == 1, 10);
         ShowsReward(1);
-        Assert.Equal(count + 1, Count(1));
+        Assert.Equal(count + 1, GameSession.BagCount(1));
         game.BackToCity();
     }
 
@@ -127,27 +127,5 @@ public class ShopTests
     {
         game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
             .Any(r => r.m_showId == id) == true, 5);
-    }
-
-    // the bag's count of an item (0 when absent)
-    static int Count(int id) => GameManager.bagItemDic.Values.Where(b => b.id == id).Sum(b => b.num);
-
-    // the first active child under path that carries T (GetComponents adds nothing to a placeholder)
-    T First<T>(string path) where T : Component
-    {
-        GameObject parent = game.Find(path);
-        if (parent == null) return null;
-        foreach (Transform t in parent.transform)
-        {
-            T c = t.gameObject.GetComponents<T>().FirstOrDefault();
-            if (c != null && t.gameObject.activeInHierarchy) return c;
-        }
-        return null;
-    }
-
-    void Click(GameObject g)
-    {
-        g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        game.Step();
     }
 }

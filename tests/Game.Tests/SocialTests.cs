@@ -29,18 +29,18 @@ public class SocialTests
 
         // a mail without attachment opens once the server has marked it read (8200 -> 3101)
         ClickOn(MailRow("Mail 2").Find("Bg"));
-        game.WaitUntil(() => Label(Mail + "Content/Title") == "Mail 2", 5);
+        game.WaitUntil(() => game.Label(Mail + "Content/Title") == "Mail 2", 5);
         game.Click(Mail + "Content/BackBtn");
         Assert.Equal("email_read", MailRow("Mail 2").Find("Icon").GetComponent<UISprite>().spriteName);
 
         // taking the attachment (8201 -> 1301, 3102) puts the item in the bag and marks the mail taken
-        int before = ItemCount(1);
+        int before = GameSession.BagCount(1);
         ClickOn(MailRow("Mail 1").Find("Bg"));
         game.Click(Mail + "Content/GetRewardBtn");
-        game.WaitUntil(() => ItemCount(1) == before + 1 && game.Find(Mail + "Content") == null, 5);
+        game.WaitUntil(() => GameSession.BagCount(1) == before + 1 && game.Find(Mail + "Content") == null, 5);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
         ClickOn(MailRow("Mail 1").Find("Bg"));
-        Assert.Equal("text 772", Label(Mail + "Content/GetRewardBtn/Label"));
+        Assert.Equal("text 772", game.Label(Mail + "Content/GetRewardBtn/Label"));
         game.Click(Mail + "Content/BackBtn");
 
         // deleting (8202 -> 3103) takes the row away
@@ -69,20 +69,20 @@ public class SocialTests
     {
         game.LoginToHall();
         game.Click(City + "Anchor_LeftBottom/Table/EnterUnion");
-        game.WaitUntil(() => Label(Gangs + "GangList/Table/0/gangName") == "Union 1", 5);
+        game.WaitUntil(() => game.Label(Gangs + "GangList/Table/0/gangName") == "Union 1", 5);
 
         game.Click(Gangs + "GangList/Table/0/EnterBtn");
-        game.WaitUntil(() => Label(Gangs + "GangList/Table/0/EnterBtn/Label") == "text 1507", 5);
+        game.WaitUntil(() => game.Label(Gangs + "GangList/Table/0/EnterBtn/Label") == "text 1507", 5);
 
         game.Click("HallUI/UI_GangListPanel/Anchor_Botton/Botton/Create");
         game.Type(Gangs + "CreatePanel/Account/AccountInput", "Lions");
         game.Click(Gangs + "CreatePanel/Create");
-        game.WaitUntil(() => Label(Union) == "Lions", 5);
+        game.WaitUntil(() => game.Label(Union) == "Lions", 5);
         game.BackToCity();
 
         // a member's union button opens the union home (9002 -> 4002); leaving it (9010 -> 4012) brings the list back
         game.Click(City + "Anchor_LeftBottom/Table/EnterUnion");
-        game.WaitUntil(() => Label(Union) == "Lions", 5);
+        game.WaitUntil(() => game.Label(Union) == "Lions", 5);
         game.Click("HallUI/UI_UnionPanel/RightPanel/RightBg/MenberListPanel/UI_UnioPlayerInfo/Exit");
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
         game.WaitUntil(() => game.Find(Gangs) != null && GameManager.uInfo.gangId == 0, 5);
@@ -94,13 +94,13 @@ public class SocialTests
     {
         game.LoginToHall();
         game.Click(City + "Anchor_RightTop/TopTable/EnterFriend");
-        game.WaitUntil(() => Label(Friends + "Buttom/Num") == "0/50", 5);
+        game.WaitUntil(() => game.Label(Friends + "Buttom/Num") == "0/50", 5);
 
         // the request from Player 20001, accepted: the friend count goes up
         game.Click(Friends + "Top/TagButtons/1");
         Assert.Equal(new[] { "Player 20001" }, FriendRows());
         game.Click(Friends + "Buttom/Buttons/2");
-        game.WaitUntil(() => Label(Friends + "Buttom/Num") == "1/50", 5);
+        game.WaitUntil(() => game.Label(Friends + "Buttom/Num") == "1/50", 5);
 
         // the suggested players, all applied to: they leave the list
         game.Click(Friends + "Top/TagButtons/2");
@@ -121,8 +121,6 @@ public class SocialTests
         CityView.instance.SetChatPlayActive();
     }
 
-    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
-
     void ClickOn(Transform t)
     {
         t.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -135,7 +133,6 @@ public class SocialTests
         return table?.transform.Cast<Transform>().FirstOrDefault(r => r.gameObject.activeSelf && r.Find("Title").GetComponent<UILabel>().text == title);
     }
 
-    static int ItemCount(int id) => GameManager.bagItemDic.Values.Where(i => i.id == id).Sum(i => i.num);
 
     string[] FriendRows() => game.Find(Friends + "Top/ItemList/Table").transform.Cast<Transform>()
         .Where(r => r.gameObject.activeSelf).Select(r => r.Find("Name").GetComponent<UILabel>().text).ToArray();

@@ -21,11 +21,11 @@ public class UnionTests
     public void UnionSignInDonateAndHallUpgrade()
     {
         JoinUnion();
-        int contribute = int.Parse(Label(Left + "data/Contribute"));
+        int contribute = int.Parse(game.Label(Left + "data/Contribute"));
 
         // signing in (9012 -> 4011, 4007, 4013) greys the button and adds the contribution
         game.Click(Left + "SignInBtn");
-        game.WaitUntil(() => Label(Left + "data/Contribute") == (contribute + 10).ToString()
+        game.WaitUntil(() => game.Label(Left + "data/Contribute") == (contribute + 10).ToString()
             && game.Find(Left + "SignInBtn").GetComponent<UISprite>().color == Color.black, 10);
 
         // donating gold (9013 -> 9, 4011, 4007, 4014) spends it, adds contribution, and the day's donation shows used up
@@ -34,7 +34,7 @@ public class UnionTests
         string donate = Home + "UI_GangDonate/Center/";
         game.WaitUntil(() => game.Find(donate + "Gold/Button") != null, 10);
         game.Click(donate + "Gold/Button");
-        game.WaitUntil(() => Label(Left + "data/Contribute") == (contribute + 11).ToString() && Label(donate + "Gold/needNum/Num") == "2", 10);
+        game.WaitUntil(() => game.Label(Left + "data/Contribute") == (contribute + 11).ToString() && game.Label(donate + "Gold/needNum/Num") == "2", 10);
         Assert.Equal(gold - 1, GameManager.uInfo.gold);
         Assert.Equal(Color.black, game.Find(donate + "Gold/Button").GetComponent<UISprite>().color);
         game.Click(donate + "CloseBtn");
@@ -42,7 +42,7 @@ public class UnionTests
         // the union's cash (10 from the sign-in, 1 from the donation) raises the hall (9008 -> 4007, 4008) to level 2
         game.Click(Left + "LvUpBtn");
         game.Click(Home + "UI_UnionBuild/Bg/HallUpdateBtn");
-        game.WaitUntil(() => Label(Left + "Level") == "LV 2" && game.Find("GuideManager/UI_UnionLevelUp/Mask/Mask") != null, 10);
+        game.WaitUntil(() => game.Label(Left + "Level") == "LV 2" && game.Find("GuideManager/UI_UnionLevelUp/Mask/Mask") != null, 10);
         game.Click("GuideManager/UI_UnionLevelUp/Mask/Mask");
         game.Click(Home + "UI_UnionBuild/Bg/Close");
         LeaveUnion();
@@ -58,10 +58,10 @@ public class UnionTests
         game.WaitUntil(() => (item = game.Find(table)?.GetComponentsInChildren<UnionShopItem>().FirstOrDefault()) != null, 10);
 
         // buying (9015 -> 9, 1301, 4016) spends gold and puts the item in the bag; the shop asked again (9014 -> 4015) shows one less left
-        int gold = GameManager.uInfo.gold, count = ItemCount(1);
-        string left = Label(item.transform.Find("ItemParent/TipNum"));
+        int gold = GameManager.uInfo.gold, count = GameSession.BagCount(1);
+        string left = item.transform.Find("ItemParent/TipNum").GetComponent<UILabel>().text;
         item.transform.Find("ItemParent/ContributionBtn").gameObject.SendMessage("OnClick");
-        game.WaitUntil(() => ItemCount(1) == count + 1 && GameManager.uInfo.gold == gold - 100 && Label(item.transform.Find("ItemParent/TipNum")).EndsWith(" 4"), 10);
+        game.WaitUntil(() => GameSession.BagCount(1) == count + 1 && GameManager.uInfo.gold == gold - 100 && item.transform.Find("ItemParent/TipNum").GetComponent<UILabel>().text.EndsWith(" 4"), 10);
         Assert.EndsWith(" 5", left);
         game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 10);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
@@ -76,12 +76,12 @@ public class UnionTests
         // the advance button asks for the next quality (6109 -> 1109), then the advance panel shows
         game.Click(Right + "HeroMsg/SoulStoneNum/Advance");
         string stones = Right + "Advance/StoneNum";
-        game.WaitUntil(() => Label(stones)?.Contains("/") == true, 10);
-        int own = int.Parse(Label(stones).Split('/')[0]), quality = Hero2.quality;
+        game.WaitUntil(() => game.Label(stones)?.Contains("/") == true, 10);
+        int own = int.Parse(game.Label(stones).Split('/')[0]), quality = Hero2.quality;
 
         // advancing (6101 -> 1301, 1104) spends a shard and raises the hero's quality
         game.Click(Right + "Advance/Btn");
-        game.WaitUntil(() => Hero2.quality == quality + 1 && Label(stones) == (own - 1) + "/1", 10);
+        game.WaitUntil(() => Hero2.quality == quality + 1 && game.Label(stones) == (own - 1) + "/1", 10);
         Back();
     }
 
@@ -91,13 +91,13 @@ public class UnionTests
         OpenHero2();
         game.Click(Right + "HeroMsg/Skill/SkillMessage");
         string skill = Right + "SkillMessage/SkillTable/0/";
-        game.WaitUntil(() => Label(skill + "Lv") == "1" && Label(Right + "SkillMessage/SkillPoint")?.Contains("/") == true, 10);
+        game.WaitUntil(() => game.Label(skill + "Lv") == "1" && game.Label(Right + "SkillMessage/SkillPoint")?.Contains("/") == true, 10);
         int points = GameManager.uInfo.skillPoint, gold = GameManager.uInfo.gold;
 
         // a skill's level-up (6106 -> 9, 1106) shows its new level, one skill point and its gold spent
         game.Click(skill + "Open/Button");
-        game.WaitUntil(() => Label(skill + "Lv") == "2" && GameManager.uInfo.skillPoint == points - 1, 10);
-        Assert.StartsWith((points - 1) + "/", Label(Right + "SkillMessage/SkillPoint"));
+        game.WaitUntil(() => game.Label(skill + "Lv") == "2" && GameManager.uInfo.skillPoint == points - 1, 10);
+        Assert.StartsWith((points - 1) + "/", game.Label(Right + "SkillMessage/SkillPoint"));
         Assert.Equal(gold - 100, GameManager.uInfo.gold);
         Back();
     }
@@ -113,7 +113,7 @@ public class UnionTests
         game.WaitUntil(() => game.Find(icon) != null, 10);
         game.WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
         game.Click(icon);
-        game.WaitUntil(() => Label(Right + "HeroMsg/HeroTitle/Name") == "Hero 2", 10);
+        game.WaitUntil(() => game.Label(Right + "HeroMsg/HeroTitle/Name") == "Hero 2", 10);
     }
 
     void Back()
@@ -134,7 +134,7 @@ public class UnionTests
         game.Click("HallUI/UI_GangListPanel/Anchor_Botton/Botton/Create");
         game.Type(gangs + "CreatePanel/Account/AccountInput", "Eagles");
         game.Click(gangs + "CreatePanel/Create");
-        game.WaitUntil(() => Label(Left + "data/UnionName") == "Eagles", 10);
+        game.WaitUntil(() => game.Label(Left + "data/UnionName") == "Eagles", 10);
     }
 
     // out of the union again (as SocialTests expects the player) and back to the city
@@ -148,10 +148,4 @@ public class UnionTests
         game.WaitUntil(() => GameManager.uInfo.gangId == 0 && game.Find("HallUI/UI_GangListPanel") != null, 10);
         game.BackToCity();
     }
-
-    static int ItemCount(int id) => GameManager.bagItemDic.Values.Where(i => i.id == id).Sum(i => i.num);
-
-    string Label(string path) => game.Find(path)?.GetComponent<UILabel>()?.text;
-
-    static string Label(Transform t) => t.GetComponent<UILabel>().text;
 }
