@@ -75,13 +75,6 @@ public class Equip2Tests
     {
         game.LoginToHall();
         int diamond = GameManager.uInfo.diamond;
-        // until the Hall scene's UIHall child "GrowFund" carries its FirstRecharge (asked of the host), the test adds it
-        GameObject grow = UIManager.instance.hallView.m_growFunView;
-        if (grow.GetComponents<FirstRecharge>().Length == 0)
-        {
-            grow.SetActive(false);
-            grow.AddComponent<FirstRecharge>();
-        }
         game.Click(City + "Anchor_RightTop/TopTable/EnterFirstRecharge");
         game.WaitUntil(() => UIManager.instance.hallView.m_growFunView.activeInHierarchy, 10);
         game.Click("HallUI/Hallpanel/UIHall/GrowFund/BuyBtn");

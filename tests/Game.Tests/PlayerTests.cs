@@ -133,7 +133,6 @@ public class PlayerTests
     void OpenDetail()
     {
         game.LoginToHall();
-        DetailAsInScene();
         game.Click(Hall + "Anchor_Top/PlayerInfo");
         game.WaitUntil(() => game.Find(Detail) != null, 5);
     }
@@ -143,15 +142,5 @@ public class PlayerTests
         game.Click(Detail + "CloseBtn");
         Assert.Null(game.Find(Detail));
         game.BackToCity();
-    }
-
-    // in the Hall scene the detail panel carries DetailPanel and starts closed, its redeem box too (asked of the host in fixture-requests.txt)
-    static void DetailAsInScene()
-    {
-        GameObject detail = HallView.instance.m_detail;
-        if (detail.GetComponents<DetailPanel>().Any()) return;
-        detail.SetActive(false);
-        detail.transform.Find("Gift").gameObject.SetActive(false);
-        detail.AddComponent<DetailPanel>();
     }
 }
