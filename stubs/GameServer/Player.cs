@@ -23,11 +23,16 @@ public class Player
     // army: uId, armyId, inLine
     public List<int[]> armies = new List<int[]> { new[] { 1, 20001, 1 } };
     // bag: uId -> { item id, count [, item type (page type, 1 by default)] }
-    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 2, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } } };
+    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 2, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } }, { 32, new[] { 288, 50 } } };
     // equipment: uId, equip id, worn position (hero site, -1 = in the bag), strengthen level [, gem item ids in holes 0..2 (0 = empty)]
     public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 }, new[] { 3, 2, -1, 0 } };
     // purchases left today: gold exchanges, energy refills
     public int exchangeGoldTimes = 10, buyEnergyTimes = 5;
+    // the growth fund: bought; the levels whose reward is taken
+    public bool fund;
+    public List<int> fundTaken = new List<int>();
+    // the online reward stage (t_base_activity_online id; 2: all taken)
+    public int onlineStatus = 1;
     public List<Mail> mails = new List<Mail> { new Mail { id = 1, itemId = "1", itemNum = "1", itemType = "1" },
         new Mail { id = 2, itemId = "", itemNum = "", itemType = "" }, new Mail { id = 3, itemId = "1", itemNum = "2", itemType = "1" } };
     // friend records: record id, the other player's id, kind (1 friend, 2 asks me, 3 I asked)
@@ -45,6 +50,10 @@ public class Player
     // arena: rank, score, challenges left today, the rival beaten
     public int arenaRank = 100, arenaScore, arenaTimes = 5;
     public bool arenaBeaten;
+    // relic essence, spent on the relic shop's draws
+    public int essence = 10;
+    // camp war teams signed up: group (1..3) -> hero uIds
+    public Dictionary<int, List<int>> campTeams = new Dictionary<int, List<int>>();
     // renamed once (later renames cost diamonds); the redeem code used
     public int alertName;
     public bool redeemed;
@@ -52,6 +61,10 @@ public class Player
     public int mineAddTime;
     // hero collection (t_base_hero_collection, one tier of 1 hero): the active top, level and star entries (0 = none)
     public int colBase, colLevel, colStar;
+    // war soul: soul points
+    public int soulPoint;
+    // recruit: the player recruited (0: none)
+    public int recruitId;
     // cleared stages: instance id -> star bits (the stage shows state 2; 102 has all three stars: it can be swept)
     public Dictionary<int, int> stars = new Dictionary<int, int> { { 105, 1 }, { 102, 7 }, { 111, 7 } };
     // free sweeps left today; sweeps done per stage (each takes one of the stage's 5 challenges)
@@ -66,6 +79,10 @@ public class Player
     public int heart;
     // own union membership: its level; signed in today, contribution, gold and diamond donations today; union cash; union shop stock (item 1)
     public int gangLevel = 1, gangSign, gangContribute, gangMoneyNum, gangDiamondNum, gangCash, gangShopNum = 5;
+    // the union's red packet: taken by the player (1); the union's boss: called (1)
+    public int gangEnvelope, gangBoss;
+    // union practice: the hero (heroId, 0 = none), its type and slot
+    public int practiceHero, practiceType, practiceSlot;
 
     public Player(int id, string name)
     {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public static partial class Replies
 {
     // the activities the 5100 reply opens (mark 0): 7-day login gifts, lucky wheel, money tree
-    static readonly string[] OpenMarks = { "sevenMark", "rouletteMark", "moneyTree" };
+    static readonly string[] OpenMarks = { "sevenMark", "rouletteMark", "moneyTree", "fundMark", "recommendMark", "onlineMark" };
 
     // 5101 -> 132: the lucky wheel's base data (no rank rewards; its setting row)
     static object[] ActiveBase()
@@ -21,6 +21,11 @@ public static partial class Replies
         return new object[]
         {
             "clearActivityDataMsg", new object[0], "ticket", "0#0#0",
+            // the Welfare energy tab: 10 energy a free claim, its two time windows' texts
+            "energyFlag", 1, "energyTime", "00:00-23:59#00:00-23:59", "energyPrize", 10,
+            // the growth fund (bought or not; the levels whose reward is taken)
+            "funData", new object[] { "openTime", open, "statu", p.fund ? 1 : 0, "lss", p.fundTaken.ToArray() },
+            "online", Online(p),
             "sevenDays", Seven(p),
             // t_base_activity_money_tree has one tree (id 1)
             "moneyTree", new object[] { "sign", p.moneyTree, "time", (now + 86400).ToString(), "endTime", now + 6 * 86400, "treeName", "Tree 1" },

@@ -109,6 +109,7 @@ public static partial class Replies
         p.gangLevel = 1;
         p.gangSign = p.gangContribute = p.gangMoneyNum = p.gangDiamondNum = p.gangCash = 0;
         p.gangShopNum = 5;
+        p.gangEnvelope = p.gangBoss = p.practiceHero = 0;
     }
 
     static object[] Member(Player p)

@@ -78,10 +78,14 @@ public static partial class Replies
         RegisterUnion();
         RegisterPve2();
         RegisterEquip2();
+        RegisterRelic();
+        RegisterUnion3();
+        RegisterWelfare();
+        RegisterSoul();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
-        + " LotteryOfGoldAwardDailyTime=5 ShareOfTimes=3 ShareTheReward=1#10#1 vipPracticeisClient=3 SoulMarkCultivateVip=3#10"
+        + " LotteryOfGoldAwardDailyTime=5 ShareOfTimes=3 ShareTheReward=1#10#1 vipPracticeisClient=3 SoulMarkCultivateVip=3#10 GetMultipleCostDiamond=2#10,3#20"
         + " TeamNum=3 TeamPerson=3 TeamOptionTime=10:00#22:00 relicwarResetTime=1#7 CasinoTicketPrice=10 CasinoScorePrice=10"
         + " IndianaNeedTicket=1 LadderArenaSweepNeedVip=3 LadderArenaSweepNeedCapacity=1000"
         + " MineNpcRestTime=12#20 TeamMapBuyTime=50";
@@ -110,7 +114,7 @@ public static partial class Replies
         {
             "userId", p.userId, "name", p.name, "gold", p.gold, "diamond", p.diamond, "enargy", p.energy, "level", p.level,
             "skillPoint", p.skillPoint, "vipLv", p.vipLv, "siteId", 1, "uuID", p.userId, "sysCurrentTime", Player.Now(),
-            "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100",
+            "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence,
             "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
         };
     }

@@ -1,0 +1,94 @@
+using UnityEngine;
+using Xunit;
+
+// The Welfare panel's tabs, opened from the Hall as a player does.
+[Collection("game")]
+public class WelfareTests
+{
+    readonly GameSession game;
+
+    public WelfareTests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string Panel = "HallUI/UI_WelfarePanel/";
+
+    [Fact]
+    public void FreeEnergyGiftRaisesEnergy()
+    {
+        game.LoginToHall();
+        int energy = GameManager.uInfo.enargy;
+        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
+        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/2") != null, 10);
+        game.Click(Panel + "LeftPanel/TagPanel/Tag/5/Bg");
+        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/5")?.activeInHierarchy == true, 10);
+
+        game.Click(Panel + "RightPanel/ViewPanel/5/Button");
+        game.WaitUntil(() => game.Label("HallUI/Hallpanel/UIHall/Anchor_Top/Table/2_Dynamic").Contains((energy + 10).ToString()), 10);
+        Assert.Equal(1, GameManager.uInfo.freeEneygy1);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void GrowthFundBoughtThenLevelRewardTaken()
+    {
+        game.LoginToHall();
+        int diamond = GameManager.uInfo.diamond;
+        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
+        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/2") != null, 10);
+        game.Click(Panel + "LeftPanel/TagPanel/Tag/1/Bg");
+        const string fund = Panel + "RightPanel/ViewPanel/1/";
+        game.WaitUntil(() => game.Find(fund + "Bottom/BuyBtn")?.activeInHierarchy == true, 10);
+
+        game.Click(fund + "Bottom/BuyBtn");
+        game.WaitUntil(() => UIManager.instance.growFundData.status == 1, 10);
+        Assert.Equal(diamond - 1, GameManager.uInfo.diamond);
+        GrowItem level = game.First<GrowItem>(fund + "Bottom/Table");
+        game.Click(Panel + "LeftPanel/TagPanel/Tag/1/Bg");
+        game.WaitUntil(() => level.transform.Find("Btn").gameObject.activeSelf, 10);
+        game.Click(level.transform.Find("Btn").gameObject);
+        game.WaitUntil(() => level.transform.Find("GetFlag").gameObject.activeSelf, 10);
+        Assert.Equal(diamond, GameManager.uInfo.diamond);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void ReadyOnlineRewardTaken()
+    {
+        game.LoginToHall();
+        int gold = GameManager.uInfo.gold, count = GameSession.BagCount(40001);
+        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
+        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/2") != null, 10);
+        game.Click(Panel + "LeftPanel/TagPanel/Tag/7/Bg");
+        const string online = Panel + "RightPanel/ViewPanel/7/Bottom/";
+        game.WaitUntil(() => game.Find(online + "Btn")?.activeInHierarchy == true, 10);
+        Assert.Equal("1/1", game.Label(online + "Progress/Num"));
+
+        game.Click(online + "Btn");
+        game.WaitUntil(() => game.Find(online + "Tips") != null, 10);
+        Assert.Equal(gold + 100, GameManager.uInfo.gold);
+        Assert.Equal(count + 1, GameSession.BagCount(40001));
+        Assert.Null(game.Find(online + "Btn"));
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void MonthCardOpensRechargeThatEndsUnpaid()
+    {
+        game.LoginToHall();
+        int diamond = GameManager.uInfo.diamond;
+        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
+        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/2") != null, 10);
+        game.Click(Panel + "LeftPanel/TagPanel/Tag/3/Bg");
+        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/3/MonthCard/Button") != null, 10);
+
+        game.Click(Panel + "RightPanel/ViewPanel/3/MonthCard/Button");
+        RechargeItem pack = null;
+        game.WaitUntil(() => (pack = game.First<RechargeItem>("HallUI/UI_RechargePanel/Panel/RechargePanle/ListPanle/ListTable")) != null, 10);
+        game.Click(pack.transform.Find("Bg").gameObject);
+        game.FlyText(XMLManager.GetContentDSTplt(1101));
+        Assert.Equal(diamond, GameManager.uInfo.diamond);
+        game.BackToCity();
+    }
+}
