@@ -1,46 +1,13 @@
-using System.Collections.Generic;
-using UnityEngine;
-
 /// <summary>
-/// Hides the widgets of the rows of a long reward table that lie outside the clipping panel, and
-/// shows them again when scrolled back in. CollectChild takes the rows as they are laid out now;
-/// the owner turns working off while the table is rebuilt.
+/// The culling of StrongerCull for the long reward table of the box opening: the owner turns
+/// working off while the table is rebuilt.
 /// </summary>
-public class OpenBoxCull : MonoBehaviour
+public class OpenBoxCull : StrongerCull
 {
     public bool working;
-    private UIPanel m_panel;
-    private List<Transform> m_children = new List<Transform>();
 
-    public void CollectChild()
+    protected override bool Culling
     {
-        if (null == m_panel)
-        {
-            m_panel = NGUITools.FindInParents<UIPanel>(gameObject);
-        }
-        m_children.Clear();
-        foreach (Transform child in transform)
-        {
-            m_children.Add(child);
-        }
-    }
-
-    void LateUpdate()
-    {
-        if (!working || null == m_panel)
-        {
-            return;
-        }
-        // corners[0] is the bottom left and corners[2] the top right of the clipped area.
-        Vector3[] corners = m_panel.worldCorners;
-        for (int i = 0; i < m_children.Count; i++)
-        {
-            float y = m_children[i].position.y;
-            bool inside = y >= corners[0].y && y <= corners[2].y;
-            foreach (UIWidget w in m_children[i].GetComponentsInChildren<UIWidget>())
-            {
-                w.enabled = inside;
-            }
-        }
+        get { return working; }
     }
 }

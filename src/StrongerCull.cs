@@ -23,9 +23,14 @@ public class StrongerCull : MonoBehaviour
         }
     }
 
+    protected virtual bool Culling
+    {
+        get { return true; }
+    }
+
     void LateUpdate()
     {
-        if (null == m_panel)
+        if (!Culling || null == m_panel)
         {
             return;
         }
