@@ -17,11 +17,16 @@ public static class Shell
         return GameObject.Find("/" + path.Trim().Trim('/'));
     }
 
-    /// Sends OnClick to the object at path (as a tap would); false if there is no active object there.
+    /// Taps the object at path: the engine's mouse messages and NGUI's press and click, in a tap's order; false if there is no active object there.
     public static bool Click(string path)
     {
         GameObject g = Find(path);
         if (g == null) return false;
+        g.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+        g.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        g.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        g.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+        g.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
         g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         return true;
     }

@@ -125,7 +125,7 @@ namespace UnityEngine
 		public void SendMessage(string method) => SendMessage(method, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string method, object value) => SendMessage(method, value, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string method, SendMessageOptions options) => SendMessage(method, null, options);
-		internal void SendMessage(string method, object value, SendMessageOptions options)
+		public void SendMessage(string method, object value, SendMessageOptions options)
 		{
 			if (!World.Send(this, method, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + method + " has no receiver! (" + name + ")");
