@@ -22,13 +22,19 @@ public static class Shell
     {
         GameObject g = Find(path);
         if (g == null) return false;
+        Tap(g);
+        return true;
+    }
+
+    /// What a tap on g sends, in order, to the receivers that have them.
+    public static void Tap(GameObject g)
+    {
         g.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
         g.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         g.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         g.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
         g.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
         g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        return true;
     }
 
     /// Sets the input's value at path, as typing would.

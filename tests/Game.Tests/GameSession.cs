@@ -84,7 +84,7 @@ public class GameSession : IDisposable
     /// The active object at a path from a root's name ("HallUI/UI_Citypanel/..."), or null.
     public GameObject Find(string path) => Shell.Find(path);
 
-    /// Sends OnClick to the object at path, then runs a frame.
+    /// Taps the object at path as the host's click does, then runs a frame.
     public void Click(string path)
     {
         Assert.True(Shell.Click(path), "nothing active to click at " + path);
@@ -98,10 +98,10 @@ public class GameSession : IDisposable
         Step();
     }
 
-    /// Sends OnClick to an object, then runs a frame.
+    /// Taps an object as the host's click does, then runs a frame.
     public void Click(GameObject g)
     {
-        g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        Shell.Tap(g);
         Step();
     }
 
