@@ -83,6 +83,10 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
+    // phone bound (1); identity bound (1) and the age its number gives
+    public int bindPhone, bindIc, age;
+    // an account made by the guest login (getTourist) until it is bound
+    public bool tourist;
 
     public Player(int id, string name)
     {

@@ -90,6 +90,17 @@ public static class Accounts
         }
     }
 
+    public static Account ByPlayer(Player p)
+    {
+        lock (byName)
+        {
+            foreach (Account a in byName.Values)
+                if (a.player == p)
+                    return a;
+            return null;
+        }
+    }
+
     public static Player PlayerById(int id)
     {
         lock (byName)

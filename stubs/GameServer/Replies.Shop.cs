@@ -36,6 +36,9 @@ public static partial class Replies
             Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
             Add(o, 3002, "ResRewardListMsg", "lotteryType", type,
                 "rewardMsg", new[] { new object[] { "itemId", 40001, "num", 1, "itemType", 1, "lotteryType", type } });
+            // a diamond draw is announced (2110, a public system notice)
+            if (type == 2)
+                Add(o, 2110, "SysNoticeInfoMsg", "type", 1, "content", s.player.name + " drew item 40001");
         });
 
         // tasks: the daily activeness (asked at login; the claim reply updates it), no points yet

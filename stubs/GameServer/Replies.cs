@@ -54,6 +54,7 @@ public static partial class Replies
             Add(o, 38, "FriendLoginMsg", "friendList", Friends(p));
             Add(o, 33, "EquipLoginMsg", "equipList", Equips(p), "isOver", 1);
             Add(o, 21, "BagLoginMsg", "bagItemList", Bag(p), "isOver", 1);
+            Add(o, 136, "SyncRedPointMsg", "RedPointMsg", RedPoints(p));
         });
         On(16001, null, (s, q, o) => Add(o, 101, "ResHeartBeatMsg", "systemTime", Player.Now()));
         // server settings the screens read from GameManager.ReceivedConfig (numbers only, no texts)
@@ -82,6 +83,7 @@ public static partial class Replies
         RegisterUnion3();
         RegisterWelfare();
         RegisterSoul();
+        RegisterHall();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
@@ -105,6 +107,7 @@ public static partial class Replies
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
             "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[0], "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
+            "bingPhone", p.bindPhone, "isTourist", p.tourist ? 0 : 1, "bindIc", p.bindIc, "age", p.age,
         };
     }
 

@@ -82,6 +82,7 @@ public static class WebLogin
                 do
                     a = Accounts.Add("guest" + new Random().Next(100000, 999999), Guid.NewGuid().ToString("N").Substring(0, 8));
                 while (a == null);
+                a.player.tourist = true;
                 r["touristID"] = a.name;
                 r["password"] = a.password;
                 break;
