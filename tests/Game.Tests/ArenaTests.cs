@@ -74,7 +74,7 @@ public class ArenaTests
         RankPanelItem first = game.Find(List).GetComponentsInChildren<RankPanelItem>()[0];
         Assert.Equal("Player 2", first.transform.Find("Name").GetComponent<UILabel>().text);
 
-        first.transform.Find("Icon").gameObject.SendMessage("OnClick");
+        game.Click(first.transform.Find("Icon").gameObject);
         const string Info = "HallUI/Hallpanel/UIHall/UI_PlayerMsgPanel/Panel/";
         game.WaitUntil(() => game.Find(Info) != null, 10);
         Assert.Equal("Player 2", game.Find(Info + "Top/PlayerName").GetComponent<UILabel>().text);

@@ -99,7 +99,7 @@ public class PveTests
         game.BackToCity();
     }
 
-    // the campaign map of chapter 1 and the popup of its stage 2 (a tap on the 3D node: it reads the mouse, not NGUI)
+    // the campaign map of chapter 1 and the popup of its stage 2 (a tap on its 3D node)
     void OpenStage2()
     {
         game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
@@ -108,8 +108,7 @@ public class PveTests
         game.Click("HallUI/UI_MapPanel_new/Panel/Map/List/MapNode_1/Collider");
         string node = Map + "MapSectionPanel/1_1/tubiao/2/UI_MapNodeBossItem";
         game.WaitUntil(() => game.Find(node) != null, 5);
-        game.Find(node).SendMessage("OnMouseDown");
-        game.Find(node).SendMessage("OnMouseUp");
+        game.Click(node);
         game.WaitUntil(() => game.Find(Popup + "MoppingupBtn") != null, 10);
     }
 

@@ -28,23 +28,23 @@ public class SocialTests
         game.WaitUntil(() => MailRow("Mail 2") != null, 5);
 
         // a mail without attachment opens once the server has marked it read (8200 -> 3101)
-        ClickOn(MailRow("Mail 2").Find("Bg"));
+        game.Click(MailRow("Mail 2").Find("Bg").gameObject);
         game.WaitUntil(() => game.Label(Mail + "Content/Title") == "Mail 2", 5);
         game.Click(Mail + "Content/BackBtn");
         Assert.Equal("email_read", MailRow("Mail 2").Find("Icon").GetComponent<UISprite>().spriteName);
 
         // taking the attachment (8201 -> 1301, 3102) puts the item in the bag and marks the mail taken
         int before = GameSession.BagCount(1);
-        ClickOn(MailRow("Mail 1").Find("Bg"));
+        game.Click(MailRow("Mail 1").Find("Bg").gameObject);
         game.Click(Mail + "Content/GetRewardBtn");
         game.WaitUntil(() => GameSession.BagCount(1) == before + 1 && game.Find(Mail + "Content") == null, 5);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
-        ClickOn(MailRow("Mail 1").Find("Bg"));
+        game.Click(MailRow("Mail 1").Find("Bg").gameObject);
         Assert.Equal("text 772", game.Label(Mail + "Content/GetRewardBtn/Label"));
         game.Click(Mail + "Content/BackBtn");
 
         // deleting (8202 -> 3103) takes the row away
-        ClickOn(MailRow("Mail 2").Find("DeleteBtn"));
+        game.Click(MailRow("Mail 2").Find("DeleteBtn").gameObject);
         game.WaitUntil(() => MailRow("Mail 2") == null, 5);
         Assert.NotNull(MailRow("Mail 1"));
         game.Click(Mail + "CloseBtn");
@@ -56,7 +56,7 @@ public class SocialTests
         game.LoginToHall();
         game.Click(City + "Anchor_LeftTop/Table/EnterEmial");
         game.WaitUntil(() => MailRow("Mail 3") != null, 5);
-        ClickOn(MailRow("Mail 3").Find("DeleteBtn"));
+        game.Click(MailRow("Mail 3").Find("DeleteBtn").gameObject);
         game.Wait(1);
         Assert.NotNull(MailRow("Mail 3"));
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
@@ -119,12 +119,6 @@ public class SocialTests
         game.Click(Chat + "SendBtn");
         game.WaitUntil(() => game.Find(Chat + "Global_ChatView/UI_Table")?.GetComponentsInChildren<UILabel>().Any(l => l.text == "hello all") == true, 5);
         CityView.instance.SetChatPlayActive();
-    }
-
-    void ClickOn(Transform t)
-    {
-        t.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        game.Step();
     }
 
     Transform MailRow(string title)

@@ -61,7 +61,7 @@ public class UnionTests
         // buying (9015 -> 9, 1301, 4016) spends gold and puts the item in the bag; the shop asked again (9014 -> 4015) shows one less left
         int gold = GameManager.uInfo.gold, count = GameSession.BagCount(1);
         string left = item.transform.Find("ItemParent/TipNum").GetComponent<UILabel>().text;
-        item.transform.Find("ItemParent/ContributionBtn").gameObject.SendMessage("OnClick");
+        game.Click(item.transform.Find("ItemParent/ContributionBtn").gameObject);
         game.WaitUntil(() => GameSession.BagCount(1) == count + 1 && GameManager.uInfo.gold == gold - 100 && item.transform.Find("ItemParent/TipNum").GetComponent<UILabel>().text.EndsWith(" 4"), 10);
         Assert.EndsWith(" 5", left);
         game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 10);

@@ -1,0 +1,94 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The Hall's own pop-ups and the stage popup of the chapter map, reached with the host's typed clicks.
+[Collection("game")]
+public class HallTests
+{
+    readonly GameSession game;
+
+    public HallTests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/";
+    const string Hall = "HallUI/Hallpanel/UIHall/";
+    const string Popup = "HallUI/UI_MapPanel/UI_FBDetail/Panel/";
+
+    [Fact]
+    public void TapOnStageNodeOpensItsPopup()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
+        game.Click("HallUI/UI_CopyPanel/Panel/Left");
+        game.WaitUntil(() => game.Find("HallUI/UI_MapPanel_new") != null, 5);
+        game.Click("HallUI/UI_MapPanel_new/Panel/Map/List/MapNode_1/Collider");
+        string node = "HallUI/UI_MapPanel/MapSectionPanel/1_1/tubiao/2/UI_MapNodeBossItem";
+        game.WaitUntil(() => game.Find(node) != null, 5);
+
+        // the 3D node reads the mouse (OnMouseDown/OnMouseUp), which a typed click sends
+        game.Click(node);
+        game.WaitUntil(() => game.Find(Popup + "ChallegeBtn") != null, 10);
+        // its buy-sweeps pop-up waits for its button
+        Assert.Null(game.Find(Popup + "SupplementSweepTimes"));
+        game.Click(Popup + "TimesTable/Add");
+        Assert.NotNull(game.Find(Popup + "SupplementSweepTimes/Panel"));
+        Assert.Null(game.Find(Popup + "SupplementSweepTimes/EnoughVipTip"));
+        game.Click(Popup + "SupplementSweepTimes/Panel/CloseBtn");
+        game.Click(Popup + "CloseBtn");
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void NotificationListsLitRedPointsAndJumps()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightTop/TopTable/EnterInform");
+        game.WaitUntil(() => Rows().Length > 0, 5);
+
+        // a row per red point lit on the city (the mail one comes from the server's push at login, 136)
+        Assert.Equal(CityView.instance.GetRedPoint().Select(p => "notice_" + (int)p), Rows().Select(r => r.Find("Icon").GetComponent<UISprite>().spriteName));
+        // a row's button closes the panel and goes to its screen
+        game.Click(Rows()[0].Find("btn").gameObject);
+        Assert.Null(game.Find(Hall + "NotificationPanel"));
+        game.WaitUntil(() => UIManager.instance.uiState != UIState.UI_Citypanel || HallView.instance.IsOpenMialUI(), 10);
+        if (HallView.instance.IsOpenMialUI()) game.Click(Hall + "UI_MailPanel/Panel/CloseBtn");
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void BindPanelComesByItselfAndBindsThePhone()
+    {
+        game.LoginToHall();
+        // closing the first recharge of an unbound player brings the bind panel (its phone form: the account is registered)
+        game.Click(City + "Anchor_RightTop/TopTable/EnterFirstRecharge");
+        game.Click(Hall + "GrowFund/CloseBtn");
+        game.WaitUntil(() => game.Find(Hall + "BindLoginPanel/PhoneBindPanel") != null, 5);
+
+        // binding (5026 -> 137) marks the phone bound and shows its reward
+        game.Type(Hall + "BindLoginPanel/PhoneBindPanel/phone/AccountInput", "13800000000");
+        game.Click(Hall + "BindLoginPanel/PhoneBindPanel/bind");
+        Assert.Null(game.Find(Hall + "BindLoginPanel"));
+        game.WaitUntil(() => GameManager.uInfo.bingPhone == 1 && game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 10);
+        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void DiamondDrawIsAnnounced()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightTop/Table/EnterLottery");
+        game.WaitUntil(() => game.Find("HallUI/UI_ShopLotteryPanel") != null, 10);
+
+        // the server announces a diamond draw (2110); the Hall shows its notice
+        game.Click("HallUI/UI_ShopLotteryPanel/ShopLottery/2/One/2_1");
+        game.WaitUntil(() => GameManager.m_slowFlyTextObj != null && GameManager.m_slowFlyTextObj.activeInHierarchy
+            && GameManager.m_slowFlyTextObj.transform.Find("Text").GetComponent<UILabel>().text == GameManager.uInfo.name + " drew item 40001", 10);
+        game.BackToCity();
+    }
+
+    Transform[] Rows() => game.Find(Hall + "NotificationPanel/Panel/Table")?.GetComponentsInChildren<NotificationItem>().Select(i => i.transform).ToArray() ?? new Transform[0];
+}
