@@ -83,6 +83,14 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
+    // friends' energy by friend record id: 1 sent (the stand-in friend sends one back), 2 theirs taken
+    public Dictionary<int, int> gifts = new Dictionary<int, int>();
+    // private messages by the other player's id: with friends (ChatInfoMsg fields) and with union members (GangChatInfoMsg fields)
+    public Dictionary<int, List<object[]>> chats = new Dictionary<int, List<object[]>>(), gangChats = new Dictionary<int, List<object[]>>();
+    // own union: its notice, the players asking to join, the other members (player id -> job)
+    public string gangNotice = "";
+    public List<int> gangApplies = new List<int>();
+    public Dictionary<int, int> gangMembers = new Dictionary<int, int>();
 
     public Player(int id, string name)
     {

@@ -60,8 +60,15 @@ public static partial class Replies
         });
 
         // chat: the server passes the message on to everyone, the sender included
-        On(7101, "reqChatMsg", (s, q, o) => Add(o, 2101, "ChatInfoMsg", "playerId", s.player.userId, "playerName", s.player.name,
-            "vip", s.player.vipLv, "type", Msg.Int(q, "type"), "msg", Msg.Str(q, "msg"), "chatTime", Player.Now()));
+        // (a private message, type 4, is held for the chat with that player: 7103)
+        On(7101, "reqChatMsg", (s, q, o) =>
+        {
+            object[] chat = { "playerId", s.player.userId, "playerName", s.player.name,
+                "vip", s.player.vipLv, "type", Msg.Int(q, "type"), "msg", Msg.Str(q, "msg"), "chatTime", Player.Now() };
+            if (Msg.Int(q, "type") == 4)
+                Chats(s.player.chats, Msg.Int(q, "toPlayerId")).Add(chat);
+            Add(o, 2101, "ChatInfoMsg", chat);
+        });
     }
 
     static int NextFriendId(Player p)
@@ -72,14 +79,15 @@ public static partial class Replies
         return id;
     }
 
-    // a friend record as the client reads it: A applied to B (state 2), or friends (state 1)
+    // a friend record as the client reads it: A applied to B (state 2), or friends (state 1); presentA/B: energy waiting for A/B (2 taken)
     static object[] Friend(Player p, int[] f)
     {
         bool mine = f[2] == 3;
+        int ours = p.gifts.GetValueOrDefault(f[0]), theirs = ours > 0 ? 1 : 0;
         return new object[]
         {
             "id", f[0], "playerIdA", mine ? p.userId : f[1], "playerIdB", mine ? f[1] : p.userId, "state", f[2] == 1 ? 1 : 2,
-            "friendLv", 10, "friendName", "Player " + f[1],
+            "friendLv", 10, "friendName", "Player " + f[1], "presentA", mine ? ours : theirs, "presentB", mine ? theirs : ours,
         };
     }
 

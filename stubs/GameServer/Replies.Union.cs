@@ -103,9 +103,12 @@ public static partial class Replies
         });
     }
 
-    // a union just made: level 1, nothing signed, given or bought yet
+    // a union just made: level 1, nothing signed, given or bought yet, no notice; another stand-in player asks to join
     static void NewGang(Player p)
     {
+        p.gangNotice = "";
+        p.gangMembers.Clear();
+        p.gangApplies = new List<int> { Strangers[0] };
         p.gangLevel = 1;
         p.gangSign = p.gangContribute = p.gangMoneyNum = p.gangDiamondNum = p.gangCash = 0;
         p.gangShopNum = 5;

@@ -82,6 +82,7 @@ public static partial class Replies
         RegisterUnion3();
         RegisterWelfare();
         RegisterSoul();
+        RegisterSocial2();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
@@ -289,8 +290,8 @@ public static partial class Replies
         return new object[]
         {
             "gangInfo", new object[] { "id", p.gangId, "gangName", p.gangName, "presidentName", p.name, "level", p.gangLevel, "bossLevel", 1, "shopLevel", 1,
-                "practiceLevel", 1, "menberNum", 1, "cash", p.gangCash },
-            "menbers", new[] { Member(p) },
+                "practiceLevel", 1, "menberNum", 1 + p.gangMembers.Count, "cash", p.gangCash, "notice", p.gangNotice },
+            "menbers", Members(p),
         };
     }
 
