@@ -212,7 +212,7 @@ public class UnionTests
     }
 
     // the union list from the Hall, a new union made: its home shows
-    void JoinUnion()
+    internal void JoinUnion()
     {
         game.LoginToHall();
         game.Click(City + "EnterUnion");
@@ -227,7 +227,7 @@ public class UnionTests
     }
 
     // out of the union again (as SocialTests expects the player) and back to the city
-    void LeaveUnion()
+    internal void LeaveUnion()
     {
         game.BackToCity();
         game.Click(City + "EnterUnion");
