@@ -87,6 +87,14 @@ public class Player
     public int bindPhone, bindIc, age;
     // an account made by the guest login (getTourist) until it is bound
     public bool tourist;
+    // friends' energy by friend record id: 1 sent (the stand-in friend sends one back), 2 theirs taken
+    public Dictionary<int, int> gifts = new Dictionary<int, int>();
+    // private messages by the other player's id: with friends (ChatInfoMsg fields) and with union members (GangChatInfoMsg fields)
+    public Dictionary<int, List<object[]>> chats = new Dictionary<int, List<object[]>>(), gangChats = new Dictionary<int, List<object[]>>();
+    // own union: its notice, the players asking to join, the other members (player id -> job)
+    public string gangNotice = "";
+    public List<int> gangApplies = new List<int>();
+    public Dictionary<int, int> gangMembers = new Dictionary<int, int>();
 
     public Player(int id, string name)
     {
