@@ -1081,6 +1081,12 @@ public class Loginmanager : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        NotifyManager.RemoveEventHandle(Enum.GetName(typeof(FunctionAction), FunctionAction.Action_LoginNoticeTip), DoShowSystemNotice);
+        NotifyManager.RemoveEventHandle(Enum.GetName(typeof(FunctionAction), FunctionAction.Action_LoginMaintenanceTip), DoShowMaintenanceNotice);
+    }
+
     void Update()
     {
         if (NetMgr.GetInstance().isError)
