@@ -83,6 +83,14 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
+    // named in the tutorial (5024); past its first battle (guide path 2 recorded, 5019)
+    public int named, passed;
+    // the head picture chosen (t_base_head_img pic, 5105)
+    public string headIcon = "";
+    // anti-addiction: on for the account (bindIc 1) while no adult identity is bound (age 0: none bound)
+    public int bindIc = 1, age;
+    // experience within the level: 10 short of level 24 (t_base_exp: level n needs 100 * n)
+    public int exp = 2290;
 
     public Player(int id, string name)
     {

@@ -92,10 +92,15 @@ public static class Accounts
 
     public static Player PlayerById(int id)
     {
+        return FindPlayer(p => p.userId == id);
+    }
+
+    public static Player FindPlayer(Predicate<Player> match)
+    {
         lock (byName)
         {
             foreach (Account a in byName.Values)
-                if (a.player.userId == id)
+                if (match(a.player))
                     return a.player;
             return null;
         }

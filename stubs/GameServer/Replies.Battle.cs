@@ -43,6 +43,7 @@ public static partial class Replies
                 open = new object[] { "uId", id + 1, "id", id + 1, "state", 1, "challengeTimes", 5 };
             }
             Gold(s, o, 100);
+            Exp(s, o, 10);
             List<object[]> heroes = new List<object[]>();
             foreach (int[] h in p.heroes)
                 if (h[2] > 0)

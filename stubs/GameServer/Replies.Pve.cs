@@ -20,9 +20,10 @@ public static partial class Replies
             Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
             Add(o, 1006, "ResBattleEndMsg", "type", 0, "result", 1, "challegeTimes", 5 - p.swept[id], "sweepTimes", p.sweepTimes,
                 "exp", 10 * times, "gold", 100 * times, "rewardMsg", new[] { new object[] { "itemId", 40001, "num", times, "type", 1 } });
+            Exp(s, o, 10 * times);
         });
 
-        // tower: the floors; a sweep (10 diamonds, no ticket) clears up to the allowed floor and pays gold and an item
+        // tower: the floors; a sweep (10 diamonds, no ticket) clears up to the allowed floor and pays gold, an item and experience
         On(6650, null, (s, q, o) => Add(o, 1650, "ResCopterMsg", "condition", 1, "currentLevel", s.player.copterLevel,
             "allowLevel", s.player.copterAllow, "myRank", 1, "myCopterCount", s.player.copterLevel - 1, "resetIsFirst", 1, "resetNeedDiamond", 10,
             "attribute", new object[] { "param", new[] { new object[] { "name", "apHp", "value", 100 } } }));
@@ -42,6 +43,7 @@ public static partial class Replies
             p.copterAllow = 0;
             Add(o, 1652, "CopterAwardMsg", "gold", 100, "sweepLevel", p.copterLevel,
                 "item", new[] { new object[] { "itemId", 40001, "num", 1, "type", 1 } });
+            Exp(s, o, 10);
         });
 
         // world tree: its state; a blessing ripens the fruit at once (the first is free); the harvest pays 100 magic stones

@@ -40,7 +40,7 @@ public static partial class Replies
 
         // tasks: the daily activeness (asked at login; the claim reply updates it), no points yet
         On(7001, null, (s, q, o) => Add(o, 2002, "resActiveInfoMsg", Vitality(s.player)));
-        // tasks: claiming a task's reward (its t_base_task award_item) takes it off the list
+        // tasks: claiming a task's reward (its t_base_task award_item and award_exp) takes it off the list
         On(7000, "ReqTaskAwardMsg", (s, q, o) =>
         {
             int id = Msg.Int(q, "taskId");
@@ -50,6 +50,7 @@ public static partial class Replies
                 s.player.tasks.Remove(task);
                 s.player.AddItem(40020, 1);
                 Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+                Exp(s, o, 10);
             }
             Add(o, 2000, "ResTaskAwardMsg", "result", task != null ? 1 : 0, "taskId", id);
         });

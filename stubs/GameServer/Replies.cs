@@ -34,7 +34,7 @@ public static partial class Replies
             if (ok)
                 s.player = a.player;
             Add(o, 1, "ResCreateLoginMsg", "userId", ok ? a.player.userId : 0, "createTime", ok ? a.player.createTime : 0,
-                "updateNicdName", 1, "isPass", 1, "result", ok ? 1 : 2);
+                "updateNicdName", ok ? a.player.named : 0, "isPass", ok ? a.player.passed : 0, "result", ok ? 1 : 2);
         });
         On(15003, "ReqLoginMsg", (s, q, o) =>
         {
@@ -82,9 +82,11 @@ public static partial class Replies
         RegisterUnion3();
         RegisterWelfare();
         RegisterSoul();
+        RegisterAccount();
     }
 
-    const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
+    // anti-addiction: from the first hour online, its notice (t_base_errorcode 1) every 60 minutes
+    const string Configs = "AccumulatedOnlineTime=0 ObsessedWithTipsTimes=60 ObsessedWithTips=1 StrengthenNeedMoney=100"
         + " LotteryOfGoldAwardDailyTime=5 ShareOfTimes=3 ShareTheReward=1#10#1 vipPracticeisClient=3 SoulMarkCultivateVip=3#10 GetMultipleCostDiamond=2#10,3#20"
         + " TeamNum=3 TeamPerson=3 TeamOptionTime=10:00#22:00 relicwarResetTime=1#7 CasinoTicketPrice=10 CasinoScorePrice=10"
         + " IndianaNeedTicket=1 LadderArenaSweepNeedVip=3 LadderArenaSweepNeedCapacity=1000"
@@ -105,6 +107,7 @@ public static partial class Replies
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
             "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[0], "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
+            "codUrl", string.Format("http://127.0.0.1:{0}/share/{1}.png", Program.WebPort, p.userId), "bindIc", p.bindIc, "age", p.age,
         };
     }
 
@@ -116,6 +119,7 @@ public static partial class Replies
             "skillPoint", p.skillPoint, "vipLv", p.vipLv, "siteId", 1, "uuID", p.userId, "sysCurrentTime", Player.Now(),
             "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence,
             "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
+            "exp", p.exp, "headIcon", p.headIcon,
         };
     }
 

@@ -8,7 +8,10 @@ using System.Threading;
 
 public static class WebLogin
 {
-    const int SiteId = 1;
+    const int SiteId = 2;
+    // a server in maintenance (listed below the open one) and the notices the web server holds
+    const int ClosedSiteId = 1;
+    const string Notice = "Server notice", ClosedTitle = "Maintenance", ClosedNotice = "S1 is closed for maintenance";
 
     public static void Start(int port)
     {
@@ -38,7 +41,13 @@ public static class WebLogin
             string path = ctx.Request.Url.AbsolutePath;
             string name = path.Substring(path.LastIndexOf('/') + 1);
             Console.WriteLine("web {0} {1}", name, string.Join("&", f.Keys));
-            if (!path.StartsWith("/user/"))
+            if (path.StartsWith("/share/"))
+            {
+                // the share code image the login reply names (codUrl): blank, as missing art
+                type = "image/png";
+                reply = "";
+            }
+            else if (!path.StartsWith("/user/"))
             {
                 // no files here (update tables, downloads): as a CDN without them
                 ctx.Response.StatusCode = 404;
@@ -48,7 +57,9 @@ public static class WebLogin
             {
                 type = "text/xml";
                 reply = string.Format("<RECORDS><RECORD><id>{0}</id><site_id>{0}</site_id><site_name>S{0}</site_name>"
-                    + "<site_ip>127.0.0.1</site_ip><site_port>{1}</site_port><type>1</type></RECORD></RECORDS>", SiteId, Program.GamePort);
+                    + "<site_ip>127.0.0.1</site_ip><site_port>{1}</site_port><type>1</type></RECORD>"
+                    + "<RECORD><id>{2}</id><site_id>{2}</site_id><site_name>S{2}</site_name>"
+                    + "<site_ip>127.0.0.1</site_ip><site_port>{1}</site_port><type>3</type></RECORD></RECORDS>", SiteId, Program.GamePort, ClosedSiteId);
             }
             else
                 reply = Json(Answer(name, f));
@@ -129,8 +140,15 @@ public static class WebLogin
                 break;
             case "getCloseNotice":
                 r["ret"] = 1;
+                if (Get(f, "siteId") == ClosedSiteId.ToString())
+                {
+                    r["ret"] = 0;
+                    r["title"] = ClosedTitle;
+                    r["content"] = ClosedNotice;
+                }
                 break;
             case "systemNotice":
+                r["content"] = Notice;
                 break;
             default:
                 r["result"] = 0;
