@@ -83,8 +83,8 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
-    // phone bound (1); identity bound (1) and the age its number gives
-    public int bindPhone, bindIc, age;
+    // phone bound (1); anti-addiction on (1: the server's setting, Program.AntiAddiction) and the age an identity bound gives (0: none)
+    public int bindPhone, bindIc = Program.AntiAddiction ? 1 : 0, age;
     // an account made by the guest login (getTourist) until it is bound
     public bool tourist;
     // friends' energy by friend record id: 1 sent (the stand-in friend sends one back), 2 theirs taken
@@ -95,6 +95,12 @@ public class Player
     public string gangNotice = "";
     public List<int> gangApplies = new List<int>();
     public Dictionary<int, int> gangMembers = new Dictionary<int, int>();
+    // named in the tutorial (5024); past its first battle (guide path 2 recorded, 5019)
+    public int named, passed;
+    // the head picture chosen (t_base_head_img pic, 5105)
+    public string headIcon = "";
+    // experience within the level: 10 short of level 24 (t_base_exp: level n needs 100 * n)
+    public int exp = 2290;
 
     public Player(int id, string name)
     {

@@ -7,11 +7,14 @@ public static class Program
 {
     public static int WebPort = 8080;
     public static int GamePort = 9000;
+    // the server's anti-addiction setting: new players are under it (bindIc 1) until an adult identity is bound
+    public static bool AntiAddiction;
 
     public static int Main(string[] args)
     {
         WebPort = Setting(args, "--web-port", "GAME_WEB_PORT", WebPort);
         GamePort = Setting(args, "--game-port", "GAME_TCP_PORT", GamePort);
+        AntiAddiction = Setting(args, "--anti-addiction", "GAME_ANTI_ADDICTION", 0) == 1;
         WebLogin.Start(WebPort);
         GameHost.Start(GamePort);
         Console.WriteLine("web login on http://127.0.0.1:{0}/user/, game server on 127.0.0.1:{1}", WebPort, GamePort);
@@ -103,10 +106,15 @@ public static class Accounts
 
     public static Player PlayerById(int id)
     {
+        return FindPlayer(p => p.userId == id);
+    }
+
+    public static Player FindPlayer(Predicate<Player> match)
+    {
         lock (byName)
         {
             foreach (Account a in byName.Values)
-                if (a.player.userId == id)
+                if (match(a.player))
                     return a.player;
             return null;
         }
