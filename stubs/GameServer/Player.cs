@@ -83,6 +83,18 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
+    // half-price chests taken (1..5)
+    public int[] halfTaken = new int[5];
+    // discount store goods bought (ids)
+    public List<int> saveBought = new List<int>();
+    // diamonds spent; the new-consume reward taken (1) and its draws done
+    public int consumed, consumeTaken, consumeDraws;
+    // soul-stone exchanges done; super cornucopia put-ins
+    public int soulStoneTimes, superPuts;
+    // daily lottery: the chosen reward ("id#num#type", "" none)
+    public string drawItem = "";
+    // daily lottery: reels won, draws this round
+    public int drawReels, drawStatus;
 
     public Player(int id, string name)
     {

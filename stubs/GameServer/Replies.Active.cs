@@ -1,16 +1,18 @@
 // Stand-in game server: activity replies (money tree, 7-day login gifts, lucky wheel, vitality chests).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 public static partial class Replies
 {
-    // the activities the 5100 reply opens (mark 0): 7-day login gifts, lucky wheel, money tree
-    static readonly string[] OpenMarks = { "sevenMark", "rouletteMark", "moneyTree", "fundMark", "recommendMark", "onlineMark" };
+    // the activities the 5100 reply opens (mark 0): 7-day login gifts, lucky wheel, money tree; the hub and welfare tabs of Replies.Hub.cs
+    static readonly string[] OpenMarks = { "sevenMark", "rouletteMark", "moneyTree", "fundMark", "recommendMark", "onlineMark",
+        "dailyHalf", "dailyRechargeMark", "chargeMark", "soulStoneMark", "chargeRank", "newConsume", "dailyDouble", "superTreasureMark", "dailyDraw" };
 
     // 5101 -> 132: the lucky wheel's base data (no rank rewards; its setting row)
     static object[] ActiveBase()
     {
-        return new object[] { "turntableAward", new object[] { "config", new object[] { "name", "minimumpoints", "value", "10" } } };
+        return new object[] { "turntableAward", new object[] { "config", new object[] { "name", "minimumpoints", "value", "10" } } }.Concat(HubBase()).ToArray();
     }
 
     // 5102 -> 133: the data of the open activities (times in seconds since 1970)
@@ -35,7 +37,7 @@ public static partial class Replies
                 new object[] { "itemId", 40001, "itemNum", 1, "itemType", 1 }, new object[] { "itemId", 40002, "itemNum", 1, "itemType", 1 },
                 new object[] { "itemId", 40003, "itemNum", 1, "itemType", 1 }, new object[] { "itemId", 40020, "itemNum", 2, "itemType", 1 },
             } },
-        };
+        }.Concat(HubData(p)).ToArray();
     }
 
     // the 7-day login gifts: day 1 (the one row of t_base_activity_seven) can be taken (1) or is taken (2)

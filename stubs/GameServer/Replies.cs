@@ -82,6 +82,7 @@ public static partial class Replies
         RegisterUnion3();
         RegisterWelfare();
         RegisterSoul();
+        RegisterHub();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
@@ -104,7 +105,7 @@ public static partial class Replies
         return new object[]
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
-            "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[0], "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
+            "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[] { "lifeTimeVip", "1#1#10,2#2#20,3#3#30" }, "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
         };
     }
 
@@ -115,7 +116,8 @@ public static partial class Replies
             "userId", p.userId, "name", p.name, "gold", p.gold, "diamond", p.diamond, "enargy", p.energy, "level", p.level,
             "skillPoint", p.skillPoint, "vipLv", p.vipLv, "siteId", 1, "uuID", p.userId, "sysCurrentTime", Player.Now(),
             "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence,
-            "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
+            // the month card's gift: its last entry is days#diamonds a day
+            "firstGift", "30#100", "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
         };
     }
 
@@ -311,6 +313,7 @@ public static partial class Replies
     static void Pay(Session s, List<Reply> o, int diamonds)
     {
         s.player.diamond -= diamonds;
+        s.player.consumed += diamonds;
         Add(o, 11, "ResAddDiamond", "num", -diamonds, "curNum", s.player.diamond, "consume", diamonds);
     }
 
