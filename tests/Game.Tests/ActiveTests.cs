@@ -23,9 +23,10 @@ public class ActiveTests
         Settle();
         game.Click(City + "TopTable/Active");
         game.WaitUntil(() => game.Find("HallUI/UI_ActivePanel") != null, 10);
-        // the open activity's tab shows, a closed one's not; the money tree (a tree to buy: red dot) is selected
+        // the open activity's tab shows, a closed one's not
         Assert.NotNull(game.Find("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/MoneyTree"));
-        Assert.Null(game.Find("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/HalfPrice"));
+        Assert.Null(game.Find("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/Consume"));
+        game.Click("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/MoneyTree/Bg");
         const string tree = "HallUI/UI_ActivePanel/RightPanel/ViewPanel/MoneyTree/Grid/0/";
         game.WaitUntil(() => game.Find(tree + "BuyBtn") != null, 5);
 
