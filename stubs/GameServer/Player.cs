@@ -101,6 +101,18 @@ public class Player
     public string headIcon = "";
     // experience within the level: 10 short of level 24 (t_base_exp: level n needs 100 * n)
     public int exp = 2290;
+    // half-price chests taken (1..5)
+    public int[] halfTaken = new int[5];
+    // discount store goods bought (ids)
+    public List<int> saveBought = new List<int>();
+    // diamonds spent; the new-consume reward taken (1) and its draws done
+    public int consumed, consumeTaken, consumeDraws;
+    // soul-stone exchanges done; super cornucopia put-ins
+    public int soulStoneTimes, superPuts;
+    // daily lottery: the chosen reward ("id#num#type", "" none)
+    public string drawItem = "";
+    // daily lottery: reels won, draws this round
+    public int drawReels, drawStatus;
 
     public Player(int id, string name)
     {

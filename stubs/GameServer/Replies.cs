@@ -86,6 +86,7 @@ public static partial class Replies
         RegisterHall();
         RegisterSocial2();
         RegisterAccount();
+        RegisterHub();
     }
 
     // anti-addiction: from the first hour online, its notice (t_base_errorcode 1) every 60 minutes
@@ -109,7 +110,7 @@ public static partial class Replies
         return new object[]
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
-            "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[0], "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
+            "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[] { "lifeTimeVip", "1#1#10,2#2#20,3#3#30" }, "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
             "bingPhone", p.bindPhone, "isTourist", p.tourist ? 0 : 1, "bindIc", p.bindIc, "age", p.age,
             "codUrl", string.Format("http://127.0.0.1:{0}/share/{1}.png", Program.WebPort, p.userId),
         };
@@ -122,7 +123,8 @@ public static partial class Replies
             "userId", p.userId, "name", p.name, "gold", p.gold, "diamond", p.diamond, "enargy", p.energy, "level", p.level,
             "skillPoint", p.skillPoint, "vipLv", p.vipLv, "siteId", 1, "uuID", p.userId, "sysCurrentTime", Player.Now(),
             "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence,
-            "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
+            // the month card's gift: its last entry is days#diamonds a day
+            "firstGift", "30#100", "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
             "exp", p.exp, "headIcon", p.headIcon,
         };
     }
@@ -319,6 +321,7 @@ public static partial class Replies
     static void Pay(Session s, List<Reply> o, int diamonds)
     {
         s.player.diamond -= diamonds;
+        s.player.consumed += diamonds;
         Add(o, 11, "ResAddDiamond", "num", -diamonds, "curNum", s.player.diamond, "consume", diamonds);
     }
 
