@@ -559,6 +559,8 @@ namespace UnityEngine
 			if (map.TryGetValue(v, out var m)) return m;
 			var t = v.GetType();
 			if (v is Object || v is string || t.IsValueType || v is Delegate || v is Type) return v;
+			// Unity serializes no multi-dimensional array: the copy has a fresh one of the same shape
+			if (v is Array md && md.Rank > 1) return Array.CreateInstance(t.GetElementType(), Enumerable.Range(0, md.Rank).Select(md.GetLength).ToArray());
 			if (v is Array arr)
 			{
 				var na = Array.CreateInstance(t.GetElementType(), arr.Length);
