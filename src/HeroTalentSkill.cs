@@ -6,6 +6,22 @@ using UnityEngine;
 /// </summary>
 public class HeroTalentSkill : MonoBehaviour
 {
+    // a row's forget button raises Action_ForgetTalentSkill (hero uId, skill id): the page sends the forget
+    void OnEnable()
+    {
+        NotifyManager.AddEventHandle(System.Enum.GetName(typeof(FunctionAction), FunctionAction.Action_ForgetTalentSkill), Forget);
+    }
+
+    void OnDisable()
+    {
+        NotifyManager.RemoveEventHandle(System.Enum.GetName(typeof(FunctionAction), FunctionAction.Action_ForgetTalentSkill), Forget);
+    }
+
+    void Forget(params object[] args)
+    {
+        TcpSend.RequestHeroSkillForget((long)args[0], (int)args[1]);
+    }
+
     public void DoShow(int hero_id)
     {
         T_base_hero_Template temp = XMLManager.GetHeroTplt(hero_id);
