@@ -18,12 +18,13 @@ public class Player
     public int gold = 100000, diamond = 1000, energy = 100, level = 23, skillPoint = 10, vipLv, gangId;
     public string gangName;
     // (hero 2 is level 2: above its skills' level 1, so they can rise)
+    // (hero 10003 is not owned: its shard 40003 summons it; hero 7 is level 2: a rebirth gives its level's potion back)
     // hero: uId, heroId, inLine (line-up site + 1: 1..3 in the line-up, 0 = out), level, star [, quality, skill ids 1 and 2]
-    public List<int[]> heroes = new List<int[]> { new[] { 1, 10001, 1, 1, 1 }, new[] { 2, 10002, 2, 2, 1 }, new[] { 3, 10003, 0, 1, 1 } };
-    // army: uId, armyId, inLine
-    public List<int[]> armies = new List<int[]> { new[] { 1, 20001, 1 } };
+    public List<int[]> heroes = new List<int[]> { new[] { 1, 10001, 1, 1, 1 }, new[] { 2, 10002, 2, 2, 1 }, new[] { 3, 10007, 0, 2, 1 } };
+    // army: uId, armyId, inLine, break-through level, level
+    public List<int[]> armies = new List<int[]> { new[] { 1, 20001, 1, 0, 1 } };
     // bag: uId -> { item id, count [, item type (page type, 1 by default)] }
-    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 2, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } }, { 32, new[] { 288, 50 } } };
+    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 2, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } }, { 32, new[] { 288, 50 } }, { 33, new[] { 40003, 1 } }, { 34, new[] { 40010, 1 } } };
     // equipment: uId, equip id, worn position (hero site, -1 = in the bag), strengthen level [, gem item ids in holes 0..2 (0 = empty)]
     public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 }, new[] { 3, 2, -1, 0 } };
     // purchases left today: gold exchanges, energy refills
@@ -83,6 +84,13 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
+    // troop training: the troop levelling up (uId, 0 = none) and when it is done (unix seconds)
+    public int trainArmy;
+    public long trainDone;
+    // troop attribute training: train id (t_base_army_train) -> level; 1 opens at level 1 (t_base_exp open_army_train_skill)
+    public Dictionary<int, int> armyTrains = new Dictionary<int, int> { { 1, 0 } };
+    // outfield skills picked in the line-up: heroId, talent skill id, site (1..3)
+    public List<int[]> otc = new List<int[]>();
 
     public Player(int id, string name)
     {

@@ -50,7 +50,7 @@ public static partial class Replies
             int uId = 1;
             foreach (int[] a in s.player.armies)
                 uId = Math.Max(uId, a[0] + 1);
-            int[] army = { uId, armyId, 0 };
+            int[] army = { uId, armyId, 0, 0, 1 };
             s.player.armies.Add(army);
             Add(o, 1203, "ResArmysListMsg", "armyType", 3, "armyList", new[] { Army(army) });
         });
@@ -77,6 +77,6 @@ public static partial class Replies
 
     static object[] Army(int[] a)
     {
-        return new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "armyLv", 1 };
+        return new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "breakNum", a[3], "armyLv", a[4] };
     }
 }

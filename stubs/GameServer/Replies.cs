@@ -82,6 +82,7 @@ public static partial class Replies
         RegisterUnion3();
         RegisterWelfare();
         RegisterSoul();
+        RegisterHeroes2();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
@@ -97,7 +98,7 @@ public static partial class Replies
             heroes.Add(Hero(h));
         List<object[]> armies = new List<object[]>();
         foreach (int[] a in p.armies)
-            armies.Add(new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "armyLv", 1 });
+            armies.Add(Army(a));
         List<object[]> instances = new List<object[]>();
         foreach (int id in p.instances)
             instances.Add(new object[] { "uId", id, "id", id, "state", p.stars.ContainsKey(id) ? 2 : 1, "challengeTimes", 5, "scoreStar", p.stars.GetValueOrDefault(id) });
@@ -105,6 +106,7 @@ public static partial class Replies
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
             "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[0], "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
+            "armyTrains", ArmyTrains(p), "otcSkills", OtcSkills(p),
         };
     }
 
@@ -186,8 +188,8 @@ public static partial class Replies
             Add(o, 1104, "HeroInfoMsg", Hero(h));
         });
 
-        // troops: the training state (none running)
-        On(6206, null, (s, q, o) => Add(o, 1205, "ResArmyPracticeInfoMsg"));
+        // troops: the training state
+        On(6206, null, ArmyPracticeInfo);
 
         // bag: use and sell update the item count; selling pays gold
         On(6300, "ReqUseItemMsg", (s, q, o) => TakeItem(s, o, Msg.Int(q, "uId"), Msg.Int(q, "num")));

@@ -64,15 +64,15 @@ public class HeroesTests
     {
         game.LoginToHall();
         game.Click(City + "EnterLineUp");
-        string squad = "HallUI/UI_SquadPanel/HeroPanel/", hero = squad + "move/ScrollVIew/IconList/10003";
+        string squad = "HallUI/UI_SquadPanel/HeroPanel/", hero = squad + "move/ScrollVIew/IconList/10007";
         game.WaitUntil(() => game.Find(hero) != null, 10);
-        Assert.NotEqual("Hero 3", game.Label(squad + "HeroInfo/0/mName"));
+        Assert.NotEqual("Hero 7", game.Label(squad + "HeroInfo/0/mName"));
 
         Settle();
         // holding the hero's icon shows the seat arrows; the first seat's arrow takes it there
         game.Find(hero).SendMessage("OnPress", true);
         game.Click("HallUI/UI_SquadPanel/HeroFlag/Arrow/0");
-        game.WaitUntil(() => game.Label(squad + "HeroInfo/0/mName") == "Hero 3", 10);
+        game.WaitUntil(() => game.Label(squad + "HeroInfo/0/mName") == "Hero 7", 10);
         Back();
     }
 

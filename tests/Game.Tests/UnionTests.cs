@@ -176,15 +176,15 @@ public class UnionTests
         string practice = "HallUI/UI_GangExperise/", slot = practice + "HeroInfo/1/";
         game.WaitUntil(() => game.Find(slot + "idle")?.activeSelf == true, 10);
 
-        // hero 3 dropped on slot 1 (as the drag ends) and the normal practice chosen (9025 -> 9, 2105): gold spent, done at once
+        // hero 7 dropped on slot 1 (as the drag ends) and the normal practice chosen (9025 -> 9, 2105): gold spent, done at once
         int gold = GameManager.uInfo.gold;
         UnionExperiseView view = game.Find(practice).GetComponent<UnionExperiseView>();
-        view.upHeroId = 10003;
+        view.upHeroId = 10007;
         view.upHeroPostion = 1;
         view.ShowTypeView();
         game.Click(practice + "ExperiseType/BG/ExpersiType/normal/Btn");
         game.WaitUntil(() => GameManager.uInfo.gold == gold - 1 && game.Find(slot + "Award")?.activeSelf == true, 10);
-        Assert.Equal("Hero 3", game.Label(slot + "name/nameText"));
+        Assert.Equal("Hero 7", game.Label(slot + "name/nameText"));
 
         // taking the award (9026 -> 2106) shows the hero's exp
         game.Click(slot + "Award");
