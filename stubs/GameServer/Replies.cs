@@ -87,6 +87,7 @@ public static partial class Replies
         RegisterSocial2();
         RegisterAccount();
         RegisterHub();
+        RegisterHeroes2();
     }
 
     // anti-addiction: from the first hour online, its notice (t_base_errorcode 1) every 60 minutes
@@ -103,7 +104,7 @@ public static partial class Replies
             heroes.Add(Hero(h));
         List<object[]> armies = new List<object[]>();
         foreach (int[] a in p.armies)
-            armies.Add(new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "armyLv", 1 });
+            armies.Add(Army(a));
         List<object[]> instances = new List<object[]>();
         foreach (int id in p.instances)
             instances.Add(new object[] { "uId", id, "id", id, "state", p.stars.ContainsKey(id) ? 2 : 1, "challengeTimes", 5, "scoreStar", p.stars.GetValueOrDefault(id) });
@@ -113,6 +114,7 @@ public static partial class Replies
             "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[] { "lifeTimeVip", "1#1#10,2#2#20,3#3#30" }, "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
             "bingPhone", p.bindPhone, "isTourist", p.tourist ? 0 : 1, "bindIc", p.bindIc, "age", p.age,
             "codUrl", string.Format("http://127.0.0.1:{0}/share/{1}.png", Program.WebPort, p.userId),
+            "armyTrains", ArmyTrains(p), "otcSkills", OtcSkills(p),
         };
     }
 
@@ -196,8 +198,8 @@ public static partial class Replies
             Add(o, 1104, "HeroInfoMsg", Hero(h));
         });
 
-        // troops: the training state (none running)
-        On(6206, null, (s, q, o) => Add(o, 1205, "ResArmyPracticeInfoMsg"));
+        // troops: the training state
+        On(6206, null, ArmyPracticeInfo);
 
         // bag: use and sell update the item count; selling pays gold
         On(6300, "ReqUseItemMsg", (s, q, o) => TakeItem(s, o, Msg.Int(q, "uId"), Msg.Int(q, "num")));
