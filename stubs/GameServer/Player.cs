@@ -83,6 +83,9 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
+    // ladder: challenge points, rank, score; its challenge logs (ChallengeLogMsg fields), newest first
+    public int ladderPoint = 5, ladderRank = 3, ladderScore = 50;
+    public List<object[]> ladderLogs = new List<object[]>();
 
     public Player(int id, string name)
     {

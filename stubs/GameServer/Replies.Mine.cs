@@ -30,8 +30,8 @@ public static partial class Replies
             List<object[]> targets = new List<object[]>();
             foreach (object[] x in Others)
                 targets.Add(new object[] { "playerId", x[0], "playerName", x[1], "rank", x[2], "power", 100, "heroId", x[3] });
-            Add(o, 1515, "resLadderInfoMsg", "settleTime", "1#22#0", "challengePoint", 5, "challengePointMax", 5, "challengeTargets", targets,
-                "myRank", 3, "myScore", 50, "myPower", 100, "power", 100, "buyPointParam", "10#5", "heroids", heroes, "armyids", armies);
+            Add(o, 1515, "resLadderInfoMsg", "settleTime", "1#22#0", "challengePoint", s.player.ladderPoint, "challengePointMax", 5, "challengeTargets", targets,
+                "myRank", s.player.ladderRank, "myScore", s.player.ladderScore, "myPower", 100, "power", 100, "buyPointParam", "10#5", "heroids", heroes, "armyids", armies);
         });
 
         RegisterGems();
