@@ -86,6 +86,8 @@ public class Player
     // ladder: challenge points, rank, score; its challenge logs (ChallengeLogMsg fields), newest first
     public int ladderPoint = 5, ladderRank = 3, ladderScore = 50;
     public List<object[]> ladderLogs = new List<object[]>();
+    // goblin of the gold mine: its state (1 to search, 2 found, 3 beaten: its shop open), its life, its shop's stock
+    public int goblin = 1, goblinLife, goblinShop = 1;
 
     public Player(int id, string name)
     {

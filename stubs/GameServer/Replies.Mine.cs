@@ -6,7 +6,7 @@ public static partial class Replies
 {
     static void RegisterMine()
     {
-        // gold mine: the player holds mine "1_1" (t_base_mine_output 1) of two; the goblin can be searched (type 1)
+        // gold mine: the player holds mine "1_1" (t_base_mine_output 1) of two; the goblin in its state (1: to search)
         On(8400, null, (s, q, o) => Add(o, 3300, "ResMineShow", MineShow(s.player)));
         // extending the capture time costs addCaptureTime[0] diamonds (t_base_config: 1) and adds addCaptureTime[1] seconds (1), once
         On(8402, "ReqIncreaseMineTime", (s, q, o) =>
@@ -138,7 +138,7 @@ public static partial class Replies
                 new object[] { "mineKey", "1_2", "mineId", 1, "mineType", 1 },
             },
             "mineInfo", new object[] { "mineName", "mine_name 1", "mineId", 1, "mineKey", "1_1", "overplusCaptureTime", capture, "addTime", p.mineAddTime, "gangName", "" },
-            "goblinInfo", new object[] { "type", 1, "searchInfo", new object[] { "searchLeftTime", 3600 } },
+            "goblinInfo", new object[] { "type", p.goblin, "searchInfo", new object[] { "searchLeftTime", 3600 }, "shopInfo", p.goblin == 3 ? GoblinShop(p) : null },
             "levelAlert", 1, "sysCurTime", (long)Player.Now(),
         };
     }

@@ -1,4 +1,4 @@
-// Stand-in game server: the ladder's battles, enemies, logs and points.
+// Stand-in game server: the ladder's battles, enemies, logs and points; the goblin of the gold mine.
 using System.Collections.Generic;
 
 public static partial class Replies
@@ -51,5 +51,58 @@ public static partial class Replies
             p.ladderLogs.Insert(0, new object[] { "targetId", x[0], "targetName", x[1], "win", win ? 1 : 0, "score", win ? 10 : 5, "type", 1 });
             Add(o, 1517, "resSettleBattleMsg", "rank", p.ladderRank, "score", win ? 10 : -5);
         });
+        RegisterGoblin();
+    }
+
+    // the goblin (gold mine): a search finds it (item 40001 found too); each valid tap (9218) takes 1 of its 3 life and pays 10 gold;
+    // beaten, it opens its shop (item 40001 for 10 diamonds, once)
+    static void RegisterGoblin()
+    {
+        On(9217, null, (s, q, o) =>
+        {
+            s.player.goblin = 2;
+            s.player.goblinLife = 3;
+            s.player.AddItem(40001, 1);
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            Add(o, 4217, "ResGoblinSearchMsg", "type", 1, "rewardMsg", new[] { new object[] { "itemId", 40001, "num", 1, "type", 1 } });
+        });
+        On(9220, null, (s, q, o) => Add(o, 4221, "SyncGoblinInfo", "type", 4, "bosInfo", new object[] { "life", s.player.goblinLife }));
+        On(9218, "ReqGoblinBattleMsg", (s, q, o) =>
+        {
+            Player p = s.player;
+            if (p.goblin != 2)
+                return;
+            p.goblinLife = System.Math.Max(0, p.goblinLife - Msg.Int(q, "hurt"));
+            Gold(s, o, 10);
+            if (p.goblinLife > 0)
+            {
+                Add(o, 4221, "SyncGoblinInfo", "type", 4, "bosInfo", new object[] { "life", p.goblinLife }, "attackPlayerId", p.userId, "kitNum", 3 - p.goblinLife, "gold", 10 * (3 - p.goblinLife));
+                return;
+            }
+            p.goblin = 3;
+            Add(o, 4221, "SyncGoblinInfo", "type", 2, "shopInfo", GoblinShop(p), "rewardMsg", new[] { new object[] { "itemId", 10000, "num", 30, "type", 4 } },
+                "attackPlayerId", p.userId, "kitNum", 3, "gold", 30);
+        });
+        On(9219, "ReqGoblinShopBuyMsg", (s, q, o) =>
+        {
+            Player p = s.player;
+            int id = Msg.Int(q, "id");
+            p.goblinShop = 0;
+            Pay(s, o, 10);
+            p.AddItem(id, 1);
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Add(o, 4219, "ResGoblinShopBuyMsg", "type", 1, "goodsInfo", GoblinGoods(p),
+                "rewardMsg", new object[] { "itemId", id, "num", 1, "type", 1 });
+        });
+    }
+
+    static object[] GoblinShop(Player p)
+    {
+        return new object[] { "closeTime", 3600, "goods", new[] { GoblinGoods(p) } };
+    }
+
+    static object[] GoblinGoods(Player p)
+    {
+        return new object[] { "sellType", 1, "sellPrice", 10, "contactId", 40001, "buyLimit", p.goblinShop, "maxBuyLimit", 1 };
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// PvP: the ladder's battle, logs, enemies and points.
+// PvP: the ladder's battle, logs, enemies and points; the goblin of the gold mine.
 [Collection("game")]
 public class PvpTests
 {
@@ -12,7 +12,7 @@ public class PvpTests
         this.game = game;
     }
 
-    const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Ladder = "HallUI/UI_LadderPanel/Panel/";
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Ladder = "HallUI/UI_LadderPanel/Panel/", Mine = "HallUI/UI_MinePanel/Panel/";
 
     [Fact]
     public void LadderBattleSpendsAPointThatCanBeBought()
@@ -45,5 +45,53 @@ public class PvpTests
         game.Click(Ladder + "Title/EnemyBtn");
         game.WaitUntil(() => game.Label(Ladder + "EnemyPanel/ItemList/Grid/UI_LadderEnemyItem/PlayerMsg/Name") == "Player 2", 10);
         game.BackToCity();
+    }
+
+    [Fact]
+    public void GoblinIsFoundBeatenAndSellsFromItsShop()
+    {
+        game.LoginToHall();
+        OpenMine();
+        Assert.Equal("ming_search_1", game.Sprite(Mine + "SearchBtn"));
+
+        // the search runs over the mines, then asks (9217): the goblin is found, with an item
+        int items = GameSession.BagCount(40001);
+        game.Click(Mine + "SearchBtn");
+        game.WaitUntil(() => game.Sprite(Mine + "SearchBtn") == "ming_search_2", 30);
+        Assert.Equal(items + 1, GameSession.BagCount(40001));
+
+        // its fight (through the clouds): three valid taps (9218) beat it and pay 10 gold each; back to the mines
+        game.Click(Mine + "SearchBtn");
+        GameObject goblin = null;
+        game.WaitUntil(() => (goblin = game.Find("HallUI/UI_MineFightPanel/Model_JinBiDiJing@model")) != null, 10);
+        int gold = GameManager.uInfo.gold;
+        for (int i = 0; i < 3; i++)
+        {
+            game.Wait(2.5f);
+            game.Click(goblin);
+        }
+        game.WaitUntil(() => GameManager.uInfo.gold == gold + 30 && UIManager.instance.m_goblinInfo.type == 3, 10);
+        // the mines again (the clouds back from the fight come from the pool, whose copy does not wake again): its shop is open
+        game.BackToCity();
+        OpenMine();
+        Assert.Equal("ming_search_3", game.Sprite(Mine + "SearchBtn"));
+
+        // its shop: item 40001 for 10 diamonds (9219)
+        game.Click(Mine + "SearchBtn");
+        game.WaitUntil(() => game.Find("HallUI/UI_MineShopPanel/Anchro_bottom/ShopDiamond/Table/UI_MineShopItem") != null, 10);
+        int diamond = GameManager.uInfo.diamond;
+        game.Click("HallUI/UI_MineShopPanel/Anchro_bottom/ShopDiamond/Table/UI_MineShopItem/BuyBg");
+        game.WaitUntil(() => GameSession.BagCount(40001) == items + 2, 10);
+        Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
+        game.BackToCity();
+    }
+
+    // the gold mine, from the challenge hub
+    void OpenMine()
+    {
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Ore/Bg");
+        game.WaitUntil(() => game.Find(Mine + "SearchBtn") != null, 10);
     }
 }
