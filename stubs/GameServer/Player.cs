@@ -88,6 +88,8 @@ public class Player
     public List<object[]> ladderLogs = new List<object[]>();
     // goblin of the gold mine: its state (1 to search, 2 found, 3 beaten: its shop open), its life, its shop's stock
     public int goblin = 1, goblinLife, goblinShop = 1;
+    // relic war: the relic won from its holder (0: none), the hours added to its holding
+    public int relicHeld, relicAddTimes;
 
     public Player(int id, string name)
     {

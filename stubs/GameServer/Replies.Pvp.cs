@@ -1,4 +1,4 @@
-// Stand-in game server: the ladder's battles, enemies, logs and points; the goblin of the gold mine.
+// Stand-in game server: the ladder's battles, enemies, logs and points; the goblin of the gold mine; attacking a relic.
 using System.Collections.Generic;
 
 public static partial class Replies
@@ -52,6 +52,7 @@ public static partial class Replies
             Add(o, 1517, "resSettleBattleMsg", "rank", p.ladderRank, "score", win ? 10 : -5);
         });
         RegisterGoblin();
+        RegisterRelicAttack();
     }
 
     // the goblin (gold mine): a search finds it (item 40001 found too); each valid tap (9218) takes 1 of its 3 life and pays 10 gold;
@@ -104,5 +105,73 @@ public static partial class Replies
     static object[] GoblinGoods(Player p)
     {
         return new object[] { "sellType", 1, "sellPrice", 10, "contactId", 40001, "buyLimit", p.goblinShop, "maxBuyLimit", 1 };
+    }
+
+    // a relic held by another player (9101: 1001 held by Others[0]) or, once won, by the player
+    static void RegisterRelicAttack()
+    {
+        // the relic's node: its holder's line-up against the player's (hero and army ids in 3 slots, no skills)
+        On(9102, "ReqRelicwarNodeInfoMsg", (s, q, o) =>
+            Add(o, 4052, "ResRelicwarNodeInfoMsg", "battleTime", (long)Player.Now(), "isEmbattle", 1, "node", RelicNode(s.player, Msg.Int(q, "relicwarId"))));
+        // the attack (type 2, the holder): both line-ups (-> Loading -> the relic's PvP battle)
+        On(9103, "ReqRelicwarBattleMsg", (s, q, o) =>
+        {
+            object[] x = Others[0];
+            List<object[]> heroes = new List<object[]>(), armies = new List<object[]>(), pos = new List<object[]>();
+            foreach (int[] h in s.player.heroes)
+                if (h[2] > 0)
+                {
+                    heroes.Add(new object[] { "fightInfo", Fight(h[1], h[0]) });
+                    pos.Add(new object[] { "x", 0, "y", 2000 * pos.Count });
+                }
+            foreach (int[] a in s.player.armies)
+                if (a[2] > 0)
+                    armies.Add(new object[] { "fightInfo", Fight(a[1], a[0]) });
+            Add(o, 4053, "ResRelicwarBattleMsg", "type", 2, "armyName", x[1], "armyPower", 100, "selfPower", 100,
+                "relicwarNodeInfo", new object[] { "relicwarId", Msg.Int(q, "relicwarId") },
+                "battleInfo", new object[] { "heroList", heroes, "armyList", armies, "posList", pos },
+                "armybattleInfo", new object[] { "heroList", new[] { new object[] { "fightInfo", Fight((int)x[3], 1001) } }, "posList", new[] { new object[] { "x", 0, "y", 0 } } });
+        });
+        // the battle's end (hurt 1: won): a won relic is held by the player
+        On(9104, "ReqRelicwarBattleEndMsg", (s, q, o) =>
+        {
+            int id = Msg.Int(q, "relicwarId");
+            bool win = EncryptionManager.DataDecrypy(Msg.Str(q, "hurt"), Msg.Long(q, "sysTime")) == "1";
+            if (win)
+                s.player.relicHeld = id;
+            Add(o, 4054, "ResRelicwarBattleEndMsg", "type", 1, "result", win ? 1 : 0, "relicwarNodeInfo", RelicNode(s.player, id));
+        });
+        // giving the relic up (result 0): its holder before is back; more time on it (result 0): relicwarAddOccupy's diamonds, an hour more
+        On(9106, "ReqRelicwarCannelOccupyMsg", (s, q, o) =>
+        {
+            s.player.relicHeld = 0;
+            Add(o, 4056, "ResRelicwarCannelOccupyMsg", "result", 0);
+        });
+        On(9107, "ReqRelicwarAddOccupyTimeMsg", (s, q, o) =>
+        {
+            Pay(s, o, 1);
+            s.player.relicAddTimes++;
+            Add(o, 4057, "ResRelicwarAddOccupyTimeMsg", "result", 0);
+        });
+    }
+
+    static object[] RelicNode(Player p, int id)
+    {
+        bool mine = p.relicHeld == id;
+        List<int> heroes = new List<int> { 0, 0, 0 }, armies = new List<int> { 0, 0, 0 };
+        foreach (int[] h in p.heroes)
+            if (h[2] > 0 && h[2] <= 3)
+                heroes[h[2] - 1] = h[1];
+        foreach (int[] a in p.armies)
+            if (a[2] > 0 && a[2] <= 3)
+                armies[a[2] - 1] = a[1];
+        List<string> skills = new List<string> { "0#0", "0#0", "0#0" };
+        return new object[]
+        {
+            "relicwarId", id, "type", 2, "playerId", mine ? p.userId : Others[0][0], "playerName", mine ? p.name : Others[0][1],
+            "occupyOverTime", (long)Player.Now() + 3600 * (1 + p.relicAddTimes), "protectOverTime", (long)Player.Now(), "addTimes", p.relicAddTimes,
+            "occupyHeroids", mine ? heroes : new List<int> { (int)Others[0][3], 0, 0 }, "occupyArmyids", mine ? armies : new List<int> { 0, 0, 0 }, "occupySkills", skills,
+            "selfHeroids", heroes, "selfArmyids", armies, "selfSkills", skills, "power", 100,
+        };
     }
 }

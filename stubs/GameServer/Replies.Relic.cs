@@ -4,7 +4,7 @@ public static partial class Replies
 {
     static void RegisterRelic()
     {
-        // relic list: type 0 the zone screen; a zone (1..3) its map: relic 1001 held by another player, 1002 by militia
+        // relic list: type 0 the zone screen; a zone (1..3) its map: relic 1001 held by another player (or the player, once won), 1002 by militia
         On(9101, "ReqRelicwarListMsg", (s, q, o) =>
         {
             int type = Msg.Int(q, "relicwarType");
@@ -13,7 +13,8 @@ public static partial class Replies
             else
                 Add(o, 4050, "ResRelicwarListMsg", "relicwarType", type, "resetTime", 3600L, "infos", new[]
                 {
-                    new object[] { "relicwarId", 1001, "type", 2, "occupyPlayerId", (int)Others[0][0], "occupyName", Others[0][1], "gangName", "Union 2" },
+                    s.player.relicHeld == 1001 ? new object[] { "relicwarId", 1001, "type", 2, "occupyPlayerId", s.player.userId, "occupyName", s.player.name }
+                        : new object[] { "relicwarId", 1001, "type", 2, "occupyPlayerId", (int)Others[0][0], "occupyName", Others[0][1], "gangName", "Union 2" },
                     new object[] { "relicwarId", 1002, "type", 1 },
                 });
         });

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// PvP: the ladder's battle, logs, enemies and points; the goblin of the gold mine.
+// PvP: the ladder's battle, logs, enemies and points; the goblin of the gold mine; attacking a relic.
 [Collection("game")]
 public class PvpTests
 {
@@ -13,6 +13,7 @@ public class PvpTests
     }
 
     const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Ladder = "HallUI/UI_LadderPanel/Panel/", Mine = "HallUI/UI_MinePanel/Panel/";
+    const string Relic = "HallUI/UI_RelicWarPanel/", Relic1 = Relic + "Panel/MsgList/UI_RelicMsgItem/";
 
     [Fact]
     public void LadderBattleSpendsAPointThatCanBeBought()
@@ -84,6 +85,59 @@ public class PvpTests
         game.WaitUntil(() => GameSession.BagCount(40001) == items + 2, 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
         game.BackToCity();
+    }
+
+    [Fact]
+    public void RelicHeldByAnotherIsAttackedThenHeldOrLost()
+    {
+        OpenRelics();
+        // relic 1 is held by another player: its node (9102) opens the attack panel; the attack (9103) the battle
+        game.Click(Relic1 + "BoxCollider");
+        game.WaitUntil(() => game.Find(Relic + "UI_RelicAttack/Panel/RightPanel/Attack") != null, 10);
+        game.Click(Relic + "UI_RelicAttack/Panel/RightPanel/Attack");
+        game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypeRelicWarPVP(), 30);
+        // its end (9104) shows the result; a won relic is then the player's
+        const string Result = "GuideManager/UI_RelicWarPVPResultPanel/";
+        game.WaitUntil(() => game.Find(Result + "Win") != null || game.Find(Result + "Lose") != null, 300);
+        bool won = game.Find(Result + "Win") != null;
+        game.Click(Result + (won ? "Win" : "Lose") + "/BackBtn/Sprite");
+        game.WaitUntil(() => game.CityOpen || game.Find(Relic1) != null, 60);
+        if (game.CityOpen)
+            OpenRelics();
+        game.WaitUntil(() => game.Label(Relic1 + "GangName") != null, 10);
+        if (!won)
+        {
+            Assert.EndsWith("Union 2", game.Label(Relic1 + "GangName"));
+            game.BackToCity();
+            return;
+        }
+
+        // the player's own relic: an hour more for a diamond (9107), then given up (9106) to its holder before
+        int diamond = GameManager.uInfo.diamond;
+        game.Click(Relic1 + "BoxCollider");
+        game.WaitUntil(() => game.Find(Relic + "UI_RelicPlayerMsg/Panel/LeftPanel/Button") != null, 10);
+        game.Click(Relic + "UI_RelicPlayerMsg/Panel/LeftPanel/Button");
+        game.Click(Relic + "Panel/SelfRelicPanel/AddTimeBtn");
+        game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 1, 10);
+        game.Click(Relic1 + "BoxCollider");
+        game.WaitUntil(() => game.Find(Relic + "UI_RelicPlayerMsg/Panel/RightPanel/AutoSetSquad") != null, 10);
+        game.Click(Relic + "UI_RelicPlayerMsg/Panel/RightPanel/AutoSetSquad");
+        game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
+        game.WaitUntil(() => game.Label(Relic1 + "GangName")?.EndsWith("Union 2") == true, 10);
+        game.BackToCity();
+    }
+
+    // the relic war's first zone, from the challenge hub
+    void OpenRelics()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Relic/Bg");
+        game.WaitUntil(() => game.Find("HallUI/UI_RelicEnterPanel/Panel/1/Icon") != null, 10);
+        game.Click("HallUI/UI_RelicEnterPanel/Panel/1/Icon");
+        game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
+        game.WaitUntil(() => game.Find(Relic1) != null, 10);
     }
 
     // the gold mine, from the challenge hub
