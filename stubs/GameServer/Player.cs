@@ -121,6 +121,13 @@ public class Player
     public Dictionary<int, int> armyTrains = new Dictionary<int, int> { { 1, 0 } };
     // outfield skills picked in the line-up: heroId, talent skill id, site (1..3)
     public List<int[]> otc = new List<int[]>();
+    // ladder: challenge points, rank, score; its challenge logs (ChallengeLogMsg fields), newest first
+    public int ladderPoint = 5, ladderRank = 3, ladderScore = 50;
+    public List<object[]> ladderLogs = new List<object[]>();
+    // goblin of the gold mine: its state (1 to search, 2 found, 3 beaten: its shop open), its life, its shop's stock
+    public int goblin = 1, goblinLife, goblinShop = 1;
+    // relic war: the relic won from its holder (0: none), the hours added to its holding
+    public int relicHeld, relicAddTimes;
 
     public Player(int id, string name)
     {

@@ -6,7 +6,7 @@ public static partial class Replies
 {
     static void RegisterMine()
     {
-        // gold mine: the player holds mine "1_1" (t_base_mine_output 1) of two; the goblin can be searched (type 1)
+        // gold mine: the player holds mine "1_1" (t_base_mine_output 1) of two; the goblin in its state (1: to search)
         On(8400, null, (s, q, o) => Add(o, 3300, "ResMineShow", MineShow(s.player)));
         // extending the capture time costs addCaptureTime[0] diamonds (t_base_config: 1) and adds addCaptureTime[1] seconds (1), once
         On(8402, "ReqIncreaseMineTime", (s, q, o) =>
@@ -30,8 +30,8 @@ public static partial class Replies
             List<object[]> targets = new List<object[]>();
             foreach (object[] x in Others)
                 targets.Add(new object[] { "playerId", x[0], "playerName", x[1], "rank", x[2], "power", 100, "heroId", x[3] });
-            Add(o, 1515, "resLadderInfoMsg", "settleTime", "1#22#0", "challengePoint", 5, "challengePointMax", 5, "challengeTargets", targets,
-                "myRank", 3, "myScore", 50, "myPower", 100, "power", 100, "buyPointParam", "10#5", "heroids", heroes, "armyids", armies);
+            Add(o, 1515, "resLadderInfoMsg", "settleTime", "1#22#0", "challengePoint", s.player.ladderPoint, "challengePointMax", 5, "challengeTargets", targets,
+                "myRank", s.player.ladderRank, "myScore", s.player.ladderScore, "myPower", 100, "power", 100, "buyPointParam", "10#5", "heroids", heroes, "armyids", armies);
         });
 
         RegisterGems();
@@ -138,7 +138,7 @@ public static partial class Replies
                 new object[] { "mineKey", "1_2", "mineId", 1, "mineType", 1 },
             },
             "mineInfo", new object[] { "mineName", "mine_name 1", "mineId", 1, "mineKey", "1_1", "overplusCaptureTime", capture, "addTime", p.mineAddTime, "gangName", "" },
-            "goblinInfo", new object[] { "type", 1, "searchInfo", new object[] { "searchLeftTime", 3600 } },
+            "goblinInfo", new object[] { "type", p.goblin, "searchInfo", new object[] { "searchLeftTime", 3600 }, "shopInfo", p.goblin == 3 ? GoblinShop(p) : null },
             "levelAlert", 1, "sysCurTime", (long)Player.Now(),
         };
     }

@@ -88,6 +88,7 @@ public static partial class Replies
         RegisterAccount();
         RegisterHub();
         RegisterHeroes2();
+        RegisterPvp();
     }
 
     // anti-addiction: from the first hour online, its notice (t_base_errorcode 1) every 60 minutes

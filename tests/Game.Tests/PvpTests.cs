@@ -1,0 +1,151 @@
+using UnityEngine;
+using Xunit;
+
+// PvP: the ladder's battle, logs, enemies and points; the goblin of the gold mine; attacking a relic.
+[Collection("game")]
+public class PvpTests
+{
+    readonly GameSession game;
+
+    public PvpTests(GameSession game)
+    {
+        this.game = game;
+    }
+
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Ladder = "HallUI/UI_LadderPanel/Panel/", Mine = "HallUI/UI_MinePanel/Panel/";
+    const string Relic = "HallUI/UI_RelicWarPanel/", Relic1 = Relic + "Panel/MsgList/UI_RelicMsgItem/";
+
+    [Fact]
+    public void LadderBattleSpendsAPointThatCanBeBought()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightBottom/Table/EnterLadder");
+        game.WaitUntil(() => game.Label(Ladder + "Title/ChallegePoint") == "5/5", 10);
+        game.Click(Ladder + "Players/UI_LadderPlayer/ChallegeBtn");
+        game.Click("HallUI/UI_LadderPanel/UI_AdjustmentPanel/AttackBtn");
+        // battle data (6510) -> the Arena scene; its end settles (6511) and shows the result over the battle
+        game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypeNewLadder(), 30);
+        game.WaitUntil(() => game.Find("BattleUI/UI_BattleNewLadderResult") != null, 300);
+        bool won = game.Find("BattleUI/UI_BattleNewLadderResult/win") != null;
+        game.Click(won ? "BattleUI/UI_BattleNewLadderResult/win/BtnPanel/win/Sprite" : "BattleUI/UI_BattleNewLadderResult/lose/loseBtn/Sprite");
+        // back in the city (the Arena scene returns there), the ladder shows the point spent
+        game.WaitUntil(() => game.CityOpen, 60);
+        game.Click(City + "Anchor_RightBottom/Table/EnterLadder");
+        game.WaitUntil(() => game.Label(Ladder + "Title/ChallegePoint") == "4/5", 10);
+
+        // the log of that challenge (6513); a point bought for 10 diamonds (6514) now that one is short
+        game.Click(Ladder + "Title/RecordBtn");
+        game.WaitUntil(() => game.Find(Ladder + "RecordPanel/ItemList/Grid/UI_LadderRecordItem") != null, 10);
+        Assert.Equal(won ? "+10" : "-5", game.Label(Ladder + "RecordPanel/ItemList/Grid/UI_LadderRecordItem/Score"));
+        int diamond = GameManager.uInfo.diamond;
+        game.Click(Ladder + "Title/AddBtn");
+        game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
+        game.WaitUntil(() => game.Label(Ladder + "Title/ChallegePoint") == "5/5", 10);
+        Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
+        // the enemies (6512): the players who challenged the player
+        game.Click(Ladder + "Title/EnemyBtn");
+        game.WaitUntil(() => game.Label(Ladder + "EnemyPanel/ItemList/Grid/UI_LadderEnemyItem/PlayerMsg/Name") == "Player 2", 10);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void GoblinIsFoundBeatenAndSellsFromItsShop()
+    {
+        game.LoginToHall();
+        OpenMine();
+        Assert.Equal("ming_search_1", game.Sprite(Mine + "SearchBtn"));
+
+        // the search runs over the mines, then asks (9217): the goblin is found, with an item
+        int items = GameSession.BagCount(40001);
+        game.Click(Mine + "SearchBtn");
+        game.WaitUntil(() => game.Sprite(Mine + "SearchBtn") == "ming_search_2", 30);
+        Assert.Equal(items + 1, GameSession.BagCount(40001));
+
+        // its fight (through the clouds): three valid taps (9218) beat it and pay 10 gold each; back to the mines
+        game.Click(Mine + "SearchBtn");
+        GameObject goblin = null;
+        game.WaitUntil(() => (goblin = game.Find("HallUI/UI_MineFightPanel/Model_JinBiDiJing@model")) != null, 10);
+        int gold = GameManager.uInfo.gold;
+        for (int i = 0; i < 3; i++)
+        {
+            game.Wait(2.5f);
+            game.Click(goblin);
+        }
+        game.WaitUntil(() => GameManager.uInfo.gold == gold + 30 && UIManager.instance.m_goblinInfo.type == 3, 10);
+        // the mines again (the clouds back from the fight come from the pool, whose copy does not wake again): its shop is open
+        game.BackToCity();
+        OpenMine();
+        Assert.Equal("ming_search_3", game.Sprite(Mine + "SearchBtn"));
+
+        // its shop: item 40001 for 10 diamonds (9219)
+        game.Click(Mine + "SearchBtn");
+        game.WaitUntil(() => game.Find("HallUI/UI_MineShopPanel/Anchro_bottom/ShopDiamond/Table/UI_MineShopItem") != null, 10);
+        int diamond = GameManager.uInfo.diamond;
+        game.Click("HallUI/UI_MineShopPanel/Anchro_bottom/ShopDiamond/Table/UI_MineShopItem/BuyBg");
+        game.WaitUntil(() => GameSession.BagCount(40001) == items + 2, 10);
+        Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void RelicHeldByAnotherIsAttackedThenHeldOrLost()
+    {
+        OpenRelics();
+        // relic 1 is held by another player: its node (9102) opens the attack panel; the attack (9103) the battle
+        game.Click(Relic1 + "BoxCollider");
+        game.WaitUntil(() => game.Find(Relic + "UI_RelicAttack/Panel/RightPanel/Attack") != null, 10);
+        game.Click(Relic + "UI_RelicAttack/Panel/RightPanel/Attack");
+        game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypeRelicWarPVP(), 30);
+        // its end (9104) shows the result; a won relic is then the player's
+        const string Result = "GuideManager/UI_RelicWarPVPResultPanel/";
+        game.WaitUntil(() => game.Find(Result + "Win") != null || game.Find(Result + "Lose") != null, 300);
+        bool won = game.Find(Result + "Win") != null;
+        game.Click(Result + (won ? "Win" : "Lose") + "/BackBtn/Sprite");
+        game.WaitUntil(() => game.CityOpen || game.Find(Relic1) != null, 60);
+        if (game.CityOpen)
+            OpenRelics();
+        game.WaitUntil(() => game.Label(Relic1 + "GangName") != null, 10);
+        if (!won)
+        {
+            Assert.EndsWith("Union 2", game.Label(Relic1 + "GangName"));
+            game.BackToCity();
+            return;
+        }
+
+        // the player's own relic: an hour more for a diamond (9107), then given up (9106) to its holder before
+        int diamond = GameManager.uInfo.diamond;
+        game.Click(Relic1 + "BoxCollider");
+        game.WaitUntil(() => game.Find(Relic + "UI_RelicPlayerMsg/Panel/LeftPanel/Button") != null, 10);
+        game.Click(Relic + "UI_RelicPlayerMsg/Panel/LeftPanel/Button");
+        game.Click(Relic + "Panel/SelfRelicPanel/AddTimeBtn");
+        game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 1, 10);
+        game.Click(Relic1 + "BoxCollider");
+        game.WaitUntil(() => game.Find(Relic + "UI_RelicPlayerMsg/Panel/RightPanel/AutoSetSquad") != null, 10);
+        game.Click(Relic + "UI_RelicPlayerMsg/Panel/RightPanel/AutoSetSquad");
+        game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
+        game.WaitUntil(() => game.Label(Relic1 + "GangName")?.EndsWith("Union 2") == true, 10);
+        game.BackToCity();
+    }
+
+    // the relic war's first zone, from the challenge hub
+    void OpenRelics()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Relic/Bg");
+        game.WaitUntil(() => game.Find("HallUI/UI_RelicEnterPanel/Panel/1/Icon") != null, 10);
+        game.Click("HallUI/UI_RelicEnterPanel/Panel/1/Icon");
+        game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
+        game.WaitUntil(() => game.Find(Relic1) != null, 10);
+    }
+
+    // the gold mine, from the challenge hub
+    void OpenMine()
+    {
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Ore/Bg");
+        game.WaitUntil(() => game.Find(Mine + "SearchBtn") != null, 10);
+    }
+}
