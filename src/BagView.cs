@@ -641,6 +641,7 @@ public class BagView : View
         m_takeOffStoneBtn = transform.FindChild("Panel/TakeOffStones").gameObject;
         m_oneKeyCompundRedPoint = transform.FindChild("Panel/OneKeyComStones/RedPoint").gameObject;
         m_OneKeyConStoneBtn = transform.FindChild("Panel/OneKeyComStones").GetComponent<UISprite>();
+        m_recoinBtn = transform.FindChild("Panel/RecoinBook").GetComponent<UISprite>();
 
         m_BagItemParent.parent.GetComponent<UIScrollView>().onDragFinished = CheckItem;
 
@@ -671,6 +672,7 @@ public class BagView : View
         m_lastPanel = m_general.gameObject;
         UIEventListener.Get(m_takeOffStoneBtn).onClick = DoTakeOffStones;
         UIEventListener.Get(m_OneKeyConStoneBtn.gameObject).onClick = OnCompAllStones;
+        UIEventListener.Get(m_recoinBtn.gameObject).onClick = DoRecoinBook;
     }
     /// <summary>
     /// 创建背包格子
@@ -705,6 +707,7 @@ public class BagView : View
         int type = int.Parse(m_lastTagObj.name);
         m_takeOffStoneBtn.SetActive(type == 6 ? true : false);
         m_OneKeyConStoneBtn.gameObject.SetActive(type == 6 ? true : false);
+        m_recoinBtn.gameObject.SetActive(type == 7);
         m_oneKeyCompundRedPoint.SetActive(type == 6 && hasCom);
 
         if (GameManager.uInfo.isCanOneKeyCompStone == 1 && m_OneKeyConStoneBtn.gameObject.activeSelf && GameManager.uInfo.level>=GemSynthesisOpenLv)
