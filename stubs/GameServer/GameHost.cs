@@ -132,7 +132,12 @@ public static class GameHost
         }
         Console.WriteLine("game {0} -> {1}", cmd, string.Join(",", replies.ConvertAll(r => r.cmd.ToString())));
         foreach (Reply r in replies)
+        {
+            // each bag list says whether a one-key gem synthesis can run
+            if (r.cmd == 21 || r.cmd == 1301)
+                Msg.Set(r.msg, "canOneKey", Replies.CanOneKey(s.player));
             Send(s, r.cmd, r.msg);
+        }
     }
 
     public static void Send(Session s, int cmd, object msg)

@@ -23,9 +23,10 @@ public class Player
     // army: uId, armyId, inLine
     public List<int[]> armies = new List<int[]> { new[] { 1, 20001, 1 } };
     // bag: uId -> { item id, count [, item type (page type, 1 by default)] }
-    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 2, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } }, { 32, new[] { 288, 50 } } };
+    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 5, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } }, { 32, new[] { 288, 50 } }, { 33, new[] { 40101, 2, 7 } }, { 34, new[] { 283, 5 } } };
     // equipment: uId, equip id, worn position (hero site, -1 = in the bag), strengthen level [, gem item ids in holes 0..2 (0 = empty)]
-    public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 }, new[] { 3, 2, -1, 0 } };
+    // (uId 4: god equipment, a t_base_godequip id with strengthen level -1)
+    public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 }, new[] { 3, 2, -1, 0 }, new[] { 4, 50003, -1, -1 } };
     // purchases left today: gold exchanges, energy refills
     public int exchangeGoldTimes = 10, buyEnergyTimes = 5;
     // the growth fund: bought; the levels whose reward is taken
@@ -83,6 +84,10 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
+    // skill-book recast points; the benefit shop's two offers (positions in Replies.Offers); the surprise gift's item (0: none or bought)
+    public int skillBookPoint;
+    public int[] benefit = { 0, 1 };
+    public int surprise;
 
     public Player(int id, string name)
     {

@@ -19,24 +19,29 @@ public static partial class Replies
         return list;
     }
 
+    // num draws of item 40001 for price times one draw's price (the store reply's 1000 gold or 100 diamonds);
+    // types 1 and 3 (ten) pay gold, 2 and 4 diamonds; a diamond draw offers the surprise gift
+    static void Draw(Session s, List<Reply> o, int reply, int type, int price, int num)
+    {
+        if (price > 0 && type % 2 == 0)
+            Pay(s, o, 100 * price);
+        else if (price > 0)
+            Gold(s, o, -1000 * price);
+        s.player.AddItem(40001, num);
+        Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+        List<object[]> rewards = new List<object[]>();
+        for (int i = 0; i < num; i++)
+            rewards.Add(new object[] { "itemId", 40001, "num", 1, "itemType", 1, "lotteryType", type });
+        Add(o, reply, "ResRewardListMsg", "lotteryType", type, "rewardMsg", rewards);
+        if (type % 2 == 0)
+            OfferSurprise(s, o);
+    }
+
     static void RegisterShop()
     {
-        // lottery: one draw of item 40001; gold (type 1) or diamonds (type 2) unless free
-        On(8002, "ReqNormalLotteryMsg", (s, q, o) =>
-        {
-            int type = Msg.Int(q, "lotteryType");
-            if (!(bool)Msg.Get(q, "isFree"))
-            {
-                if (type == 2)
-                    Pay(s, o, 100);
-                else
-                    Gold(s, o, -1000);
-            }
-            s.player.AddItem(40001, 1);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
-            Add(o, 3002, "ResRewardListMsg", "lotteryType", type,
-                "rewardMsg", new[] { new object[] { "itemId", 40001, "num", 1, "itemType", 1, "lotteryType", type } });
-        });
+        // lottery: one draw (8002) or ten (8003) of item 40001, unless free
+        On(8002, "ReqNormalLotteryMsg", (s, q, o) => Draw(s, o, 3002, Msg.Int(q, "lotteryType"), (bool)Msg.Get(q, "isFree") ? 0 : 1, 1));
+        On(8003, "ReqTenLotteryMsg", (s, q, o) => Draw(s, o, 3003, Msg.Int(q, "lotteryType"), 9, 10));
 
         // tasks: the daily activeness (asked at login; the claim reply updates it), no points yet
         On(7001, null, (s, q, o) => Add(o, 2002, "resActiveInfoMsg", Vitality(s.player)));

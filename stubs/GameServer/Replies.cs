@@ -82,6 +82,7 @@ public static partial class Replies
         RegisterUnion3();
         RegisterWelfare();
         RegisterSoul();
+        RegisterItems();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
@@ -203,7 +204,7 @@ public static partial class Replies
             "diamondStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 10, "contactId", 1 } },
             "buyVipShop", "0#0#0", "countDownTime", 3600, "freshenTime", 3600,
             "normalLotteryInfo", new object[] { "goldPrice", 1000, "diamondPrice", 100 },
-            "tenLotteryInfo", new object[] { "goldPrice", 9000, "diamondPrice", 900 }));
+            "tenLotteryInfo", new object[] { "goldPrice", 9000, "diamondPrice", 900 }, "discountStoreMsg", Benefits(s.player)));
         On(8001, "ReqFreeTimeMsg", (s, q, o) => Add(o, 3001, "ResFreeTimeMsg", "type", Msg.Int(q, "type"), "count", 1));
         On(8000, "ReqBuyMsg", (s, q, o) =>
         {
