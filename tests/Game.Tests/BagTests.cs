@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -14,7 +15,7 @@ public class BagTests
 
     const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Hall = "HallUI/Hallpanel/UIHall/", Gold = Hall + "Anchor_Top/Table/0_Gold";
     const string Bag = "HallUI/UI_Bag/", Item = Bag + "Panel/ItemMessage/";
-    const string Equip = "HallUI/UI_EquipPanel/", EquipBag = Equip + "Panel/SecondPanel/EquipBagPanel/ScrollView/Table/0";
+    const string Equip = "HallUI/UI_EquipPanel/", EquipTable = Equip + "Panel/SecondPanel/EquipBagPanel/ScrollView/Table";
     const string Attr = Equip + "Panel/SecondPanel/EquipAttribute/", Slot = Equip + "Panel/SecondPanel/EquipHero/Hero/Equip/1";
 
     [Fact]
@@ -108,8 +109,11 @@ public class BagTests
     {
         game.LoginToHall();
         game.Click(City + "Anchor_LeftBottom/Table/EnterEquipBag");
-        game.WaitUntil(() => game.Find(EquipBag) != null, 10);
+        game.WaitUntil(() => game.Find(EquipTable)?.GetComponentsInChildren<EquipItem>().Any(e => e.m_equipInfo?.id == 50001) == true, 10);
     }
+
+    // the Iron Sword's cell (god equipment leads the list)
+    string EquipBag => EquipTable + "/" + game.Find(EquipTable).GetComponentsInChildren<EquipItem>().First(e => e.m_equipInfo?.id == 50001).name;
 
     // back to the city with the top bar's back button
     void Back()

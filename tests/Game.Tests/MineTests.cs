@@ -58,8 +58,10 @@ public class MineTests
     {
         game.LoginToHall();
         game.Click(City + "Anchor_LeftBottom/Table/EnterEquipBag");
-        game.WaitUntil(() => game.Find(EquipBag + "ScrollView/Table/0") != null, 10);
-        game.Click(EquipBag + "ScrollView/Table/0/Collider");
+        // the Iron Sword (god equipment leads the list)
+        EquipItem sword = null;
+        game.WaitUntil(() => (sword = game.Find(EquipBag + "ScrollView/Table")?.GetComponentsInChildren<EquipItem>().FirstOrDefault(e => e.m_equipInfo?.id == 50001)) != null, 10);
+        game.Click(sword.transform.Find("Collider").gameObject);
         EquipInfo equip = UIManager.instance.selectEquipInfo;
         int gems = GameSession.BagCount(40090);
         game.Click(Attr + "Buttons/MosaiBtn");
@@ -67,7 +69,7 @@ public class MineTests
         game.Click(Attr + "MosaicPanel/CloseBtn");
         game.WaitUntil(() => GameManager.equipList[equip.uId].equipStones.Count > 0, 10);
         Assert.Equal(gems - 1, GameSession.BagCount(40090));
-        game.Click(EquipBag + "ScrollView/Table/0/Collider");
+        game.Click(sword.transform.Find("Collider").gameObject);
         Assert.Equal("item_40090", game.Find(Attr + "ScrollView/EquipAttrShowPanel/MoscAtt/IconList/1").GetComponent<UISprite>().spriteName);
 
         game.Click(Attr + "CloseBtn");
