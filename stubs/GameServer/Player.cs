@@ -84,9 +84,11 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
-    // skill-book recast points; the benefit shop's two offers (positions in Replies.Offers); the surprise gift's item (0: none or bought)
+    // skill-book recast points
     public int skillBookPoint;
+    // the benefit shop's two offers (positions in Replies.Offers)
     public int[] benefit = { 0, 1 };
+    // the surprise gift's offered item (0: none, or bought)
     public int surprise;
 
     public Player(int id, string name)
