@@ -39,8 +39,8 @@ public class Player
     public List<int[]> friends = new List<int[]> { new[] { 1, 20001, 2 } };
     // stage 105 cleared: the hall shows its lottery button from then on; 111: the elite stage of chapter 1 (cleared: it can be swept)
     public int[] instances = { 101, 102, 103, 104, 105, 111 };
-    // tasks: t_base_task id, task type (1002: a main task, done at level 1)
-    public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 } };
+    // tasks: t_base_task id, task type [, claimed (1)] (1002: a main task, done at level 1; 2001, 2002: chapter 1's growth targets)
+    public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 }, new[] { 2001, 5, 0 }, new[] { 2002, 5, 0 } };
     public bool signed;
     // activities: 7-day login gift day 1 taken; lucky-wheel spins; money tree 1 sign (-1 not bought, 0 growing); vitality chests taken (1..5)
     public bool sevenTaken;
@@ -87,6 +87,16 @@ public class Player
     public int bindPhone, bindIc, age;
     // an account made by the guest login (getTourist) until it is bound
     public bool tourist;
+    // carnival: the level-up gifts taken (t_base_activity_level ids)
+    public List<int> levelTaken = new List<int>();
+    // carnival: 7-day challenge 1 claimed, its sale bought
+    public bool challengeTaken, challengeBought;
+    // carnival: cornucopia put-ins made
+    public int cornucopia;
+    // casino: tickets, points; treasure box free draws left, draws toward its bonus; snatch shares bought
+    public int tickets, score, treasureFree = 1, treasureCount, snatch;
+    // casino: the open-box prizes, each waiting (0) or taken (1)
+    public List<int> boxPack = new List<int>();
 
     public Player(int id, string name)
     {

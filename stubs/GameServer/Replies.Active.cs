@@ -4,8 +4,9 @@ using System.Collections.Generic;
 
 public static partial class Replies
 {
-    // the activities the 5100 reply opens (mark 0): 7-day login gifts, lucky wheel, money tree
-    static readonly string[] OpenMarks = { "sevenMark", "rouletteMark", "moneyTree", "fundMark", "recommendMark", "onlineMark" };
+    // the activities the 5100 reply opens (mark 0): 7-day login gifts, lucky wheel, money tree…; the carnival's and the casino's tabs (Replies.Carnival.cs, Replies.Casino.cs)
+    static readonly string[] OpenMarks = { "sevenMark", "rouletteMark", "moneyTree", "fundMark", "recommendMark", "onlineMark",
+        "sevenRecharge", "levelMark", "servenChallengeMark", "treasureMark", "treasureHouse", "openBox", "indiana" };
 
     // 5101 -> 132: the lucky wheel's base data (no rank rewards; its setting row)
     static object[] ActiveBase()
@@ -20,7 +21,7 @@ public static partial class Replies
         string open = (now - 86400) + "#" + (now + 6 * 86400);
         return new object[]
         {
-            "clearActivityDataMsg", new object[0], "ticket", "0#0#0",
+            "clearActivityDataMsg", new object[0], "ticket", "0#0#" + p.tickets,
             // the Welfare energy tab: 10 energy a free claim, its two time windows' texts
             "energyFlag", 1, "energyTime", "00:00-23:59#00:00-23:59", "energyPrize", 10,
             // the growth fund (bought or not; the levels whose reward is taken)

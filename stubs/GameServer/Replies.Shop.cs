@@ -1,6 +1,7 @@
 // Stand-in game server: shop lottery, recharge packs (never paid), tasks and daily check-in replies.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 public static partial class Replies
 {
@@ -15,7 +16,7 @@ public static partial class Replies
     {
         List<object[]> list = new List<object[]>();
         foreach (int[] t in p.tasks)
-            list.Add(new object[] { "playerId", p.userId, "taskId", t[0], "taskType", t[1], "data", "0" });
+            list.Add(new object[] { "playerId", p.userId, "taskId", t[0], "taskType", t[1], "data", "0", "repeatFinish", t.Length > 2 ? t[2] : 0 });
         return list;
     }
 
@@ -43,18 +44,23 @@ public static partial class Replies
 
         // tasks: the daily activeness (asked at login; the claim reply updates it), no points yet
         On(7001, null, (s, q, o) => Add(o, 2002, "resActiveInfoMsg", Vitality(s.player)));
-        // tasks: claiming a task's reward (its t_base_task award_item) takes it off the list
+        // tasks: claiming a task's reward (its t_base_task award_item) takes it off the list; a growth target (type 5) stays, claimed (2001)
         On(7000, "ReqTaskAwardMsg", (s, q, o) =>
         {
             int id = Msg.Int(q, "taskId");
-            int[] task = s.player.tasks.Find(t => t[0] == id);
+            int[] task = s.player.tasks.Find(t => t[0] == id && (t.Length < 3 || t[2] == 0));
             if (task != null)
             {
-                s.player.tasks.Remove(task);
+                if (task[1] == 5)
+                    task[2] = 1;
+                else
+                    s.player.tasks.Remove(task);
                 s.player.AddItem(40020, 1);
                 Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
             }
             Add(o, 2000, "ResTaskAwardMsg", "result", task != null ? 1 : 0, "taskId", id);
+            if (task != null && task[1] == 5)
+                Add(o, 2001, "synPlayerTaskListMsg", "taskList", Tasks(s.player).FindAll(t => (int)t[3] == id));
         });
 
         // activities (welfare, active…): every activity closed (mark 1) but OpenMarks; their data in Replies.Active.cs
@@ -70,8 +76,8 @@ public static partial class Replies
             }
             Add(o, 131, "MarkMsg", kv.ToArray());
         });
-        On(5101, null, (s, q, o) => Add(o, 132, "ActivityBaseDataMsg", ActiveBase()));
-        On(5102, null, (s, q, o) => Add(o, 133, "ActivityDataMsg", ActiveData(s.player)));
+        On(5101, null, (s, q, o) => Add(o, 132, "ActivityBaseDataMsg", ActiveBase().Concat(CasinoBase()).ToArray()));
+        On(5102, null, (s, q, o) => Add(o, 133, "ActivityDataMsg", ActiveData(s.player).Concat(CarnivalData(s.player)).Concat(CasinoData(s.player)).ToArray()));
 
         // daily check-in: one day (t_base_sign id 1, item 1); signing it puts the item in the bag
         On(5011, null, (s, q, o) => Add(o, 15, "ResSignListMsg", "signMsg", new[]

@@ -84,6 +84,8 @@ public static partial class Replies
         RegisterWelfare();
         RegisterSoul();
         RegisterHall();
+        RegisterCarnival();
+        RegisterCasino();
     }
 
     const string Configs = "AccumulatedOnlineTime=3 ObsessedWithTipsTimes=60 ObsessedWithTips= StrengthenNeedMoney=100"
