@@ -5,9 +5,11 @@ using System.Linq;
 
 public static partial class Replies
 {
-    // the activities the 5100 reply opens (mark 0): 7-day login gifts, lucky wheel, money tree; the hub and welfare tabs of Replies.Hub.cs
+    // the activities the 5100 reply opens (mark 0): 7-day login gifts, lucky wheel, money tree…; the hub and welfare tabs of Replies.Hub.cs;
+    // the carnival's and the casino's tabs (Replies.Carnival.cs, Replies.Casino.cs)
     static readonly string[] OpenMarks = { "sevenMark", "rouletteMark", "moneyTree", "fundMark", "recommendMark", "onlineMark",
-        "dailyHalf", "dailyRechargeMark", "chargeMark", "soulStoneMark", "chargeRank", "newConsume", "dailyDouble", "superTreasureMark", "dailyDraw" };
+        "dailyHalf", "dailyRechargeMark", "chargeMark", "soulStoneMark", "chargeRank", "newConsume", "dailyDouble", "superTreasureMark", "dailyDraw",
+        "sevenRecharge", "levelMark", "servenChallengeMark", "treasureMark", "treasureHouse", "openBox", "indiana" };
 
     // 5101 -> 132: the lucky wheel's base data (no rank rewards; its setting row)
     static object[] ActiveBase()
@@ -22,7 +24,7 @@ public static partial class Replies
         string open = (now - 86400) + "#" + (now + 6 * 86400);
         return new object[]
         {
-            "clearActivityDataMsg", new object[0], "ticket", "0#0#0",
+            "clearActivityDataMsg", new object[0], "ticket", "0#0#" + p.tickets,
             // the Welfare energy tab: 10 energy a free claim, its two time windows' texts
             "energyFlag", 1, "energyTime", "00:00-23:59#00:00-23:59", "energyPrize", 10,
             // the growth fund (bought or not; the levels whose reward is taken)

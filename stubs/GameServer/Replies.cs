@@ -90,6 +90,8 @@ public static partial class Replies
         RegisterHeroes2();
         RegisterPvp();
         RegisterItems();
+        RegisterCarnival();
+        RegisterCasino();
     }
 
     // anti-addiction: from the first hour online, its notice (t_base_errorcode 1) every 60 minutes

@@ -114,7 +114,7 @@ public class AccountTests
     {
         // a new player of a server with anti-addiction on, no adult identity bound (bindIc 1, age 0)
         game.LoginToHall();
-        Logout();
+        game.Logout();
         Program.AntiAddiction = true;
         try { game.LoginToHall(); } finally { Program.AntiAddiction = false; }
         game.Wait(1); // the online clock picks the notice each second
@@ -124,7 +124,7 @@ public class AccountTests
         Assert.Equal("      desc 1", game.Label(City + "UI_PreventPanel/Label/contentLabel"));
         game.Click(City + "UI_PreventPanel/Mask");
         game.WaitUntil(() => game.Find(City + "UI_PreventPanel") == null, 5);
-        Logout();
+        game.Logout();
         game.LoginToHall();
     }
 
@@ -132,7 +132,7 @@ public class AccountTests
     public void TowerSweepLevelsUpANewPlayer()
     {
         game.LoginToHall();
-        Logout();
+        game.Logout();
         // a new account: 10 exp short of its next level
         game.LoginToHall();
         int level = GameManager.uInfo.level;
@@ -156,17 +156,10 @@ public class AccountTests
         Assert.Equal((level + 1).ToString(), game.Label(Hall + "Anchor_Top/PlayerInfo/Lv"));
     }
 
-    void Logout()
-    {
-        game.Click(Hall + "Anchor_Top/PlayerInfo");
-        game.Click(Detail + "SettingBtn");
-        game.WaitUntil(() => game.Find(Login + "LoginPanel") != null, 30);
-    }
-
     // logs out from the details, then logs the shared account in again up to the enter panel
     void LogoutAndLogin()
     {
-        Logout();
+        game.Logout();
         game.Type(Login + "LoginPanel/PCLoginPanel/userName", "t" + Environment.ProcessId + "x" + GameSession.accounts);
         game.Type(Login + "LoginPanel/PCLoginPanel/passWord", "secret1");
         game.Click(Login + "LoginPanel/PCLoginPanel/loginBtn");

@@ -173,6 +173,14 @@ public class GameSession : IDisposable
         BackToCity();
     }
 
+    /// From the Hall, logs out through the player's details (its setting button) back to the login panel.
+    public void Logout()
+    {
+        Click("HallUI/Hallpanel/UIHall/Anchor_Top/PlayerInfo");
+        Click("HallUI/Hallpanel/UIHall/Detail/SettingBtn");
+        WaitUntil(() => Find("UIRoot/Loginmanager/LoginPanel") != null, 30);
+    }
+
     /// Back to the city screen of the Hall, with nothing open over it.
     public void BackToCity()
     {

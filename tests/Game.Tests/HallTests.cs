@@ -61,8 +61,10 @@ public class HallTests
     [Fact]
     public void BindPanelComesByItselfAndBindsThePhone()
     {
+        // a new account (the prompt comes once a login): closing the first recharge of an unbound player brings the bind panel (its phone form: the account is registered)
         game.LoginToHall();
-        // closing the first recharge of an unbound player brings the bind panel (its phone form: the account is registered)
+        game.Logout();
+        game.LoginToHall();
         game.Click(City + "Anchor_RightTop/TopTable/EnterFirstRecharge");
         game.Click(Hall + "GrowFund/CloseBtn");
         game.WaitUntil(() => game.Find(Hall + "BindLoginPanel/PhoneBindPanel") != null, 5);
@@ -73,20 +75,6 @@ public class HallTests
         Assert.Null(game.Find(Hall + "BindLoginPanel"));
         game.WaitUntil(() => GameManager.uInfo.bingPhone == 1 && game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 10);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
-        game.BackToCity();
-    }
-
-    [Fact]
-    public void DiamondDrawIsAnnounced()
-    {
-        game.LoginToHall();
-        game.Click(City + "Anchor_RightTop/Table/EnterLottery");
-        game.WaitUntil(() => game.Find("HallUI/UI_ShopLotteryPanel") != null, 10);
-
-        // the server announces a diamond draw (2110); the Hall shows its notice
-        game.Click("HallUI/UI_ShopLotteryPanel/ShopLottery/2/One/2_1");
-        game.WaitUntil(() => GameManager.m_slowFlyTextObj != null && GameManager.m_slowFlyTextObj.activeInHierarchy
-            && GameManager.m_slowFlyTextObj.transform.Find("Text").GetComponent<UILabel>().text == GameManager.uInfo.name + " drew item 40001", 10);
         game.BackToCity();
     }
 

@@ -146,16 +146,17 @@ public class ItemsTests
     }
 
     [Fact]
-    public void SurpriseGiftFollowsADiamondDrawAndIsBought()
+    public void DiamondDrawIsAnnouncedAndOffersTheSurpriseGift()
     {
         const string Surprise = "HallUI/UI_SurprisePanel/";
         game.LoginToHall();
         int diamond = GameManager.uInfo.diamond, count = GameSession.BagCount(40002);
         game.Click(City + "Anchor_RightTop/Table/EnterLottery");
         game.WaitUntil(() => game.Find(Lottery) != null, 10);
-        // a diamond draw (free here) brings the surprise gift (3008)
+        // a diamond draw (free here) is announced (2110, the Hall's slow notice) and brings the surprise gift (3008)
         game.Click(Lottery + "2/One/2_1");
-        game.WaitUntil(() => GameManager.storeInfo.surpriseOpen, 10);
+        game.WaitUntil(() => GameManager.storeInfo.surpriseOpen && GameManager.m_slowFlyTextObj != null && GameManager.m_slowFlyTextObj.activeInHierarchy
+            && GameManager.m_slowFlyTextObj.transform.Find("Text").GetComponent<UILabel>().text == GameManager.uInfo.name + " drew item 40001", 10);
         game.Click(Hall + "Anchor_Top/BackBtn");
         game.WaitUntil(() => game.CityOpen, 10);
 
@@ -163,7 +164,7 @@ public class ItemsTests
         ShopSurpriseItem offer = null;
         game.WaitUntil(() =>
         {
-            foreach (string close in new[] { "GrowFund/CloseBtn", "BindLoginPanel/TravlerBindPanel/ColoseNotice" })
+            foreach (string close in new[] { "GrowFund/CloseBtn", "BindLoginPanel/TravlerBindPanel/ColoseNotice", "BindLoginPanel/PhoneBindPanel/ColoseNotice" })
                 if (game.Find(Hall + close) != null) Shell.Click(Hall + close);
             return (offer = game.First<ShopSurpriseItem>(Surprise + "ScrollView/Table")) != null;
         }, 10);
