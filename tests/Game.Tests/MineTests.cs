@@ -43,7 +43,8 @@ public class MineTests
         game.LoginToHall();
         game.Click(City + "Anchor_RightBottom/Table/EnterLadder");
         game.WaitUntil(() => game.Find(Ladder + "Bottom/Rank/Rank") != null, 10);
-        Assert.Equal("3", game.Label(Ladder + "Bottom/Rank/Rank"));
+        // the player's place (3 at the start, one better after a won ladder battle)
+        Assert.Equal(Accounts.PlayerById(GameManager.uInfo.playerId).ladderRank.ToString(), game.Label(Ladder + "Bottom/Rank/Rank"));
         Assert.Equal("5/5", game.Label(Ladder + "Title/ChallegePoint"));
 
         game.Click(Ladder + "Title/RankBtn");

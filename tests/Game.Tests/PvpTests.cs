@@ -23,11 +23,10 @@ public class PvpTests
         game.WaitUntil(() => game.Label(Ladder + "Title/ChallegePoint") == "5/5", 10);
         game.Click(Ladder + "Players/UI_LadderPlayer/ChallegeBtn");
         game.Click("HallUI/UI_LadderPanel/UI_AdjustmentPanel/AttackBtn");
-        // battle data (6510) -> the Arena scene; its end settles (6511) and shows the result over the battle
+        // battle data (6510) -> the Arena scene, won by the line-up and its troops; its end settles (6511) and shows the result over the battle
         game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypeNewLadder(), 30);
         game.WaitUntil(() => game.Find("BattleUI/UI_BattleNewLadderResult") != null, 300);
-        bool won = game.Find("BattleUI/UI_BattleNewLadderResult/win") != null;
-        game.Click(won ? "BattleUI/UI_BattleNewLadderResult/win/BtnPanel/win/Sprite" : "BattleUI/UI_BattleNewLadderResult/lose/loseBtn/Sprite");
+        game.Click("BattleUI/UI_BattleNewLadderResult/win/BtnPanel/win/Sprite");
         // back in the city (the Arena scene returns there), the ladder shows the point spent
         game.WaitUntil(() => game.CityOpen, 60);
         game.Click(City + "Anchor_RightBottom/Table/EnterLadder");
@@ -36,7 +35,7 @@ public class PvpTests
         // the log of that challenge (6513); a point bought for 10 diamonds (6514) now that one is short
         game.Click(Ladder + "Title/RecordBtn");
         game.WaitUntil(() => game.Find(Ladder + "RecordPanel/ItemList/Grid/UI_LadderRecordItem") != null, 10);
-        Assert.Equal(won ? "+10" : "-5", game.Label(Ladder + "RecordPanel/ItemList/Grid/UI_LadderRecordItem/Score"));
+        Assert.Equal("+10", game.Label(Ladder + "RecordPanel/ItemList/Grid/UI_LadderRecordItem/Score"));
         int diamond = GameManager.uInfo.diamond;
         game.Click(Ladder + "Title/AddBtn");
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
@@ -88,7 +87,7 @@ public class PvpTests
     }
 
     [Fact]
-    public void RelicHeldByAnotherIsAttackedThenHeldOrLost()
+    public void RelicHeldByAnotherIsWonThenHeldLongerAndGivenUp()
     {
         OpenRelics();
         // relic 1 is held by another player: its node (9102) opens the attack panel; the attack (9103) the battle
@@ -96,21 +95,14 @@ public class PvpTests
         game.WaitUntil(() => game.Find(Relic + "UI_RelicAttack/Panel/RightPanel/Attack") != null, 10);
         game.Click(Relic + "UI_RelicAttack/Panel/RightPanel/Attack");
         game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypeRelicWarPVP(), 30);
-        // its end (9104) shows the result; a won relic is then the player's
+        // the line-up and its troops beat the holder's hero; its end (9104) shows the win, and the relic is the player's
         const string Result = "GuideManager/UI_RelicWarPVPResultPanel/";
         game.WaitUntil(() => game.Find(Result + "Win") != null || game.Find(Result + "Lose") != null, 300);
-        bool won = game.Find(Result + "Win") != null;
-        game.Click(Result + (won ? "Win" : "Lose") + "/BackBtn/Sprite");
+        game.Click(Result + "Win/BackBtn/Sprite");
         game.WaitUntil(() => game.CityOpen || game.Find(Relic1) != null, 60);
         if (game.CityOpen)
             OpenRelics();
-        game.WaitUntil(() => game.Label(Relic1 + "GangName") != null, 10);
-        if (!won)
-        {
-            Assert.EndsWith("Union 2", game.Label(Relic1 + "GangName"));
-            game.BackToCity();
-            return;
-        }
+        game.WaitUntil(() => game.Find(Relic1 + "SelfFlag")?.GetComponent<UISprite>().enabled == true, 10);
 
         // the player's own relic: an hour more for a diamond (9107), then given up (9106) to its holder before
         int diamond = GameManager.uInfo.diamond;
@@ -122,6 +114,10 @@ public class PvpTests
         game.Click(Relic1 + "BoxCollider");
         game.WaitUntil(() => game.Find(Relic + "UI_RelicPlayerMsg/Panel/RightPanel/AutoSetSquad") != null, 10);
         game.Click(Relic + "UI_RelicPlayerMsg/Panel/RightPanel/AutoSetSquad");
+        game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
+        // back to the zones (9101 type 0); the zone's map shows the relic held by its holder before
+        game.WaitUntil(() => game.Find("HallUI/UI_RelicEnterPanel/Panel/1/Icon") != null, 10);
+        game.Click("HallUI/UI_RelicEnterPanel/Panel/1/Icon");
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
         game.WaitUntil(() => game.Label(Relic1 + "GangName")?.EndsWith("Union 2") == true, 10);
         game.BackToCity();
