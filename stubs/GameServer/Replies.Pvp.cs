@@ -1,4 +1,5 @@
-// Stand-in game server: the ladder's battles, enemies, logs and points; the goblin of the gold mine; attacking a relic.
+// Stand-in game server: the ladder's battles, enemies, logs and points; the goblin of the gold mine; attacking a relic;
+// the camp war's detail and ranks.
 using System.Collections.Generic;
 
 public static partial class Replies
@@ -53,6 +54,38 @@ public static partial class Replies
         });
         RegisterGoblin();
         RegisterRelicAttack();
+        RegisterCampWar();
+    }
+
+    // the camp war fought (all three groups signed, Replies.Relic.cs): a team's detail (its uid "team<group>") and each
+    // battlefield's ranks (the player's team first)
+    static void RegisterCampWar()
+    {
+        On(9152, "reqBattleDetailMsg", (s, q, o) =>
+        {
+            int group = int.Parse(Msg.Str(q, "teamUid").Substring(4));
+            Add(o, 4102, "resBattleDetailMsg", "isPromotion", 1, "battlefieldType", group, "winNum", 1, "rank", 1, "factionType", 1,
+                "teamName", s.player.name, "totalPower", 100, "heroInfos", CampHeroes(s.player, group), "myTeamSize", 1, "targetTeamSize", 1);
+        });
+        On(9153, "reqRankListMsg", (s, q, o) =>
+        {
+            int group = Msg.Int(q, "battlefieldType");
+            List<object[]> ranks = new List<object[]>();
+            if (s.player.campTeams.Count == 3)
+                ranks.Add(new object[] { "rank", 1, "factionType", 1, "teamName", s.player.name, "totalPower", 100, "winNum", 1, "heroInfos", CampHeroes(s.player, group) });
+            Add(o, 4103, "resRankListMsg", "rankInfos", ranks, "battlefieldType", group, "myFactionType", 1);
+        });
+    }
+
+    static List<object[]> CampHeroes(Player p, int group)
+    {
+        List<object[]> heroes = new List<object[]>();
+        foreach (int u in p.campTeams.GetValueOrDefault(group, new List<int>()))
+        {
+            int[] h = p.heroes.Find(x => x[0] == u);
+            heroes.Add(new object[] { "playerId", p.userId, "playerName", p.name, "heroId", h[1], "level", h[3], "star", h[4], "quality", 1, "power", 100 });
+        }
+        return heroes;
     }
 
     // the goblin (gold mine): a search finds it (item 40001 found too); each valid tap (9218) takes 1 of its 3 life and pays 10 gold;

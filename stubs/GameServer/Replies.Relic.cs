@@ -31,14 +31,12 @@ public static partial class Replies
             Add(o, 4058, "ResRelicwarLotteryMsg", "type", Msg.Int(q, "type"));
         });
 
-        // camp war: its sign-up open for the next hour, with the teams signed up
+        // camp war: its sign-up open for the next hour, with the teams signed up (a war fought with all three groups: the next war's)
         On(9151, "ApplyInfosMsg", (s, q, o) =>
         {
-            List<object[]> teams = new List<object[]>();
-            foreach (KeyValuePair<int, List<int>> t in s.player.campTeams)
-                teams.Add(CampTeam(s.player, t.Key, t.Value));
-            Add(o, 4101, "ApplyInfosMsg", "playerId", s.player.userId, "applyStartTime", (long)Player.Now() - 60,
-                "applyEndTime", (long)Player.Now() + 3600, "applyInfos", teams);
+            if (s.player.campTeams.Count == 3)
+                s.player.campTeams.Clear();
+            CampWar(s.player, o, Player.Now() + 3600);
         });
 
         // sign-up of a team (hero uIds a#b#c) in a group: the team as signed up
@@ -50,6 +48,10 @@ public static partial class Replies
             int group = Msg.Int(q, "groupNum");
             s.player.campTeams[group] = uIds;
             Add(o, 4100, "ApplyInfoMsg", CampTeam(s.player, group, uIds));
+            // the last group signed: sign-up closes and the war is fought at once (its phases, QualifyingTime, WarIntervals
+            // and FinalTime, over an hour ago)
+            if (s.player.campTeams.Count == 3)
+                CampWar(s.player, o, Player.Now() - 3600);
         });
         RegisterCampShop();
     }
@@ -71,7 +73,17 @@ public static partial class Replies
         });
     }
 
-    // a team signed up: its uid ends in the group number (the client reads uid % 100), faction 1
+    // the war's sign-up (closing at applyEnd) and the teams signed up
+    static void CampWar(Player p, List<Reply> o, long applyEnd)
+    {
+        List<object[]> teams = new List<object[]>();
+        foreach (KeyValuePair<int, List<int>> t in p.campTeams)
+            teams.Add(CampTeam(p, t.Key, t.Value));
+        Add(o, 4101, "ApplyInfosMsg", "playerId", p.userId, "applyStartTime", applyEnd - 3660, "applyEndTime", applyEnd, "applyInfos", teams);
+    }
+
+    // a team signed up: its uid ends in the group number (the client reads uid % 100), faction 1; fought in its group's
+    // battlefield, promoted, first of its battlefield
     static object[] CampTeam(Player p, int group, List<int> uIds)
     {
         List<object[]> heroes = new List<object[]>();
@@ -81,6 +93,7 @@ public static partial class Replies
             if (h != null)
                 heroes.Add(new object[] { "heroId", h[1], "level", h[3], "power", 100, "quality", h.Length > 5 ? h[5] : 1, "star", h[4] });
         }
-        return new object[] { "uid", 100L + group, "teamUid", "team" + group, "factionType", 1, "heroInfos", heroes };
+        return new object[] { "uid", 100L + group, "teamUid", "team" + group, "factionType", 1, "heroInfos", heroes,
+            "battlefieldType", group, "isPromotion", 1, "finalsRank", 1 };
     }
 }

@@ -123,6 +123,38 @@ public class PvpTests
         game.BackToCity();
     }
 
+    [Fact]
+    public void CampWarOfAllGroupsShowsItsDetailAndRanks()
+    {
+        const string Camp = "HallUI/UI_CampBattle/", War = "HallUI/UI_CampWarPanel/Panel/";
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Camp/Bg");
+        game.WaitUntil(() => game.Find(Camp + "ApplyGroup/0/ApplyBtn") != null, 10);
+        Assert.Equal(CampState.CanApply, CampView.instance.mCampState);
+        // each group still open takes a team of one hero (9150); the last one closes sign-up and the war is fought
+        for (int g = 0; g < 3; g++)
+        {
+            if (game.Find(Camp + "ApplyGroup/" + g + "/HaseApply").GetComponent<UISprite>().enabled)
+                continue;
+            game.Click(Camp + "ApplyGroup/" + g + "/ApplyBtn");
+            game.Click(Camp + "UI_Apply/HeroIconList/Table/UI_CampApplyHeroInfo/Info/Hero");
+            game.Click(Camp + "UI_Apply/ApplyBtn");
+            game.WaitUntil(() => game.Find(Camp + "ApplyGroup/" + g + "/ApplyBtn") == null || CampView.instance.mCampState == CampState.BattleEnd, 10);
+        }
+        game.WaitUntil(() => CampView.instance.mCampState == CampState.BattleEnd, 10);
+        // the first group's team, won and first: its detail (9152) opens the war panel on its battle
+        Assert.Equal("campfirst", game.Sprite(Camp + "ApplyGroup/0/BattlInfo/BattleState"));
+        game.Click(Camp + "ApplyGroup/0/ApplyBtn");
+        game.WaitUntil(() => game.Label(War + "Battle/Team/TeamName") == GameManager.uInfo.name, 10);
+        // the qualifiers' ranks of its battlefield (9153): the player's team first
+        game.Click(War + "TagPanel/Tag/1/Bg");
+        game.WaitUntil(() => game.Label(War + "QualifiersRank/ItemList/Grid/UI_CampWarQualifierItem/TeamName") == GameManager.uInfo.name, 10);
+        Assert.Equal("1", game.Label(War + "QualifiersRank/ItemList/Grid/UI_CampWarQualifierItem/RankLab"));
+        game.BackToCity();
+    }
+
     // the relic war's first zone, from the challenge hub
     void OpenRelics()
     {
