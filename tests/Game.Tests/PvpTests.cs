@@ -131,7 +131,7 @@ public class PvpTests
         game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
         game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
         game.Click("HallUI/UI_ChallegePanel/Panel/Camp/Bg");
-        game.WaitUntil(() => game.Find(Camp + "ApplyGroup/0/ApplyBtn") != null, 10);
+        game.WaitUntil(() => game.Find(Camp + "ApplyGroup/0/HaseApply") != null, 10);
         Assert.Equal(CampState.CanApply, CampView.instance.mCampState);
         // each group still open takes a team of one hero (9150); the last one closes sign-up and the war is fought
         for (int g = 0; g < 3; g++)
