@@ -1382,7 +1382,7 @@ public class BattleServer : TcpServer
 		{
 			// The battle is set up only when no battle type is active, so a repeated reply during
 			// a battle is ignored.
-			if (GameManager.instrance.instanceType == InstanceType.Null)
+			if (GameManager.instrance.instanceType == InstanceType.none)
 			{
 				//初始化进入战斗场景初始数据
 				GameManager.instrance.instanceType = InstanceType.instance_corper;

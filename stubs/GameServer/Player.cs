@@ -83,6 +83,9 @@ public class Player
     public int gangEnvelope, gangBoss;
     // union practice: the hero (heroId, 0 = none), its type and slot
     public int practiceHero, practiceType, practiceSlot;
+    // tower: the attribute its floors' bonus goes to; resets used today (one a day)
+    public string copterAttr = "apHp";
+    public int copterReset;
 
     public Player(int id, string name)
     {

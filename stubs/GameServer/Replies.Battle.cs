@@ -11,19 +11,7 @@ public static partial class Replies
         On(5008, null, (s, q, o) => Add(o, 8, "ResInstanceSweepMsg", "sweepTimes", s.player.sweepTimes, "cdTime", 0));
 
         // the stage's fighters: the line-up heroes and troops (-> Loading -> battle scene)
-        On(6000, "ReqParamMsg", (s, q, o) =>
-        {
-            List<object[]> heroes = new List<object[]>();
-            foreach (int[] h in s.player.heroes)
-                if (h[2] > 0)
-                    heroes.Add(new object[] { "fightInfo", Fight(h[1], h[0]) });
-            List<object[]> armies = new List<object[]>();
-            foreach (int[] a in s.player.armies)
-                if (a[2] > 0)
-                    armies.Add(new object[] { "fightInfo", Fight(a[1], a[0]) });
-            Add(o, 1000, "ResSingInstanceInfoMsg", "type", 1, "heroList", heroes, "armyList", armies,
-                "posList", new[] { new object[] { "x", 0, "y", 0 }, new object[] { "x", 0, "y", 2000 }, new object[] { "x", 0, "y", -2000 } });
-        });
+        On(6000, "ReqParamMsg", (s, q, o) => Add(o, 1000, "ResSingInstanceInfoMsg", Fighters(s.player)));
 
         // end of the battle: stars mean a win; the stage is cleared with its stars, the next one opens
         On(6001, "ReqBattleEndMsg", (s, q, o) =>
@@ -50,5 +38,20 @@ public static partial class Replies
             Add(o, 1001, "ResBattleEndMsg", "result", 1, "challegeTimes", 4, "exp", 10, "gold", 100, "openInstance", open,
                 "heroRewardMsg", heroes);
         });
+    }
+
+    // a battle's fighters (ResSingInstanceInfoMsg): the line-up heroes and troops
+    static object[] Fighters(Player p)
+    {
+        List<object[]> heroes = new List<object[]>();
+        foreach (int[] h in p.heroes)
+            if (h[2] > 0)
+                heroes.Add(new object[] { "fightInfo", Fight(h[1], h[0]) });
+        List<object[]> armies = new List<object[]>();
+        foreach (int[] a in p.armies)
+            if (a[2] > 0)
+                armies.Add(new object[] { "fightInfo", Fight(a[1], a[0]) });
+        return new object[] { "type", 1, "heroList", heroes, "armyList", armies,
+            "posList", new[] { new object[] { "x", 0, "y", 0 }, new object[] { "x", 0, "y", 2000 }, new object[] { "x", 0, "y", -2000 } } };
     }
 }

@@ -24,8 +24,8 @@ public static partial class Replies
 
         // tower: the floors; a sweep (10 diamonds, no ticket) clears up to the allowed floor and pays gold and an item
         On(6650, null, (s, q, o) => Add(o, 1650, "ResCopterMsg", "condition", 1, "currentLevel", s.player.copterLevel,
-            "allowLevel", s.player.copterAllow, "myRank", 1, "myCopterCount", s.player.copterLevel - 1, "resetIsFirst", 1, "resetNeedDiamond", 10,
-            "attribute", new object[] { "param", new[] { new object[] { "name", "apHp", "value", 100 } } }));
+            "allowLevel", s.player.copterAllow, "myRank", 1, "myCopterCount", s.player.copterLevel - 1, "resetIsFirst", 1 - s.player.copterReset, "resetNeedDiamond", 10,
+            "attribute", new object[] { "param", new[] { new object[] { "name", s.player.copterAttr, "value", 100 } } }));
         On(6652, null, (s, q, o) =>
         {
             Player p = s.player;
