@@ -37,8 +37,9 @@ public class Player
         new Mail { id = 2, itemId = "", itemNum = "", itemType = "" }, new Mail { id = 3, itemId = "1", itemNum = "2", itemType = "1" } };
     // friend records: record id, the other player's id, kind (1 friend, 2 asks me, 3 I asked)
     public List<int[]> friends = new List<int[]> { new[] { 1, 20001, 2 } };
-    // stage 105 cleared: the hall shows its lottery button from then on; 111: the elite stage of chapter 1 (cleared: it can be swept)
-    public int[] instances = { 101, 102, 103, 104, 105, 111 };
+    // stage 105 cleared: the hall shows its lottery button from then on; 110: chapter 1's scout stage;
+    // 111: its elite stage (cleared: it can be swept)
+    public int[] instances = { 101, 102, 103, 104, 105, 110, 111 };
     // tasks: t_base_task id, task type (1002: a main task, done at level 1)
     public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 } };
     public bool signed;
@@ -66,7 +67,7 @@ public class Player
     // recruit: the player recruited (0: none)
     public int recruitId;
     // cleared stages: instance id -> star bits (the stage shows state 2; 102 has all three stars: it can be swept)
-    public Dictionary<int, int> stars = new Dictionary<int, int> { { 105, 1 }, { 102, 7 }, { 111, 7 } };
+    public Dictionary<int, int> stars = new Dictionary<int, int> { { 105, 1 }, { 102, 7 }, { 111, 7 }, { 110, 1 } };
     // free sweeps left today; sweeps done per stage (each takes one of the stage's 5 challenges)
     public int sweepTimes = 5;
     public Dictionary<int, int> swept = new Dictionary<int, int>();
@@ -86,6 +87,8 @@ public class Player
     // tower: the attribute its floors' bonus goes to; resets used today (one a day)
     public string copterAttr = "apHp";
     public int copterReset;
+    // challenges left per stage (5 when not listed; 110, a scout stage, has none) and challenges bought per stage
+    public Dictionary<int, int> challenges = new Dictionary<int, int> { { 110, 0 } }, bought = new Dictionary<int, int>();
 
     public Player(int id, string name)
     {

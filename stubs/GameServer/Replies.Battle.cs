@@ -6,8 +6,8 @@ public static partial class Replies
 {
     static void RegisterBattle()
     {
-        // chapter map: entering a chapter; a stage's free sweeps (opens the stage popup)
-        On(6014, null, (s, q, o) => Add(o, 1011, "ResEnterChapterMsg"));
+        // chapter map: entering a chapter (the hero its scout stage favours); a stage's free sweeps (opens the stage popup)
+        On(6014, null, (s, q, o) => Add(o, 1011, "ResEnterChapterMsg", "heroId", s.player.heroes[0][1]));
         On(5008, null, (s, q, o) => Add(o, 8, "ResInstanceSweepMsg", "sweepTimes", s.player.sweepTimes, "cdTime", 0));
 
         // the stage's fighters: the line-up heroes and troops (-> Loading -> battle scene)

@@ -6,6 +6,23 @@ public static partial class Replies
 {
     static void RegisterPve3()
     {
+        // buying sweeps refills the free sweeps to 10 for a diamond; buying a stage's challenges gives it its 5 again, each buy a diamond dearer
+        On(5015, null, (s, q, o) =>
+        {
+            s.player.sweepTimes = 10;
+            Pay(s, o, 1);
+            Add(o, 18, "ResBuySweepTimesMsg", "playerId", s.player.userId, "sweepTimes", s.player.sweepTimes);
+        });
+        On(6007, "ReqChallengeTimesMsg", (s, q, o) =>
+        {
+            Player p = s.player;
+            int id = Msg.Int(q, "instanceID"), bought = p.bought.GetValueOrDefault(id) + 1;
+            p.bought[id] = bought;
+            p.challenges[id] = 5;
+            Pay(s, o, bought);
+            Add(o, 1007, "ResChallengeTimesMsg", "instanceID", id, "challengeTimes", 5, "buyChallengeTimes", bought);
+        });
+
         // tower: redistributing moves the floors' bonus to another attribute; the challenge gives the line-up (-> battle scene);
         // its settlement: a win climbs a floor and pays gold; the one reset of the day starts again at floor 1, the floors
         // cleared left to sweep

@@ -101,7 +101,8 @@ public static partial class Replies
             armies.Add(new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "armyLv", 1 });
         List<object[]> instances = new List<object[]>();
         foreach (int id in p.instances)
-            instances.Add(new object[] { "uId", id, "id", id, "state", p.stars.ContainsKey(id) ? 2 : 1, "challengeTimes", 5, "scoreStar", p.stars.GetValueOrDefault(id) });
+            instances.Add(new object[] { "uId", id, "id", id, "state", p.stars.ContainsKey(id) ? 2 : 1, "challengeTimes", p.challenges.GetValueOrDefault(id, 5),
+                "buyChallengeTimes", p.bought.GetValueOrDefault(id), "scoreStar", p.stars.GetValueOrDefault(id) });
         return new object[]
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,

@@ -22,6 +22,7 @@ public class PveTests
         game.LoginToHall();
         int energy = GameManager.uInfo.enargy, gold = GameManager.uInfo.gold;
         OpenStage2();
+        int free = int.Parse(game.Label(Popup + "TimesTable/FreeTimes").Split('/')[0]);
         Assert.Equal("Stage 1-2", game.Label(Popup + "Title"));
 
         game.Click(Popup + "MoppingupBtn");
@@ -32,7 +33,7 @@ public class PveTests
         MailRewardItem reward = game.Find(Popup + "FBSettleAccount/RewardList").GetComponentsInChildren<MailRewardItem>().First();
         Assert.Equal("1", reward.transform.Find("Num").GetComponent<UILabel>().text);
         Assert.Equal("4", game.Label(Popup + "ChallegeTimes"));
-        game.WaitUntil(() => game.Label(Popup + "TimesTable/FreeTimes") == "4/10", 10);
+        game.WaitUntil(() => game.Label(Popup + "TimesTable/FreeTimes") == (free - 1) + "/10", 10);
 
         game.Click(Popup + "FBSettleAccount/CloseBtn");
         Assert.Null(game.Find(Popup + "FBSettleAccount"));
