@@ -141,6 +141,7 @@ public class AbyssExploreView : View
         scrollView = transform.FindChild("Center/panel").GetComponent<UIScrollView>();
         playerCopyItem = transform.FindChild("Center/panel/Item").GetComponent<TweenPosition>();
         playerOpenMap = transform.FindChild("Center/panel/IconTip").GetComponent<TweenScale>();
+        EventDelegate.Add(playerOpenMap.onFinished, OpenMapFinish);
         centerChild = mapParent.GetComponent<UICenterOnChild>();
 
         UIEventListener.Get(abyssHeratBtn.gameObject).onClick = ClickAbyssHeart;

@@ -87,6 +87,9 @@ public class Player
     // tower: the attribute its floors' bonus goes to; resets used today (one a day)
     public string copterAttr = "apHp";
     public int copterReset;
+    // abyss: action points, the cell the player stands on, each cell's state (0 hidden, 1 shown, 2 opened or beaten)
+    public int action = 100, abyssSite;
+    public int[] abyss = { 1, 0, 0, 0, 0, 0, 0, 0, 0 };
     // challenges left per stage (5 when not listed; 110, a scout stage, has none) and challenges bought per stage
     public Dictionary<int, int> challenges = new Dictionary<int, int> { { 110, 0 } }, bought = new Dictionary<int, int>();
 

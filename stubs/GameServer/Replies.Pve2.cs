@@ -4,6 +4,9 @@ using System.Collections.Generic;
 
 public static partial class Replies
 {
+    // the abyss floor's cells: 0 empty, 1 boss, 2 monster, 3 box (its monsters and boxes are t_base_exploremonster / explorebox 1)
+    static readonly int[] AbyssCells = { 0, 2, 2, 2, 2, 2, 1, 3, 1 };
+
     static void RegisterPve2()
     {
         // elite sweep: each stage asked for uses up its challenges and pays gold and an item
@@ -18,13 +21,15 @@ public static partial class Replies
                 "rewardMsg", new[] { new object[] { "itemId", 10000, "num", 200 * ids.Count, "type", 1 }, new object[] { "itemId", 40020, "num", ids.Count, "type", 1 } });
         });
 
-        // abyss: one floor of 7 cells (the player on the first, a monster next to it, a boss at the end); the heart and its level-up (10 abyss fire)
+        // abyss: one floor of a row of 7 cells (the player on the first, monsters, a boss at the end) and 2 cells below (a box, a boss),
+        // shown as the player left them; the heart and its level-up (10 abyss fire)
         On(9200, null, (s, q, o) =>
         {
             List<object[]> nodes = new List<object[]>();
-            for (int i = 0; i < 7; i++)
-                nodes.Add(new object[] { "id", i, "type", i == 6 ? 1 : i == 0 ? 0 : 2, "state", i == 0 ? 1 : 0 });
-            Add(o, 4200, "ResExploreInfoMsg", "personSiteId", 0, "currMapId", 1, "nodes", nodes, "outSite", -1);
+            for (int i = 0; i < AbyssCells.Length; i++)
+                nodes.Add(new object[] { "id", i, "type", AbyssCells[i], "state", s.player.abyss[i], "configid", 1, "source1", AbyssCells[i] == 3 ? 0 : 1,
+                    "source2", s.player.heroes[0][1].ToString() });
+            Add(o, 4200, "ResExploreInfoMsg", "personSiteId", s.player.abyssSite, "currMapId", 1, "nodes", nodes, "outSite", -1);
         });
         On(9207, null, (s, q, o) => Add(o, 4207, "ResExploreHeartInfoMsg", "heartId", s.player.heart, "mapMaxId", 101));
         On(9208, null, (s, q, o) =>

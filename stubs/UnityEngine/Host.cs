@@ -559,6 +559,7 @@ namespace UnityEngine
 			if (map.TryGetValue(v, out var m)) return m;
 			var t = v.GetType();
 			if (v is Object || v is string || t.IsValueType || v is Delegate || v is Type) return v;
+			if (v is Array grid && grid.Rank > 1) return grid.Clone(); // a multi-dimensional array: copied as it is
 			if (v is Array arr)
 			{
 				var na = Array.CreateInstance(t.GetElementType(), arr.Length);

@@ -46,23 +46,14 @@ public class BattleTests
     void OpenStage1()
     {
         game.WaitUntil(() => game.Find(Stage1) != null, 5);
-        Tap(Stage1);
+        game.Click(Stage1);
         game.WaitUntil(() => game.Find(Popup + "ChallegeBtn") != null, 10);
         if (game.Find(Popup + "Title").GetComponent<UILabel>().text != "Stage 1-1")
         {
             game.Click(Popup + "CloseBtn");
-            Tap(Stage1);
+            game.Click(Stage1);
             game.WaitUntil(() => game.Find(Popup + "ChallegeBtn") != null, 10);
         }
         Assert.Equal("Stage 1-1", game.Find(Popup + "Title").GetComponent<UILabel>().text);
-    }
-
-    // a tap on a 3D node of the map (it reads the mouse, not NGUI)
-    void Tap(string path)
-    {
-        GameObject g = game.Find(path);
-        g.SendMessage("OnMouseDown");
-        g.SendMessage("OnMouseUp");
-        game.Step();
     }
 }

@@ -14,7 +14,8 @@ public class Pve3Tests
     }
 
     const string City = "HallUI/UI_Citypanel/Panel/UIHall/";
-    const string Tower = "HallUI/UI_CopterPanel/Panel/";
+    const string Tower = "HallUI/UI_CopterPanel/Panel/", Abyss = "HallUI/UI_RemanaWar/";
+    const string Team = "HallUI/UI_TeamInfoPanel/", Room = "HallUI/UI_TeamRoomPanel/", TeamMap = "HallUI/UI_TeamMapPanel/", End = "GuideManager/UI_TeamBatteleEnd/";
     const string Map = "HallUI/UI_MapPanel/", Popup = Map + "UI_FBDetail/Panel/", Buy = "HallUI/Hallpanel/UIHall/SupplementChallegeTimes/Panel/";
 
     [Fact]
@@ -75,6 +76,91 @@ public class Pve3Tests
         game.WaitUntil(() => game.Label(Tower + "LeftPanel/RecommendLv") == "1", 10);
         Assert.Equal(Color.black, game.Find(Tower + "RightPanel/Buttons/RestBtn").GetComponent<UISprite>().color);
         game.BackToCity();
+    }
+
+    [Fact]
+    public void AbyssCellsAreExploredWithActionPointsUpToTheBossFight()
+    {
+        game.LoginToHall();
+        int fire = GameSession.BagCount(284), diamond = GameManager.uInfo.diamond;
+        game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
+        game.Click("HallUI/UI_CopyPanel/Panel/Right");
+        game.WaitUntil(() => game.Find(Abyss + "Center/panel/table/8") != null, 10);
+        game.Step(); // the cells wire their taps in Start, a frame after they show
+        Assert.Equal("100/100", game.Label(Abyss + "Right/actionLeft"));
+
+        // the cell below the start shows a box (9201), which opens (9202) for abyss fire; then the player steps onto it
+        game.Click(Abyss + "Center/panel/table/7/floor");
+        game.WaitUntil(() => game.Find(Abyss + "Center/panel/table/7/Item") != null, 10);
+        Assert.Equal("99/100", game.Label(Abyss + "Right/actionLeft"));
+        game.Click(Abyss + "Center/panel/table/7/floor");
+        game.WaitUntil(() => GameSession.BagCount(284) == fire + 1, 10);
+        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 5);
+        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.Click(Abyss + "Center/panel/table/7/floor");
+        game.WaitUntil(() => game.Sprite(Abyss + "Center/panel/table/7/floor") == "chasm_floor_2", 10);
+
+        // bought action points (9206) cost diamonds; the boss next to it is shown and challenged (9203): its battle scene loads
+        game.Click(Abyss + "Right/addAction");
+        game.Click(Abyss + "UI_BuyAction/Button");
+        game.WaitUntil(() => game.Label(Abyss + "Right/actionLeft") == "99/100", 10);
+        Assert.Equal(diamond - 1, GameManager.uInfo.diamond);
+        game.Click(Abyss + "Center/panel/table/8/floor");
+        game.WaitUntil(() => game.Find(Abyss + "Center/panel/table/8/Item") != null, 10);
+        game.Click(Abyss + "Center/panel/table/8/floor");
+        game.Click(Abyss + "UI_AbyssBoss/Panel/ChallegeBtn");
+        game.WaitUntil(() => game.Find("Boss_AbyssExplore") != null && game.Find("BattleUI/UI_BattlePanel/BackButton") != null, 60);
+
+        // the fight starts on the camera clip's event (art, not here): the player leaves it, back to the abyss, and walks back to the start
+        game.Click("BattleUI/UI_BattlePanel/BackButton");
+        game.Click("GuideManager/UI_TipTwoBtn/TweenScale/Btn");
+        game.WaitUntil(() => game.Find(Abyss + "Center/panel/table/0/floor") != null, 60);
+        game.Step();
+        game.Click(Abyss + "Center/panel/table/0/floor");
+        game.WaitUntil(() => game.Sprite(Abyss + "Center/panel/table/0/floor") == "chasm_floor_2", 10);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void TeamRoomIsJoinedAndTheOwnRoomsMapMonsterIsFought()
+    {
+        game.LoginToHall();
+        OpenTeamInfo();
+
+        // the room list (9302) shows Player 2's room; joining it (9304) makes the player a member
+        game.Click(Team + "AttendBtn");
+        game.WaitUntil(() => game.First<TeamRoomItem>(Team + "AttendPanel/LeftPanel/BagList") != null, 10);
+        TeamRoomItem room = game.First<TeamRoomItem>(Team + "AttendPanel/LeftPanel/BagList");
+        Assert.Equal("Player 2", room.transform.Find("RoomName").GetComponent<UILabel>().text);
+        game.Click(room.transform.Find("JoinBtn").gameObject);
+        game.WaitUntil(() => game.Label(Room + "RightPanel/BagList/1/Name") == GameManager.uInfo.name, 10);
+        Assert.False(GameManager.isTeamCreator);
+
+        // the player's own room starts (9310) on its map; its monster is fought (9312) and the fight settled (9313)
+        game.BackToCity();
+        OpenTeamInfo();
+        game.Click(Team + "CreatePanel/RightPanel/CreateRoomBtn");
+        game.WaitUntil(() => GameManager.isTeamCreator && game.Find(Room + "RightPanel/BeginTeamInsBtn") != null, 10);
+        game.Click(Room + "RightPanel/BeginTeamInsBtn");
+        game.WaitUntil(() => game.Find(TeamMap + "ScrollPanel/UI_TeamMonsterItem/Texture") != null, 10);
+        game.Click(TeamMap + "ScrollPanel/UI_TeamMonsterItem/Texture");
+        game.WaitUntil(() => game.Find("BattleUI/UI_BattlePanel") != null, 60);
+        // the fight runs out of time with the monster still standing; the settlement reports the damage done (2100: hurt dealt)
+        game.WaitUntil(() => game.Find(End + "Win") != null, 240);
+        Assert.Equal("text 2100", game.Label(End + "Win/WineDesc"));
+        game.Click(End + "Bg");
+        game.WaitUntil(() => game.Find("HallUI/UI_TeamTypePanel") != null, 60);
+        game.BackToCity();
+    }
+
+    void OpenTeamInfo()
+    {
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/TeamIns/Bg");
+        game.WaitUntil(() => game.Find("HallUI/UI_TeamTypePanel/instanceList/0") != null, 10);
+        game.Click("HallUI/UI_TeamTypePanel/instanceList/0");
+        game.WaitUntil(() => game.Find(Team + "CreatePanel/RightPanel/CreateRoomBtn") != null, 10);
     }
 
     // the popup of a stage of chapter 1's map (it reopens the stage last viewed until its close button is used)
