@@ -1,8 +1,7 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The tower battle, buying sweeps and challenges, abyss exploration, the team dungeon battle and a chapter's story.
+// Buying sweeps and challenges, the tower battle, abyss exploration and the team dungeon battle, each from the Hall as a player does.
 [Collection("game")]
 public class Pve3Tests
 {
@@ -52,7 +51,10 @@ public class Pve3Tests
     public void TowerFloorIsFoughtThenTheTowerIsReset()
     {
         game.LoginToHall();
-        OpenTower();
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Copter/Bg");
+        game.WaitUntil(() => game.Find(Tower) != null, 10);
         int floor = int.Parse(game.Label(Tower + "LeftPanel/RecommendLv"));
 
         // the challenge (6653) fights the floor in the battle scene; its settlement (6654) climbs a floor
@@ -187,13 +189,5 @@ public class Pve3Tests
     {
         GameHost.Push(MessageParse.Parse(Msg.Make("synPlayerVipLvMsg", "oldLv", GameManager.uInfo.vipLv, "newLv", level), 30, 0, 0, 0));
         game.WaitUntil(() => GameManager.uInfo.vipLv == level, 5);
-    }
-
-    void OpenTower()
-    {
-        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
-        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
-        game.Click("HallUI/UI_ChallegePanel/Panel/Copter/Bg");
-        game.WaitUntil(() => game.Find(Tower) != null, 10);
     }
 }
