@@ -92,6 +92,7 @@ public static partial class Replies
         RegisterItems();
         RegisterCarnival();
         RegisterCasino();
+        RegisterPve3();
     }
 
     // anti-addiction: from the first hour online, its notice (t_base_errorcode 1) every 60 minutes
@@ -111,7 +112,8 @@ public static partial class Replies
             armies.Add(Army(a));
         List<object[]> instances = new List<object[]>();
         foreach (int id in p.instances)
-            instances.Add(new object[] { "uId", id, "id", id, "state", p.stars.ContainsKey(id) ? 2 : 1, "challengeTimes", 5, "scoreStar", p.stars.GetValueOrDefault(id) });
+            instances.Add(new object[] { "uId", id, "id", id, "state", p.stars.ContainsKey(id) ? 2 : 1, "challengeTimes", p.challenges.GetValueOrDefault(id, 5),
+                "buyChallengeTimes", p.bought.GetValueOrDefault(id), "scoreStar", p.stars.GetValueOrDefault(id) });
         return new object[]
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
@@ -128,7 +130,7 @@ public static partial class Replies
         {
             "userId", p.userId, "name", p.name, "gold", p.gold, "diamond", p.diamond, "enargy", p.energy, "level", p.level,
             "skillPoint", p.skillPoint, "vipLv", p.vipLv, "siteId", 1, "uuID", p.userId, "sysCurrentTime", Player.Now(),
-            "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence,
+            "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence, "action", p.action,
             // the month card's gift: its last entry is days#diamonds a day
             "firstGift", "30#100", "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
             "exp", p.exp, "headIcon", p.headIcon,

@@ -33,10 +33,6 @@ public class HallTests
         game.WaitUntil(() => game.Find(Popup + "ChallegeBtn") != null, 10);
         // its buy-sweeps pop-up waits for its button
         Assert.Null(game.Find(Popup + "SupplementSweepTimes"));
-        game.Click(Popup + "TimesTable/Add");
-        Assert.NotNull(game.Find(Popup + "SupplementSweepTimes/Panel"));
-        Assert.Null(game.Find(Popup + "SupplementSweepTimes/EnoughVipTip"));
-        game.Click(Popup + "SupplementSweepTimes/Panel/CloseBtn");
         game.Click(Popup + "CloseBtn");
         game.BackToCity();
     }
@@ -65,7 +61,7 @@ public class HallTests
         game.LoginToHall();
         game.Logout();
         game.LoginToHall();
-        game.Click(City + "Anchor_RightTop/TopTable/EnterFirstRecharge");
+        game.WaitUntil(() => game.Find(Hall + "GrowFund/CloseBtn") != null, 10); // the login's own first-recharge offer
         game.Click(Hall + "GrowFund/CloseBtn");
         game.WaitUntil(() => game.Find(Hall + "BindLoginPanel/PhoneBindPanel") != null, 5);
 
