@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,8 +20,7 @@ public class WelfareTests
     {
         game.LoginToHall();
         int energy = GameManager.uInfo.enargy;
-        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
-        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/2") != null, 10);
+        Open();
         game.Click(Panel + "LeftPanel/TagPanel/Tag/5/Bg");
         game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/5")?.activeInHierarchy == true, 10);
 
@@ -35,8 +35,7 @@ public class WelfareTests
     {
         game.LoginToHall();
         int diamond = GameManager.uInfo.diamond;
-        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
-        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/2") != null, 10);
+        Open();
         game.Click(Panel + "LeftPanel/TagPanel/Tag/1/Bg");
         const string fund = Panel + "RightPanel/ViewPanel/1/";
         game.WaitUntil(() => game.Find(fund + "Bottom/BuyBtn")?.activeInHierarchy == true, 10);
@@ -58,8 +57,7 @@ public class WelfareTests
     {
         game.LoginToHall();
         int gold = GameManager.uInfo.gold, count = GameSession.BagCount(40001);
-        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
-        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/2") != null, 10);
+        Open();
         game.Click(Panel + "LeftPanel/TagPanel/Tag/7/Bg");
         const string online = Panel + "RightPanel/ViewPanel/7/Bottom/";
         game.WaitUntil(() => game.Find(online + "Btn")?.activeInHierarchy == true, 10);
@@ -78,8 +76,7 @@ public class WelfareTests
     {
         game.LoginToHall();
         int diamond = GameManager.uInfo.diamond;
-        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
-        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/2") != null, 10);
+        Open();
         game.Click(Panel + "LeftPanel/TagPanel/Tag/3/Bg");
         game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/3/MonthCard/Button") != null, 10);
 
@@ -90,5 +87,12 @@ public class WelfareTests
         game.FlyText(XMLManager.GetContentDSTplt(1101));
         Assert.Equal(diamond, GameManager.uInfo.diamond);
         game.BackToCity();
+    }
+
+    // the welfare panel from the city, once it shows a tab (the first with a red point, or the second)
+    void Open()
+    {
+        game.Click("HallUI/UI_Citypanel/Panel/UIHall/Anchor_RightTop/TopTable/Welfare");
+        game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel")?.transform.Cast<Transform>().Any(t => t.gameObject.activeSelf) == true, 10);
     }
 }
