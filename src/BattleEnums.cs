@@ -82,8 +82,9 @@ public enum ArenaAction
     AAction_RESET_RANKING = 3
 }
 
+/// <summary>Tournament rounds (currentType 1..4: 16, 8, 4, 2 players); the last is the final.</summary>
 public enum ArenaTourType
 {
     select = 1,
-    champion = 2
+    champion = 4
 }
