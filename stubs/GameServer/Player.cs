@@ -145,6 +145,9 @@ public class Player
     public int tickets, score, treasureFree = 1, treasureCount, snatch;
     // casino: the open-box prizes, each waiting (0) or taken (1)
     public List<int> boxPack = new List<int>();
+    // the arena's tournament: its final's start (unix seconds, 0: not shown yet); the player in its ready room
+    public int tourStart;
+    public bool tourReady;
 
     public Player(int id, string name)
     {

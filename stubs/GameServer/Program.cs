@@ -9,12 +9,15 @@ public static class Program
     public static int GamePort = 9000;
     // the server's anti-addiction setting: new players are under it (bindIc 1) until an adult identity is bound
     public static bool AntiAddiction;
+    // the server holds the arena's tournament (on unless set to 0; off in the tests' in-process server but for its test)
+    public static bool Tournament;
 
     public static int Main(string[] args)
     {
         WebPort = Setting(args, "--web-port", "GAME_WEB_PORT", WebPort);
         GamePort = Setting(args, "--game-port", "GAME_TCP_PORT", GamePort);
         AntiAddiction = Setting(args, "--anti-addiction", "GAME_ANTI_ADDICTION", 0) == 1;
+        Tournament = Setting(args, "--tournament", "GAME_TOURNAMENT", 1) == 1;
         WebLogin.Start(WebPort);
         GameHost.Start(GamePort);
         Console.WriteLine("web login on http://127.0.0.1:{0}/user/, game server on 127.0.0.1:{1}", WebPort, GamePort);

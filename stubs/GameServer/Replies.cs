@@ -92,6 +92,7 @@ public static partial class Replies
         RegisterItems();
         RegisterCarnival();
         RegisterCasino();
+        RegisterTour();
     }
 
     // anti-addiction: from the first hour online, its notice (t_base_errorcode 1) every 60 minutes
