@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// PvP: the ladder's battle, logs, enemies and points; the goblin of the gold mine; attacking a relic.
+// PvP: the ladder's battle, logs, enemies and points; the goblin of the gold mine; attacking a relic; the arena's tournament.
 [Collection("game")]
 public class PvpTests
 {
@@ -152,6 +152,33 @@ public class PvpTests
         game.Click(War + "TagPanel/Tag/1/Bg");
         game.WaitUntil(() => game.Label(War + "QualifiersRank/ItemList/Grid/UI_CampWarQualifierItem/TeamName") == GameManager.uInfo.name, 10);
         Assert.Equal("1", game.Label(War + "QualifiersRank/ItemList/Grid/UI_CampWarQualifierItem/RankLab"));
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void TournamentFinalIsWonInTheReadyRoom()
+    {
+        const string Tour = "HallUI/UI_ArenaTournament/";
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        // a server holding the tournament shows it on entering the arena (1700): its final, the player against Player 2
+        Program.Tournament = true;
+        try
+        {
+            game.Click("HallUI/UI_ChallegePanel/Panel/Arena/Bg");
+            game.WaitUntil(() => game.Find(Tour + "PlayCheck/Reward/CompitorReward/startBtn") != null, 10);
+        }
+        finally { Program.Tournament = false; }
+        Assert.Equal("Player 2", game.Label(Tour + "PlayCheck/totalItem/player1/player1"));
+        // its start button: the ready room (8501 -> 1701), the player alone in it
+        game.Click(Tour + "PlayCheck/Reward/CompitorReward/startBtn");
+        game.WaitUntil(() => game.Label(Tour + "PlayReady/Player1/nameLab") == GameManager.uInfo.name, 10);
+        Assert.Equal("???", game.Label(Tour + "PlayReady/Player2/nameLab"));
+        // at the start Player 2 has not come: the player wins (1705); back in the bracket (8501 -> 1700) the final is the player's
+        game.WaitUntil(() => GameManager.m_flyTextObj?.transform.Find("Text").GetComponent<UILabel>().text == "text 1513", 600);
+        game.Click(Tour + "PlayReady/backBtn");
+        game.WaitUntil(() => game.Find(Tour + "PlayCheck/Reward/championWatch") != null, 10);
         game.BackToCity();
     }
 
