@@ -154,6 +154,9 @@ public class Player
     public int[] abyss = { 1, 0, 0, 0, 0, 0, 0, 0, 0 };
     // challenges left per stage (5 when not listed; 110, a scout stage, has none) and challenges bought per stage
     public Dictionary<int, int> challenges = new Dictionary<int, int> { { 110, 0 } }, bought = new Dictionary<int, int>();
+    // the arena's tournament: its final's start (unix seconds, 0: not shown yet); the player in its ready room
+    public int tourStart;
+    public bool tourReady;
 
     public Player(int id, string name)
     {

@@ -93,6 +93,7 @@ public static partial class Replies
         RegisterCarnival();
         RegisterCasino();
         RegisterPve3();
+        RegisterTour();
     }
 
     // anti-addiction: from the first hour online, its notice (t_base_errorcode 1) every 60 minutes

@@ -168,8 +168,14 @@ public class GameSession : IDisposable
         Step(); // the enter panel wires its button in Start, a frame after it shows
         Click(enter + "/EnterBtn");
         WaitUntil(() => CityOpen, 60);
-        // a new Hall asks for the store; its reply opens the last shop tab visited, so wait for it and go back to the city
-        WaitUntil(() => UIManager.instance.shopRefreshTime != 0, 10);
+        // a new city asks for the store (a city taken back from the pool does not); its reply opens the last shop tab
+        // visited, so wait for the game's wait sign to go and go back to the city
+        WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
+        // the login's own first-recharge offer comes with the notices; closed, as a player does
+        const string offer = "HallUI/Hallpanel/UIHall/GrowFund/CloseBtn";
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (Find(offer) == null && clock.Elapsed.TotalSeconds < 3) Step();
+        if (Find(offer) != null) Click(offer);
         BackToCity();
     }
 

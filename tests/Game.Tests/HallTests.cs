@@ -57,12 +57,10 @@ public class HallTests
     [Fact]
     public void BindPanelComesByItselfAndBindsThePhone()
     {
-        // a new account (the prompt comes once a login): closing the first recharge of an unbound player brings the bind panel (its phone form: the account is registered)
+        // a new account (the prompt comes once a login): closing the login's first-recharge offer brings an unbound player the bind panel (its phone form: the account is registered)
         game.LoginToHall();
         game.Logout();
         game.LoginToHall();
-        game.WaitUntil(() => game.Find(Hall + "GrowFund/CloseBtn") != null, 10); // the login's own first-recharge offer
-        game.Click(Hall + "GrowFund/CloseBtn");
         game.WaitUntil(() => game.Find(Hall + "BindLoginPanel/PhoneBindPanel") != null, 5);
 
         // binding (5026 -> 137) marks the phone bound and shows its reward
