@@ -10,11 +10,23 @@ using UnityEngine;
 
 public static class Shell
 {
-    /// The active object at a `/`-separated path from a root object's name, or null.
+    /// The active object at a `/`-separated path from a root object's name, or null. A name may end in `#n`:
+    /// the n-th (from 1) active object of that name there, e.g. the second of a list's same-named rows.
     public static GameObject Find(string path)
     {
         if (string.IsNullOrEmpty(path)) return null;
-        return GameObject.Find("/" + path.Trim().Trim('/'));
+        path = path.Trim().Trim('/');
+        if (!path.Contains('#')) return GameObject.Find("/" + path);
+        Transform at = null;
+        foreach (string part in path.Split('/'))
+        {
+            string[] nameAndN = part.Split('#');
+            int n = nameAndN.Length > 1 && int.TryParse(nameAndN[1], out int i) ? i : 1;
+            var children = at == null ? UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null) : at.Cast<Transform>();
+            at = children.Where(t => t.name == nameAndN[0] && t.gameObject.activeInHierarchy).Skip(n - 1).FirstOrDefault();
+            if (at == null) return null;
+        }
+        return at.gameObject;
     }
 
     /// Taps the object at path: the engine's mouse messages and NGUI's press and click, in a tap's order; false if there is no active object there.

@@ -136,7 +136,8 @@ public class Social2Tests
     // the member's row opens its menu; an entry confirmed
     void Job(string entry)
     {
-        game.Click(MemberRow("Player 20002").Find("Bg").gameObject);
+        Assert.Equal("Player 20002", game.Label(Right + "MenberListPanel/UI_UnioPlayerInfo#2/Name")); // the player's own row is first
+        game.Click(Right + "MenberListPanel/UI_UnioPlayerInfo#2/Bg");
         game.WaitUntil(() => game.Find(Right + "JobChange/Panel/Grid/" + entry) != null, 5);
         game.Click(Right + "JobChange/Panel/Grid/" + entry);
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
