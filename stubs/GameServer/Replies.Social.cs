@@ -33,11 +33,14 @@ public static partial class Replies
                     list.Add(new object[] { "id", 0, "playerIdA", s.player.userId, "playerIdB", id, "friendLv", 10, "friendName", "Player " + id });
             Add(o, 2160, "resFriendListMsg", "friendList", list);
         });
+        // the other player (no client here) accepts at once: the friend is added (2156)
         On(7150, "reqApplyFriendMsg", (s, q, o) =>
         {
             int[] f = new[] { NextFriendId(s.player), Msg.Int(q, "targetId"), 3 };
             s.player.friends.Add(f);
             Add(o, 2150, "FriendInfoMsg", Friend(s.player, f));
+            f[2] = 1;
+            Add(o, 2156, "FriendInfoMsg", Friend(s.player, f));
         });
         On(7151, "reqAgreeApplyMsg", (s, q, o) =>
         {

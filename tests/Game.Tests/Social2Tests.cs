@@ -39,8 +39,8 @@ public class Social2Tests
         CityView.instance.SetChatPlayActive();
 
         // a friend's chat (7103 -> 2103) holds the messages sent to them (7101, type 4)
-        Befriend(20101);
         game.Click(City + "Anchor_RightTop/TopTable/EnterFriend");
+        Befriend(20101);
         game.WaitUntil(() => FriendRow("Player 20101") != null, 5);
         game.Click(FriendRow("Player 20101").Find("MailBtn").gameObject);
         game.WaitUntil(() => game.Label(Mail + "Name") == "Player 20101", 5);
@@ -59,8 +59,14 @@ public class Social2Tests
     public void FriendsEnergyGiftAndTakeSearchAndDelete()
     {
         game.LoginToHall();
-        Befriend(20102);
         game.Click(City + "Anchor_RightTop/TopTable/EnterFriend");
+        // search: an empty one shows its tip; a player's id lists the player, applied to, a friend
+        game.WaitUntil(() => game.Find(Friends + "Top/TagButtons/2") != null, 5);
+        game.Click(Friends + "Top/TagButtons/2");
+        game.Type(Friends + "Buttom/Search/Input", "");
+        game.Click(Friends + "Buttom/Search");
+        game.FlyText("text 930");
+        Befriend(20102);
         game.WaitUntil(() => FriendRow("Player 20102") != null, 5);
 
         // a gift (7152 -> 2152) is answered by the friend's own; taking it (7153 -> 10, 2153) adds its energy, once
@@ -73,16 +79,6 @@ public class Social2Tests
         game.Click(FriendRow("Player 20102").Find("Btn2").gameObject);
         game.FlyText("text 993");
 
-        // search: an empty one shows its tip, a player's id (7154 -> 2154) lists the player
-        game.Click(Friends + "Top/TagButtons/2");
-        game.Type(Friends + "Buttom/Search/Input", "");
-        game.Click(Friends + "Buttom/Search");
-        game.FlyText("text 930");
-        game.Type(Friends + "Buttom/Search/Input", "20005");
-        game.Click(Friends + "Buttom/Search");
-        game.WaitUntil(() => FriendRow("Player 20005") != null, 5);
-
-        game.Click(Friends + "Top/TagButtons/0");
         int count = GameManager.friendList.Count;
         Delete("Player 20102");
         Assert.Equal(count - 1 + "/50", game.Label(Friends + "Buttom/Num"));
@@ -151,14 +147,17 @@ public class Social2Tests
         game.WaitUntil(() => MemberRow("Player 20002") == null && game.Label(Left + "data/Count") == "1/20", 5);
     }
 
-    // another player accepts a friend request: the stand-in has no other client, so the test adds the record and pushes its sync (2156)
+    // in the friend panel: its search (7154) finds the player, applying (7150) makes a friend (the other player accepts, 2156)
     void Befriend(int id)
     {
-        Player me = Accounts.PlayerById(GameManager.uInfo.playerId);
-        lock (Replies.Table) me.friends.Add(new[] { id, id, 1 });
-        GameHost.Push(MessageParse.Parse(Msg.Make("FriendInfoMsg", "id", id, "playerIdA", id, "playerIdB", me.userId, "state", 1,
-            "friendLv", 10, "friendName", "Player " + id), 2156, 0, 0, 0));
-        game.WaitUntil(() => GameManager.friendList.Exists(f => f.id == id), 5);
+        game.WaitUntil(() => game.Find(Friends + "Top/TagButtons/2") != null, 5);
+        game.Click(Friends + "Top/TagButtons/2");
+        game.Type(Friends + "Buttom/Search/Input", id.ToString());
+        game.Click(Friends + "Buttom/Search");
+        game.WaitUntil(() => FriendRow("Player " + id) != null, 5);
+        game.Click(Friends + "Buttom/Buttons/2");
+        game.WaitUntil(() => GameManager.friendList.Exists(f => f.friendName == "Player " + id), 5);
+        game.Click(Friends + "Top/TagButtons/0");
     }
 
     // delete mode, the friend's delete button (7155 -> 2155): the row goes
