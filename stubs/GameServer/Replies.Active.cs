@@ -70,8 +70,7 @@ public static partial class Replies
             if (Msg.Int(q, "buyPosition") == 1 && Msg.Int(q, "receiveType") == 1 && p.moneyTree == "-1")
             {
                 Pay(s, o, 100);
-                p.AddItem(40001, 2);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40001, 2);
                 p.moneyTree = "0";
             }
             Add(o, 134, "ResMoneyTreeAwardMsg", "sign", p.moneyTree, "time", (Player.Now() + 86400).ToString());
@@ -86,8 +85,7 @@ public static partial class Replies
             {
                 p.sevenTaken = true;
                 Gold(s, o, 100);
-                p.AddItem(40001, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40001, 1);
             }
             Add(o, 108, "ResAwardResultMsg", "type", Msg.Int(q, "receiveType"), "result", ok ? 1 : 0);
         });
@@ -103,8 +101,7 @@ public static partial class Replies
                 return;
             }
             p.spins++;
-            p.AddItem(40020, 2);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Give(s, o, 40020, 2);
             Add(o, 112, "RouletteItemMsg", "itemId", 40020, "itemNum", 2, "itemType", 1, "ticket", "0#0#0");
         });
         // the wheel's points ranking: nobody ranked; other rankings go to the handler already there
@@ -127,8 +124,7 @@ public static partial class Replies
             if (ok)
             {
                 p.vitality[0] = 1;
-                p.AddItem(40002, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40002, 1);
             }
             Add(o, 2003, "resGetActiveAwardMsg", "result", ok ? 1 : 0);
         });

@@ -19,12 +19,6 @@ public static partial class Replies
         };
     }
 
-    static void Diamond(Session s, List<Reply> o, int add)
-    {
-        s.player.diamond += add;
-        Add(o, 11, "ResAddDiamond", "num", add, "curNum", s.player.diamond);
-    }
-
     static void RegisterCarnival()
     {
         // level-up gifts: gift 1 (t_base_activity_level: from level 1, 100 gold and 10 diamonds), once
@@ -50,8 +44,7 @@ public static partial class Replies
                 p.challengeTaken = true;
                 Gold(s, o, 100);
                 Diamond(s, o, 10);
-                p.AddItem(40001, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40001, 1);
             }
             Add(o, 123, "ResSaveResultMsg", "result", ok ? 1 : 0);
         });
@@ -64,8 +57,7 @@ public static partial class Replies
             {
                 p.challengeBought = true;
                 Pay(s, o, 10);
-                p.AddItem(40002, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40002, 1);
             }
             Add(o, 124, "ResSaveResultMsg", "result", ok ? 1 : 0);
         });

@@ -64,8 +64,7 @@ public static partial class Replies
             }
         if (taken.Count == 0)
             return;
-        p.AddItem(40001, taken.Count);
-        Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+        Give(s, o, 40001, taken.Count);
         Add(o, 143, "ResBackpackMsg", "backpack", taken, "getAward", new[] { new object[] { "itemId", 40001, "type", 1, "num", taken.Count } });
     }
 
@@ -100,8 +99,7 @@ public static partial class Replies
             if (ok)
             {
                 p.score -= 10;
-                p.AddItem(40001, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40001, 1);
             }
             Add(o, 152, "ResCasionChangetMsg", "score", p.score, "goods", "40001#1#" + (ok ? 1 : 0));
         });

@@ -50,8 +50,7 @@ public static partial class Replies
         On(8006, null, (s, q, o) =>
         {
             Pay(s, o, 100);
-            s.player.AddItem(40101, 1);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            Give(s, o, 40101, 1);
             Add(o, 3005, "resVipLotteryMsg", "itemStr", "40101#40102#40103#40104#40105#40106", "itemId", 40101, "itemNum", 1);
         });
 

@@ -86,8 +86,7 @@ public static partial class Replies
             if (i == 1 && p.halfTaken[0] == 0)
             {
                 p.halfTaken[0] = 1;
-                p.AddItem(40001, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40001, 1);
             }
             Add(o, 139, "ResDailyHalfMsg", Half(p));
         });
@@ -118,8 +117,7 @@ public static partial class Replies
             {
                 p.saveBought.Add(id);
                 Pay(s, o, id == 1 ? 10 : 20);
-                p.AddItem(id == 1 ? 40001 : 40002, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, id == 1 ? 40001 : 40002, 1);
             }
             Add(o, 114, "ResSaveResultMsg", "type", 1, "result", ok ? 1 : 0);
         });
@@ -136,14 +134,12 @@ public static partial class Replies
             if (Msg.Int(q, "type") == 1 && p.consumed >= 10 && p.consumeTaken == 0)
             {
                 p.consumeTaken = 1;
-                p.AddItem(40001, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40001, 1);
             }
             else if (Msg.Int(q, "type") == 2 && ConsumeDraws(p) > 0)
             {
                 diamond = p.consumeDraws++ == 0 ? 10 : 20;
-                p.diamond += diamond;
-                Add(o, 11, "ResAddDiamond", "num", diamond, "curNum", p.diamond);
+                Diamond(s, o, diamond);
             }
             Add(o, 156, "NewConsumeDataMsg", Consume(p, diamond));
         });
@@ -156,8 +152,7 @@ public static partial class Replies
             {
                 p.soulStoneTimes = 1;
                 p.AddItem(40001, -1);
-                p.AddItem(40002, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40002, 1);
             }
             Add(o, 130, "PlayerActivityMsg", "type", 17, "activityId", 1003, "getTimes", p.soulStoneTimes);
         });
@@ -171,8 +166,7 @@ public static partial class Replies
             {
                 p.superPuts = 1;
                 Pay(s, o, 10);
-                p.diamond += 12;
-                Add(o, 11, "ResAddDiamond", "num", 12, "curNum", p.diamond);
+                Diamond(s, o, 12);
                 Add(o, 119, "TreasureBowlMessage", "name", p.name, "diamond", 12, "putIn", 10);
             }
             Add(o, 117, "ResRebateMsg", "dayNum", 6, "putNum", p.superPuts, "result", ok ? 1 : 0, "gainDiamond", ok ? 12 : 0);
@@ -194,8 +188,7 @@ public static partial class Replies
             Player p = s.player;
             if (p.drawReels >= 1 && p.drawItem != "")
             {
-                p.AddItem(int.Parse(p.drawItem.Split('#')[0]), 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, int.Parse(p.drawItem.Split('#')[0]), 1);
                 p.drawItem = "";
                 p.drawReels = p.drawStatus = 0;
             }

@@ -122,8 +122,7 @@ public static partial class Replies
             if (slot < 0 || slot >= s.player.benefit.Length || Offers[s.player.benefit[slot]] != Msg.Int(q, "itemId"))
                 return;
             Pay(s, o, 10);
-            s.player.AddItem(Msg.Int(q, "itemId"), 1);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            Give(s, o, Msg.Int(q, "itemId"), 1);
             NextOffer(s.player, slot, o);
         });
         On(8008, "ReqDiscountRefreshMsg", (s, q, o) =>
@@ -141,8 +140,7 @@ public static partial class Replies
                 return;
             p.surprise = 0;
             Pay(s, o, 10);
-            p.AddItem(Msg.Int(q, "itemId"), 1);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Give(s, o, Msg.Int(q, "itemId"), 1);
             Add(o, 3007, "DiscountStoreMsg", Offer(Msg.Int(q, "itemId"), 1, 3600));
         });
         On(8010, null, (s, q, o) => o.Add(new Reply { cmd = 3009 }));

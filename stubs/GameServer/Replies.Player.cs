@@ -27,8 +27,7 @@ public static partial class Replies
             if (ok)
             {
                 s.player.redeemed = true;
-                s.player.AddItem(1, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+                Give(s, o, 1, 1);
             }
             Add(o, 32, "resRedeemCodeMsg", "result", ok ? 1 : 0,
                 "itemList", ok ? new[] { new object[] { "itemId", 1, "itemNum", 1, "itemType", 1 } } : new object[0][]);

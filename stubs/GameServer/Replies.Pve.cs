@@ -16,8 +16,7 @@ public static partial class Replies
             p.energy -= 6 * times;
             Add(o, 10, "ResSyncEnargy", "curNum", p.energy);
             Gold(s, o, 100 * times);
-            p.AddItem(40001, times);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Give(s, o, 40001, times);
             Add(o, 1006, "ResBattleEndMsg", "type", 0, "result", 1, "challegeTimes", 5 - p.swept[id], "sweepTimes", p.sweepTimes,
                 "exp", 10 * times, "gold", 100 * times, "rewardMsg", new[] { new object[] { "itemId", 40001, "num", times, "type", 1 } });
             Exp(s, o, 10 * times);
@@ -37,8 +36,7 @@ public static partial class Replies
             }
             Pay(s, o, 10);
             Gold(s, o, 100);
-            p.AddItem(40001, 1);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Give(s, o, 40001, 1);
             p.copterLevel = p.copterAllow + 1;
             p.copterAllow = 0;
             Add(o, 1652, "CopterAwardMsg", "gold", 100, "sweepLevel", p.copterLevel,
@@ -79,8 +77,7 @@ public static partial class Replies
             Player p = s.player;
             int n = p.hangUp;
             p.hangUp = 0;
-            p.AddItem(40080, n);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Give(s, o, 40080, n);
             Add(o, 3501, "ResHangUpGainMsg", "itemList", new[] { new object[] { "itemId", 40080, "num", n, "type", 1 } });
         });
     }

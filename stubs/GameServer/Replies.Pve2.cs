@@ -15,8 +15,7 @@ public static partial class Replies
             Player p = s.player;
             List<int> ids = (List<int>)Msg.Get(q, "instanceId");
             Gold(s, o, 200 * ids.Count);
-            p.AddItem(40020, ids.Count);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Give(s, o, 40020, ids.Count);
             Add(o, 1009, "ResSweepEliteMsg", "instanceId", ids,
                 "rewardMsg", new[] { new object[] { "itemId", 10000, "num", 200 * ids.Count, "type", 1 }, new object[] { "itemId", 40020, "num", ids.Count, "type", 1 } });
         });

@@ -129,8 +129,7 @@ public static partial class Replies
     // one abyss fire (item 284) into the bag, as a reward list
     static object[] AbyssFire(Session s, List<Reply> o)
     {
-        s.player.AddItem(284, 1);
-        Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+        Give(s, o, 284, 1);
         return new[] { new object[] { "itemId", 284, "num", 1, "type", 1 } };
     }
 }

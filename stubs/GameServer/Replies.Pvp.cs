@@ -96,8 +96,7 @@ public static partial class Replies
         {
             s.player.goblin = 2;
             s.player.goblinLife = 3;
-            s.player.AddItem(40001, 1);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            Give(s, o, 40001, 1);
             Add(o, 4217, "ResGoblinSearchMsg", "type", 1, "rewardMsg", new[] { new object[] { "itemId", 40001, "num", 1, "type", 1 } });
         });
         On(9220, null, (s, q, o) => Add(o, 4221, "SyncGoblinInfo", "type", 4, "bosInfo", new object[] { "life", s.player.goblinLife }));
@@ -123,8 +122,7 @@ public static partial class Replies
             int id = Msg.Int(q, "id");
             p.goblinShop = 0;
             Pay(s, o, 10);
-            p.AddItem(id, 1);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Give(s, o, id, 1);
             Add(o, 4219, "ResGoblinShopBuyMsg", "type", 1, "goodsInfo", GoblinGoods(p),
                 "rewardMsg", new object[] { "itemId", id, "num", 1, "type", 1 });
         });

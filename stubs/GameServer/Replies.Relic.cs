@@ -67,8 +67,7 @@ public static partial class Replies
         {
             int id = Msg.Int(q, "itemId");
             s.player.AddItem(288, -10);
-            s.player.AddItem(id, 1);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            Give(s, o, id, 1);
             Add(o, 4105, "reqBuyShopItemMsg", "itemId", id, "num", 1);
         });
     }

@@ -28,8 +28,7 @@ public static partial class Replies
             Pay(s, o, 100 * price);
         else if (price > 0)
             Gold(s, o, -1000 * price);
-        s.player.AddItem(40001, num);
-        Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+        Give(s, o, 40001, num);
         List<object[]> rewards = new List<object[]>();
         for (int i = 0; i < num; i++)
             rewards.Add(new object[] { "itemId", 40001, "num", 1, "itemType", 1, "lotteryType", type });
@@ -61,8 +60,7 @@ public static partial class Replies
                     task[2] = 1;
                 else
                     s.player.tasks.Remove(task);
-                s.player.AddItem(40020, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+                Give(s, o, 40020, 1);
                 Exp(s, o, 10);
             }
             Add(o, 2000, "ResTaskAwardMsg", "result", task != null ? 1 : 0, "taskId", id);
@@ -97,8 +95,7 @@ public static partial class Replies
             if (ok)
             {
                 s.player.signed = true;
-                s.player.AddItem(1, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+                Give(s, o, 1, 1);
             }
             Add(o, 16, "ResSignMsg", "signType", Msg.Int(q, "signType"), "signId", Msg.Int(q, "signPosition"), "itemNum", 1, "result", ok ? 1 : 0);
         });

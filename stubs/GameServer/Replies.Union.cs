@@ -60,8 +60,7 @@ public static partial class Replies
             }
             p.gangShopNum -= num;
             Gold(s, o, -100 * num);
-            p.AddItem(1, num);
-            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+            Give(s, o, 1, num);
             Add(o, 4016, "ResGangByShopMsg", "reult", 1, "id", 1, "num", num, "gangType", Msg.Int(q, "gangType"));
         });
 

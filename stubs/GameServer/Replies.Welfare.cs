@@ -28,8 +28,7 @@ public static partial class Replies
             if (ok)
             {
                 s.player.fundTaken.Add(lv);
-                s.player.diamond += 1;
-                Add(o, 11, "ResAddDiamond", "num", 1, "curNum", s.player.diamond);
+                Diamond(s, o, 1);
             }
             Add(o, 116, "ResFuncResultMsg", "type", 1, "result", ok ? 1 : 0);
         });
@@ -48,8 +47,7 @@ public static partial class Replies
             {
                 p.onlineStatus = 2;
                 Gold(s, o, 100);
-                p.AddItem(40001, 1);
-                Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
+                Give(s, o, 40001, 1);
             }
             Add(o, 110, "ResAwardResultMsg", "type", 1, "result", ok ? 1 : 0);
         });

@@ -327,6 +327,19 @@ public static partial class Replies
         Add(o, 9, "ResAddMoney", "num", add, "curNum", s.player.gold);
     }
 
+    // items into the bag, and the bag back (1301)
+    static void Give(Session s, List<Reply> o, int id, int num)
+    {
+        s.player.AddItem(id, num);
+        Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+    }
+
+    static void Diamond(Session s, List<Reply> o, int add)
+    {
+        s.player.diamond += add;
+        Add(o, 11, "ResAddDiamond", "num", add, "curNum", s.player.diamond);
+    }
+
     static void Pay(Session s, List<Reply> o, int diamonds)
     {
         s.player.diamond -= diamonds;
