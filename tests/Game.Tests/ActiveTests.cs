@@ -32,7 +32,7 @@ public class ActiveTests
 
         game.Click(tree + "BuyBtn");
         game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 100, 10);
-        ShowsReward(40001);
+        game.ShowsReward(40001);
         Assert.Equal(count + 2, GameSession.BagCount(40001));
         Assert.Null(game.Find(tree + "BuyBtn"));
         Assert.Equal(XMLManager.GetContentDSTplt(6035), game.Find(tree + "Tips").GetComponent<UILabel>().text);
@@ -52,7 +52,7 @@ public class ActiveTests
 
         game.Click(day.transform.Find("Btn").gameObject);
         game.WaitUntil(() => day.transform.Find("HasGet").gameObject.activeSelf, 10);
-        ShowsReward(40001);
+        game.ShowsReward(40001);
         Assert.Equal(gold + 100, GameManager.uInfo.gold);
         Assert.Equal(count + 1, GameSession.BagCount(40001));
         Assert.False(day.transform.Find("Btn").gameObject.activeSelf);
@@ -71,8 +71,7 @@ public class ActiveTests
 
         game.Click(lucky + "Btn");
         game.WaitUntil(() => GameSession.BagCount(40020) == count + 2, 10);
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
-            .Any(r => r.m_showId == 40020) == true, 30);
+        game.ShowsReward(40020, 30);
         // the free spin is used: the ticket price shows instead of the free tip
         Assert.Null(game.Find(lucky + "FreeTips"));
         Assert.NotNull(game.Find(lucky + "Btn/Price"));
@@ -97,7 +96,7 @@ public class ActiveTests
         game.Click(panel + "1/box");
         game.Click(panel + "Reward/Button");
         game.WaitUntil(() => GameManager.vitalityInfo.getAward1 == 1, 10);
-        ShowsReward(40002);
+        game.ShowsReward(40002);
         Assert.Equal(count + 1, GameSession.BagCount(40002));
         Assert.True(game.Find(panel + "1/get").activeSelf);
         // taken already: the chest says so and sends nothing
@@ -110,11 +109,4 @@ public class ActiveTests
 
     // the Hall's own activity query (sent when the city shows) has come back: a screen's query is not taken for the Hall's
     void Settle() => game.WaitUntil(() => GameManager.instrance.activityReqType == ActivityRequestType.None, 10);
-
-    // the reward panel holds a cell for item id
-    void ShowsReward(int id)
-    {
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
-            .Any(r => r.m_showId == id) == true, 5);
-    }
 }

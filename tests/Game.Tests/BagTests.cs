@@ -30,7 +30,7 @@ public class BagTests
         game.Click(Item + "BagGeneral/Sell");
         game.Click(Item + "BagItemHandle/Panel/Handle");
         game.WaitUntil(() => game.Label(Item + "Num") == (count - 2).ToString() && game.Label(Gold) == (gold + 10).ToString(), 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -44,7 +44,7 @@ public class BagTests
         game.Click(Item + "BagItemHandle/Panel/Handle");
         game.WaitUntil(() => game.Find(Item) == null && game.Label(Gold) == (gold + 30).ToString(), 10);
         Assert.True(game.Find(Bag + "Panel/NoItemTips").GetComponent<UILabel>().enabled);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -59,7 +59,7 @@ public class BagTests
         game.Click(Slot);
         game.Click(Attr + "Buttons/Weared");
         game.WaitUntil(() => game.Sprite(Slot) != pic, 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -77,7 +77,7 @@ public class BagTests
         game.WaitUntil(() => game.Label(str + "CurName/strengNum") == "+1" && GameManager.uInfo.gold < gold, 10);
         Assert.Null(game.Find(str + "AddEquipPanel/Table/EquipStrengthenItem/Icon"));
         game.Click(str + "CloseBtn");
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -114,11 +114,4 @@ public class BagTests
 
     // the Iron Sword's cell (god equipment leads the list)
     string EquipBag => EquipTable + "/" + game.Find(EquipTable).GetComponentsInChildren<EquipItem>().First(e => e.m_equipInfo?.id == 50001).name;
-
-    // back to the city with the top bar's back button
-    void Back()
-    {
-        game.Click(Hall + "Anchor_Top/BackBtn");
-        game.WaitUntil(() => game.CityOpen, 10);
-    }
 }

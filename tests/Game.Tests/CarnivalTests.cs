@@ -105,7 +105,7 @@ public class CarnivalTests
         // the free draw lands on the one prize (1 x 40001) and counts toward the bonus; the next draw costs a ticket
         game.Click(box + "LeftPanel/Buttons/BuyOneBtn/BuyOneBtn");
         game.WaitUntil(() => game.Label(box + "LeftPanel/Buttons/BuyOneBtn/Diamond") == "1", 30);
-        ShowsReward(40001, 5);
+        game.ShowsReward(40001);
         Assert.Equal(count + 1, GameSession.BagCount(40001));
         Assert.Equal("1/10", game.Label(box + "RightPanel/Slider/Progress"));
         game.BackToCity();
@@ -148,7 +148,7 @@ public class CarnivalTests
         game.Click(open + "BagPanel/OneKeyGetBtn");
         game.Click(open + "BagPanel/OneKyGetUI/GetBtn");
         game.WaitUntil(() => game.First<OpenBoxRewardItem>(open + "BagPanel/ChangeRewardTable/table").transform.Find("HasFlag").gameObject.activeSelf, 10);
-        ShowsReward(40001, 5);
+        game.ShowsReward(40001);
         Assert.Equal(count + 1, GameSession.BagCount(40001));
         game.BackToCity();
     }
@@ -189,7 +189,7 @@ public class CarnivalTests
         // 1 x 40001 for 10 points
         game.Click(item.transform.Find("BuyBg").gameObject);
         game.WaitUntil(() => game.Label(shop + "Anchor_top/GlorySum") == (score - 10).ToString(), 10);
-        ShowsReward(40001, 5);
+        game.ShowsReward(40001);
         Assert.Equal(count + 1, GameSession.BagCount(40001));
         game.BackToCity();
     }
@@ -212,12 +212,5 @@ public class CarnivalTests
         game.WaitUntil(() => game.Find("HallUI/UI_BuyLotteryPanel") != null, 5);
         game.Click("HallUI/UI_BuyLotteryPanel/BuyLotteryBtn");
         game.WaitUntil(() => GameManager.uInfo.ticket == tickets + 1, 10);
-    }
-
-    // the reward panel holds a cell for item id
-    void ShowsReward(int id, float seconds)
-    {
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
-            .Any(r => r.m_showId == id) == true, seconds);
     }
 }

@@ -28,8 +28,7 @@ public class Equip2Tests
 
         game.Click(Item + "BagCompound/Compound");
         game.WaitUntil(() => GameSession.BagCount(40031) == fragments - 5 && Equips(2) == armors + 1, 10);
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
-            .Any(r => r.m_showId == 2) == true, 5);
+        game.ShowsReward(2);
         game.BackToCity();
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -134,6 +135,27 @@ public class GameSession : IDisposable
         return n;
     }
 
+    /// Waits for the reward panel to show a cell for item id.
+    public void ShowsReward(int id, float seconds = 5) => WaitUntil(() => Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?
+        .GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == id) == true, seconds);
+
+    /// Waits for the reward panel to show item id, then closes it.
+    public void ClosesReward(int id)
+    {
+        ShowsReward(id);
+        Click("GuideManager/UI_ShowReward/Mask/Mask");
+    }
+
+    /// Waits until the game has its answers (the game ignores a new request while it waits for one).
+    public void Settle() => WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
+
+    /// The Hall's back button, back to the city.
+    public void Back()
+    {
+        Click("HallUI/Hallpanel/UIHall/Anchor_Top/BackBtn");
+        WaitUntil(() => CityOpen, 10);
+    }
+
     public bool CityOpen => Find("HallUI/UI_Citypanel") != null;
 
     /// From the Login scene: registers a fresh account, logs in, enters the server; waits for the Hall with UI_Citypanel.
@@ -170,7 +192,7 @@ public class GameSession : IDisposable
         WaitUntil(() => CityOpen, 60);
         // a new city asks for the store (a city taken back from the pool does not); its reply opens the last shop tab
         // visited, so wait for the game's wait sign to go and go back to the city
-        WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
+        Settle();
         // the login's own first-recharge offer comes with the notices; closed, as a player does
         const string offer = "HallUI/Hallpanel/UIHall/GrowFund/CloseBtn";
         var clock = System.Diagnostics.Stopwatch.StartNew();

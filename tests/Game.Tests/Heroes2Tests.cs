@@ -24,7 +24,7 @@ public class Heroes2Tests
         Assert.Equal("1/1", game.Label(Right + "HeroMsg/SoulStoneNum"));
         game.Click(Right + "HeroMsg/SoulStoneNum/Advance");
         game.WaitUntil(() => GameManager.instrance.IsContain(10003, GameManager.heroDic) != null && GameSession.BagCount(40003) == 0, 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -44,7 +44,7 @@ public class Heroes2Tests
         int stones = GameManager.uInfo.magicStone;
         game.Click(row + "LvUpButton");
         game.WaitUntil(() => game.Label(row + "Msg/Name") == "Talent Lv1" && GameManager.uInfo.magicStone == stones - 10, 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -56,7 +56,7 @@ public class Heroes2Tests
         int gold = GameManager.uInfo.gold;
         game.Click(Right + "Halos/Button");
         game.WaitUntil(() => game.Label(Right + "Halos/Icon/Name") == "halos_name 1" && GameManager.uInfo.gold == gold - 1, 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -71,7 +71,7 @@ public class Heroes2Tests
         game.Click(panel + "FreeRevBtn");
         game.WaitUntil(() => game.Label(Right + "HeroMsg/HeroTitle/Lv") == "LV1" && GameSession.BagCount(1) == potions + 1, 10);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -93,7 +93,7 @@ public class Heroes2Tests
         Assert.Equal("text 1224", game.Label("HallUI/UI_TipTwoBtn/TweenScale/Desc"));
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/CloseBtn");
         game.Click(Detail + "NextDetail/CloseBtn");
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -111,7 +111,7 @@ public class Heroes2Tests
         game.WaitUntil(() => Troop(20001).armyLv == level + 1 && GameManager.uInfo.diamond == diamonds - 1, 10);
         game.FlyText("text 1247");
         game.Click("GuideManager/UI_ArmyLevelUpPanel/Panel/SureBtn");
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -120,7 +120,7 @@ public class Heroes2Tests
         game.LoginToHall();
         game.Click(City + "EnterArmyBag");
         game.WaitUntil(() => game.Find(Troops + "trainBtn") != null, 10);
-        Settle();
+        game.Settle();
         game.Click(Troops + "trainBtn");
         string train = Troops + "trainAttributView/Train/";
         game.Click(train + "2/Up");
@@ -131,7 +131,7 @@ public class Heroes2Tests
         game.WaitUntil(() => game.Label(train + "1/Lv") == (level + 1).ToString() && GameManager.uInfo.gold == gold - 100, 10);
         game.Click("GuideManager/UI_ArmyTrainResultPanel/sureBtn");
         game.Click(BackBtn); // closes the attribute view first
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -140,7 +140,7 @@ public class Heroes2Tests
         game.LoginToHall();
         game.Click(City + "EnterLineUp");
         game.WaitUntil(() => game.Find("HallUI/UI_SquadPanel/Common/2") != null, 10);
-        Settle();
+        game.Settle();
         game.Click("HallUI/UI_SquadPanel/Common/2");
         game.Click(Otc + "Hero/0/Table/0/Icon");
         game.WaitUntil(() => game.Sprite(Otc + "Active/0/Icon") == "skill_1003" && SquadView.Instance.squadOtcskillView.canClick, 10);
@@ -156,7 +156,7 @@ public class Heroes2Tests
         game.LoginToHall();
         game.Click(City + "EnterHeroBag");
         game.WaitUntil(() => game.Find(Hero + "HeroIcon/Table/" + id) != null, 10);
-        Settle();
+        game.Settle();
         game.Click(Hero + "HeroIcon/Table/" + id);
         game.WaitUntil(() => game.Label(Right + "HeroMsg/HeroTitle/Name") == XMLManager.GetHeroTplt(id).name, 10);
     }
@@ -166,18 +166,9 @@ public class Heroes2Tests
         game.LoginToHall();
         game.Click(City + "EnterArmyBag");
         game.WaitUntil(() => game.Find(Troops + "Panel/HeroIcon/Table/" + id) != null, 10);
-        Settle();
+        game.Settle();
         game.Click(Troops + "Panel/HeroIcon/Table/" + id);
     }
 
     static ArmyInfo Troop(int id) => GameManager.instrance.IsContain(id, GameManager.armyDic);
-
-    void Back()
-    {
-        game.Click(BackBtn);
-        game.WaitUntil(() => game.CityOpen, 10);
-    }
-
-    // the screen's first requests answered (the game ignores a new request while it waits for one)
-    void Settle() => game.WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
 }

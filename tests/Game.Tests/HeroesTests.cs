@@ -27,7 +27,7 @@ public class HeroesTests
         int count = int.Parse(game.Label(potions));
         game.Click(Heroes + "LevelUp/Use");
         game.WaitUntil(() => game.Label(Heroes + "LevelUp/Title/Lv") == "LV" + (lv + 1) && game.Label(potions) == (count - 1).ToString(), 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -40,7 +40,7 @@ public class HeroesTests
         int stars = Enumerable.Range(1, 5).Count(i => game.Find(now + i) != null);
         game.Click(Heroes + "StarUp/Confirm");
         game.WaitUntil(() => game.Find(now + (stars + 1)) != null, 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -52,11 +52,11 @@ public class HeroesTests
         game.WaitUntil(() => game.Find(icon) != null, 10);
         Assert.Equal(Color.black, game.Find(icon).GetComponent<UISprite>().color);
 
-        Settle();
+        game.Settle();
         game.Click(icon);
         game.Click(troops + "ArmyDetail/CurDetail/BreakupBtn");
         game.WaitUntil(() => game.Find(icon).GetComponent<UISprite>().color == Color.white, 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -68,12 +68,12 @@ public class HeroesTests
         game.WaitUntil(() => game.Find(hero) != null, 10);
         Assert.NotEqual("Hero 7", game.Label(squad + "HeroInfo/0/mName"));
 
-        Settle();
+        game.Settle();
         // holding the hero's icon shows the seat arrows; the first seat's arrow takes it there
         game.Find(hero).SendMessage("OnPress", true);
         game.Click("HallUI/UI_SquadPanel/HeroFlag/Arrow/0");
         game.WaitUntil(() => game.Label(squad + "HeroInfo/0/mName") == "Hero 7", 10);
-        Back();
+        game.Back();
     }
 
     // the hero screen from the Hall, with the first hero chosen in its list
@@ -82,18 +82,8 @@ public class HeroesTests
         game.LoginToHall();
         game.Click(City + "EnterHeroBag");
         game.WaitUntil(() => game.Find("HallUI/UI_HeroDetailPanel/HeroMessagePanel/HeroIcon/Table/10001") != null, 10);
-        Settle();
+        game.Settle();
         game.Click("HallUI/UI_HeroDetailPanel/HeroMessagePanel/HeroIcon/Table/10001");
         game.WaitUntil(() => game.Label(Msg + "Name") == "Hero 1", 10);
     }
-
-    // back to the city with the top bar's back button
-    void Back()
-    {
-        game.Click(Hall + "Anchor_Top/BackBtn");
-        game.WaitUntil(() => game.CityOpen, 10);
-    }
-
-    // the screen's first requests answered (the game ignores a new request while it waits for one)
-    void Settle() => game.WaitUntil(() => GameManager.instrance.m_waitObj == null, 10);
 }

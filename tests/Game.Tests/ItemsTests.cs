@@ -55,8 +55,7 @@ public class ItemsTests
         game.Click(GodUp + "CloseBtn");
 
         // the relic shop's resolve list holds it; resolving (type 3 -> 1408) gives 1 essence and 1 chaos stone
-        game.Click(Hall + "Anchor_Top/BackBtn");
-        game.WaitUntil(() => game.CityOpen, 10);
+        game.Back();
         OpenShop("RuinShopTexture");
         const string Relic = Shop + "RightPanel/RightShopInfo/RelicParent/UI_RelicShopPanel/Panel/";
         game.Click(Relic + "Tag/1/Bg");
@@ -157,8 +156,7 @@ public class ItemsTests
         game.Click(Lottery + "2/One/2_1");
         game.WaitUntil(() => GameManager.storeInfo.surpriseOpen && GameManager.m_slowFlyTextObj != null && GameManager.m_slowFlyTextObj.activeInHierarchy
             && GameManager.m_slowFlyTextObj.transform.Find("Text").GetComponent<UILabel>().text == GameManager.uInfo.name + " drew item 40001", 10);
-        game.Click(Hall + "Anchor_Top/BackBtn");
-        game.WaitUntil(() => game.CityOpen, 10);
+        game.Back();
 
         // the city shows it once the Hall's popups are closed, as they come up: the first-recharge offer, then the account binding
         ShopSurpriseItem offer = null;

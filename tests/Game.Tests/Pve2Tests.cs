@@ -32,7 +32,7 @@ public class Pve2Tests
         game.WaitUntil(() => GameManager.instanceEliteDic[111].challengeTimes == 0, 10);
         Assert.EndsWith(": 0", game.Label(Elite + "EliterList/Table/0/ChallengeTimers"));
         Assert.Equal(gold + 200, GameManager.uInfo.gold);
-        ClosesReward(40020);
+        game.ClosesReward(40020);
         Assert.False(game.Find(Elite + "BtnPanel/SweepBtn/RedPoint").GetComponent<UISprite>().enabled);
         // nothing left to sweep: the screen says so and sends nothing
         game.Click(Elite + "BtnPanel/SweepBtn");
@@ -91,12 +91,5 @@ public class Pve2Tests
         Assert.Null(game.Find(Room + "RightPanel/BagList/1"));
         Assert.True(GameManager.isTeamCreator);
         game.BackToCity();
-    }
-
-    // the reward panel shows item id; then it is closed
-    void ClosesReward(int id)
-    {
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == id) == true, 5);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
     }
 }

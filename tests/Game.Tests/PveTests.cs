@@ -55,7 +55,7 @@ public class PveTests
         game.Click(Tower + "RightPanel/mopupTip/Button");
         game.WaitUntil(() => game.Label(Tower + "LeftPanel/RecommendLv") == "4", 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
-        ClosesReward(40001);
+        game.ClosesReward(40001);
 
         // all floors swept: a second sweep is refused by the screen
         game.Click(Tower + "RightPanel/Buttons/SweepBtn");
@@ -79,7 +79,7 @@ public class PveTests
         Assert.Equal(stones, GameManager.uInfo.magicStone);
         game.Click(Tree + "RightPanel/Get/Button");
         game.WaitUntil(() => game.Label(Tree + "StoneNum") == (stones + 100).ToString(), 10);
-        ClosesReward(40000);
+        game.ClosesReward(40000);
         game.BackToCity();
     }
 
@@ -96,7 +96,7 @@ public class PveTests
         game.Click(Gems + "GetBg/GetBtn");
         game.WaitUntil(() => game.Label(Gems + "Slider/Num") == "0/200", 10);
         Assert.Equal(gathered.Split('/')[0], GameManager.bagItemDic.Values.Where(b => b.id == 40080).Sum(b => b.num).ToString());
-        ClosesReward(40080);
+        game.ClosesReward(40080);
         game.BackToCity();
     }
 
@@ -111,12 +111,5 @@ public class PveTests
         game.WaitUntil(() => game.Find(node) != null, 5);
         game.Click(node);
         game.WaitUntil(() => game.Find(Popup + "MoppingupBtn") != null, 10);
-    }
-
-    // the reward panel shows item id; then it is closed
-    void ClosesReward(int id)
-    {
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == id) == true, 5);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
     }
 }

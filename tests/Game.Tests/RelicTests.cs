@@ -73,7 +73,7 @@ public class RelicTests
         Assert.Equal(glory.ToString(), game.Label(Shop + "RightPanel/RightShopInfo/Money/Label"));
 
         game.Click(item.transform.Find("BuyBg").gameObject);
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == 1) == true, 10);
+        game.ShowsReward(1, 10);
         Assert.Equal(glory - 10, GameSession.BagCount(288));
         Assert.Equal(count + 1, GameSession.BagCount(1));
         Assert.Equal((glory - 10).ToString(), game.Label(Shop + "RightPanel/RightShopInfo/Money/Label"));
@@ -93,7 +93,7 @@ public class RelicTests
         Assert.Equal(essence.ToString(), game.Label(Box + "RelicNum"));
 
         game.Click(Box + "Box/0/0");
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == 40001) == true, 10);
+        game.ShowsReward(40001, 10);
         Assert.Equal((essence - 1).ToString(), game.Label(Box + "RelicNum"));
         Assert.Equal(count + 1, GameSession.BagCount(40001));
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");

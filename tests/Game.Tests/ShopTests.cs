@@ -30,7 +30,7 @@ public class ShopTests
         game.WaitUntil(() => item.transform.Find("Times").GetComponent<UILabel>().text == "4", 10);
         Assert.Equal(gold - 100, GameManager.uInfo.gold);
         Assert.Equal(count + 1, GameSession.BagCount(40001));
-        ShowsReward(40001);
+        game.ShowsReward(40001);
         game.BackToCity();
     }
 
@@ -48,7 +48,7 @@ public class ShopTests
         game.Click(item.transform.Find("BugBg").gameObject);
         game.WaitUntil(() => GameSession.BagCount(1) == count + 1, 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
-        ShowsReward(1);
+        game.ShowsReward(1);
         game.BackToCity();
     }
 
@@ -100,7 +100,7 @@ public class ShopTests
 
         game.Click(task.transform.Find("Button").gameObject);
         game.WaitUntil(() => GameSession.BagCount(40020) == count + 1, 10);
-        ShowsReward(40020);
+        game.ShowsReward(40020);
         Assert.Null(game.First<TaskItem>("HallUI/UI_TaskPanel/Panel/ItemList/Grid"));
         game.BackToCity();
     }
@@ -117,15 +117,8 @@ public class ShopTests
 
         game.Click(day.transform.Find("Icon").gameObject);
         game.WaitUntil(() => GameManager.uInfo.signDate == 1, 10);
-        ShowsReward(1);
+        game.ShowsReward(1);
         Assert.Equal(count + 1, GameSession.BagCount(1));
         game.BackToCity();
-    }
-
-    // the reward panel holds a cell for item id (its cells are revealed and closed by animation events, which the stand-in engine does not play)
-    void ShowsReward(int id)
-    {
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>(true)
-            .Any(r => r.m_showId == id) == true, 5);
     }
 }

@@ -83,7 +83,7 @@ public class UnionTests
         // advancing (6101 -> 1301, 1104) spends a shard and raises the hero's quality
         game.Click(Right + "Advance/Btn");
         game.WaitUntil(() => Hero2.quality == quality + 1 && game.Label(stones) == (own - 1) + "/1", 10);
-        Back();
+        game.Back();
     }
 
     [Fact]
@@ -100,7 +100,7 @@ public class UnionTests
         game.WaitUntil(() => game.Label(skill + "Lv") == "2" && GameManager.uInfo.skillPoint == points - 1, 10);
         Assert.StartsWith((points - 1) + "/", game.Label(Right + "SkillMessage/SkillPoint"));
         Assert.Equal(gold - 100, GameManager.uInfo.gold);
-        Back();
+        game.Back();
     }
 
     static HeroInfo Hero2 => GameManager.heroDic.Values.First(h => h.heroId == 10002);
@@ -205,11 +205,6 @@ public class UnionTests
         game.WaitUntil(() => game.Label(Right + "HeroMsg/HeroTitle/Name") == "Hero 2", 10);
     }
 
-    void Back()
-    {
-        game.Click("HallUI/Hallpanel/UIHall/Anchor_Top/BackBtn");
-        game.WaitUntil(() => game.CityOpen, 10);
-    }
 
     // the union list from the Hall, a new union made: its home shows
     internal void JoinUnion()
