@@ -8,7 +8,7 @@ public static partial class Replies
     // the activities the 5100 reply opens (mark 0): 7-day login gifts, lucky wheel, money tree…; the hub and welfare tabs of Replies.Hub.cs;
     // the carnival's and the casino's tabs (Replies.Carnival.cs, Replies.Casino.cs)
     static readonly string[] OpenMarks = { "sevenMark", "rouletteMark", "moneyTree", "fundMark", "recommendMark", "onlineMark",
-        "dailyHalf", "dailyRechargeMark", "chargeMark", "soulStoneMark", "chargeRank", "newConsume", "dailyDouble", "superTreasureMark", "dailyDraw",
+        "dailyHalf", "dailyRechargeMark", "chargeMark", "soulStoneMark", "chargeRank", "consumeRank", "newConsume", "dailyDouble", "superTreasureMark", "dailyDraw",
         "sevenRecharge", "levelMark", "servenChallengeMark", "treasureMark", "treasureHouse", "openBox", "indiana" };
 
     // 5101 -> 132: the lucky wheel's base data (no rank rewards; its setting row)

@@ -122,9 +122,15 @@ public static partial class Replies
             Add(o, 114, "ResSaveResultMsg", "type", 1, "result", ok ? 1 : 0);
         });
 
-        // the recharge ranking: open for 6 more days, nobody ranked (nothing is recharged here)
+        // the recharge (type 1) and consumption (type 2) rankings: open for 6 more days; nothing is recharged here, and the
+        // diamonds spent rank the player (the one player with a client) first once they reach 10 (ChargeConsumeRankNeedDiamond)
         On(5150, "reqChargeConsumeRankMsg", (s, q, o) =>
-            Add(o, 150, "resChargeConsumeRankMsg", "endTime", (long)Player.Now() + 6 * 86400, "myScore", 0, "myRank", 0));
+        {
+            Player p = s.player;
+            int score = Msg.Int(q, "type") == 2 ? p.consumed : 0, rank = Msg.Int(q, "type") == 2 && score >= 10 ? 1 : 0;
+            Add(o, 150, "resChargeConsumeRankMsg", "endTime", (long)Player.Now() + 6 * 86400, "myScore", score, "myRank", rank,
+                "rankList", rank == 1 ? new[] { new object[] { "name", p.name, "score", score, "rank", 1 } } : new object[0][]);
+        });
 
         // new consume: type 1 takes the reward (10 diamonds spent: 1 x 40001) once; type 2 a draw reached (the stage's least diamonds)
         On(5151, "ReqNewConsumeMsg", (s, q, o) =>

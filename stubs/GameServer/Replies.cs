@@ -101,7 +101,8 @@ public static partial class Replies
         + " LotteryOfGoldAwardDailyTime=5 ShareOfTimes=3 ShareTheReward=1#10#1 vipPracticeisClient=3 SoulMarkCultivateVip=3#10 GetMultipleCostDiamond=2#10,3#20"
         + " TeamNum=3 TeamPerson=3 TeamOptionTime=10:00#22:00 relicwarResetTime=1#7 CasinoTicketPrice=10 CasinoScorePrice=10"
         + " IndianaNeedTicket=1 LadderArenaSweepNeedVip=3 LadderArenaSweepNeedCapacity=1000"
-        + " MineNpcRestTime=12#20 TeamMapBuyTime=50";
+        + " MineNpcRestTime=12#20 TeamMapBuyTime=50"
+        + " ChargeConsumeRankNeedDiamond=100#10";
 
     static object[] LoginInfo(Player p)
     {
