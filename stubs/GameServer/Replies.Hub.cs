@@ -178,11 +178,16 @@ public static partial class Replies
             Add(o, 117, "ResRebateMsg", "dayNum", 6, "putNum", p.superPuts, "result", ok ? 1 : 0, "gainDiamond", ok ? 12 : 0);
         });
 
-        // daily lottery: a draw (type 1) or a reset (type 2), 10 diamonds each
+        // daily lottery: a draw (type 1) or a reset (type 2), 10 diamonds each; refused (the state back, nothing charged) with no reward chosen
         On(5152, "ReqDailyDrawMsg", (s, q, o) =>
         {
             Player p = s.player;
             int type = Msg.Int(q, "type");
+            if (p.drawItem == "")
+            {
+                Add(o, 157, "ResDailyDrawMsg", Draw(p, type));
+                return;
+            }
             Pay(s, o, 10);
             p.drawStatus = type == 1 ? p.drawStatus + 1 : 0;
             p.drawReels = type == 1 ? Math.Min(7, p.drawReels + 1) : 0;
