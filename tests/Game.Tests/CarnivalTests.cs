@@ -33,6 +33,20 @@ public class CarnivalTests
     }
 
     [Fact]
+    public void SevenDayRechargeShowsEachDaysGift()
+    {
+        Open(Carnival, "NewCarnival", "SevenCharge");
+        const string view = CarnivalView + "SevenCharge/";
+        // days 2..7 (t_base_activity_seven_recharge 2..7): each day's gift, its diamonds first (10 a day)
+        for (int day = 2; day <= 7; day++)
+        {
+            game.Click(view + "giftBtns/" + day + "/btn");
+            game.WaitUntil(() => game.First<MailRewardItem>(view + "gift/Grid")?.transform.Find("Num").GetComponent<UILabel>().text == 10 * day + "", 5);
+        }
+        game.BackToCity();
+    }
+
+    [Fact]
     public void LevelUpGiftTakenThenTheTabCloses()
     {
         Open(Carnival, "NewCarnival", "LevelUp");
@@ -170,6 +184,9 @@ public class CarnivalTests
         game.WaitUntil(() => GameManager.uInfo.ticket == tickets - 1, 10);
         Assert.Null(game.Find(CasinoView + "Indiana/Panel/JoinSnatch"));
         game.WaitUntil(() => prize.transform.Find("ExpSlider").GetComponent<UISlider>().value > shares + 0.09f, 5);
+        // the player's shares and all shares of the 10
+        Assert.Matches(@"^text 5428 [1-9]\d*$", prize.transform.Find("PlayJoinTime").GetComponent<UILabel>().text);
+        Assert.Matches(@"^text 5430 \[03FB27\][1-9]\d*\[-\]/10$", prize.transform.Find("JoinTimer").GetComponent<UILabel>().text);
         game.BackToCity();
     }
 

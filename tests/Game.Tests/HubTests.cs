@@ -34,6 +34,19 @@ public class HubTests
     }
 
     [Fact]
+    public void HalfPriceListsItsTask()
+    {
+        string view = Open(Active, "Active", "HalfPrice");
+
+        // the player's points, and the half-price task (t_base_config HalfPriceTask 1001, a daily task) with its progress
+        Assert.Equal("text 1928 10", game.Label(view + "score"));
+        HalfPriceItem task = game.First<HalfPriceItem>(view + "ItemList/Grid");
+        Assert.Equal(1001, task.m_taskInfo.taskId);
+        Assert.Equal("( 0/1 )", task.transform.Find("FinishTimes").GetComponent<UILabel>().text);
+        game.BackToCity();
+    }
+
+    [Fact]
     public void DiscountStoreSellsAGoodOnce()
     {
         string view = Open(Active, "Active", "Discount");
@@ -81,6 +94,30 @@ public class HubTests
     }
 
     [Fact]
+    public void ConsumeRankCountsTheDiamondsSpent()
+    {
+        Open(Active, "Active", "ConsumeRank");
+        game.Settle();
+        int spent = UIManager.instance.chargeConsumeRankList.myScore, gold = GameManager.uInfo.gold;
+        game.BackToCity();
+        // 10 diamonds spent on gold
+        game.Click(Hall + "Anchor_Top/Table/0_Gold/AddGold");
+        game.Click(Hall + "ExchangeGold/ExChangeBtn");
+        game.WaitUntil(() => GameManager.uInfo.gold > gold, 10);
+
+        // the consumption ranking (5150 -> 150) counts them; 10 spent (ChargeConsumeRankNeedDiamond) rank the player first
+        string view = Open(Active, "Active", "ConsumeRank");
+        game.WaitUntil(() => game.Label(view + "MyCharge") == "text 2551 " + (spent + 10), 10);
+        Assert.Equal("text 2544 1", game.Label(view + "MyRank"));
+        Assert.Equal("text 2542 10", game.Label(view + "LeastTip"));
+        Assert.Matches(@"^text 1647 [56] \d+ \d+$", game.Label(view + "Time"));
+        ConsumeRankInfoItem row = game.First<ConsumeRankInfoItem>(view + "InfoList/Table");
+        Assert.Equal(GameManager.uInfo.name, row.transform.Find("Name").GetComponent<UILabel>().text);
+        Assert.Equal(spent + 10 + "", row.transform.Find("Diamond").GetComponent<UILabel>().text);
+        game.BackToCity();
+    }
+
+    [Fact]
     public void NewConsumeRewardTakenAfterSpending()
     {
         // 10 diamonds spent on gold reach the new-consume reward
@@ -114,6 +151,8 @@ public class HubTests
         game.WaitUntil(() => GameSession.BagCount(40002) == to + 1, 10);
         Assert.Equal(from - 1, GameSession.BagCount(40001));
         game.WaitUntil(() => !row.transform.Find("Button").gameObject.activeSelf, 5);
+        // its time left (6 days from the activity data)
+        Assert.Matches(@"^text 1336 [56] \d+ -?\d+$", game.Label(view + "Title/Time"));
         game.BackToCity();
     }
 
@@ -206,6 +245,14 @@ public class HubTests
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
         game.Click(view + "GetBg/GetBtn");
         game.WaitUntil(() => GameSession.BagCount(40001) == count + 1, 10);
+        game.ClosesReward(40001);
+
+        // a new round: its start (still reading "continue") with no reward chosen is refused and costs nothing
+        Assert.Equal(XMLManager.GetContentDSTplt(2612), game.Label(view + "StartBtn/Label"));
+        game.Click(view + "StartBtn");
+        game.WaitUntil(() => game.Label(view + "StartBtn/Label") == XMLManager.GetContentDSTplt(2602), 10);
+        game.Settle();
+        Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
         game.BackToCity();
     }
 
