@@ -14,12 +14,20 @@ public static partial class Replies
 
     static void RegisterItems()
     {
-        // skill-book recast: each book spent adds 1 point (SkillBookRecastData), 1 point makes the next hero's book (40101..40106)
+        // skill-book recast: each book spent adds 1 point (SkillBookRecastData), 1 point makes the next hero's book (40101..40106);
+        // books the bag does not hold are refused
         On(6304, "ReqSkillBookRecastMsg", (s, q, o) =>
         {
             Player p = s.player;
             int first = 0;
-            foreach (object b in (System.Collections.IList)Msg.Get(q, "skillBookList"))
+            System.Collections.IList books = (System.Collections.IList)Msg.Get(q, "skillBookList");
+            foreach (object b in books)
+                if (Held(p, Msg.Int(b, "skillBookId")) < Msg.Int(b, "num"))
+                {
+                    Add(o, 1305, "ResSkillBookRecastMsg", "skillBookPoint", p.skillBookPoint, "result", 0);
+                    return;
+                }
+            foreach (object b in books)
             {
                 first = first == 0 ? Msg.Int(b, "skillBookId") : first;
                 for (int i = 0; i < Msg.Int(b, "num"); i++)
@@ -100,12 +108,15 @@ public static partial class Replies
             Add(o, 3604, "ResOneKeySynthesisStoneMsg", "getStone", string.Join(",", made));
         });
 
-        // gem swap: num gems of the id for as many of the other level-1 gem
+        // gem swap: num gems of the id for as many of the other level-1 gem; gems the bag does not hold swap for none
         On(8703, "ReqSwapStoneMsg", (s, q, o) =>
         {
             int id = Msg.Int(q, "id"), num = Msg.Int(q, "num"), to;
-            if (!GemSwap.TryGetValue(id, out to))
+            if (!GemSwap.TryGetValue(id, out to) || Held(s.player, id) < num)
+            {
+                Add(o, 3603, "ResSwapStoneMsg");
                 return;
+            }
             for (int i = 0; i < num; i++)
                 TakeGem(s.player, id);
             AddItem(s.player, to, num, 6);
@@ -181,6 +192,16 @@ public static partial class Replies
             if (GemNext.ContainsKey(item[0]) && item[1] >= 3)
                 return 1;
         return 0;
+    }
+
+    // the count of an item in the bag
+    static int Held(Player p, int id)
+    {
+        int n = 0;
+        foreach (int[] item in p.bag.Values)
+            if (item[0] == id)
+                n += item[1];
+        return n;
     }
 
     // adds an item with its bag type (the page type: gems 6, skill books 7)

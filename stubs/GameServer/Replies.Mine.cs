@@ -104,14 +104,13 @@ public static partial class Replies
         });
     }
 
+    // one of an item from its first stack; a stack used up stays at count 0 for the next bag list (Bag) to send
     static void TakeGem(Player p, int id)
     {
         foreach (KeyValuePair<int, int[]> kv in p.bag)
-            if (kv.Value[0] == id)
+            if (kv.Value[0] == id && kv.Value[1] > 0)
             {
                 kv.Value[1]--;
-                if (kv.Value[1] <= 0)
-                    p.bag.Remove(kv.Key);
                 return;
             }
     }

@@ -156,6 +156,10 @@ public static partial class Replies
         List<object[]> items = new List<object[]>();
         foreach (KeyValuePair<int, int[]> kv in p.bag)
             items.Add(Item(kv.Key, kv.Value));
+        // a stack used up since the last list goes once with count 0 (the client drops it), then leaves the bag
+        foreach (int uId in new List<int>(p.bag.Keys))
+            if (p.bag[uId][1] <= 0)
+                p.bag.Remove(uId);
         return items;
     }
 

@@ -19,18 +19,23 @@ public class ItemsTests
     const string Shop = "HallUI/UI_ShopPanel/", Lottery = "HallUI/UI_ShopLotteryPanel/ShopLottery/";
 
     [Fact]
-    public void SkillBookRecastTurnsABookIntoTheNextHerosBook()
+    public void SkillBookRecastTurnsEachBookIntoTheNextHerosBookAndTheLastLeavesTheBag()
     {
         OpenBag("7", "RecoinBook");
-        int books = GameSession.BagCount(40101), next = GameSession.BagCount(40102);
         // the recast button puts tab 7 in recast mode: a tapped book gives the 1 point needed, the recast spends it (6304 -> 1305)
         game.Click(Bag + "RecoinBook");
-        game.Click(game.Find(Bag + "BagList/Table").GetComponentsInChildren<BagItem>().First(b => b.m_id == 40101).transform.Find("Icon").gameObject);
-        Assert.Equal("1/1", game.Label(Item + "BagRecoin/Slider/Process"));
-        game.Click(Item + "BagRecoin/recoin");
-        game.WaitUntil(() => GameSession.BagCount(40102) == next + 1 && game.Label(Item + "BagRecoin/Slider/Process") == "0/1", 10);
-        Assert.Equal(books - 1, GameSession.BagCount(40101));
-        game.Click(Reward);
+        while (GameSession.BagCount(40101) > 0)
+        {
+            int books = GameSession.BagCount(40101), next = GameSession.BagCount(40102);
+            game.Click(Book(40101).transform.Find("Icon").gameObject);
+            Assert.Equal("1/1", game.Label(Item + "BagRecoin/Slider/Process"));
+            game.Click(Item + "BagRecoin/recoin");
+            game.WaitUntil(() => GameSession.BagCount(40102) == next + 1 && game.Label(Item + "BagRecoin/Slider/Process") == "0/1", 10);
+            Assert.Equal(books - 1, GameSession.BagCount(40101));
+            game.ClosesReward(40102);
+        }
+        // the last book came back with count 0 (1301): its cell is gone
+        Assert.Null(Book(40101));
         game.BackToCity();
     }
 
@@ -192,6 +197,9 @@ public class ItemsTests
         game.Click(Bag + "Tag/" + tab);
         game.WaitUntil(() => game.Find(Bag + button) != null, 5);
     }
+
+    // the bag tab's cell of an item (null when none)
+    BagItem Book(int id) => game.Find(Bag + "BagList/Table").GetComponentsInChildren<BagItem>().FirstOrDefault(b => b.m_id == id);
 
     string[] Names(string book) => game.Find(book + "ItemList/Grid").GetComponentsInChildren<EquipBookItem>().Select(i => i.transform.Find("Name").GetComponent<UILabel>().text).ToArray();
 }
