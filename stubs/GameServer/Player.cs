@@ -28,8 +28,8 @@ public class Player
     // equipment: uId, equip id, worn position (hero site, -1 = in the bag), strengthen level [, gem item ids in holes 0..2 (0 = empty)]
     // (uId 4: god equipment, a t_base_godequip id with strengthen level -1)
     public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 }, new[] { 3, 2, -1, 0 }, new[] { 4, 50003, -1, -1 } };
-    // purchases left today: gold exchanges, energy refills
-    public int exchangeGoldTimes = 10, buyEnergyTimes = 5;
+    // purchases left today: gold exchanges, energy refills, the gold shop's stock (item 40001)
+    public int exchangeGoldTimes = 10, buyEnergyTimes = 5, goldShopNum = 5;
     // the growth fund: bought; the levels whose reward is taken
     public bool fund;
     public List<int> fundTaken = new List<int>();

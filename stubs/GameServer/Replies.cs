@@ -220,9 +220,9 @@ public static partial class Replies
             Gold(s, o, 10 * Msg.Int(q, "num"));
         });
 
-        // shop: the store list, its free-draw timer and buying
+        // shop: the store list, its free-draw timer and buying (the gold shop's item 40001: its stock goes down as it is bought)
         On(8004, null, (s, q, o) => Add(o, 3004, "ResStoreMsg",
-            "goldStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 100, "contactId", 40001, "buyLimit", 5, "maxBuyLimit", 5 } },
+            "goldStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 100, "contactId", 40001, "buyLimit", s.player.goldShopNum, "maxBuyLimit", 5 } },
             "diamondStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 10, "contactId", 1 } },
             "buyVipShop", "0#0#0", "countDownTime", 3600, "freshenTime", 3600,
             "normalLotteryInfo", new object[] { "goldPrice", 1000, "diamondPrice", 100 },
@@ -236,6 +236,8 @@ public static partial class Replies
                 Pay(s, o, 10 * num);
             else
                 Gold(s, o, -100 * num);
+            if (Msg.Int(q, "storeType") == 1)
+                s.player.goldShopNum -= num;
             Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
             Add(o, 3000, "ResBuyMsg", "result", 1, "itemId", id, "num", num, "cost", 1, "buyType", 1);
         });

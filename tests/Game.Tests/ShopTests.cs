@@ -16,23 +16,39 @@ public class ShopTests
     const string City = "HallUI/UI_Citypanel/Panel/UIHall/";
 
     [Fact]
-    public void ShopBuyPaysGoldAndFillsBag()
+    public void ShopBuyPaysGoldAndFillsBagUntilTheStockIsOut()
     {
         game.LoginToHall();
-        int gold = GameManager.uInfo.gold, count = GameSession.BagCount(40001);
+        ShopGoldItem item = OpenGoldShop();
+        // each buy (8000 -> 3000) pays 100 gold for one and takes one off the stock, down to 0
+        for (int stock = int.Parse(Times(item)); stock > 0; stock--)
+        {
+            int gold = GameManager.uInfo.gold, count = GameSession.BagCount(40001);
+            game.Click(item.transform.Find("BuyBg").gameObject);
+            game.WaitUntil(() => Times(item) == (stock - 1).ToString(), 10);
+            Assert.Equal(gold - 100, GameManager.uInfo.gold);
+            Assert.Equal(count + 1, GameSession.BagCount(40001));
+            game.ClosesReward(40001);
+        }
+        // the stock is the player's: it stays out once the shop is opened again (8004 -> 3004)
+        game.Back();
+        item = OpenGoldShop();
+        Assert.Equal("0", Times(item));
+        game.BackToCity();
+    }
+
+    ShopGoldItem OpenGoldShop()
+    {
         game.Click(City + "Anchor_RightTop/Table/EnterShop");
+        game.Settle();
         game.WaitUntil(() => game.Find("HallUI/UI_ShopPanel") != null, 10);
         game.Click("HallUI/UI_ShopPanel/LeftPanel/TagPanel/Tag/ReputationTexture/Bg1");
         ShopGoldItem item = null;
         game.WaitUntil(() => (item = game.First<ShopGoldItem>("HallUI/UI_ShopPanel/RightPanel/Panel/ScrollView/Table")) != null, 10);
-
-        game.Click(item.transform.Find("BuyBg").gameObject);
-        game.WaitUntil(() => item.transform.Find("Times").GetComponent<UILabel>().text == "4", 10);
-        Assert.Equal(gold - 100, GameManager.uInfo.gold);
-        Assert.Equal(count + 1, GameSession.BagCount(40001));
-        game.ShowsReward(40001);
-        game.BackToCity();
+        return item;
     }
+
+    static string Times(ShopGoldItem item) => item.transform.Find("Times").GetComponent<UILabel>().text;
 
     [Fact]
     public void DiamondShopBuyPaysDiamonds()
