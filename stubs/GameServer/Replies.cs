@@ -186,9 +186,9 @@ public static partial class Replies
 
     static void Jobs()
     {
-        // hall: buy gold and energy for diamonds
-        On(5009, null, (s, q, o) => { Pay(s, o, 10); Gold(s, o, 10000); });
-        On(5013, null, (s, q, o) => { Pay(s, o, 50); Gold(s, o, 50000); });
+        // hall: buy gold and energy for diamonds; the continuous gold exchange (5013) makes ExGlodTimers' 1 exchange
+        On(5009, null, (s, q, o) => ExchangeGold(s, o));
+        On(5013, null, (s, q, o) => ExchangeGold(s, o));
         On(5010, null, (s, q, o) => { Pay(s, o, 20); s.player.energy += 60; Add(o, 10, "ResSyncEnargy", "curNum", s.player.energy); });
         // charge: never paid here
         On(5020, null, (s, q, o) => Add(o, 29, "resChargeMsg", "result", 0));
@@ -338,6 +338,15 @@ public static partial class Replies
     {
         s.player.AddItem(id, num);
         Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+    }
+
+    // a gold exchange at t_base_exchange's row for the day's n-th (need_diamond 10 n, get_gold 1000; exchangeTimes 10 a day,
+    // and VIP 0 adds none)
+    static void ExchangeGold(Session s, List<Reply> o)
+    {
+        int n = 11 - s.player.exchangeGoldTimes--;
+        Pay(s, o, 10 * n);
+        Gold(s, o, 1000);
     }
 
     static void Diamond(Session s, List<Reply> o, int add)

@@ -84,11 +84,21 @@ public class BagTests
     public void TopBarBuysGoldAndEnergy()
     {
         game.LoginToHall();
-        int gold = GameManager.uInfo.gold, energy = GameManager.uInfo.enargy;
+        int energy = GameManager.uInfo.enargy;
 
-        game.Click(Hall + "Anchor_Top/Table/0_Gold/AddGold");
-        game.Click(Hall + "ExchangeGold/ExChangeBtn");
-        game.WaitUntil(() => game.Label(Gold) == (gold + 10000).ToString(), 10);
+        // each gold exchange (5009) pays t_base_exchange's row for the day's n-th of 10 (t_base_config exchangeTimes) and closes
+        // the panel, past the table's first five rows
+        while (GameManager.uInfo.exchangeGoldTimes > 4)
+        {
+            int left = GameManager.uInfo.exchangeGoldTimes, gold = GameManager.uInfo.gold, diamond = GameManager.uInfo.diamond;
+            T_base_exchange_Template row = XMLManager.GetbaseExchangeDSTplt(10 - left + 1);
+            game.Click(Hall + "Anchor_Top/Table/0_Gold/AddGold");
+            Assert.Equal("text 655 " + left + "/10", game.Label(Hall + "ExchangeGold/Times"));
+            Assert.Equal("text 649 " + row.need_diamond + " " + row.get_gold, game.Label(Hall + "ExchangeGold/Diamond/DiamondNum"));
+            game.Click(Hall + "ExchangeGold/ExChangeBtn");
+            Assert.Null(game.Find(Hall + "ExchangeGold"));
+            game.WaitUntil(() => game.Label(Gold) == (gold + row.get_gold).ToString() && GameManager.uInfo.diamond == diamond - row.need_diamond, 10);
+        }
 
         game.Click(Hall + "Anchor_Top/Table/2_Dynamic/AddDynamic");
         game.Click(Hall + "SupplementEnergy/SupplementBtn");
