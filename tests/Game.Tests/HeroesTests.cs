@@ -44,7 +44,7 @@ public class HeroesTests
     }
 
     [Fact]
-    public void TroopActivationLightsItsIcon()
+    public void TroopActivationLightsItsIconAndOpensItsBreakPreview()
     {
         game.LoginToHall();
         game.Click(City + "EnterArmyBag");
@@ -56,6 +56,12 @@ public class HeroesTests
         game.Click(icon);
         game.Click(troops + "ArmyDetail/CurDetail/BreakupBtn");
         game.WaitUntil(() => game.Find(icon).GetComponent<UISprite>().color == Color.white, 10);
+
+        // its break preview (6209 -> 1208) prices the token just spent in diamonds (t_base_diamond_add_train 40011)
+        game.Settle();
+        game.Click(troops + "ArmyDetail/CurDetail/BreakupBtn");
+        game.WaitUntil(() => game.Find(troops + "ArmyDetail/NextDetail/BreakupBtn2") != null, 10);
+        game.Click(troops + "ArmyDetail/NextDetail/CloseBtn");
         game.Back();
     }
 
