@@ -75,8 +75,20 @@ public static partial class Replies
         Add(o, 1105, "ResHerosListMsg", "type", 0, "heroList", changed);
     }
 
+    // a troop with its attributes at its level and break (ArmyStats); 3 attacks a second
     static object[] Army(int[] a)
     {
-        return new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "breakNum", a[3], "armyLv", a[4] };
+        int[] x = ArmyStats(a[4], a[3]);
+        return new object[] { "uId", a[0], "armyId", a[1], "inLine", a[2], "breakNum", a[3], "armyLv", a[4],
+            "life", x[0], "attack", x[1], "attackFreq", 3f, "dps", 3 * x[1], "battlePower", x[2] };
+    }
+
+    // a troop's life, attack and power from the troop tables: t_base_army (20001 and 20002 alike) init_life 500 + life_grow 50 and
+    // init_attack 50 + attak_grow 5 a level, init_power 10 + grow_power 1 a level; from break 1 on, t_base_armybreak's init_life_per
+    // (1 per ten thousand) and init_attack_per (1 per mille). Its attack_time (1 ms) makes 3 attacks a second, the most AttributeValue allows.
+    static int[] ArmyStats(int level, int breaks)
+    {
+        int per = breaks > 0 ? 1 : 0;
+        return new[] { (500 + 50 * (level - 1)) * (10000 + per) / 10000, (50 + 5 * (level - 1)) * (1000 + per) / 1000, 10 + (level - 1) };
     }
 }

@@ -62,13 +62,15 @@ public static partial class Replies
             Add(o, 1123, "ResHeroRebirthMsg", "type", Msg.Int(q, "type"), "returnItem", items, "scale", 1000);
         });
 
-        // troop break-through: the next level's preview; breaking spends the troop's token (t_base_army need_item, t_base_armybreak
-        // need_item_num 1) and comes back as the troop with type 2
+        // troop break-through: the next level's preview (ArmyStats; attack is the attacks a second); breaking spends the troop's token
+        // (t_base_army need_item, t_base_armybreak need_item_num 1) and comes back as the troop with type 2
         On(6209, "ReqArmyBreakMsg", (s, q, o) =>
         {
             int[] a = s.player.armies.Find(x => x[1] == Msg.Int(q, "armyId"));
-            if (a != null)
-                Add(o, 1208, "NextArmyBreakInfo", "power", 100 * (a[3] + 2), "dps", 10 * (a[3] + 2), "attack", 1f, "life", 1000 + 100 * (a[3] + 1));
+            if (a == null)
+                return;
+            int[] next = ArmyStats(a[4], a[3] + 1);
+            Add(o, 1208, "NextArmyBreakInfo", "power", next[2], "dps", 3 * next[1], "attack", 3f, "life", next[0]);
         });
         On(6202, "ReqArmyBreakMsg", (s, q, o) =>
         {

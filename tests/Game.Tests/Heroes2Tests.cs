@@ -97,6 +97,24 @@ public class Heroes2Tests
     }
 
     [Fact]
+    public void TroopShowsItsLifeAttackAndDpsFromTheTroopTables()
+    {
+        OpenTroop(20001);
+        ArmyInfo troop = Troop(20001);
+        T_base_army_Template row = XMLManager.GetArmyTplt(20001);
+        T_base_armybreak_Template up = troop.breakNum == 0 ? default : XMLManager.GetBaseArmyBreakDSTplt(troop.breakNum);
+        int life = (int)((row.init_life + row.life_grow * (troop.armyLv - 1)) * (10000 + up.init_life_per) / 10000);
+        int attack = (int)((row.init_attack + row.attak_grow * (troop.armyLv - 1)) * (1000 + up.init_attack_per) / 1000);
+        // life and attack (before any attribute training's share), seconds an attack (attack_time 1 ms: 3 a second at most), dps
+        game.WaitUntil(() => game.Label(Detail + "CurDetail/BaseAttribute/Life").Split(' ')[0] == life.ToString(), 10);
+        Assert.Equal(attack.ToString(), game.Label(Detail + "CurDetail/BaseAttribute/mainAtt").Split(' ')[0]);
+        Assert.Equal("0.33 S", game.Label(Detail + "CurDetail/BaseAttribute/Attack"));
+        Assert.Equal((3 * attack).ToString(), game.Label(Detail + "CurDetail/HurtPerSec"));
+        Assert.Equal((row.init_power + row.grow_power * (troop.armyLv - 1)).ToString(), game.Label(Detail + "BattlePower"));
+        game.Back();
+    }
+
+    [Fact]
     public void TroopTrainingCountsDownAndASpeedUpFinishesIt()
     {
         OpenTroop(20001);
