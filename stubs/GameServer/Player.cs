@@ -19,7 +19,8 @@ public class Player
     public string gangName;
     // (hero 2 is level 2: above its skills' level 1, so they can rise)
     // (hero 10003 is not owned: its shard 40003 summons it; hero 7 is level 2: a rebirth gives its level's potion back)
-    // hero: uId, heroId, inLine (line-up site + 1: 1..3 in the line-up, 0 = out), level, star [, quality, skill ids 1 and 2]
+    // hero: uId, heroId, inLine (line-up site + 1: 1..3 in the line-up, 0 = out), level, star [, quality, skill ids 1 and 2,
+    // the talents in t_base_hero talent_skills' 3 slots (0: not active; a shorter row has the first, 100301)]
     public List<int[]> heroes = new List<int[]> { new[] { 1, 10001, 1, 1, 1 }, new[] { 2, 10002, 2, 2, 1 }, new[] { 3, 10007, 0, 2, 1 } };
     // army: uId, armyId, inLine, break-through level, level
     public List<int[]> armies = new List<int[]> { new[] { 1, 20001, 1, 0, 1 } };
@@ -75,9 +76,9 @@ public class Player
     public Dictionary<int, int> swept = new Dictionary<int, int>();
     // tower: the floor to fight next, the highest floor a sweep may reach (0: none)
     public int copterLevel = 1, copterAllow = 3;
-    // world tree: when its fruit is ripe (unix seconds), blessings today, magic stones; gems waiting in the hang-up
+    // world tree: when its fruit is ripe (unix seconds), blessings today, magic stones (10: a talent's activation); gems waiting in the hang-up
     public long treeRipe = Now() + 600;
-    public int treeBless, magicStone, hangUp = 30;
+    public int treeBless, magicStone = 10, hangUp = 30;
     // abyss: the heart's level (item 284, the abyss fire, pays for each level)
     public int heart;
     // own union membership: its level; signed in today, contribution, gold and diamond donations today; union cash; union shop stock (item 1)

@@ -22,14 +22,25 @@ public static partial class Replies
             Add(o, 1104, "HeroInfoMsg", Hero(hero).Concat(new object[] { "type", 1 }).ToArray());
         });
 
-        // talent skills: activating spends the magic stones of t_base_exp lv 1 (otc_skill_magic_stone 10), forgetting gives them back
+        // talent skills: activating spends the magic stones of t_base_exp lv 1 (otc_skill_magic_stone 10) and adds the talent to the
+        // outfield skills (1111); forgetting gives them back
         On(6111, "ReqInbornSkillMsg", (s, q, o) =>
         {
+            int[] h = FullHero(s.player, Msg.Long(q, "heroUid"));
+            int skill = Msg.Int(q, "skillId"), slot = Array.IndexOf(TalentLines, skill / 100);
+            if (h != null && slot >= 0)
+                h[8 + slot] = skill;
             MagicStone(s, o, -10);
-            Add(o, 1113, "ReqInbornSkillMsg", "heroUid", Msg.Long(q, "heroUid"), "skillId", Msg.Int(q, "skillId"));
+            Add(o, 1113, "ReqInbornSkillMsg", "heroUid", Msg.Long(q, "heroUid"), "skillId", skill);
+            if (h != null && slot >= 0)
+                Add(o, 1111, "OtcSkillListMsg", "skillList", new[] { OtcSkill(s.player, h[1], skill) });
         });
         On(6112, "ReqInbornSkillMsg", (s, q, o) =>
         {
+            int[] h = FullHero(s.player, Msg.Long(q, "heroUid"));
+            int slot = Array.IndexOf(TalentLines, Msg.Int(q, "skillId") / 100);
+            if (h != null && slot >= 0)
+                h[8 + slot] = 0;
             MagicStone(s, o, 10);
             Add(o, 1114, "ReqInbornSkillMsg", "heroUid", Msg.Long(q, "heroUid"), "skillId", Msg.Int(q, "skillId"), "magicStone", 10);
         });
@@ -144,11 +155,25 @@ public static partial class Replies
         return p.armyTrains.Select(t => new object[] { "trainId", t.Key, "lv", t.Value }).ToList();
     }
 
-    // every hero's talent (Hero sends 100301), on the line-up's site for it (0: not picked), for the login reply and 1110
+    // the talent lines of t_base_hero talent_skills (100301#100401#100501 for every hero), by slot
+    static readonly int[] TalentLines = { 1003, 1004, 1005 };
+
+    // a hero's active talents (a row not made full has the first)
+    static List<int> Talents(int[] h)
+    {
+        return h.Length > 8 ? h.Skip(8).Where(t => t > 0).ToList() : new List<int> { 100301 };
+    }
+
+    // every hero's talents, each on the line-up's site for it (0: not picked), for the login reply and 1110
     static List<object[]> OtcSkills(Player p)
     {
-        return p.heroes.Select(h => p.otc.Find(x => x[0] == h[1]) ?? new[] { h[1], 100301, 0 })
-            .Select(x => new object[] { "heroId", x[0], "skillId", x[1], "initSkillId", x[1], "site", x[2] }).ToList();
+        return p.heroes.SelectMany(h => Talents(h).Select(t => OtcSkill(p, h[1], t))).ToList();
+    }
+
+    static object[] OtcSkill(Player p, int heroId, int skill)
+    {
+        int[] pick = p.otc.Find(x => x[0] == heroId && x[1] / 100 == skill / 100);
+        return new object[] { "heroId", heroId, "skillId", skill, "initSkillId", skill / 100 * 100 + 1, "site", pick == null ? 0 : pick[2] };
     }
 
     // the training state (6206, asked as the Hall opens and when the client's timer ends)

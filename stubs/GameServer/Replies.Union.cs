@@ -87,7 +87,7 @@ public static partial class Replies
         On(6106, "ReqHeroSkillUpMsg", (s, q, o) =>
         {
             int[] h = FullHero(s.player, Msg.Long(q, "herouId"));
-            int skill = Msg.Int(q, "skillId"), at = h == null ? -1 : Array.IndexOf(h, skill, 6);
+            int skill = Msg.Int(q, "skillId"), at = h == null ? -1 : Array.IndexOf(h, skill, 6, 2);
             if (at < 0 || s.player.skillPoint < 1)
             {
                 Add(o, 1106, "ResHeroSkillUpMsg", "result", 0);
@@ -127,9 +127,9 @@ public static partial class Replies
         if (i < 0)
             return null;
         int[] h = p.heroes[i];
-        if (h.Length < 8)
+        if (h.Length < 11)
         {
-            int[] full = { 0, 0, 0, 1, 1, 1, 100101, 100201 };
+            int[] full = { 0, 0, 0, 1, 1, 1, 100101, 100201, 100301, 0, 0 };
             Array.Copy(h, full, h.Length);
             p.heroes[i] = h = full;
         }

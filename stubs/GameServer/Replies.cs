@@ -134,7 +134,7 @@ public static partial class Replies
             "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence, "action", p.action,
             // the month card's gift: its last entry is days#diamonds a day
             "firstGift", "30#100", "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
-            "exp", p.exp, "headIcon", p.headIcon,
+            "exp", p.exp, "headIcon", p.headIcon, "magicStone", p.magicStone,
         };
     }
 
@@ -145,9 +145,9 @@ public static partial class Replies
             "uId", h[0], "heroId", h[1], "inLine", h[2] > 0 ? 1 : 0, "position", Math.Max(0, h[2] - 1), "level", h[3], "star", h.Length > 4 ? h[4] : 1, "quality", h.Length > 5 ? h[5] : 1,
             "nextStar", new object[] { "life", 1100, "attack", 110, "armor", 11 }, "life", 1000 + 100 * h[3], "attack", 100 + 10 * h[3], "armor", 10,
             "combatPower", 100 * h[3],
-            // the skills of the hero rows in t_base_hero (skill 100101#100201, talent_skills 100301)
+            // the skills of the hero rows in t_base_hero (skill 100101#100201) and the talents active (Talents)
             "heroSkillInfo", new[] { new object[] { "skillId", h.Length > 6 ? h[6] : 100101 }, new object[] { "skillId", h.Length > 7 ? h[7] : 100201 } },
-            "heroInbornSkillInfo", new[] { new object[] { "skillId", 100301 } },
+            "heroInbornSkillInfo", Talents(h).ConvertAll(t => new object[] { "skillId", t }),
         };
     }
 

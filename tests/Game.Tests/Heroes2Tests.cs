@@ -153,20 +153,32 @@ public class Heroes2Tests
     }
 
     [Fact]
-    public void OutfieldSkillPickedInTheLineUpIsSavedOnLeaving()
+    public void OutfieldSkillsOfTwoHeroesAreKeptOnLeaving()
     {
-        game.LoginToHall();
+        // hero 2's second talent, activated (6111 -> 1113, and 1111 adds it to the outfield skills)
+        OpenHero(10002);
+        game.Click(Right + "HeroMsg/TalentSkill/TalentSkillMessage");
+        string row = Right + "TalentSkill/List/1/";
+        game.WaitUntil(() => game.Find(row + "LvUpButton") != null, 10);
+        game.Click(row + "LvUpButton");
+        game.WaitUntil(() => game.Label(row + "Msg/Name") == "Talent 2 Lv1", 10);
+        game.Back();
+
         game.Click(City + "EnterLineUp");
         game.WaitUntil(() => game.Find("HallUI/UI_SquadPanel/Common/2") != null, 10);
         game.Settle();
         game.Click("HallUI/UI_SquadPanel/Common/2");
+        // the first hero's talent, then hero 2's (the second row) new one
         game.Click(Otc + "Hero/0/Table/0/Icon");
-        game.WaitUntil(() => game.Sprite(Otc + "Active/0/Icon") == "skill_1003" && SquadView.Instance.squadOtcskillView.canClick, 10);
+        game.WaitUntil(() => SquadView.Instance.squadOtcskillView.canClick, 10);
+        game.Click(Otc + "Hero/1/Table/1/Icon");
+        game.WaitUntil(() => game.Sprite(Otc + "Active/1/Icon") == "skill_1004" && SquadView.Instance.squadOtcskillView.canClick, 10);
 
-        // leaving sends the picks (6008 -> 1110) and goes back once they are kept
+        // leaving sends the picks (6008 -> 1110) and goes back once they are kept: both
         game.Click(BackBtn);
         game.WaitUntil(() => game.CityOpen, 10);
-        Assert.Equal(1, GameManager.otcSkillList.Single().site);
+        Assert.Equal(new[] { 1, 2 }, GameManager.otcSkillList.Select(x => x.site).OrderBy(x => x));
+        Assert.Contains(GameManager.otcSkillList, x => x.heroId == 10002 && x.skillId == 100401);
     }
 
     void OpenHero(int id)
