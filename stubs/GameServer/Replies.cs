@@ -135,7 +135,7 @@ public static partial class Replies
             "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence, "action", p.action,
             // the month card's gift: its last entry is days#diamonds a day
             "firstGift", "30#100", "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
-            "exp", p.exp, "headIcon", p.headIcon,
+            "exp", p.exp, "headIcon", p.headIcon, "magicStone", p.magicStone,
         };
     }
 
@@ -146,9 +146,9 @@ public static partial class Replies
             "uId", h[0], "heroId", h[1], "inLine", h[2] > 0 ? 1 : 0, "position", Math.Max(0, h[2] - 1), "level", h[3], "star", h.Length > 4 ? h[4] : 1, "quality", h.Length > 5 ? h[5] : 1,
             "nextStar", new object[] { "life", 1100, "attack", 110, "armor", 11 }, "life", 1000 + 100 * h[3], "attack", 100 + 10 * h[3], "armor", 10,
             "combatPower", 100 * h[3],
-            // the skills of the hero rows in t_base_hero (skill 100101#100201, talent_skills 100301)
+            // the skills of the hero rows in t_base_hero (skill 100101#100201) and the talents active (Talents)
             "heroSkillInfo", new[] { new object[] { "skillId", h.Length > 6 ? h[6] : 100101 }, new object[] { "skillId", h.Length > 7 ? h[7] : 100201 } },
-            "heroInbornSkillInfo", new[] { new object[] { "skillId", 100301 } },
+            "heroInbornSkillInfo", Talents(h).ConvertAll(t => new object[] { "skillId", t }),
         };
     }
 
@@ -157,6 +157,10 @@ public static partial class Replies
         List<object[]> items = new List<object[]>();
         foreach (KeyValuePair<int, int[]> kv in p.bag)
             items.Add(Item(kv.Key, kv.Value));
+        // a stack used up since the last list goes once with count 0 (the client drops it), then leaves the bag
+        foreach (int uId in new List<int>(p.bag.Keys))
+            if (p.bag[uId][1] <= 0)
+                p.bag.Remove(uId);
         return items;
     }
 
@@ -183,9 +187,9 @@ public static partial class Replies
 
     static void Jobs()
     {
-        // hall: buy gold and energy for diamonds
-        On(5009, null, (s, q, o) => { Pay(s, o, 10); Gold(s, o, 10000); });
-        On(5013, null, (s, q, o) => { Pay(s, o, 50); Gold(s, o, 50000); });
+        // hall: buy gold and energy for diamonds; the continuous gold exchange (5013) makes ExGlodTimers' 1 exchange
+        On(5009, null, (s, q, o) => ExchangeGold(s, o));
+        On(5013, null, (s, q, o) => ExchangeGold(s, o));
         On(5010, null, (s, q, o) => { Pay(s, o, 20); s.player.energy += 60; Add(o, 10, "ResSyncEnargy", "curNum", s.player.energy); });
         // charge: never paid here
         On(5020, null, (s, q, o) => Add(o, 29, "resChargeMsg", "result", 0));
@@ -217,9 +221,9 @@ public static partial class Replies
             Gold(s, o, 10 * Msg.Int(q, "num"));
         });
 
-        // shop: the store list, its free-draw timer and buying
+        // shop: the store list, its free-draw timer and buying (the gold shop's item 40001: its stock goes down as it is bought)
         On(8004, null, (s, q, o) => Add(o, 3004, "ResStoreMsg",
-            "goldStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 100, "contactId", 40001, "buyLimit", 5, "maxBuyLimit", 5 } },
+            "goldStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 100, "contactId", 40001, "buyLimit", s.player.goldShopNum, "maxBuyLimit", 5 } },
             "diamondStoreInfo", new[] { new object[] { "sellType", 1, "sellPrice", 10, "contactId", 1 } },
             "buyVipShop", "0#0#0", "countDownTime", 3600, "freshenTime", 3600,
             "normalLotteryInfo", new object[] { "goldPrice", 1000, "diamondPrice", 100 },
@@ -233,6 +237,8 @@ public static partial class Replies
                 Pay(s, o, 10 * num);
             else
                 Gold(s, o, -100 * num);
+            if (Msg.Int(q, "storeType") == 1)
+                s.player.goldShopNum -= num;
             Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
             Add(o, 3000, "ResBuyMsg", "result", 1, "itemId", id, "num", num, "cost", 1, "buyType", 1);
         });
@@ -333,6 +339,15 @@ public static partial class Replies
     {
         s.player.AddItem(id, num);
         Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+    }
+
+    // a gold exchange at t_base_exchange's row for the day's n-th (need_diamond 10 n, get_gold 1000; exchangeTimes 10 a day,
+    // and VIP 0 adds none)
+    static void ExchangeGold(Session s, List<Reply> o)
+    {
+        int n = 11 - s.player.exchangeGoldTimes--;
+        Pay(s, o, 10 * n);
+        Gold(s, o, 1000);
     }
 
     static void Diamond(Session s, List<Reply> o, int add)

@@ -97,6 +97,24 @@ public class Heroes2Tests
     }
 
     [Fact]
+    public void TroopShowsItsLifeAttackAndDpsFromTheTroopTables()
+    {
+        OpenTroop(20001);
+        ArmyInfo troop = Troop(20001);
+        T_base_army_Template row = XMLManager.GetArmyTplt(20001);
+        T_base_armybreak_Template up = troop.breakNum == 0 ? default : XMLManager.GetBaseArmyBreakDSTplt(troop.breakNum);
+        int life = (int)((row.init_life + row.life_grow * (troop.armyLv - 1)) * (10000 + up.init_life_per) / 10000);
+        int attack = (int)((row.init_attack + row.attak_grow * (troop.armyLv - 1)) * (1000 + up.init_attack_per) / 1000);
+        // life and attack (before any attribute training's share), seconds an attack (attack_time 1 ms: 3 a second at most), dps
+        game.WaitUntil(() => game.Label(Detail + "CurDetail/BaseAttribute/Life").Split(' ')[0] == life.ToString(), 10);
+        Assert.Equal(attack.ToString(), game.Label(Detail + "CurDetail/BaseAttribute/mainAtt").Split(' ')[0]);
+        Assert.Equal("0.33 S", game.Label(Detail + "CurDetail/BaseAttribute/Attack"));
+        Assert.Equal((3 * attack).ToString(), game.Label(Detail + "CurDetail/HurtPerSec"));
+        Assert.Equal((row.init_power + row.grow_power * (troop.armyLv - 1)).ToString(), game.Label(Detail + "BattlePower"));
+        game.Back();
+    }
+
+    [Fact]
     public void TroopTrainingCountsDownAndASpeedUpFinishesIt()
     {
         OpenTroop(20001);
@@ -135,20 +153,32 @@ public class Heroes2Tests
     }
 
     [Fact]
-    public void OutfieldSkillPickedInTheLineUpIsSavedOnLeaving()
+    public void OutfieldSkillsOfTwoHeroesAreKeptOnLeaving()
     {
-        game.LoginToHall();
+        // hero 2's second talent, activated (6111 -> 1113, and 1111 adds it to the outfield skills)
+        OpenHero(10002);
+        game.Click(Right + "HeroMsg/TalentSkill/TalentSkillMessage");
+        string row = Right + "TalentSkill/List/1/";
+        game.WaitUntil(() => game.Find(row + "LvUpButton") != null, 10);
+        game.Click(row + "LvUpButton");
+        game.WaitUntil(() => game.Label(row + "Msg/Name") == "Talent 2 Lv1", 10);
+        game.Back();
+
         game.Click(City + "EnterLineUp");
         game.WaitUntil(() => game.Find("HallUI/UI_SquadPanel/Common/2") != null, 10);
         game.Settle();
         game.Click("HallUI/UI_SquadPanel/Common/2");
+        // the first hero's talent, then hero 2's (the second row) new one
         game.Click(Otc + "Hero/0/Table/0/Icon");
-        game.WaitUntil(() => game.Sprite(Otc + "Active/0/Icon") == "skill_1003" && SquadView.Instance.squadOtcskillView.canClick, 10);
+        game.WaitUntil(() => SquadView.Instance.squadOtcskillView.canClick, 10);
+        game.Click(Otc + "Hero/1/Table/1/Icon");
+        game.WaitUntil(() => game.Sprite(Otc + "Active/1/Icon") == "skill_1004" && SquadView.Instance.squadOtcskillView.canClick, 10);
 
-        // leaving sends the picks (6008 -> 1110) and goes back once they are kept
+        // leaving sends the picks (6008 -> 1110) and goes back once they are kept: both
         game.Click(BackBtn);
         game.WaitUntil(() => game.CityOpen, 10);
-        Assert.Equal(1, GameManager.otcSkillList.Single().site);
+        Assert.Equal(new[] { 1, 2 }, GameManager.otcSkillList.Select(x => x.site).OrderBy(x => x));
+        Assert.Contains(GameManager.otcSkillList, x => x.heroId == 10002 && x.skillId == 100401);
     }
 
     void OpenHero(int id)
