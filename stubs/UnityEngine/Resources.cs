@@ -91,7 +91,7 @@ namespace UnityEngine
 		static Transform pathRoot;
 
 		// each word after the first names a component, a JSON object after it fills its fields by name,
-		// `tag=<tag>` sets the object's tag, `closed` makes no blank children below the object (a missing one is null);
+		// `tag=<tag>` sets the object's tag, `closed` makes no blank children below the object and no component on it (a missing one is null);
 		// a last word `inactive` leaves the object inactive
 		static List<Component> Components(GameObject go, IEnumerable<string> lines, List<(GameObject, Component, JsonElement)> values)
 		{
