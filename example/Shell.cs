@@ -91,12 +91,12 @@ public static class Shell
         for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), depth + 1, sb);
     }
 
-    /// Runs frames in real time until `seconds` of game time have passed.
+    /// Runs frames in real time until `seconds` of unscaled game time have passed (frames also run while the game is paused).
     public static void Wait(float seconds)
     {
-        float end = Time.time + seconds;
+        float end = Time.unscaledTime + seconds;
         var clock = Stopwatch.StartNew();
-        for (long frame = 1; Time.time < end && !Host.Quitting; frame++)
+        for (long frame = 1; Time.unscaledTime < end && !Host.Quitting; frame++)
         {
             Host.Step();
             long wait = (long)(frame * 1000 / 30.0) - clock.ElapsedMilliseconds;

@@ -39,9 +39,9 @@ public class Player
         new Mail { id = 2, itemId = "", itemNum = "", itemType = "" }, new Mail { id = 3, itemId = "1", itemNum = "2", itemType = "1" } };
     // friend records: record id, the other player's id, kind (1 friend, 2 asks me, 3 I asked)
     public List<int[]> friends = new List<int[]> { new[] { 1, 20001, 2 } };
-    // stage 105 cleared: the hall shows its lottery button from then on; 110: chapter 1's scout stage;
+    // stage 105 cleared: the hall shows its lottery button from then on; 106-109 open; 110: chapter 1's scout stage;
     // 111: its elite stage (cleared: it can be swept)
-    public int[] instances = { 101, 102, 103, 104, 105, 110, 111 };
+    public int[] instances = { 101, 102, 103, 104, 105, 106, 107, 108, 109, 110, 111 };
     // tasks: t_base_task id, task type [, claimed (1)] (1002: a main task, done at level 1; 2001, 2002: chapter 1's growth targets)
     public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 }, new[] { 2001, 5, 0 }, new[] { 2002, 5, 0 } };
     public bool signed;
@@ -70,9 +70,8 @@ public class Player
     public int recruitId;
     // cleared stages: instance id -> star bits (the stage shows state 2; 102 has all three stars: it can be swept)
     public Dictionary<int, int> stars = new Dictionary<int, int> { { 105, 1 }, { 102, 7 }, { 111, 7 }, { 110, 1 } };
-    // free sweeps left today; sweeps done per stage (each takes one of the stage's 5 challenges)
+    // free sweeps left today (a sweep takes one of the stage's challenges)
     public int sweepTimes = 5;
-    public Dictionary<int, int> swept = new Dictionary<int, int>();
     // tower: the floor to fight next, the highest floor a sweep may reach (0: none)
     public int copterLevel = 1, copterAllow = 3;
     // world tree: when its fruit is ripe (unix seconds), blessings today, magic stones; gems waiting in the hang-up

@@ -13,7 +13,8 @@ public static partial class Replies
         // the stage's fighters: the line-up heroes and troops (-> Loading -> battle scene)
         On(6000, "ReqParamMsg", (s, q, o) => Add(o, 1000, "ResSingInstanceInfoMsg", Fighters(s.player)));
 
-        // end of the battle: stars mean a win; the stage is cleared with its stars, the next one opens
+        // end of the battle: stars mean a win; the stage is cleared with its stars, takes one of its challenges and its energy
+        // (t_base_instance deduct_py: 6, an elite stage 12), the next one opens
         On(6001, "ReqBattleEndMsg", (s, q, o) =>
         {
             int id = Msg.Int(q, "instanceId"), star = Msg.Int(q, "instanceStar");
@@ -24,6 +25,9 @@ public static partial class Replies
                 return;
             }
             p.stars[id] = p.stars.GetValueOrDefault(id) | star;
+            p.challenges[id] = p.challenges.GetValueOrDefault(id, 5) - 1;
+            p.energy -= id % 100 == 11 ? 12 : 6;
+            Add(o, 10, "ResSyncEnargy", "curNum", p.energy);
             object[] open = null;
             if (Array.IndexOf(p.instances, id) >= 0 && Array.IndexOf(p.instances, id + 1) < 0)
             {
@@ -36,7 +40,7 @@ public static partial class Replies
             foreach (int[] h in p.heroes)
                 if (h[2] > 0)
                     heroes.Add(new object[] { "uId", h[0], "addexp", 10, "beforeLv", h[3], "nowLv", h[3] });
-            Add(o, 1001, "ResBattleEndMsg", "result", 1, "challegeTimes", 4, "exp", 10, "gold", 100, "openInstance", open,
+            Add(o, 1001, "ResBattleEndMsg", "result", 1, "challegeTimes", p.challenges[id], "exp", 10, "gold", 100, "openInstance", open,
                 "heroRewardMsg", heroes);
         });
     }

@@ -12,14 +12,40 @@ public static partial class Replies
             Player p = s.player;
             int id = Msg.Int(q, "instanceId"), times = Msg.Int(q, "type") == 2 ? p.sweepTimes : 1;
             p.sweepTimes -= times;
-            p.swept[id] = p.swept.GetValueOrDefault(id) + times;
+            p.challenges[id] = p.challenges.GetValueOrDefault(id, 5) - times;
             p.energy -= 6 * times;
             Add(o, 10, "ResSyncEnargy", "curNum", p.energy);
             Gold(s, o, 100 * times);
             Give(s, o, 40001, times);
-            Add(o, 1006, "ResBattleEndMsg", "type", 0, "result", 1, "challegeTimes", 5 - p.swept[id], "sweepTimes", p.sweepTimes,
+            Add(o, 1006, "ResBattleEndMsg", "type", 0, "result", 1, "challegeTimes", p.challenges[id], "sweepTimes", p.sweepTimes,
                 "exp", 10 * times, "gold", 100 * times, "rewardMsg", new[] { new object[] { "itemId", 40001, "num", times, "type", 1 } });
             Exp(s, o, 10 * times);
+        });
+
+        // sweep of a whole chapter: a free sweep; each of its ten stages with three stars and a challenge left is swept once,
+        // as 6006 sweeps one; the challenges of all ten are sent back
+        On(6013, "ReqSweepChapter", (s, q, o) =>
+        {
+            Player p = s.player;
+            int first = Msg.Int(q, "instanceId") * 100 + 1, swept = 0;
+            List<int> left = new List<int>();
+            for (int id = first; id < first + 10; id++)
+            {
+                if (p.stars.GetValueOrDefault(id) == 7 && p.challenges.GetValueOrDefault(id, 5) > 0)
+                {
+                    p.challenges[id] = p.challenges.GetValueOrDefault(id, 5) - 1;
+                    swept++;
+                }
+                left.Add(p.challenges.GetValueOrDefault(id, 5));
+            }
+            p.sweepTimes--;
+            p.energy -= 6 * swept;
+            Add(o, 10, "ResSyncEnargy", "curNum", p.energy);
+            Gold(s, o, 100 * swept);
+            Give(s, o, 40001, swept);
+            Exp(s, o, 10 * swept);
+            Add(o, 1010, "ResSweepChapterMsg", "sweepTimes", p.sweepTimes, "challegeTimes", left,
+                "rewardMsg", new[] { new object[] { "itemId", 10000, "num", 100 * swept, "type", 1 }, new object[] { "itemId", 40001, "num", swept, "type", 1 } });
         });
 
         // tower: the floors; a sweep (10 diamonds, no ticket) clears up to the allowed floor and pays gold, an item and experience

@@ -67,6 +67,8 @@ public static partial class Replies
                 new object[] { "playerId", s.player.userId, "name", s.player.name, "level", s.player.level, "fight", 100, "online", 1 } },
         }));
         On(9314, "ReqTeamRoomMatchMsg", Table[9304].run);
+        // quitting a room: the player is out of it, back at the entry (4300 type 0, as 9300 answers)
+        On(9306, "ReqTeamRoomQuitMsg", Table[9300].run);
         On(9310, null, (s, q, o) => Add(o, 4334, "TeamMapInfoMsg", "roomId", 1, "mapTypeId", 1, "mapLevel", 1, "mapDiffId", 1, "menberNum", 1, "round", 1,
             "monster", new[] { new object[] { "mUid", 1, "mId", 1, "state", 0, "life", TeamBossLife, "runTime", 600, "pos", 0 } }));
         On(9312, "ReqTeamBattleMsg", (s, q, o) => Add(o, 4306, "ResTeamBattleMsg", "battleInfo", Fighters(s.player), "monsterInfo", new object[] { "mUid", Msg.Int(q, "mUid"), "mId", 1, "life", TeamBossLife }));

@@ -120,6 +120,11 @@ public static partial class Replies
         {
             Player p = s.player;
             int id = Msg.Int(q, "id");
+            if (p.goblinShop <= 0)
+            {
+                Add(o, 4219, "ResGoblinShopBuyMsg", "type", 0); // the row is sold out: refused
+                return;
+            }
             p.goblinShop = 0;
             Pay(s, o, 10);
             Give(s, o, id, 1);

@@ -14,18 +14,13 @@ public class BattleTests
 
     const string City = "HallUI/UI_Citypanel/Panel/UIHall/";
     const string Map = "HallUI/UI_MapPanel/", Popup = Map + "UI_FBDetail/Panel/";
-    const string Stage1 = Map + "MapSectionPanel/1_1/tubiao/1/UI_MapNodeBossItem";
     const string Settlement = "GuideManager/UI_BattleSettlementPanel/";
 
     [Fact]
     public void Stage101IsFoughtAndWon()
     {
-        game.LoginToHall();
-        game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
-        game.Click("HallUI/UI_CopyPanel/Panel/Left");
-        game.WaitUntil(() => game.Find("HallUI/UI_MapPanel_new") != null, 5);
-        game.Click("HallUI/UI_MapPanel_new/Panel/Map/List/MapNode_1/Collider");
-        OpenStage1();
+        OpenMap();
+        OpenStage(1);
 
         game.Click(Popup + "ChallegeBtn");
         // the first time, stage 101 opens with its story scene; the player skips it
@@ -36,24 +31,54 @@ public class BattleTests
         Assert.Equal(2, GameManager.instanceDic[101].state);
 
         game.Click(Settlement + "Panel/BtnPanel/BackButton");
-        game.WaitUntil(() => game.Find(Stage1) != null, 60);
-        OpenStage1();
+        game.WaitUntil(() => game.Find(Map + "MapSectionPanel/1_1/tubiao/1/UI_MapNodeBossItem") != null, 60);
+        OpenStage(1);
         game.Click(Popup + "CloseBtn");
         game.BackToCity();
     }
 
-    // the popup of stage 101 (it reopens the stage last viewed until its close button is used)
-    void OpenStage1()
+    [Fact]
+    public void WonStageTakesAChallengeAndItsEnergy()
     {
-        game.WaitUntil(() => game.Find(Stage1) != null, 5);
-        game.Click(Stage1);
+        OpenMap();
+        OpenStage(2);
+        int times = int.Parse(game.Label(Popup + "ChallegeTimes")), energy = GameManager.uInfo.enargy;
+
+        // stage 1-2 (cleared before: no story) is fought and won (6000, 6001): a challenge and its 6 energy are spent
+        game.Click(Popup + "ChallegeBtn");
+        game.WaitUntil(() => game.Find(Settlement + "Panel/BtnPanel/BackButton") != null, 180);
+        Assert.Equal(energy - 6, GameManager.uInfo.enargy);
+        game.Click(Settlement + "Panel/BtnPanel/BackButton");
+        game.WaitUntil(() => game.Find(Map + "MapSectionPanel/1_1/tubiao/2/UI_MapNodeBossItem") != null, 60);
+        OpenStage(2);
+        Assert.Equal((times - 1).ToString(), game.Label(Popup + "ChallegeTimes"));
+        game.Click(Popup + "CloseBtn");
+        game.BackToCity();
+    }
+
+    // the map of chapter 1, from the Hall
+    void OpenMap()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
+        game.Click("HallUI/UI_CopyPanel/Panel/Left");
+        game.WaitUntil(() => game.Find("HallUI/UI_MapPanel_new") != null, 5);
+        game.Click("HallUI/UI_MapPanel_new/Panel/Map/List/MapNode_1/Collider");
+    }
+
+    // the popup of stage 1-n (it reopens the stage last viewed until its close button is used)
+    void OpenStage(int n)
+    {
+        string stage = Map + "MapSectionPanel/1_1/tubiao/" + n + "/UI_MapNodeBossItem";
+        game.WaitUntil(() => game.Find(stage) != null, 5);
+        game.Click(stage);
         game.WaitUntil(() => game.Find(Popup + "ChallegeBtn") != null, 10);
-        if (game.Find(Popup + "Title").GetComponent<UILabel>().text != "Stage 1-1")
+        if (game.Label(Popup + "Title") != "Stage 1-" + n)
         {
             game.Click(Popup + "CloseBtn");
-            game.Click(Stage1);
+            game.Click(stage);
             game.WaitUntil(() => game.Find(Popup + "ChallegeBtn") != null, 10);
         }
-        Assert.Equal("Stage 1-1", game.Find(Popup + "Title").GetComponent<UILabel>().text);
+        Assert.Equal("Stage 1-" + n, game.Label(Popup + "Title"));
     }
 }

@@ -60,6 +60,7 @@ public class Pve3Tests
         // the challenge (6653) fights the floor in the battle scene; its settlement (6654) climbs a floor
         game.Click(Tower + "RightPanel/Buttons/ChallegeBtn");
         game.WaitUntil(() => game.Find("GuideManager/UI_CopterResultPanel/Panel/BtnPanel/SubmitBtn") != null, 240);
+        Assert.Null(game.Find("GuideManager/UI_CopterResultPanel/FailView"));
         game.Click("GuideManager/UI_CopterResultPanel/Panel/BtnPanel/SubmitBtn");
         game.WaitUntil(() => game.Label(Tower + "LeftPanel/RecommendLv") == (floor + 1).ToString(), 60);
 
@@ -77,6 +78,27 @@ public class Pve3Tests
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
         game.WaitUntil(() => game.Label(Tower + "LeftPanel/RecommendLv") == "1", 10);
         Assert.Equal(Color.black, game.Find(Tower + "RightPanel/Buttons/RestBtn").GetComponent<UISprite>().color);
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void TypedWaitEndsWhileTheBattleIsPaused()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
+        game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
+        game.Click("HallUI/UI_ChallegePanel/Panel/Copter/Bg");
+        game.WaitUntil(() => game.Find(Tower) != null, 10);
+        game.Click(Tower + "RightPanel/Buttons/ChallegeBtn");
+        game.WaitUntil(() => game.Find("BattleUI/UI_BattlePanel/BackButton") != null, 60);
+        game.Wait(1); // the battle panel sets the speed in its Start
+
+        // the back button's confirm pauses the game (timeScale 0); the host's typed wait still returns
+        game.Click("BattleUI/UI_BattlePanel/BackButton");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(System.Threading.Tasks.Task.Run(() => Shell.Execute("wait 1", _ => { })).Wait(30000), "typed wait hung under the pause");
+        game.Click("GuideManager/UI_TipTwoBtn/TweenScale/Btn");
+        game.WaitUntil(() => game.Find(Tower) != null, 60);
         game.BackToCity();
     }
 
@@ -124,7 +146,7 @@ public class Pve3Tests
     }
 
     [Fact]
-    public void TeamRoomIsJoinedAndTheOwnRoomsMapMonsterIsFought()
+    public void TeamRoomIsJoinedAndQuitThenTheOwnRoomsMapMonsterIsFought()
     {
         game.LoginToHall();
         OpenTeamInfo();
@@ -137,10 +159,11 @@ public class Pve3Tests
         game.Click(room.transform.Find("JoinBtn").gameObject);
         game.WaitUntil(() => game.Label(Room + "RightPanel/BagList/1/Name") == GameManager.uInfo.name, 10);
         Assert.False(GameManager.isTeamCreator);
+        // the player's own row quits the room (9306): out of it, back at the entry (4300)
+        game.Click(Room + "RightPanel/BagList/1/TeamInfoBtn");
+        game.WaitUntil(() => game.Find(Room) == null && game.Find(Team + "CreatePanel/RightPanel/CreateRoomBtn") != null, 10);
 
         // the player's own room starts (9310) on its map; its monster is fought (9312) and the fight settled (9313)
-        game.BackToCity();
-        OpenTeamInfo();
         game.Click(Team + "CreatePanel/RightPanel/CreateRoomBtn");
         game.WaitUntil(() => GameManager.isTeamCreator && game.Find(Room + "RightPanel/BeginTeamInsBtn") != null, 10);
         game.Click(Room + "RightPanel/BeginTeamInsBtn");

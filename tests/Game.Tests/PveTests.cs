@@ -22,7 +22,7 @@ public class PveTests
         game.LoginToHall();
         int energy = GameManager.uInfo.enargy, gold = GameManager.uInfo.gold;
         OpenStage2();
-        int free = int.Parse(game.Label(Popup + "TimesTable/FreeTimes").Split('/')[0]);
+        int free = int.Parse(game.Label(Popup + "TimesTable/FreeTimes").Split('/')[0]), times = int.Parse(game.Label(Popup + "ChallegeTimes"));
         Assert.Equal("Stage 1-2", game.Label(Popup + "Title"));
 
         game.Click(Popup + "MoppingupBtn");
@@ -32,11 +32,34 @@ public class PveTests
         Assert.Equal("100", game.Label(Popup + "FBSettleAccount/Gold"));
         MailRewardItem reward = game.Find(Popup + "FBSettleAccount/RewardList").GetComponentsInChildren<MailRewardItem>().First();
         Assert.Equal("1", reward.transform.Find("Num").GetComponent<UILabel>().text);
-        Assert.Equal("4", game.Label(Popup + "ChallegeTimes"));
+        Assert.Equal((times - 1).ToString(), game.Label(Popup + "ChallegeTimes"));
         game.WaitUntil(() => game.Label(Popup + "TimesTable/FreeTimes") == (free - 1) + "/10", 10);
 
         game.Click(Popup + "FBSettleAccount/CloseBtn");
         Assert.Null(game.Find(Popup + "FBSettleAccount"));
+        game.BackToCity();
+    }
+
+    [Fact]
+    public void ChapterSweepSpendsASweepAndPaysEachThreeStarStage()
+    {
+        game.LoginToHall();
+        int energy = GameManager.uInfo.enargy, items = GameSession.BagCount(40001);
+        OpenStage2();
+        int free = int.Parse(game.Label(Popup + "TimesTable/FreeTimes").Split('/')[0]), times = GameManager.instanceDic[102].challengeTimes;
+        game.Click(Popup + "CloseBtn");
+
+        // the map's sweep (6013 -> 1010): chapter 1's one three-star stage, 1-2, is swept once for a free sweep
+        game.Click(Map + "SweepBtn");
+        const string Reward = "HallUI/Hallpanel/UIHall/UI_ShowSweepReward/";
+        game.WaitUntil(() => game.Find(Reward + "Reward/Plane/Table")?.GetComponentsInChildren<RewardItemScript>().Any(r => r.m_showId == 40001) == true, 10);
+        Assert.Equal(energy - 6, GameManager.uInfo.enargy);
+        Assert.Equal(items + 1, GameSession.BagCount(40001));
+        Assert.Equal(times - 1, GameManager.instanceDic[102].challengeTimes);
+        game.Click(Reward + "Mask/Mask");
+        game.Click(Map + "MapSectionPanel/1_1/tubiao/2/UI_MapNodeBossItem");
+        game.WaitUntil(() => game.Label(Popup + "TimesTable/FreeTimes") == (free - 1) + "/10", 10);
+        game.Click(Popup + "CloseBtn");
         game.BackToCity();
     }
 
@@ -50,12 +73,15 @@ public class PveTests
         game.Click("HallUI/UI_ChallegePanel/Panel/Copter/Bg");
         game.WaitUntil(() => game.Find(Tower) != null, 10);
         Assert.Equal("1", game.Label(Tower + "LeftPanel/RecommendLv"));
+        CopterAttriInfo asked = GameManager.instrance.copterInfo.attribute;
 
         game.Click(Tower + "RightPanel/Buttons/SweepBtn");
         game.Click(Tower + "RightPanel/mopupTip/Button");
         game.WaitUntil(() => game.Label(Tower + "LeftPanel/RecommendLv") == "4", 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
         game.ClosesReward(40001);
+        // the sweep asks for the tower again (6650); its reply opens the tower from whatever screen is showing, so it is awaited here
+        game.WaitUntil(() => GameManager.instrance.copterInfo.attribute != asked, 10);
 
         // all floors swept: a second sweep is refused by the screen
         game.Click(Tower + "RightPanel/Buttons/SweepBtn");

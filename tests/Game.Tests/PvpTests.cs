@@ -83,6 +83,11 @@ public class PvpTests
         game.Click("HallUI/UI_MineShopPanel/Anchro_bottom/ShopDiamond/Table/UI_MineShopItem/BuyBg");
         game.WaitUntil(() => GameSession.BagCount(40001) == items + 2, 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
+        // the row is sold out (its one buy made): a second tap is refused
+        game.Click("HallUI/UI_MineShopPanel/Anchro_bottom/ShopDiamond/Table/UI_MineShopItem/BuyBg");
+        game.Settle();
+        Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
+        Assert.Equal(items + 2, GameSession.BagCount(40001));
         game.BackToCity();
     }
 
@@ -175,6 +180,9 @@ public class PvpTests
         game.Click(Tour + "PlayCheck/Reward/CompitorReward/startBtn");
         game.WaitUntil(() => game.Label(Tour + "PlayReady/Player1/nameLab") == GameManager.uInfo.name, 10);
         Assert.Equal("???", game.Label(Tour + "PlayReady/Player2/nameLab"));
+        // an emotion button shows one of its row's phrases (t_base_arena_chat 1) in the player's bubble
+        game.Click(Tour + "PlayReady/emotion/1");
+        Assert.StartsWith("chat 1 ", game.Label(Tour + "PlayReady/Player1/emotionLab"));
         // at the start Player 2 has not come: the player wins (1705); back in the bracket (8501 -> 1700) the final is the player's
         game.WaitUntil(() => GameManager.m_flyTextObj?.transform.Find("Text").GetComponent<UILabel>().text == "text 1513", 600);
         game.Click(Tour + "PlayReady/backBtn");
