@@ -254,7 +254,8 @@ namespace UnityEngine
 			if (coroutine && r is IEnumerator e) Coroutines.Start(mb, e, name);
 		}
 
-		internal static bool Send(GameObject go, string name, object value)
+		// arg (an animation event's): the argument for the receiver's parameter type
+		internal static bool Send(GameObject go, string name, object value, Func<Type, object> arg = null)
 		{
 			if (go == null || !go.activeInHierarchy) return false;
 			bool found = false;
@@ -266,7 +267,7 @@ namespace UnityEngine
 				found = true;
 				var ps = m.GetParameters();
 				object[] args = null;
-				if (ps.Length == 1) args = new[] { value ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
+				if (ps.Length == 1) args = new[] { arg != null ? arg(ps[0].ParameterType) : value ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
 				if (Invoke(mb, m, args) is IEnumerator e) Coroutines.Start(mb, e, name);
 			}
 			return found;
@@ -457,6 +458,7 @@ namespace UnityEngine
 			foreach (var t in list)
 				foreach (var c in t.gameObject.components.ToArray())
 				{
+					if (!was && c is Animation a && !a.destroyed && a.on && t.gameObject.activeInHierarchy) a.Enabled();
 					if (c.destroyed || c is not MonoBehaviour mb) continue;
 					if (!was) { if (t.gameObject.activeInHierarchy) Awaken(mb); }
 					else { Disable(mb); Coroutines.Stop(mb, _ => true); }
@@ -465,6 +467,7 @@ namespace UnityEngine
 
 		internal static void EnabledChanged(Behaviour b)
 		{
+			if (b is Animation a && a.on) a.Enabled();
 			if (b is not MonoBehaviour mb) return;
 			if (mb.on) Awaken(mb); else Disable(mb);
 		}

@@ -131,7 +131,26 @@ namespace UnityEngine
 		public float Evaluate(float time) => time;
 	}
 
-	public sealed class AnimationClip : Object { }
+	// a blank clip: no frames, only its events (as Unity stores them in the clip); it lasts until its last event
+	public sealed class AnimationClip : Object
+	{
+		public AnimationEvent[] events = new AnimationEvent[0];
+		public float length => events.Length > 0 ? events.Max(e => e.time) : 0;
+		public void AddEvent(AnimationEvent evt) => events = events.Append(evt).ToArray();
+	}
+
+	// a clip's event: the function sent to the object's scripts when the clip passes its time, with the argument its parameter takes
+	public sealed class AnimationEvent
+	{
+		public float time { get; set; }
+		public string functionName { get; set; } = "";
+		public string stringParameter { get; set; } = "";
+		public float floatParameter { get; set; }
+		public int intParameter { get; set; }
+		public Object objectReferenceParameter { get; set; }
+		internal object Argument(Type t) => t == typeof(int) ? intParameter : t == typeof(float) ? floatParameter : t == typeof(string) ? stringParameter
+			: t == typeof(AnimationEvent) ? this : t.IsInstanceOfType(objectReferenceParameter) ? objectReferenceParameter : t.IsValueType ? Activator.CreateInstance(t) : null;
+	}
 
 	[Serializable]
 	public sealed class AnimationState
@@ -140,7 +159,8 @@ namespace UnityEngine
 		internal AnimationClip clip;
 		internal string name;
 		internal float time;
-		public float length => 0; // a blank clip has no frames
+		internal int next, plays; // the next event to send; which play of the clip
+		public float length => clip?.length ?? 0;
 		public float speed { get; set; } = 1;
 		public WrapMode wrapMode { get; set; }
 		public float normalizedTime { get => length > 0 ? time / length : 0; set => time = value * length; }
@@ -151,6 +171,8 @@ namespace UnityEngine
 		List<AnimationState> states = new List<AnimationState>();
 		AnimationClip main;
 		public AnimationClip clip { get => main; set { main = value; if (value != null && State(value.name) == null) AddClip(value, value.name); } }
+		// plays the default clip when the object is enabled (Unity's default is on; here a layout names it)
+		public bool playAutomatically;
 
 		AnimationState State(string name) => states.FirstOrDefault(s => s.name == name);
 		// on a blank layout a missing clip is a blank one
@@ -178,20 +200,32 @@ namespace UnityEngine
 			foreach (var o in states) o.playing = false;
 			s.playing = true;
 			s.time = 0;
+			s.next = 0;
+			s.plays++;
 			return true;
 		}
 		public void CrossFade(string animation) => Play(animation);
 		public void Stop() { foreach (var s in states) { s.playing = false; s.time = 0; } }
 		public void Rewind() { foreach (var s in states) s.time = 0; }
 		public void Sample() { }
+		internal void Enabled() { if (playAutomatically) Play(); }
 
+		// after the scripts' Update: the clip's time moves on, the events it passes are sent as SendMessage sends
+		// (a clip played in a frame sends its first events after the code that played it), a clip once through ends
 		internal override void Tick()
 		{
-			foreach (var s in states)
+			foreach (var s in states.ToArray())
 			{
 				if (!s.playing) continue;
 				s.time += Time.deltaTime * s.speed;
-				if (s.time >= s.length && (s.wrapMode == WrapMode.Default || s.wrapMode == WrapMode.Once)) { s.playing = false; s.time = 0; }
+				var events = s.clip?.events.OrderBy(e => e.time).ToArray() ?? new AnimationEvent[0];
+				for (int play = s.plays; s.playing && s.plays == play && s.next < events.Length && events[s.next].time <= s.time && gameObject.activeInHierarchy; )
+				{
+					var e = events[s.next++];
+					if (!World.Send(gameObject, e.functionName, null, e.Argument))
+						Debug.LogError("AnimationEvent '" + e.functionName + "' on animation '" + s.name + "' has no receiver! (" + name + ")");
+				}
+				if (s.playing && s.next >= events.Length && s.time >= s.length && (s.wrapMode == WrapMode.Default || s.wrapMode == WrapMode.Once)) { s.playing = false; s.time = 0; }
 			}
 		}
 	}

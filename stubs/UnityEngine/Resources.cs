@@ -61,7 +61,7 @@ namespace UnityEngine
 					building.Add(path);
 					try
 					{
-						var values = new List<(GameObject go, Component comp, JsonElement json)>();
+						var values = new List<(GameObject go, object comp, JsonElement json)>();
 						var added = Components(prefab, lines.Where(l => Key(l) == path), values);
 						foreach (var l in lines.Where(l => Key(l).StartsWith(path + "/")))
 						{
@@ -75,7 +75,7 @@ namespace UnityEngine
 						try
 						{
 							foreach (var (go, comp, json) in values)
-								foreach (var target in comp != null ? new[] { comp } : go.components.Where(c => !(c is Transform)).ToArray())
+								foreach (var target in comp != null ? new[] { comp } : go.components.Where(c => !(c is Transform)).ToArray<object>())
 									Fill(target, json, false, comp != null);
 						}
 						finally { pathRoot = outer; }
@@ -92,14 +92,15 @@ namespace UnityEngine
 
 		// each word after the first names a component, a JSON object after it fills its fields by name,
 		// `tag=<tag>` sets the object's tag, `closed` makes no blank children below the object (a missing one is null);
-		// a last word `inactive` leaves the object inactive
-		static List<Component> Components(GameObject go, IEnumerable<string> lines, List<(GameObject, Component, JsonElement)> values)
+		// `clip=<name>` adds a clip of that name to the object's Animation (the first is its default clip; a JSON object
+		// after it fills the clip: its "events"); a last word `inactive` leaves the object inactive
+		static List<Component> Components(GameObject go, IEnumerable<string> lines, List<(GameObject, object, JsonElement)> values)
 		{
 			var added = new List<Component>();
 			foreach (var line in lines)
 			{
 				string rest = line.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries).Skip(1).FirstOrDefault() ?? "";
-				bool last = false;
+				object last = null;
 				while (rest.Length > 0)
 				{
 					if (rest[0] == '{')
@@ -107,20 +108,29 @@ namespace UnityEngine
 						var bytes = Encoding.UTF8.GetBytes(rest);
 						var reader = new Utf8JsonReader(bytes);
 						using var doc = JsonDocument.ParseValue(ref reader);
-						values.Add((go, added.Count > 0 && last ? added[added.Count - 1] : null, doc.RootElement.Clone()));
-						last = false;
+						values.Add((go, last, doc.RootElement.Clone()));
+						last = null;
 						rest = rest.Substring(Encoding.UTF8.GetString(bytes, 0, (int)reader.BytesConsumed).Length).TrimStart();
 						continue;
 					}
 					var parts = rest.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
 					rest = parts.Length > 1 ? parts[1].TrimStart() : "";
-					last = false;
+					last = null;
 					if (parts[0] == "inactive" && rest.Length == 0) { go.SetActive(false); break; }
 					if (parts[0] == "closed") { go.closed = true; continue; }
 					if (parts[0].StartsWith("tag=")) { go.tag = parts[0].Substring(4); continue; }
+					if (parts[0].StartsWith("clip="))
+					{
+						var anim = (Animation)(go.GetComponents(typeof(Animation)).FirstOrDefault() ?? World.Add(go, typeof(Animation), false));
+						var clip = new AnimationClip { name = parts[0].Substring(5) };
+						anim.AddClip(clip, clip.name);
+						if (anim.clip == null) anim.clip = clip;
+						last = clip;
+						continue;
+					}
 					var t = FindType(parts[0]);
 					if (t == null) Debug.LogError("prefabs.txt: no component type " + parts[0]);
-					else { added.Add(World.Add(go, t, false)); last = true; }
+					else { added.Add(World.Add(go, t, false)); last = added[added.Count - 1]; }
 				}
 			}
 			return added;
