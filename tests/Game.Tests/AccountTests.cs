@@ -151,7 +151,7 @@ public class AccountTests
         Assert.Equal(level + 1, GameManager.uInfo.level);
         game.Click(LevelUp + "Button/Mask");
         Assert.Null(game.Find(LevelUp));
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward();
         game.BackToCity();
         Assert.Equal((level + 1).ToString(), game.Label(Hall + "Anchor_Top/PlayerInfo/Lv"));
     }

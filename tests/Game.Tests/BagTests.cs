@@ -93,7 +93,7 @@ public class BagTests
         game.Click(Hall + "Anchor_Top/Table/2_Dynamic/AddDynamic");
         game.Click(Hall + "SupplementEnergy/SupplementBtn");
         game.WaitUntil(() => game.Label(Hall + "Anchor_Top/Table/2_Dynamic").Contains((energy + 60).ToString()), 10);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward();
     }
 
     void OpenBagTab(string tab, string firstItem)

@@ -135,15 +135,23 @@ public class GameSession : IDisposable
         return n;
     }
 
-    /// Waits for the reward panel to show a cell for item id.
-    public void ShowsReward(int id, float seconds = 5) => WaitUntil(() => Find("GuideManager/UI_ShowReward/Reward/Plane/Table")?
-        .GetComponentsInChildren<RewardItemScript>(true).Any(r => r.m_showId == id) == true, seconds);
+    const string RewardPanel = "GuideManager/UI_ShowReward";
 
-    /// Waits for the reward panel to show item id, then closes it.
-    public void ClosesReward(int id)
+    /// Waits for the reward panel to show a cell for item id (its cells show one after another, each by its clip's event).
+    public void ShowsReward(int id, float seconds = 5) => WaitUntil(() => Find(RewardPanel + "/Reward/Plane/Table")?
+        .GetComponentsInChildren<RewardItemScript>().Any(r => r.m_showId == id) == true, seconds);
+
+    /// Waits for the reward panel to show item id (or, with none named, to show), then closes it as a player does:
+    /// taps its mask until it goes (a tap before its last cell has shown is ignored).
+    public void ClosesReward(int id = 0, float seconds = 10)
     {
-        ShowsReward(id);
-        Click("GuideManager/UI_ShowReward/Mask/Mask");
+        if (id != 0) ShowsReward(id, seconds);
+        else WaitUntil(() => Find(RewardPanel) != null, seconds);
+        WaitUntil(() =>
+        {
+            if (Find(RewardPanel) != null) Shell.Click(RewardPanel + "/Mask/Mask");
+            return Find(RewardPanel) == null;
+        }, 5);
     }
 
     /// Waits until the game has its answers (the game ignores a new request while it waits for one).

@@ -67,8 +67,8 @@ public class HallTests
         game.Type(Hall + "BindLoginPanel/PhoneBindPanel/phone/AccountInput", "13800000000");
         game.Click(Hall + "BindLoginPanel/PhoneBindPanel/bind");
         Assert.Null(game.Find(Hall + "BindLoginPanel"));
-        game.WaitUntil(() => GameManager.uInfo.bingPhone == 1 && game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 10);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.WaitUntil(() => GameManager.uInfo.bingPhone == 1, 10);
+        game.ClosesReward();
         game.BackToCity();
     }
 

@@ -70,7 +70,7 @@ public class Heroes2Tests
         int potions = GameSession.BagCount(1);
         game.Click(panel + "FreeRevBtn");
         game.WaitUntil(() => game.Label(Right + "HeroMsg/HeroTitle/Lv") == "LV1" && GameSession.BagCount(1) == potions + 1, 10);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward();
         game.Back();
     }
 

@@ -13,7 +13,7 @@ public class ItemsTests
         this.game = game;
     }
 
-    const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Hall = "HallUI/Hallpanel/UIHall/", Reward = "GuideManager/UI_ShowReward/Mask/Mask";
+    const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Hall = "HallUI/Hallpanel/UIHall/";
     const string Bag = "HallUI/UI_Bag/Panel/", Item = Bag + "ItemMessage/";
     const string Equip = "HallUI/UI_EquipPanel/", Attr = Equip + "Panel/SecondPanel/EquipAttribute/", GodUp = Attr + "UI_GodEquipUpStar/Center/";
     const string Shop = "HallUI/UI_ShopPanel/", Lottery = "HallUI/UI_ShopLotteryPanel/ShopLottery/";
@@ -30,7 +30,7 @@ public class ItemsTests
         game.Click(Item + "BagRecoin/recoin");
         game.WaitUntil(() => GameSession.BagCount(40102) == next + 1 && game.Label(Item + "BagRecoin/Slider/Process") == "0/1", 10);
         Assert.Equal(books - 1, GameSession.BagCount(40101));
-        game.Click(Reward);
+        game.ClosesReward();
         game.BackToCity();
     }
 
@@ -64,7 +64,7 @@ public class ItemsTests
         game.Click(Relic + "View/CompoundPanel/CompoundBtn");
         game.WaitUntil(() => GameManager.uInfo.essence == essence + 1 && game.First<RelicItem>(Relic + "View/CompoundPanel/RelicList/Grid") == null, 10);
         Assert.Equal(chaos, GameSession.BagCount(283));
-        game.Click(Reward);
+        game.ClosesReward();
         game.BackToCity();
     }
 
@@ -92,18 +92,18 @@ public class ItemsTests
         game.Click(Bag + "OneKeyComStones");
         game.WaitUntil(() => game.Label("GuideManager/UI_StoneCompareTips/TweenScale/NeedGlod") == (rubies / 3 * 100).ToString(), 10);
         game.Click("GuideManager/UI_StoneCompareTips/TweenScale/Btn");
-        game.WaitUntil(() => GameSession.BagCount(40091) == great + rubies / 3 && game.Find(Reward) != null, 10);
+        game.WaitUntil(() => GameSession.BagCount(40091) == great + rubies / 3, 10);
         Assert.Equal(rubies % 3, GameSession.BagCount(40090));
-        game.Click(Reward);
+        game.ClosesReward();
 
         // a swap (8703 -> 3603) gives a sapphire for the ruby and 10 gold
         game.Click(Bag + "Tag/5");
         game.WaitUntil(() => game.Label(Item + "Name") == "Ruby", 5);
         game.Click(Item + "BagGeneral/Use");
         game.Click("GuideManager/UI_TipTwoBtn/TweenScale/Btn");
-        game.WaitUntil(() => GameSession.BagCount(40092) == sapphires + 1 && game.Find(Reward) != null, 10);
+        game.WaitUntil(() => GameSession.BagCount(40092) == sapphires + 1, 10);
         Assert.Equal(gold - rubies / 3 * 100 - 10, GameManager.uInfo.gold);
-        game.Click(Reward);
+        game.ClosesReward();
         game.BackToCity();
     }
 
@@ -140,7 +140,7 @@ public class ItemsTests
         int next = offer.m_showId;
         game.WaitUntil(() => offer.m_showId != next, 40);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
-        game.Click(Reward);
+        game.ClosesReward();
         game.BackToCity();
     }
 
@@ -171,7 +171,7 @@ public class ItemsTests
         game.Click(offer.transform.Find("BugBg").gameObject);
         game.WaitUntil(() => offer.transform.Find("Purchased").gameObject.activeSelf && GameSession.BagCount(40002) == count + 1, 10);
         Assert.Equal(diamond - 10, GameManager.uInfo.diamond);
-        game.Click(Reward);
+        game.ClosesReward();
         game.BackToCity();
     }
 

@@ -97,8 +97,7 @@ public class Pve3Tests
         Assert.Equal("99/100", game.Label(Abyss + "Right/actionLeft"));
         game.Click(Abyss + "Center/panel/table/7/floor");
         game.WaitUntil(() => GameSession.BagCount(284) == fire + 1, 10);
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 5);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward();
         game.Click(Abyss + "Center/panel/table/7/floor");
         game.WaitUntil(() => game.Sprite(Abyss + "Center/panel/table/7/floor") == "chasm_floor_2", 10);
 

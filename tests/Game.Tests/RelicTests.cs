@@ -77,7 +77,7 @@ public class RelicTests
         Assert.Equal(glory - 10, GameSession.BagCount(288));
         Assert.Equal(count + 1, GameSession.BagCount(1));
         Assert.Equal((glory - 10).ToString(), game.Label(Shop + "RightPanel/RightShopInfo/Money/Label"));
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward(1);
         game.BackToCity();
     }
 
@@ -96,7 +96,7 @@ public class RelicTests
         game.ShowsReward(40001, 10);
         Assert.Equal((essence - 1).ToString(), game.Label(Box + "RelicNum"));
         Assert.Equal(count + 1, GameSession.BagCount(40001));
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward(40001);
         game.BackToCity();
     }
 }

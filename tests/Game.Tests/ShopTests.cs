@@ -30,7 +30,8 @@ public class ShopTests
         game.WaitUntil(() => item.transform.Find("Times").GetComponent<UILabel>().text == "4", 10);
         Assert.Equal(gold - 100, GameManager.uInfo.gold);
         Assert.Equal(count + 1, GameSession.BagCount(40001));
-        game.ShowsReward(40001);
+        // the reward panel shows its cells one after another (each cell's clip event shows the next) and closes on a tap once the last is shown
+        game.ClosesReward(40001);
         game.BackToCity();
     }
 

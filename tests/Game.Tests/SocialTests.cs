@@ -38,7 +38,7 @@ public class SocialTests
         game.Click(MailRow("Mail 1").Find("Bg").gameObject);
         game.Click(Mail + "Content/GetRewardBtn");
         game.WaitUntil(() => GameSession.BagCount(1) == before + 1 && game.Find(Mail + "Content") == null, 5);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward();
         game.Click(MailRow("Mail 1").Find("Bg").gameObject);
         Assert.Equal("text 772", game.Label(Mail + "Content/GetRewardBtn/Label"));
         game.Click(Mail + "Content/BackBtn");

@@ -30,7 +30,7 @@ public class SoulTests
         int before = GameManager.uInfo.soulPoint;
         game.Click(Soul + "GetSoulPowerUI/SelectSoul/Table/0/GetBtn");
         game.WaitUntil(() => GameManager.uInfo.soulPoint == before + 1 && game.Label(Soul + "GetSoulPowerUI/Soul/Num") == "0", 5);
-        if (game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null) game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward();
 
         // a second claim the same day is refused by the client with its tip
         game.Click(Soul + "GetSoulPowerUI/SelectSoul/Table/0/GetBtn");

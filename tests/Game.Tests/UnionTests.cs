@@ -64,8 +64,7 @@ public class UnionTests
         game.Click(item.transform.Find("ItemParent/ContributionBtn").gameObject);
         game.WaitUntil(() => GameSession.BagCount(1) == count + 1 && GameManager.uInfo.gold == gold - 100 && item.transform.Find("ItemParent/TipNum").GetComponent<UILabel>().text.EndsWith(" 4"), 10);
         Assert.EndsWith(" 5", left);
-        game.WaitUntil(() => game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 10);
-        game.Click("GuideManager/UI_ShowReward/Mask/Mask");
+        game.ClosesReward();
         game.BackToCity();
         LeaveUnion();
     }
