@@ -26,7 +26,6 @@ public class ArenaTests
         try
         {
             game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypePVP(), 30);
-            CountDown();
             ArenaAccountView result = null;
             game.WaitUntil(() => (result = game.Find("BattleUI/UI_PVPResultPanel")?.GetComponent<ArenaAccountView>()) != null, 300);
             game.Click(BattleManager.instrance.state == BattleState.Lose ? result.failBtn : result.vectoryBtn);
@@ -87,21 +86,10 @@ public class ArenaTests
     void OpenArena()
     {
         game.LoginToHall();
-        ArenaPrefabs();
         game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
         game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
         game.Click("HallUI/UI_ChallegePanel/Panel/Arena/Bg");
         game.WaitUntil(() => game.Find(Arena + "Rivals/0/Pos")?.transform.childCount > 0, 10);
-    }
-
-    // the opening countdown "2", "1", "start", go: its animation's events, which the stand-in engine does not play
-    void CountDown()
-    {
-        BattleTimeCountEffect count = null;
-        game.WaitUntil(() => (count = BattleControl.instrance.GetComponentInChildren<BattleTimeCountEffect>()) != null, 10);
-        game.Step();
-        for (int i = 0; i < 4; i++)
-            count.BeginTimeCount();
     }
 
     // a battle left unfinished goes back to the Hall as its result panel's button does
@@ -112,19 +100,5 @@ public class ArenaTests
         GameManager.instrance.switchId = SwitchView.Back;
         GameManager.instrance.JumpScene(GameState.Loading);
         game.WaitUntil(() => game.CityOpen, 60);
-    }
-
-    // Inspector references of the prefabs that a blank layout cannot give: the arena's rival slots (ArenaView.PosArr),
-    // the result panel's lose buttons in their own container (its win shows hide that container)
-    static void ArenaPrefabs()
-    {
-        GameObject arena = Resources.Load("UI_Arena") as GameObject;
-        ArenaView view = arena.GetComponent<ArenaView>();
-        if (view.PosArr.Length == 0)
-            view.PosArr = new[] { arena.transform.Find("Rivals/0/Pos") };
-        GameObject result = Resources.Load("UI_PVPResultPanel") as GameObject;
-        ArenaAccountView account = result.GetComponent<ArenaAccountView>();
-        if (account.quitLose.transform.parent == result.transform)
-            account.quitLose = result.transform.Find("Lose/quitLose").gameObject;
     }
 }
