@@ -7,6 +7,10 @@ public static partial class Replies
     // the one code the stand-in redeems (once per player): item 1 x1
     const string RedeemCode = "GIFT1";
 
+    // energy: t_base_exp player_max_energy (100 at every level); one point comes back at the end of each countdown of
+    // GlobelManager.MAX_PLAYER_ENARGY_TIME (360 s), which the client counts
+    const int MaxEnergy = 100, EnergyTime = 360;
+
     static void RegisterPlayer()
     {
         // nickname: the first change is free, later ones cost 100 diamonds (t_base_config UpdateNameCost)
@@ -31,6 +35,23 @@ public static partial class Replies
             }
             Add(o, 32, "resRedeemCodeMsg", "result", ok ? 1 : 0,
                 "itemList", ok ? new[] { new object[] { "itemId", 1, "itemNum", 1, "itemType", 1 } } : new object[0][]);
+        });
+
+        // the countdowns ended (5022 -> 31 by type): the free gold and diamond draws (1, 2) wait for nothing (8002 takes them free),
+        // the world tree's fruit (3) for its ripening; the energy's (4) gives a point back below the maximum (10) and starts the next
+        On(5022, "ReqTimeMsg", (s, q, o) =>
+        {
+            Player p = s.player;
+            int type = Msg.Int(q, "type"), time = 0;
+            if (type == 3)
+                time = (int)Math.Max(0, p.treeRipe - Player.Now());
+            else if (type == 4 && p.energy < MaxEnergy)
+            {
+                p.energy++;
+                time = p.energy < MaxEnergy ? EnergyTime : 0;
+                Add(o, 10, "ResSyncEnargy", "curNum", p.energy, "startTime", time);
+            }
+            Add(o, 31, "ResTimeMsg", "type", type, "time", time);
         });
 
         // game notices: the titles (asked once after login), then a notice's text

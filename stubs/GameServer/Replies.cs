@@ -134,7 +134,7 @@ public static partial class Replies
             "exchangeGoldTimes", p.exchangeGoldTimes, "buyEnargyTimes", p.buyEnergyTimes, "vipLottery", "0#0#100", "essence", p.essence, "action", p.action,
             // the month card's gift: its last entry is days#diamonds a day
             "firstGift", "30#100", "noviceProcess", "1" + string.Concat(System.Linq.Enumerable.Repeat("#1", 35)),
-            "exp", p.exp, "headIcon", p.headIcon,
+            "exp", p.exp, "headIcon", p.headIcon, "enargyTime", p.energy < MaxEnergy ? EnergyTime : 0,
         };
     }
 
