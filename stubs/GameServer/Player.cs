@@ -94,6 +94,8 @@ public class Player
     public Dictionary<int, int> gifts = new Dictionary<int, int>();
     // private messages by the other player's id: with friends (ChatInfoMsg fields) and with union members (GangChatInfoMsg fields)
     public Dictionary<int, List<object[]>> chats = new Dictionary<int, List<object[]>>(), gangChats = new Dictionary<int, List<object[]>>();
+    // the own union's chat (ChatInfoMsg fields), sent again at login (7105)
+    public List<object[]> gangTalk = new List<object[]>();
     // own union: its notice, the players asking to join, the other members (player id -> job)
     public string gangNotice = "";
     public List<int> gangApplies = new List<int>();

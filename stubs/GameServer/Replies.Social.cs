@@ -63,15 +63,18 @@ public static partial class Replies
         });
 
         // chat: the server passes the message on to everyone, the sender included
-        // (a private message, type 4, is held for the chat with that player: 7103)
+        // (a private message, type 4, is held for the chat with that player: 7103; a union one, type 6, for the union's: 7105)
         On(7101, "reqChatMsg", (s, q, o) =>
         {
             object[] chat = { "playerId", s.player.userId, "playerName", s.player.name,
                 "vip", s.player.vipLv, "type", Msg.Int(q, "type"), "msg", Msg.Str(q, "msg"), "chatTime", Player.Now() };
             if (Msg.Int(q, "type") == 4)
                 Chats(s.player.chats, Msg.Int(q, "toPlayerId")).Add(chat);
+            if (Msg.Int(q, "type") == 6 && s.player.gangId != 0)
+                s.player.gangTalk.Add(chat);
             Add(o, 2101, "ChatInfoMsg", chat);
         });
+        On(7105, null, (s, q, o) => Add(o, 2104, "resChatInfosMsg", "chatInfos", s.player.gangId != 0 ? s.player.gangTalk : new List<object[]>()));
     }
 
     static int NextFriendId(Player p)

@@ -112,6 +112,7 @@ public static partial class Replies
         p.gangSign = p.gangContribute = p.gangMoneyNum = p.gangDiamondNum = p.gangCash = 0;
         p.gangShopNum = 5;
         p.gangEnvelope = p.gangBoss = p.practiceHero = 0;
+        p.gangTalk.Clear();
     }
 
     static object[] Member(Player p)
