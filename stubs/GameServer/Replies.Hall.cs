@@ -39,6 +39,12 @@ public static partial class Replies
                     p.tourist = false;
                 }
             }
+            // the reward the panel shows for a bind (t_base_config bingPhoneAward: 1 diamond, 1 gold)
+            if (ok)
+            {
+                Diamond(s, o, 1);
+                Gold(s, o, 1);
+            }
             Add(o, 137, "ResBingHopneMsg", "ret", ok ? 1 : 0, "age", p.age);
         });
     }
