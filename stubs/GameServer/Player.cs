@@ -42,8 +42,9 @@ public class Player
     // stage 105 cleared: the hall shows its lottery button from then on; 110: chapter 1's scout stage;
     // 111: its elite stage (cleared: it can be swept)
     public int[] instances = { 101, 102, 103, 104, 105, 110, 111 };
-    // tasks: t_base_task id, task type [, claimed (1)] (1002: a main task, done at level 1; 2001, 2002: chapter 1's growth targets)
-    public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 }, new[] { 2001, 5, 0 }, new[] { 2002, 5, 0 } };
+    // tasks: t_base_task id, task type [, claimed (1)] (1002: a main task, done at level 1; 2001, 2002: chapter 1's growth targets;
+    // 1001: the daily task (type 3) of the vitality screen, win a stage: done by the stages won)
+    public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 }, new[] { 2001, 5, 0 }, new[] { 2002, 5, 0 }, new[] { 1001, 3, 0 } };
     public bool signed;
     // activities: 7-day login gift day 1 taken; lucky-wheel spins; money tree 1 sign (-1 not bought, 0 growing); vitality chests taken (1..5)
     public bool sevenTaken;

@@ -49,13 +49,20 @@ public static partial class Replies
         return new object[] { "loginNum", 1, "openTime", (now - 86400) + "#" + (now + 6 * 86400), "sevenList", new[] { new object[] { "login_status", p.sevenTaken ? 2 : 1 } } };
     }
 
-    // 7001 -> 2002: the daily vitality: 10 points, chests at 10..50 points (the first one reachable), each one item 40002
-    static object[] Vitality(Player p)
+    // 7001 -> 2002: the daily vitality: 10 points and its daily task's (t_base_config DailyActiveTask 1001) t_base_task award_active (10)
+    // once claimed; chests at 4..20 points, each one item 40002. 7003 -> 2004: the super tier (shown once that task and the five chests
+    // are taken) counts the other daily tasks, of which t_base_task has none: no chest of it is reached
+    static object[] Vitality(Player p, bool super = false)
     {
+        int points = super ? 0 : 10;
+        foreach (int[] t in p.tasks)
+            if (t[1] == 3 && t[2] == 1 && (t[0] == 1001) != super)
+                points += 10;
+        int[] taken = super ? new int[5] : p.vitality;
         return new object[]
         {
-            "activeValue", 10, "DailyActiveScore", "10#20#30#40#50", "getAward1", p.vitality[0], "getAward2", p.vitality[1], "getAward3", p.vitality[2],
-            "getAward4", p.vitality[3], "getAward5", p.vitality[4], "DailyActiveAward1", "40002#1#1", "DailyActiveAward2", "40002#1#1",
+            "activeValue", points, "DailyActiveScore", "4#8#12#16#20", "getAward1", taken[0], "getAward2", taken[1], "getAward3", taken[2],
+            "getAward4", taken[3], "getAward5", taken[4], "DailyActiveAward1", "40002#1#1", "DailyActiveAward2", "40002#1#1",
             "DailyActiveAward3", "40002#1#1", "DailyActiveAward4", "40002#1#1", "DailyActiveAward5", "40002#1#1",
         };
     }
@@ -120,13 +127,14 @@ public static partial class Replies
         {
             Player p = s.player;
             int i = Msg.Int(q, "awardIndex") - 1;
-            bool ok = i == 0 && p.vitality[0] == 0;
+            bool ok = i >= 0 && i < 5 && p.vitality[i] == 0 && (int)Vitality(p)[1] >= 4 * (i + 1);
             if (ok)
             {
-                p.vitality[0] = 1;
+                p.vitality[i] = 1;
                 Give(s, o, 40002, 1);
             }
             Add(o, 2003, "resGetActiveAwardMsg", "result", ok ? 1 : 0);
         });
+        On(7003, null, (s, q, o) => Add(o, 2004, "resActiveInfoMsg", Vitality(s.player, true)));
     }
 }

@@ -11,12 +11,13 @@ public static partial class Replies
         new object[] { "id", 1, "name", "Pack 1", "productId", "pack1", "price", 6, "diamond", 60, "productPic", "", "productDes", "" },
     };
 
-    // the player's open tasks (login reply taskList): t_base_task ids with their type
+    // the player's open tasks (login reply taskList): t_base_task ids with their type; a daily task's count (data) is the stages won
     static List<object[]> Tasks(Player p)
     {
         List<object[]> list = new List<object[]>();
         foreach (int[] t in p.tasks)
-            list.Add(new object[] { "playerId", p.userId, "taskId", t[0], "taskType", t[1], "data", "0", "repeatFinish", t.Length > 2 ? t[2] : 0 });
+            list.Add(new object[] { "playerId", p.userId, "taskId", t[0], "taskType", t[1], "data", t[1] == 3 ? p.stars.Count.ToString() : "0",
+                "repeatFinish", t.Length > 2 ? t[2] : 0 });
         return list;
     }
 
@@ -47,24 +48,26 @@ public static partial class Replies
         On(8002, "ReqNormalLotteryMsg", (s, q, o) => Draw(s, o, 3002, Msg.Int(q, "lotteryType"), (bool)Msg.Get(q, "isFree") ? 0 : 1, 1));
         On(8003, "ReqTenLotteryMsg", (s, q, o) => Draw(s, o, 3003, Msg.Int(q, "lotteryType"), 9, 10));
 
-        // tasks: the daily activeness (asked at login; the claim reply updates it), no points yet
+        // tasks: the daily activeness (asked at login; the claim reply updates it)
         On(7001, null, (s, q, o) => Add(o, 2002, "resActiveInfoMsg", Vitality(s.player)));
-        // tasks: claiming a task's reward (its t_base_task award_item and award_exp) takes it off the list; a growth target (type 5) stays, claimed (2001)
+        // tasks: claiming a task's reward (its t_base_task award_item and award_exp) takes it off the list; a daily task (type 3) and a
+        // growth target (type 5) stay, claimed (2001); the day's vitality comes with the reply
         On(7000, "ReqTaskAwardMsg", (s, q, o) =>
         {
             int id = Msg.Int(q, "taskId");
             int[] task = s.player.tasks.Find(t => t[0] == id && (t.Length < 3 || t[2] == 0));
+            bool stays = task != null && (task[1] == 3 || task[1] == 5);
             if (task != null)
             {
-                if (task[1] == 5)
+                if (stays)
                     task[2] = 1;
                 else
                     s.player.tasks.Remove(task);
                 Give(s, o, 40020, 1);
                 Exp(s, o, 10);
             }
-            Add(o, 2000, "ResTaskAwardMsg", "result", task != null ? 1 : 0, "taskId", id);
-            if (task != null && task[1] == 5)
+            Add(o, 2000, "ResTaskAwardMsg", "result", task != null ? 1 : 0, "taskId", id, "curDailyActive", Vitality(s.player)[1]);
+            if (stays)
                 Add(o, 2001, "synPlayerTaskListMsg", "taskList", Tasks(s.player).FindAll(t => (int)t[3] == id));
         });
 
