@@ -107,6 +107,46 @@ public class ActiveTests
         game.BackToCity();
     }
 
+    [Fact]
+    public void VitalityDailyTaskAndItsChestsOpenTheSuperTier()
+    {
+        // a new account: its daily task (t_base_task 1001, win a stage) is done by the stages it has won
+        game.LoginToHall();
+        game.Logout();
+        game.LoginToHall();
+        const string panel = "HallUI/UI_VitalityPanel/", title = "HallUI/Hallpanel/UIHall/Anchor_Top/UItypeTitle";
+        if (game.Find(City + "TaskPanel/table/EnterVitality") == null) game.Click(City + "Table/EnterTask");
+        game.Click(City + "TaskPanel/table/EnterVitality");
+        VitalityItem task = null;
+        game.WaitUntil(() => (task = game.First<VitalityItem>(panel + "ItemList/Table")) != null, 10);
+        Assert.Equal("text 2507", game.Label(title));
+
+        // claimed (7000 -> 2000, 2001), its 10 points make 20: each of the five chests (4..20 points) is taken (7002 -> 2003)
+        game.Click(task.transform.Find("Button").gameObject);
+        game.WaitUntil(() => task.m_finshTag && game.Label(panel + "score") == "text 2506 20", 10);
+        game.Click("HallUI/UI_LevelUpPanel/Panel/Button/Mask"); // (its experience levels the new account up)
+        game.ClosesReward(40020);
+        for (int i = 1; i <= 4; i++)
+        {
+            game.Click(panel + i + "/box");
+            game.Click(panel + "Reward/Button");
+            game.WaitUntil(() => game.Find(panel + i + "/get") != null, 10);
+            game.ClosesReward(40002);
+        }
+
+        // the fifth turns the screen to the super tier (7003 -> 2004): the other daily tasks' points (none here), no chest reached
+        game.Click(panel + "5/box");
+        game.Click(panel + "Reward/Button");
+        game.WaitUntil(() => game.Label(title) == "text 2593", 10);
+        game.ClosesReward(40002);
+        Assert.Equal("text 2506 0", game.Label(panel + "score"));
+        Assert.Null(game.First<VitalityItem>(panel + "ItemList/Table"));
+        Assert.Equal(Color.black, game.Find(panel + "5/box").GetComponent<UISprite>().color);
+        game.BackToCity();
+        game.Logout(); // (a new account for the tests after: this one's chests are taken)
+        game.LoginToHall();
+    }
+
     // the Hall's own activity query (sent when the city shows) has come back: a screen's query is not taken for the Hall's
     void Settle() => game.WaitUntil(() => GameManager.instrance.activityReqType == ActivityRequestType.None, 10);
 }

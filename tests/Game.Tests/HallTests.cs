@@ -63,11 +63,14 @@ public class HallTests
         game.LoginToHall();
         game.WaitUntil(() => game.Find(Hall + "BindLoginPanel/PhoneBindPanel") != null, 5);
 
-        // binding (5026 -> 137) marks the phone bound and shows its reward
+        // binding (5026 -> 11, 9, 137) marks the phone bound and shows its reward, paid: 1 diamond, 1 gold (t_base_config bingPhoneAward)
+        int gold = GameManager.uInfo.gold, diamond = GameManager.uInfo.diamond;
         game.Type(Hall + "BindLoginPanel/PhoneBindPanel/phone/AccountInput", "13800000000");
         game.Click(Hall + "BindLoginPanel/PhoneBindPanel/bind");
         Assert.Null(game.Find(Hall + "BindLoginPanel"));
         game.WaitUntil(() => GameManager.uInfo.bingPhone == 1 && game.Find("GuideManager/UI_ShowReward/Mask/Mask") != null, 10);
+        Assert.Equal(gold + 1, GameManager.uInfo.gold);
+        Assert.Equal(diamond + 1, GameManager.uInfo.diamond);
         game.Click("GuideManager/UI_ShowReward/Mask/Mask");
         game.BackToCity();
     }

@@ -41,6 +41,30 @@ public class PveTests
     }
 
     [Fact]
+    public void SpentEnergyComesBackAtTheEndOfItsCountdown()
+    {
+        // a new account (full energy) sweeps: 6 spent, its 6-minute countdown starts
+        game.LoginToHall();
+        game.Logout();
+        game.LoginToHall();
+        OpenStage2();
+        game.Click(Popup + "MoppingupBtn");
+        // (its experience levels the new account up)
+        game.WaitUntil(() => game.Find(Popup + "FBSettleAccount") != null && game.Find("HallUI/UI_LevelUpPanel") != null, 10);
+        game.Click("HallUI/UI_LevelUpPanel/Panel/Button/Mask");
+        game.Click(Popup + "FBSettleAccount/CloseBtn");
+        game.BackToCity();
+        const string energy = "HallUI/Hallpanel/UIHall/Anchor_Top/Table/2_Dynamic";
+        Assert.Equal("94/100", game.Label(energy));
+
+        // its end (5022 -> 10, 31) gives one back and starts the next
+        game.WaitUntil(() => game.Label(energy) == "95/100", 400);
+        Assert.InRange(GameManager.uInfo.enargyTime, 350, 360);
+        game.Logout(); // (a new account for the tests after: no countdown running)
+        game.LoginToHall();
+    }
+
+    [Fact]
     public void TowerSweepPaysDiamondsAndMovesToNextFloor()
     {
         game.LoginToHall();

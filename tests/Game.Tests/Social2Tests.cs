@@ -112,6 +112,35 @@ public class Social2Tests
     }
 
     [Fact]
+    public void UnionChatMessageIsThereAfterLoggingInAgain()
+    {
+        union.JoinUnion();
+        game.BackToCity();
+        game.Click(City + "Anchor_LeftBottom/EnterChat");
+        game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // a message waits 10 s after the last one
+        game.Click(Chat + "BtnList/Union");
+        game.Type(Chat + "ChatString", "hello union");
+        game.Click(Chat + "SendBtn");
+        game.WaitUntil(() => ChatRow(Chat + "Global_ChatView/UI_Table", "hello union") != null, 5);
+
+        // the union holds its messages (7101, type 6): the next login brings them back (7105 -> 2104)
+        game.Logout();
+        const string login = "UIRoot/Loginmanager/LoginPanel/PCLoginPanel/";
+        game.Type(login + "userName", "t" + System.Environment.ProcessId + "x" + GameSession.accounts);
+        game.Type(login + "passWord", "secret1");
+        game.Click(login + "loginBtn");
+        game.WaitUntil(() => game.Find("UIRoot/Loginmanager/EnterPanel") != null, 20);
+        game.Step();
+        game.LoginToHall();
+        game.Click(City + "Anchor_LeftBottom/EnterChat");
+        game.Click(Chat + "BtnList/Union");
+        game.WaitUntil(() => ChatRow(Chat + "Global_ChatView/UI_Table", "hello union") != null, 5);
+        game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // (so another test's can go at once)
+        CityView.instance.SetChatPlayActive();
+        union.LeaveUnion();
+    }
+
+    [Fact]
     public void UnionNoticeApplicantJobAndRemoval()
     {
         union.JoinUnion();

@@ -121,6 +121,23 @@ public class SocialTests
         CityView.instance.SetChatPlayActive();
     }
 
+    [Fact]
+    public void HornMessageScrollsInTheHallBanner()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_LeftBottom/EnterChat");
+        game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // a message waits 10 s after the last one
+        // the Trumpet tab's label (text 1415) is the popup's horn entry (6092): the horn channel is picked; its send is confirmed
+        game.Click(Chat + "BtnList/Trumpet");
+        game.Type(Chat + "ChatString", "hear ye");
+        game.Click(Chat + "SendBtn");
+        game.Click(Chat + "TrumpetTip/Sure");
+        // the horn message (7101 -> 2101, type 2) goes to everyone and scrolls in the Hall's banner
+        game.WaitUntil(() => game.Label("HallUI/Hallpanel/UIHall/Anchor_Top/UI_Notice/trumperInfo")?.EndsWith("hear ye") == true, 5);
+        game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // (so another test's can go at once)
+        CityView.instance.SetChatPlayActive();
+    }
+
     Transform MailRow(string title)
     {
         GameObject table = game.Find(Mail + "MailItemList/Table");
