@@ -44,8 +44,8 @@ public class Player
     // 111: its elite stage (cleared: it can be swept)
     public int[] instances = { 101, 102, 103, 104, 105, 106, 107, 108, 109, 110, 111 };
     // tasks: t_base_task id, task type [, claimed (1)] (1002: a main task, done at level 1; 2001, 2002: chapter 1's growth targets;
-    // 1001: the daily half-price task, t_base_config HalfPriceTask)
-    public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 }, new[] { 2001, 5, 0 }, new[] { 2002, 5, 0 }, new[] { 1001, 3 } };
+    // 1001: the daily task (type 3) of the vitality screen, win a stage: done by the stages won; t_base_config HalfPriceTask)
+    public List<int[]> tasks = new List<int[]> { new[] { 1002, 2 }, new[] { 2001, 5, 0 }, new[] { 2002, 5, 0 }, new[] { 1001, 3, 0 } };
     public bool signed;
     // activities: 7-day login gift day 1 taken; lucky-wheel spins; money tree 1 sign (-1 not bought, 0 growing); vitality chests taken (1..5)
     public bool sevenTaken;
@@ -95,6 +95,8 @@ public class Player
     public Dictionary<int, int> gifts = new Dictionary<int, int>();
     // private messages by the other player's id: with friends (ChatInfoMsg fields) and with union members (GangChatInfoMsg fields)
     public Dictionary<int, List<object[]>> chats = new Dictionary<int, List<object[]>>(), gangChats = new Dictionary<int, List<object[]>>();
+    // the own union's chat (ChatInfoMsg fields), sent again at login (7105)
+    public List<object[]> gangTalk = new List<object[]>();
     // own union: its notice, the players asking to join, the other members (player id -> job)
     public string gangNotice = "";
     public List<int> gangApplies = new List<int>();

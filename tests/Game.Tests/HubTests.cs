@@ -42,7 +42,7 @@ public class HubTests
         Assert.Equal("text 1928 10", game.Label(view + "score"));
         HalfPriceItem task = game.First<HalfPriceItem>(view + "ItemList/Grid");
         Assert.Equal(1001, task.m_taskInfo.taskId);
-        Assert.Equal("( 0/1 )", task.transform.Find("FinishTimes").GetComponent<UILabel>().text);
+        Assert.Equal("( 1/1 )", task.transform.Find("FinishTimes").GetComponent<UILabel>().text);
         game.BackToCity();
     }
 
@@ -98,22 +98,23 @@ public class HubTests
     {
         Open(Active, "Active", "ConsumeRank");
         game.Settle();
-        int spent = UIManager.instance.chargeConsumeRankList.myScore, gold = GameManager.uInfo.gold;
+        int spent = UIManager.instance.chargeConsumeRankList.myScore, gold = GameManager.uInfo.gold, diamond = GameManager.uInfo.diamond;
         game.BackToCity();
-        // 10 diamonds spent on gold
+        // diamonds spent on gold (the day's n-th exchange costs 10 n)
         game.Click(Hall + "Anchor_Top/Table/0_Gold/AddGold");
         game.Click(Hall + "ExchangeGold/ExChangeBtn");
         game.WaitUntil(() => GameManager.uInfo.gold > gold, 10);
+        spent += diamond - GameManager.uInfo.diamond;
 
         // the consumption ranking (5150 -> 150) counts them; 10 spent (ChargeConsumeRankNeedDiamond) rank the player first
         string view = Open(Active, "Active", "ConsumeRank");
-        game.WaitUntil(() => game.Label(view + "MyCharge") == "text 2551 " + (spent + 10), 10);
+        game.WaitUntil(() => game.Label(view + "MyCharge") == "text 2551 " + spent, 10);
         Assert.Equal("text 2544 1", game.Label(view + "MyRank"));
         Assert.Equal("text 2542 10", game.Label(view + "LeastTip"));
         Assert.Matches(@"^text 1647 [56] \d+ \d+$", game.Label(view + "Time"));
         ConsumeRankInfoItem row = game.First<ConsumeRankInfoItem>(view + "InfoList/Table");
         Assert.Equal(GameManager.uInfo.name, row.transform.Find("Name").GetComponent<UILabel>().text);
-        Assert.Equal(spent + 10 + "", row.transform.Find("Diamond").GetComponent<UILabel>().text);
+        Assert.Equal(spent + "", row.transform.Find("Diamond").GetComponent<UILabel>().text);
         game.BackToCity();
     }
 
