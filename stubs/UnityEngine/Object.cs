@@ -96,7 +96,7 @@ namespace UnityEngine
 		internal Component GetComponent(Type type)
 		{
 			foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return placeholder && World.Concrete(type) ? World.Made(this, type) : null;
+			return placeholder && !closed && World.Concrete(type) ? World.Made(this, type) : null;
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		internal Component[] GetComponents(Type type) => components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
@@ -107,7 +107,7 @@ namespace UnityEngine
 			foreach (var t in tr.SelfAndDescendants())
 				if (includeInactive || t.gameObject.activeInHierarchy)
 					foreach (var c in t.gameObject.components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return placeholder && World.Concrete(type) ? World.Made(this, type) : null;
+			return placeholder && !closed && World.Concrete(type) ? World.Made(this, type) : null;
 		}
 		public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T), false);
 		internal Component[] GetComponentsInChildren(Type type, bool includeInactive) =>
@@ -118,7 +118,7 @@ namespace UnityEngine
 		{
 			for (var t = tr; t != null; t = t.parent)
 				foreach (var c in t.gameObject.components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return placeholder && World.Concrete(type) ? World.Made(this, type) : null;
+			return placeholder && !closed && World.Concrete(type) ? World.Made(this, type) : null;
 		}
 		public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T));
 

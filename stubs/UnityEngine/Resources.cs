@@ -91,7 +91,7 @@ namespace UnityEngine
 		static Transform pathRoot;
 
 		// each word after the first names a component, a JSON object after it fills its fields by name,
-		// `tag=<tag>` sets the object's tag, `closed` makes no blank children below the object (a missing one is null);
+		// `tag=<tag>` sets the object's tag, `closed` makes no blank children below the object and no missing component on it (a missing one is null);
 		// `clip=<name>` adds a clip of that name to the object's Animation (the first is its default clip; a JSON object
 		// after it fills the clip: its "events"); a last word `inactive` leaves the object inactive
 		static List<Component> Components(GameObject go, IEnumerable<string> lines, List<(GameObject, object, JsonElement)> values)

@@ -20,7 +20,11 @@ public class BattleTests
     [Fact]
     public void Stage101IsFoughtAndWon()
     {
+        // a new account, 10 exp short of its next level
         game.LoginToHall();
+        game.Logout();
+        game.LoginToHall();
+        int level = GameManager.uInfo.level;
         game.Click(City + "Anchor_RightBottom/Table/EnterBattle");
         game.Click("HallUI/UI_CopyPanel/Panel/Left");
         game.WaitUntil(() => game.Find("HallUI/UI_MapPanel_new") != null, 5);
@@ -28,12 +32,17 @@ public class BattleTests
         OpenStage1();
 
         game.Click(Popup + "ChallegeBtn");
-        // the first time, stage 101 opens with its story scene; the player skips it
-        game.WaitUntil(() => game.Find("JuqingCamera/Camera1_01") != null, 30);
-        game.Click("StoryUI/pass");
+        // the first time, stage 101 opens with its story scene: its shots' clips show their lines and hand on to the next,
+        // the last one to the battle
+        game.WaitUntil(() => game.Label("StoryUI/Dialogue/Bottom/Content") == "text 5500", 30);
+        game.WaitUntil(() => game.Find("JuqingCamera/Camera1_02") != null && game.Label("StoryUI/Dialogue/Bottom/Content") == "text 5501", 10);
         game.WaitUntil(() => game.Find(Settlement + "Panel/BtnPanel/BackButton") != null, 180);
         Assert.Null(game.Find(Settlement + "FailPanel"));
         Assert.Equal(2, GameManager.instanceDic[101].state);
+        // the won battle's experience raised the level in the battle; the settlement's clips end with the level-up popup
+        game.WaitUntil(() => game.Find("GuideManager/UI_LevelUpPanel") != null, 10);
+        Assert.Equal((level + 1).ToString(), game.Label("GuideManager/UI_LevelUpPanel/Panel/UpLevel"));
+        game.Click("GuideManager/UI_LevelUpPanel/Panel/Button/Mask");
 
         game.Click(Settlement + "Panel/BtnPanel/BackButton");
         game.WaitUntil(() => game.Find(Stage1) != null, 60);

@@ -110,11 +110,12 @@ public class Pve3Tests
         game.WaitUntil(() => game.Find(Abyss + "Center/panel/table/8/Item") != null, 10);
         game.Click(Abyss + "Center/panel/table/8/floor");
         game.Click(Abyss + "UI_AbyssBoss/Panel/ChallegeBtn");
-        game.WaitUntil(() => game.Find("Boss_AbyssExplore") != null && game.Find("BattleUI/UI_BattlePanel/BackButton") != null, 60);
+        game.WaitUntil(() => game.Find("Boss_AbyssExplore") != null, 60);
 
-        // the fight starts on the camera clip's event (art, not here): the player leaves it, back to the abyss, and walks back to the start
-        game.Click("BattleUI/UI_BattlePanel/BackButton");
-        game.Click("GuideManager/UI_TipTwoBtn/TweenScale/Btn");
+        // the camera's clip brings the boss on, the boss's entrance clip starts the fight; the boss falls, back to the abyss,
+        // and the player walks back to the start
+        game.WaitUntil(() => game.Find("GuideManager/UI_AbyssSettlementView/Panel/Win/SureBtn") != null, 90);
+        game.Click("GuideManager/UI_AbyssSettlementView/Panel/Win/SureBtn");
         game.WaitUntil(() => game.Find(Abyss + "Center/panel/table/0/floor") != null, 60);
         game.Step();
         game.Click(Abyss + "Center/panel/table/0/floor");
