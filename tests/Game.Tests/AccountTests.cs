@@ -41,8 +41,10 @@ public class AccountTests
             GuideManager.instance.CloseGuide = true;
         }
 
-        // the guide's skip button (5019 path 2, then the login) leads to the city with the name
-        game.Click("GuideManager/pass");
+        // the naming's fade hands on to the intro (and its skip button) through an Inspector event not placed here: the
+        // debug console's relogin, with the guide off again, leads to the city with the name
+        game.Type("GM/Input", "relogin");
+        game.Click("GM/Button");
         game.WaitUntil(() => game.CityOpen, 60);
         game.WaitUntil(() => UIManager.instance.shopRefreshTime != 0, 10);
         Assert.Equal(name, game.Label(Hall + "Anchor_Top/PlayerInfo/Name"));

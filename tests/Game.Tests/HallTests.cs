@@ -18,6 +18,15 @@ public class HallTests
     const string Popup = "HallUI/UI_MapPanel/UI_FBDetail/Panel/";
 
     [Fact]
+    public void GuideButtonsAreHiddenWithTheGuideOff()
+    {
+        // the guide's tap-through mask and skip button show only when the guide calls for them
+        game.LoginToHall();
+        Assert.Null(game.Find("GuideManager/Mask"));
+        Assert.Null(game.Find("GuideManager/pass"));
+    }
+
+    [Fact]
     public void TapOnStageNodeOpensItsPopup()
     {
         game.LoginToHall();
