@@ -88,6 +88,8 @@ public class Player
     public int practiceHero, practiceType, practiceSlot;
     // phone bound (1); anti-addiction on (1: the server's setting, Program.AntiAddiction) and the age an identity bound gives (0: none)
     public int bindPhone, bindIc = Program.AntiAddiction ? 1 : 0, age;
+    // shares rewarded (5029)
+    public int shares;
     // an account made by the guest login (getTourist) until it is bound
     public bool tourist;
     // friends' energy by friend record id: 1 sent (the stand-in friend sends one back), 2 theirs taken

@@ -41,5 +41,16 @@ public static partial class Replies
             }
             Add(o, 137, "ResBingHopneMsg", "ret", ok ? 1 : 0, "age", p.age);
         });
+        // a share's reward (5029, after the share app): the config's ShareTheReward (item 1 x10) into the bag, ShareOfTimes (3)
+        // times a player; the login's codeAwardNum counts them
+        On(5029, "ReqCodeAwerdMsg", (s, q, o) =>
+        {
+            if (s.player.shares < 3)
+            {
+                s.player.shares++;
+                s.player.AddItem(1, 10);
+            }
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+        });
     }
 }

@@ -119,7 +119,7 @@ public static partial class Replies
         {
             "playerInfo", PlayerInfo(p), "heroInfoList", heroes, "armyInfoList", armies, "instanceInfoList", instances,
             "gangId", p.gangId, "alertName", p.alertName, "diamonNeed", new object[] { "lifeTimeVip", "1#1#10,2#2#20,3#3#30" }, "isOpenCharge", 1, "chargeList", Charges, "taskList", Tasks(p),
-            "bingPhone", p.bindPhone, "isTourist", p.tourist ? 0 : 1, "bindIc", p.bindIc, "age", p.age,
+            "bingPhone", p.bindPhone, "isTourist", p.tourist ? 0 : 1, "bindIc", p.bindIc, "age", p.age, "codeAwardNum", p.shares,
             "codUrl", string.Format("http://127.0.0.1:{0}/share/{1}.png", Program.WebPort, p.userId),
             "armyTrains", ArmyTrains(p), "otcSkills", OtcSkills(p),
         };

@@ -1,4 +1,5 @@
-// Stand-in for the share SDK the code calls as `cn.sharesdk.unity3d`: a share goes nowhere.
+// Stand-in for the share SDK the code calls as `cn.sharesdk.unity3d`: a share goes nowhere, but the app leaves for the
+// share app and comes back, as it would (the engine's OnApplicationFocus false, then true).
 using UnityEngine;
 
 namespace cn.sharesdk.unity3d
@@ -7,6 +8,8 @@ namespace cn.sharesdk.unity3d
     {
         public void ShareContent(PlatformType platform, ShareContent content)
         {
+            Host.ApplicationFocus(false);
+            Host.ApplicationFocus(true);
         }
     }
 

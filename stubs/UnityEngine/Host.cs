@@ -59,6 +59,14 @@ namespace UnityEngine
 
 		public static void Quit() => quitting = true;
 
+		/// The app loses (false) or gets back (true) the focus, as when the player goes to another app (a share app)
+		/// and comes back: OnApplicationFocus to the scene's scripts.
+		public static void ApplicationFocus(bool focus)
+		{
+			foreach (var g in World.all.ToArray())
+				if (!g.destroyed && g.activeInHierarchy) World.Send(g, "OnApplicationFocus", focus);
+		}
+
 		/// A blank root of the scene (its objects have no saved layout here): on it and its children, a missing
 		/// child or component asked for is made, as on a placeholder prefab's copy.
 		public static GameObject Blank(string name)

@@ -98,7 +98,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void ShareShowsTheCodeImageAndTheSharesLeft()
+    public void ShareShowsTheCodeImageAndIsRewarded()
     {
         game.LoginToHall();
         // the login reply names the code image (codUrl), so the city shows the share button; the image comes from the web server
@@ -106,6 +106,11 @@ public class AccountTests
         game.WaitUntil(() => game.Find(City + "UI_SharePanel/Hide/QQShare") != null, 10);
         Assert.NotNull(game.Find(City + "UI_SharePanel/BackGround").GetComponent<UITexture>().mainTexture);
         Assert.Equal("3/3", game.Label(City + "UI_SharePanel/Hide/LeftTimeText"));
+        // a share leaves for the share app and comes back (the app's focus): the game asks the share's reward (5029 -> 1301)
+        int count = GameSession.BagCount(1);
+        game.Click(City + "UI_SharePanel/Hide/QQShare");
+        game.WaitUntil(() => GameSession.BagCount(1) == count + 10, 10);
+        Assert.Equal("2/3", game.Label(City + "UI_SharePanel/Hide/LeftTimeText"));
         game.Click(City + "UI_SharePanel/Close");
         Assert.Null(game.Find(City + "UI_SharePanel"));
         game.BackToCity();
