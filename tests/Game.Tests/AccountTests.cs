@@ -129,8 +129,14 @@ public class AccountTests
         game.Click(Hall + "Anchor_Top/PlayerInfo/Prevent");
         game.WaitUntil(() => game.Find(City + "UI_PreventPanel") != null, 5);
         Assert.Equal("      desc 1", game.Label(City + "UI_PreventPanel/Label/contentLabel"));
-        game.Click(City + "UI_PreventPanel/Mask");
-        game.WaitUntil(() => game.Find(City + "UI_PreventPanel") == null, 5);
+        // its bind button opens the identity form; bound with its fields empty (their placeholders), it is refused with its tip
+        const string Form = Hall + "BindLoginPanel/IdcardBindPanel/";
+        game.Click(City + "UI_PreventPanel/bindBtn");
+        game.WaitUntil(() => game.Find(Form + "bind") != null, 5);
+        game.Click(Form + "bind");
+        Assert.Equal("text 6521", game.Label(Form + "Tip0"));
+        game.Click(Form + "ColoseNotice");
+        game.WaitUntil(() => game.Find(Form) == null, 5);
         game.Logout();
         game.LoginToHall();
     }

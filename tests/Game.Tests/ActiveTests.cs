@@ -29,6 +29,8 @@ public class ActiveTests
         game.Click("HallUI/UI_ActivePanel/LeftPanel/TagPanel/Tag/MoneyTree/Bg");
         const string tree = "HallUI/UI_ActivePanel/RightPanel/ViewPanel/MoneyTree/Grid/0/";
         game.WaitUntil(() => game.Find(tree + "BuyBtn") != null, 5);
+        // its page alone shows
+        Assert.Equal(new[] { "MoneyTree" }, game.Shown("HallUI/UI_ActivePanel/RightPanel/ViewPanel"));
 
         game.Click(tree + "BuyBtn");
         game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 100, 10);

@@ -23,6 +23,7 @@ public class CarnivalTests
         Open(Carnival, "NewCarnival", "SevenCharge");
         // day 1's gift (t_base_activity_seven_recharge 1): 10 diamonds, 100 gold, 1 x 40001
         game.WaitUntil(() => game.Find(CarnivalView + "SevenCharge/gift/Grid")?.GetComponentsInChildren<MailRewardItem>().Length == 3, 5);
+        Assert.Equal(new[] { "SevenCharge" }, game.Shown(CarnivalView));
 
         // nothing recharged: the gift is not reached, the tip offers the recharge screen (unpaid here)
         game.Click(CarnivalView + "SevenCharge/GetBtn");

@@ -108,6 +108,9 @@ public class GameSession : IDisposable
 
     public string Label(string path) => Find(path)?.GetComponent<UILabel>()?.text;
 
+    /// The names of the active children of path (e.g. a panel's open pages).
+    public string[] Shown(string path) => Find(path)?.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name).ToArray();
+
     public string Sprite(string path) => Find(path)?.GetComponent<UISprite>()?.spriteName;
 
     /// The first active child under path that carries T (GetComponents adds nothing to a placeholder).

@@ -80,6 +80,10 @@ public class ItemsTests
         game.WaitUntil(() => Names(Book).Contains("Plain Sword"), 5);
         game.Click(Book + "Tag/7");
         Assert.Equal(new[] { "God Blade" }, Names(Book));
+        // a tapped item shows in the codex's attribute panel
+        game.Click(Book + "Tag/1");
+        game.Click(Book + "ItemList/Grid/UI_EquipBookItem#2/Icon");
+        Assert.Equal("Plain Armor", game.Label(Book + "EquipAttr/Item/Name"));
         game.BackToCity();
     }
 

@@ -23,6 +23,7 @@ public class WelfareTests
         Open();
         game.Click(Panel + "LeftPanel/TagPanel/Tag/5/Bg");
         game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/5")?.activeInHierarchy == true, 10);
+        Assert.Equal(new[] { "5" }, game.Shown(Panel + "RightPanel/ViewPanel"));
 
         game.Click(Panel + "RightPanel/ViewPanel/5/Button");
         game.WaitUntil(() => game.Label("HallUI/Hallpanel/UIHall/Anchor_Top/Table/2_Dynamic").Contains((energy + 10).ToString()), 10);
