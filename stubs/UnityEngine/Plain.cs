@@ -159,7 +159,7 @@ namespace UnityEngine
 		internal AnimationClip clip;
 		internal string name;
 		internal float time;
-		internal int next, plays; // the next event to send; which play of the clip
+		internal int next, plays, frame; // the next event to send; which play of the clip; the frame it was played in
 		public float length => clip?.length ?? 0;
 		public float speed { get; set; } = 1;
 		public WrapMode wrapMode { get; set; }
@@ -202,6 +202,7 @@ namespace UnityEngine
 			s.time = 0;
 			s.next = 0;
 			s.plays++;
+			s.frame = Time.frameCount;
 			return true;
 		}
 		public void CrossFade(string animation) => Play(animation);
@@ -210,13 +211,14 @@ namespace UnityEngine
 		public void Sample() { }
 		internal void Enabled() { if (playAutomatically) Play(); }
 
-		// after the scripts' Update: the clip's time moves on, the events it passes are sent as SendMessage sends
-		// (a clip played in a frame sends its first events after the code that played it), a clip once through ends
+		// after the scripts' Update: the clip's time moves on from the frame after it was played (so the code that played it,
+		// and the Start of objects made with it, run first), the events it passes are sent as SendMessage sends, a clip once
+		// through ends
 		internal override void Tick()
 		{
 			foreach (var s in states.ToArray())
 			{
-				if (!s.playing) continue;
+				if (!s.playing || s.frame == Time.frameCount) continue;
 				s.time += Time.deltaTime * s.speed;
 				var events = s.clip?.events.OrderBy(e => e.time).ToArray() ?? new AnimationEvent[0];
 				for (int play = s.plays; s.playing && s.plays == play && s.next < events.Length && events[s.next].time <= s.time && gameObject.activeInHierarchy; )
