@@ -41,8 +41,10 @@ public class AccountTests
             GuideManager.instance.CloseGuide = true;
         }
 
-        // the guide's skip button (5019 path 2, then the login) leads to the city with the name
-        game.Click("GuideManager/pass");
+        // the naming's fade hands on to the intro (and its skip button) through an Inspector event not placed here: the
+        // debug console's relogin, with the guide off again, leads to the city with the name
+        game.Type("GM/Input", "relogin");
+        game.Click("GM/Button");
         game.WaitUntil(() => game.CityOpen, 60);
         game.WaitUntil(() => UIManager.instance.shopRefreshTime != 0, 10);
         Assert.Equal(name, game.Label(Hall + "Anchor_Top/PlayerInfo/Name"));
@@ -96,7 +98,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void ShareShowsTheCodeImageAndTheSharesLeft()
+    public void ShareShowsTheCodeImageAndIsRewarded()
     {
         game.LoginToHall();
         // the login reply names the code image (codUrl), so the city shows the share button; the image comes from the web server
@@ -104,6 +106,11 @@ public class AccountTests
         game.WaitUntil(() => game.Find(City + "UI_SharePanel/Hide/QQShare") != null, 10);
         Assert.NotNull(game.Find(City + "UI_SharePanel/BackGround").GetComponent<UITexture>().mainTexture);
         Assert.Equal("3/3", game.Label(City + "UI_SharePanel/Hide/LeftTimeText"));
+        // a share leaves for the share app and comes back (the app's focus): the game asks the share's reward (5029 -> 1301)
+        int count = GameSession.BagCount(1);
+        game.Click(City + "UI_SharePanel/Hide/QQShare");
+        game.WaitUntil(() => GameSession.BagCount(1) == count + 10, 10);
+        Assert.Equal("2/3", game.Label(City + "UI_SharePanel/Hide/LeftTimeText"));
         game.Click(City + "UI_SharePanel/Close");
         Assert.Null(game.Find(City + "UI_SharePanel"));
         game.BackToCity();
@@ -122,8 +129,14 @@ public class AccountTests
         game.Click(Hall + "Anchor_Top/PlayerInfo/Prevent");
         game.WaitUntil(() => game.Find(City + "UI_PreventPanel") != null, 5);
         Assert.Equal("      desc 1", game.Label(City + "UI_PreventPanel/Label/contentLabel"));
-        game.Click(City + "UI_PreventPanel/Mask");
-        game.WaitUntil(() => game.Find(City + "UI_PreventPanel") == null, 5);
+        // its bind button opens the identity form; bound with its fields empty (their placeholders), it is refused with its tip
+        const string Form = Hall + "BindLoginPanel/IdcardBindPanel/";
+        game.Click(City + "UI_PreventPanel/bindBtn");
+        game.WaitUntil(() => game.Find(Form + "bind") != null, 5);
+        game.Click(Form + "bind");
+        Assert.Equal("text 6521", game.Label(Form + "Tip0"));
+        game.Click(Form + "ColoseNotice");
+        game.WaitUntil(() => game.Find(Form) == null, 5);
         game.Logout();
         game.LoginToHall();
     }
