@@ -6,12 +6,18 @@ using UnityEngine;
 /// A callback kept in a list (a tween's onFinished, a slider's onChange...). A one-shot callback
 /// leaves its list once it has run.
 /// </summary>
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
     readonly Callback mCallback;
     readonly bool mOneShot;
+    // one set in the Inspector (a layout's): the method of that name on target, run with default arguments
+    public MonoBehaviour target;
+    public string methodName;
+
+    public EventDelegate() { }
 
     EventDelegate(Callback callback, bool oneShot)
     {
@@ -49,7 +55,9 @@ public class EventDelegate
         {
             if (!list.Contains(d)) continue;
             if (d.mOneShot) list.Remove(d);
-            d.mCallback();
+            if (d.mCallback != null) d.mCallback();
+            else if (d.target != null && d.target.GetType().GetMethod(d.methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) is System.Reflection.MethodInfo m)
+                m.Invoke(d.target, System.Array.ConvertAll(m.GetParameters(), a => a.ParameterType.IsValueType ? System.Activator.CreateInstance(a.ParameterType) : null));
         }
     }
 }

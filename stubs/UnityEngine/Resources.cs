@@ -144,6 +144,7 @@ namespace UnityEngine
 			{
 				var f = type.GetField(p.Name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) ?? (loose ? type.GetFields().FirstOrDefault(x => string.Equals(x.Name, p.Name, StringComparison.OrdinalIgnoreCase)) : null);
 				if (f != null && !f.IsStatic && !(typed && p.Name == "type")) f.SetValue(target, p.Value.Deserialize(f.FieldType, Json));
+				else if (f == null && type.GetProperty(p.Name) is { CanWrite: true } w) w.SetValue(target, p.Value.Deserialize(w.PropertyType, Json));
 			}
 		}
 

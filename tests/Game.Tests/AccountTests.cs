@@ -34,17 +34,15 @@ public class AccountTests
             game.Click(Naming + "BgTitle/Button");
             game.WaitUntil(() => GameManager.uInfo.name == name && game.Find(Naming + "BgTitle") == null, 10);
             Assert.Equal("text 1803", game.Label(Naming + "talk/Label"));
+            // the naming's fade hands on to the intro, which shows the guide's skip button; it leads on to the city
+            game.WaitUntil(() => game.Find("GuideManager/pass") != null, 20);
         }
         finally
         {
             GuideManager.instance.GMCloseGuide = true;
             GuideManager.instance.CloseGuide = true;
         }
-
-        // the naming's fade hands on to the intro (and its skip button) through an Inspector event not placed here: the
-        // debug console's relogin, with the guide off again, leads to the city with the name
-        game.Type("GM/Input", "relogin");
-        game.Click("GM/Button");
+        game.Click("GuideManager/pass");
         game.WaitUntil(() => game.CityOpen, 60);
         game.WaitUntil(() => UIManager.instance.shopRefreshTime != 0, 10);
         Assert.Equal(name, game.Label(Hall + "Anchor_Top/PlayerInfo/Name"));
