@@ -102,7 +102,8 @@ public class BagTests
 
         game.Click(Hall + "Anchor_Top/Table/2_Dynamic/AddDynamic");
         game.Click(Hall + "SupplementEnergy/SupplementBtn");
-        game.WaitUntil(() => game.Label(Hall + "Anchor_Top/Table/2_Dynamic").Contains((energy + 60).ToString()), 10);
+        game.WaitUntil(() => GameManager.uInfo.enargy == energy + 60, 10);
+        Assert.Contains(energy + 60 + "", game.Label(Hall + "Anchor_Top/Table/2_Dynamic"));
         game.ClosesReward();
     }
 

@@ -19,15 +19,17 @@ public class WelfareTests
     public void FreeEnergyGiftRaisesEnergy()
     {
         game.LoginToHall();
-        int energy = GameManager.uInfo.enargy;
+        int energy = GameManager.uInfo.enargy, taken = GameManager.uInfo.freeEneygy1 + GameManager.uInfo.freeEneygy2;
         Open();
         game.Click(Panel + "LeftPanel/TagPanel/Tag/5/Bg");
         game.WaitUntil(() => game.Find(Panel + "RightPanel/ViewPanel/5")?.activeInHierarchy == true, 10);
         Assert.Equal(new[] { "5" }, game.Shown(Panel + "RightPanel/ViewPanel"));
 
         game.Click(Panel + "RightPanel/ViewPanel/5/Button");
-        game.WaitUntil(() => game.Label("HallUI/Hallpanel/UIHall/Anchor_Top/Table/2_Dynamic").Contains((energy + 10).ToString()), 10);
-        Assert.Equal(1, GameManager.uInfo.freeEneygy1);
+        game.WaitUntil(() => GameManager.uInfo.enargy == energy + 10, 10);
+        Assert.Contains(energy + 10 + "", game.Label("HallUI/Hallpanel/UIHall/Anchor_Top/Table/2_Dynamic"));
+        // the claim marks the day's window it falls in (before or after the event's start hour)
+        Assert.Equal(taken + 1, GameManager.uInfo.freeEneygy1 + GameManager.uInfo.freeEneygy2);
         game.BackToCity();
     }
 
