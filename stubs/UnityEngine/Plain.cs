@@ -160,6 +160,7 @@ namespace UnityEngine
 		internal string name;
 		internal float time;
 		internal int next, plays, frame; // the next event to send; which play of the clip; the frame it was played in
+		internal AnimationEvent[] events; // the clip's events in time order, as it was played
 		public float length => clip?.length ?? 0;
 		public float speed { get; set; } = 1;
 		public WrapMode wrapMode { get; set; }
@@ -203,6 +204,7 @@ namespace UnityEngine
 			s.next = 0;
 			s.plays++;
 			s.frame = Time.frameCount;
+			s.events = s.clip?.events.OrderBy(e => e.time).ToArray() ?? new AnimationEvent[0];
 			return true;
 		}
 		public void CrossFade(string animation) => Play(animation);
@@ -216,11 +218,12 @@ namespace UnityEngine
 		// through ends
 		internal override void Tick()
 		{
+			if (!isPlaying) return;
 			foreach (var s in states.ToArray())
 			{
 				if (!s.playing || s.frame == Time.frameCount) continue;
 				s.time += Time.deltaTime * s.speed;
-				var events = s.clip?.events.OrderBy(e => e.time).ToArray() ?? new AnimationEvent[0];
+				var events = s.events;
 				for (int play = s.plays; s.playing && s.plays == play && s.next < events.Length && events[s.next].time <= s.time && gameObject.activeInHierarchy; )
 				{
 					var e = events[s.next++];
