@@ -54,17 +54,23 @@ public static partial class Replies
     // are taken) counts the other daily tasks, of which t_base_task has none: no chest of it is reached
     static object[] Vitality(Player p, bool super = false)
     {
+        int[] taken = super ? new int[5] : p.vitality;
+        return new object[]
+        {
+            "activeValue", ActivePoints(p, super), "DailyActiveScore", "4#8#12#16#20", "getAward1", taken[0], "getAward2", taken[1], "getAward3", taken[2],
+            "getAward4", taken[3], "getAward5", taken[4], "DailyActiveAward1", "40002#1#1", "DailyActiveAward2", "40002#1#1",
+            "DailyActiveAward3", "40002#1#1", "DailyActiveAward4", "40002#1#1", "DailyActiveAward5", "40002#1#1",
+        };
+    }
+
+    // the tier's points: the daily tasks claimed (10 each) and, below the super tier, the day's 10
+    static int ActivePoints(Player p, bool super = false)
+    {
         int points = super ? 0 : 10;
         foreach (int[] t in p.tasks)
             if (t[1] == 3 && t[2] == 1 && (t[0] == 1001) != super)
                 points += 10;
-        int[] taken = super ? new int[5] : p.vitality;
-        return new object[]
-        {
-            "activeValue", points, "DailyActiveScore", "4#8#12#16#20", "getAward1", taken[0], "getAward2", taken[1], "getAward3", taken[2],
-            "getAward4", taken[3], "getAward5", taken[4], "DailyActiveAward1", "40002#1#1", "DailyActiveAward2", "40002#1#1",
-            "DailyActiveAward3", "40002#1#1", "DailyActiveAward4", "40002#1#1", "DailyActiveAward5", "40002#1#1",
-        };
+        return points;
     }
 
     static void RegisterActive()
@@ -127,7 +133,7 @@ public static partial class Replies
         {
             Player p = s.player;
             int i = Msg.Int(q, "awardIndex") - 1;
-            bool ok = i >= 0 && i < 5 && p.vitality[i] == 0 && (int)Vitality(p)[1] >= 4 * (i + 1);
+            bool ok = i >= 0 && i < 5 && p.vitality[i] == 0 && ActivePoints(p) >= 4 * (i + 1);
             if (ok)
             {
                 p.vitality[i] = 1;

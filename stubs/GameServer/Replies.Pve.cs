@@ -31,12 +31,13 @@ public static partial class Replies
             List<int> left = new List<int>();
             for (int id = first; id < first + 10; id++)
             {
-                if (p.stars.GetValueOrDefault(id) == 7 && p.challenges.GetValueOrDefault(id, 5) > 0)
+                int times = p.challenges.GetValueOrDefault(id, 5);
+                if (p.stars.GetValueOrDefault(id) == 7 && times > 0)
                 {
-                    p.challenges[id] = p.challenges.GetValueOrDefault(id, 5) - 1;
+                    p.challenges[id] = --times;
                     swept++;
                 }
-                left.Add(p.challenges.GetValueOrDefault(id, 5));
+                left.Add(times);
             }
             p.sweepTimes--;
             p.energy -= 6 * swept;

@@ -66,7 +66,7 @@ public static partial class Replies
                 Give(s, o, 40020, 1);
                 Exp(s, o, 10);
             }
-            Add(o, 2000, "ResTaskAwardMsg", "result", task != null ? 1 : 0, "taskId", id, "curDailyActive", Vitality(s.player)[1]);
+            Add(o, 2000, "ResTaskAwardMsg", "result", task != null ? 1 : 0, "taskId", id, "curDailyActive", ActivePoints(s.player));
             if (stays)
                 Add(o, 2001, "synPlayerTaskListMsg", "taskList", Tasks(s.player).FindAll(t => (int)t[3] == id));
         });
