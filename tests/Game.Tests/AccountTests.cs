@@ -20,7 +20,8 @@ public class AccountTests
     public void UnnamedAccountIsNamedInTheFirstBattle()
     {
         game.LoginToHall();
-        LogoutAndLogin();
+        game.Logout();
+        game.LoginAgain();
         // the tutorial on (GAME_GUIDE=1): the unnamed account enters the first battle, whose intro opens the naming panel
         GuideManager.instance.GMCloseGuide = false;
         GuideManager.instance.CloseGuide = false;
@@ -53,7 +54,8 @@ public class AccountTests
     public void EnterPanelShowsTheNoticeAndAServerInMaintenanceItsNotice()
     {
         game.LoginToHall();
-        LogoutAndLogin();
+        game.Logout();
+        game.LoginAgain();
         game.WaitUntil(() => game.Label(Notice + "DespPanel/Desp") == "Server notice", 10);
         game.Click(Notice + "CloseBtn");
 
@@ -165,16 +167,5 @@ public class AccountTests
         game.ClosesReward();
         game.BackToCity();
         Assert.Equal((level + 1).ToString(), game.Label(Hall + "Anchor_Top/PlayerInfo/Lv"));
-    }
-
-    // logs out from the details, then logs the shared account in again up to the enter panel
-    void LogoutAndLogin()
-    {
-        game.Logout();
-        game.Type(Login + "LoginPanel/PCLoginPanel/userName", "t" + Environment.ProcessId + "x" + GameSession.accounts);
-        game.Type(Login + "LoginPanel/PCLoginPanel/passWord", "secret1");
-        game.Click(Login + "LoginPanel/PCLoginPanel/loginBtn");
-        game.WaitUntil(() => game.Find(Enter) != null, 20);
-        game.Step();
     }
 }

@@ -212,6 +212,18 @@ public class GameSession : IDisposable
         BackToCity();
     }
 
+    /// On the login panel: logs the account of the last LoginToHall in again and waits for the enter panel (its enter button
+    /// listens from the panel's Start, a frame later).
+    public void LoginAgain()
+    {
+        const string login = "UIRoot/Loginmanager/LoginPanel/PCLoginPanel/";
+        Type(login + "userName", "t" + Environment.ProcessId + "x" + accounts);
+        Type(login + "passWord", "secret1");
+        Click(login + "loginBtn");
+        WaitUntil(() => Find("UIRoot/Loginmanager/EnterPanel") != null, 20);
+        Step();
+    }
+
     /// From the Hall, logs out through the player's details (its setting button) back to the login panel.
     public void Logout()
     {

@@ -95,12 +95,7 @@ public class PlayerTests
         Assert.Null(game.Find("HallUI"));
 
         // the same account again, then the fixture enters the server (its enter button listens from the panel's Start, a frame later)
-        const string login = "UIRoot/Loginmanager/LoginPanel/PCLoginPanel/";
-        game.Type(login + "userName", "t" + Environment.ProcessId + "x" + GameSession.accounts);
-        game.Type(login + "passWord", "secret1");
-        game.Click(login + "loginBtn");
-        game.WaitUntil(() => game.Find("UIRoot/Loginmanager/EnterPanel") != null, 20);
-        game.Step();
+        game.LoginAgain();
         game.LoginToHall();
         Assert.Equal(name, GameManager.uInfo.name);
     }

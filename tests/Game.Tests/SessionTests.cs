@@ -60,12 +60,7 @@ public class SessionTests
         Loginmanager.Instance.SwitchUI(LoginUI.Login);
         float ready = Time.realtimeSinceStartup + 1.6f;
         while (Time.realtimeSinceStartup < ready) game.Step();
-        const string pc = Login + "/PCLoginPanel/";
-        game.Type(pc + "userName", "t" + Environment.ProcessId + "x" + GameSession.accounts);
-        game.Type(pc + "passWord", "secret1");
-        game.Click(pc + "loginBtn");
-        game.WaitUntil(() => game.Find(Enter) != null, 20);
-        game.Step();
+        game.LoginAgain();
         game.LoginToHall();
         Assert.Equal(id, GameManager.uInfo.playerId);
     }

@@ -125,12 +125,7 @@ public class Social2Tests
 
         // the union holds its messages (7101, type 6): the next login brings them back (7105 -> 2104)
         game.Logout();
-        const string login = "UIRoot/Loginmanager/LoginPanel/PCLoginPanel/";
-        game.Type(login + "userName", "t" + System.Environment.ProcessId + "x" + GameSession.accounts);
-        game.Type(login + "passWord", "secret1");
-        game.Click(login + "loginBtn");
-        game.WaitUntil(() => game.Find("UIRoot/Loginmanager/EnterPanel") != null, 20);
-        game.Step();
+        game.LoginAgain();
         game.LoginToHall();
         game.Click(City + "Anchor_LeftBottom/EnterChat");
         game.Click(Chat + "BtnList/Union");
