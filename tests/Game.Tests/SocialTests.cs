@@ -138,6 +138,23 @@ public class SocialTests
         CityView.instance.SetChatPlayActive();
     }
 
+    [Fact]
+    public void CurrentTabAfterAnotherTabSendsNormalChat()
+    {
+        game.LoginToHall();
+        game.Click(City + "Anchor_LeftBottom/EnterChat");
+        game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // a message waits 10 s after the last one
+        // the Current tab's label (text 1414) is the popup's normal entry (6093): the normal channel is picked again
+        game.Click(Chat + "BtnList/Trumpet");
+        game.Click(Chat + "BtnList/Current");
+        game.Type(Chat + "ChatString", "here and now");
+        game.Click(Chat + "SendBtn");
+        game.WaitUntil(() => game.Find(Chat + "Global_ChatView/UI_Table")?.GetComponentsInChildren<UILabel>().Any(l => l.text == "here and now") == true, 5);
+        Assert.Equal((int)ChatType.NormalSay, GameManager.instrance.ChatCurrentList.Last(c => c.msg == "here and now").type);
+        game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // (so another test's can go at once)
+        CityView.instance.SetChatPlayActive();
+    }
+
     Transform MailRow(string title)
     {
         GameObject table = game.Find(Mail + "MailItemList/Table");

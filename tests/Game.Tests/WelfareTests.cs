@@ -64,6 +64,7 @@ public class WelfareTests
         game.Click(Panel + "LeftPanel/TagPanel/Tag/7/Bg");
         const string online = Panel + "RightPanel/ViewPanel/7/Bottom/";
         game.WaitUntil(() => game.Find(online + "Btn")?.activeInHierarchy == true, 10);
+        Assert.Equal(new[] { "7" }, game.Shown(Panel + "RightPanel/ViewPanel")); // one page at a time
         Assert.Equal("1/1", game.Label(online + "Progress/Num"));
 
         game.Click(online + "Btn");
