@@ -36,6 +36,8 @@ public class Player
     public List<int> fundTaken = new List<int>();
     // the online reward stage (t_base_activity_online id; 2: all taken)
     public int onlineStatus = 1;
+    // the free energy gift's two windows of the day (before 18, from 18): the day each was last claimed (Replies.Day)
+    public int[] energyClaimed = new int[2];
     public List<Mail> mails = new List<Mail> { new Mail { id = 1, itemId = "1", itemNum = "1", itemType = "1" },
         new Mail { id = 2, itemId = "", itemNum = "", itemType = "" }, new Mail { id = 3, itemId = "1", itemNum = "2", itemType = "1" } };
     // friend records: record id, the other player's id, kind (1 friend, 2 asks me, 3 I asked)

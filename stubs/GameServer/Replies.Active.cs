@@ -104,18 +104,21 @@ public static partial class Replies
         });
         On(5107, null, (s, q, o) => Add(o, 107, "ResSevenListMsg", Seven(s.player)));
 
-        // lucky wheel: a spin (the free one, then 10 tickets, of which the player has none) lands on 2 x 40020
+        // lucky wheel: a spin (the free one, then 10 tickets) lands on 2 x 40020; with fewer tickets it is refused by an error
+        // code (t_base_errorcode 2), as any 112 spins the wheel
         On(5111, null, (s, q, o) =>
         {
             Player p = s.player;
-            if (p.spins >= 1)
+            if (p.spins >= 1 && p.tickets < 10)
             {
-                Add(o, 112, "RouletteItemMsg");
+                Add(o, 5000, "ErrorCodeMsg", "errorCode", 2);
                 return;
             }
+            if (p.spins >= 1)
+                p.tickets -= 10;
             p.spins++;
             Give(s, o, 40020, 2);
-            Add(o, 112, "RouletteItemMsg", "itemId", 40020, "itemNum", 2, "itemType", 1, "ticket", "0#0#0");
+            Add(o, 112, "RouletteItemMsg", "itemId", 40020, "itemNum", 2, "itemType", 1, "ticket", "0#0#" + p.tickets);
         });
         // the wheel's points ranking: nobody ranked; other rankings go to the handler already there
         Handler rank;

@@ -3,9 +3,17 @@ public static partial class Replies
 {
     static void RegisterWelfare()
     {
-        // the free energy gift (the 133 reply's energyPrize): energy up; the reply names the prize (10 energy, no diamonds)
+        // the free energy gift (the 133 reply's energyPrize): energy up, once a window of the day (the login sends those claimed);
+        // a window claimed already is refused by an error code (t_base_errorcode 3); the reply names the prize (10 energy, no diamonds)
         On(5104, null, (s, q, o) =>
         {
+            int w = EnergyWindow();
+            if (s.player.energyClaimed[w] == Day())
+            {
+                Add(o, 5000, "ErrorCodeMsg", "errorCode", 3);
+                return;
+            }
+            s.player.energyClaimed[w] = Day();
             s.player.energy += 10;
             Add(o, 10, "ResSyncEnargy", "curNum", s.player.energy);
             Add(o, 104, "ResEnergyRestoreMsg", "eneygy", 10, "diamond", 0);
@@ -51,6 +59,18 @@ public static partial class Replies
             }
             Add(o, 110, "ResAwardResultMsg", "type", 1, "result", ok ? 1 : 0);
         });
+    }
+
+    // the client's clock (the server's time + GlobelManager.CHAT_TIMER, 8 hours): its day, and the free energy window of its hour
+    // (EnergyView: before 18 the first, from 18 the second)
+    static int Day()
+    {
+        return (Player.Now() + 28800) / 86400;
+    }
+
+    static int EnergyWindow()
+    {
+        return (Player.Now() + 28800) / 3600 % 24 < 18 ? 0 : 1;
     }
 
     static object[] Online(Player p)

@@ -123,6 +123,7 @@ public static partial class Replies
             "bingPhone", p.bindPhone, "isTourist", p.tourist ? 0 : 1, "bindIc", p.bindIc, "age", p.age, "codeAwardNum", p.shares,
             "codUrl", string.Format("http://127.0.0.1:{0}/share/{1}.png", Program.WebPort, p.userId),
             "armyTrains", ArmyTrains(p), "otcSkills", OtcSkills(p),
+            "freeEneygy1", p.energyClaimed[0] == Day() ? 1 : 0, "freeEneygy2", p.energyClaimed[1] == Day() ? 1 : 0,
         };
     }
 

@@ -62,7 +62,7 @@ public class ActiveTests
     }
 
     [Fact]
-    public void LuckyWheelSpinShowsPrize()
+    public void LuckyWheelFreeSpinThenPaidSpinTakesTickets()
     {
         game.LoginToHall();
         int count = GameSession.BagCount(40020);
@@ -73,15 +73,22 @@ public class ActiveTests
 
         game.Click(lucky + "Btn");
         game.WaitUntil(() => GameSession.BagCount(40020) == count + 2, 10);
-        game.ShowsReward(40020, 30);
+        game.ClosesReward(40020, 30);
         // the free spin is used: the ticket price shows instead of the free tip
         Assert.Null(game.Find(lucky + "FreeTips"));
         Assert.NotNull(game.Find(lucky + "Btn/Price"));
-        // no tickets for the next spin: the ticket shop opens instead
+        // too few tickets for the next spin (10): the ticket shop opens instead; with 10 bought there, a spin takes them and lands
         game.Click(lucky + "Btn");
         game.WaitUntil(() => game.Find("HallUI/UI_BuyLotteryPanel") != null, 5);
         Assert.Equal(count + 2, GameSession.BagCount(40020));
-        game.Click("HallUI/UI_BuyLotteryPanel/Close");
+        for (int i = GameManager.uInfo.ticket + 1; i < 10; i++) game.Click("HallUI/UI_BuyLotteryPanel/Add");
+        game.Click("HallUI/UI_BuyLotteryPanel/BuyLotteryBtn");
+        game.WaitUntil(() => GameManager.uInfo.ticket == 10, 10);
+        game.Click(lucky + "Btn");
+        game.WaitUntil(() => GameSession.BagCount(40020) == count + 4, 10);
+        game.ClosesReward(40020, 30);
+        Assert.Equal(0, GameManager.uInfo.ticket);
+        Assert.Equal("0", game.Label("HallUI/UI_CasinoPanel/LeftPanel/ScoreEvent/Lottery"));
         game.BackToCity();
     }
 

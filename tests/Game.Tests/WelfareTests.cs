@@ -16,7 +16,7 @@ public class WelfareTests
     const string Panel = "HallUI/UI_WelfarePanel/";
 
     [Fact]
-    public void FreeEnergyGiftRaisesEnergy()
+    public void FreeEnergyGiftTakenOnceAWindow()
     {
         game.LoginToHall();
         int energy = GameManager.uInfo.enargy, taken = GameManager.uInfo.freeEneygy1 + GameManager.uInfo.freeEneygy2;
@@ -30,7 +30,24 @@ public class WelfareTests
         Assert.Contains(energy + 10 + "", game.Label("HallUI/Hallpanel/UIHall/Anchor_Top/Table/2_Dynamic"));
         // the claim marks the day's window it falls in (before or after the event's start hour)
         Assert.Equal(taken + 1, GameManager.uInfo.freeEneygy1 + GameManager.uInfo.freeEneygy2);
+        game.ClosesReward();
+
+        // again in the same window: before 18 the client says so itself (claimed, or no window open); from 18 it asks again
+        // (showing the prize) and the server refuses it; either way no energy comes
+        string[] refused = { XMLManager.GetContentDSTplt(759), XMLManager.GetContentDSTplt(1008), XMLManager.GetBaseErrorCodeDSTplt(3).desc };
+        game.Click(Panel + "RightPanel/ViewPanel/5/Button");
+        game.WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
+            && refused.Contains(GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text), 5);
+        game.Settle();
+        if (game.Find("GuideManager/UI_ShowReward") != null) game.ClosesReward();
+        Assert.True(GameManager.uInfo.enargy < energy + 20);
+
+        // the window stays claimed at the next login
         game.BackToCity();
+        game.Logout();
+        game.LoginAgain();
+        game.LoginToHall();
+        Assert.Equal(taken + 1, GameManager.uInfo.freeEneygy1 + GameManager.uInfo.freeEneygy2);
     }
 
     [Fact]
