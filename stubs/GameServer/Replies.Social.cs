@@ -63,9 +63,16 @@ public static partial class Replies
         });
 
         // chat: the server passes the message on to everyone, the sender included
-        // (a private message, type 4, is held for the chat with that player: 7103; a union one, type 6, for the union's: 7105)
+        // (a private message, type 4, is held for the chat with that player: 7103; a union one, type 6, for the union's: 7105);
+        // a horn (type 2) costs t_base_config Speaker's 1 diamond: one the player cannot pay is not passed on
         On(7101, "reqChatMsg", (s, q, o) =>
         {
+            if (Msg.Int(q, "type") == 2)
+            {
+                if (s.player.diamond < 1)
+                    return;
+                Pay(s, o, 1);
+            }
             object[] chat = { "playerId", s.player.userId, "playerName", s.player.name,
                 "vip", s.player.vipLv, "type", Msg.Int(q, "type"), "msg", Msg.Str(q, "msg"), "chatTime", Player.Now() };
             if (Msg.Int(q, "type") == 4)

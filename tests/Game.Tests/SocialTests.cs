@@ -122,18 +122,25 @@ public class SocialTests
     }
 
     [Fact]
-    public void HornMessageScrollsInTheHallBanner()
+    public void HornsScrollInTheHallBannerForADiamondEach()
     {
         game.LoginToHall();
+        int diamond = GameManager.uInfo.diamond;
         game.Click(City + "Anchor_LeftBottom/EnterChat");
-        game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // a message waits 10 s after the last one
-        // the Trumpet tab's label (text 1415) is the popup's horn entry (6092): the horn channel is picked; its send is confirmed
+        // the Trumpet tab's label (text 1415) is the popup's horn entry (6092): the horn channel is picked
         game.Click(Chat + "BtnList/Trumpet");
-        game.Type(Chat + "ChatString", "hear ye");
-        game.Click(Chat + "SendBtn");
-        game.Click(Chat + "TrumpetTip/Sure");
-        // the horn message (7101 -> 2101, type 2) goes to everyone and scrolls in the Hall's banner
-        game.WaitUntil(() => game.Label("HallUI/Hallpanel/UIHall/Anchor_Top/UI_Notice/trumperInfo")?.EndsWith("hear ye") == true, 5);
+        foreach (string horn in new[] { "hear ye", "hear ye again" })
+        {
+            game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // a message waits 10 s after the last one
+            game.Type(Chat + "ChatString", horn);
+            game.Click(Chat + "SendBtn");
+            Assert.Equal("1", game.Label(Chat + "TrumpetTip/Diamond"));
+            game.Click(Chat + "TrumpetTip/Sure");
+            // the horn message (7101 -> 2101, type 2) goes to everyone and scrolls in the Hall's banner
+            game.WaitUntil(() => game.Label("HallUI/Hallpanel/UIHall/Anchor_Top/UI_Notice/trumperInfo")?.EndsWith(horn) == true, 5);
+        }
+        // each took the diamond its prompt showed (t_base_config Speaker), the balance synced (11)
+        game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 2, 5);
         game.WaitUntil(() => !GameManager.instrance.isForbitChat, 15); // (so another test's can go at once)
         CityView.instance.SetChatPlayActive();
     }
