@@ -52,8 +52,8 @@ public class Player
     public int spins;
     public string moneyTree = "-1";
     public int[] vitality = new int[5];
-    // arena: rank, score, challenges left today, the rival beaten
-    public int arenaRank = 100, arenaScore, arenaTimes = 5;
+    // arena: rank, score, reputation, challenges left today, the rival beaten
+    public int arenaRank = 100, arenaScore, reputation, arenaTimes = 5;
     public bool arenaBeaten;
     // relic essence, spent on the relic shop's draws
     public int essence = 10;

@@ -23,9 +23,15 @@ public static partial class Replies
             Add(o, 1601, "ResArenaEnemyMsg", ArenaEnemies(s.player));
         });
 
-        // a challenge: the line-up against the rival's hero (-> Loading -> the Arena scene)
+        // a challenge: the line-up against the rival's hero (-> Loading -> the Arena scene); with none left today, refused
+        // (5000: t_base_errorcode 2) and no fight
         On(6603, "ReqChallengePlayer", (s, q, o) =>
         {
+            if (s.player.arenaTimes <= 0)
+            {
+                Add(o, 5000, "ErrorCodeMsg", "errorCode", 2);
+                return;
+            }
             List<object[]> heroes = new List<object[]>();
             foreach (int[] h in s.player.heroes)
                 if (h[2] > 0)
@@ -40,7 +46,7 @@ public static partial class Replies
                 "rPlayer", new object[] { "heroList", new[] { new object[] { "fightInfo", Fight((int)rival[3], 1001), "x", 0, "y", 0 } } });
         });
 
-        // the result: a win takes the rival's place in the ranking and pays score and reputation
+        // the result: a win takes the rival's place in the ranking and pays score and reputation (kept, synced: 22)
         On(6604, "ReqArenaAccount", (s, q, o) =>
         {
             Player p = s.player;
@@ -51,6 +57,8 @@ public static partial class Replies
                 p.arenaBeaten = true;
                 p.arenaRank = Math.Max(1, p.arenaRank - 10);
                 p.arenaScore += 10;
+                p.reputation += 10;
+                Add(o, 22, "ResSynReputation", "num", 10, "curNum", p.reputation);
             }
             Add(o, 1604, "ResArenaAccount", "playerId", p.userId, "score", win ? 10 : 0, "reputation", win ? 10 : 0, "currentRank", p.arenaRank);
         });

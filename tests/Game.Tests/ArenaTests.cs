@@ -15,28 +15,42 @@ public class ArenaTests
     const string City = "HallUI/UI_Citypanel/Panel/UIHall/", Arena = "HallUI/UI_Arena/";
 
     [Fact]
-    public void ArenaChallengeEndsWithResult()
+    public void ArenaChallengesEndWithResultUntilNoneLeft()
     {
         OpenArena();
         Assert.Equal("100", game.Find(Arena).GetComponent<ArenaView>().ranking.text);
         Assert.Equal("Player 2", game.Find(Arena + "Rivals/0/name").GetComponent<UILabel>().text);
+        int reputation = GameManager.uInfo.reputation;
 
-        game.Click(game.Find(Arena + "Rivals/0/Pos").transform.GetChild(0).gameObject);
-        game.Click(Arena + "TipView/ChallengeBtn");
-        try
+        // the day's five challenges, each against new rivals (a beaten rival takes no tap)
+        for (int left = 4; left >= 0; left--)
         {
-            game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypePVP(), 30);
-            ArenaAccountView result = null;
-            game.WaitUntil(() => (result = game.Find("BattleUI/UI_PVPResultPanel")?.GetComponent<ArenaAccountView>()) != null, 300);
-            game.Click(BattleManager.instrance.state == BattleState.Lose ? result.failBtn : result.vectoryBtn);
-            game.WaitUntil(() => game.CityOpen, 60);
-            OpenArena();
-            Assert.Equal(" : 4[-]/5", game.Find(Arena).GetComponent<ArenaView>().challengeLeftNum.text);
+            Challenge();
+            try
+            {
+                game.WaitUntil(() => BattleControl.instrance != null && GameManager.instrance.TypePVP(), 30);
+                ArenaAccountView result = null;
+                game.WaitUntil(() => (result = game.Find("BattleUI/UI_PVPResultPanel")?.GetComponent<ArenaAccountView>()) != null, 300);
+                bool win = BattleManager.instrance.state != BattleState.Lose;
+                game.Click(win ? result.vectoryBtn : result.failBtn);
+                game.WaitUntil(() => game.CityOpen, 60);
+                OpenArena();
+                Assert.Equal(" : " + left + "[-]/5", game.Find(Arena).GetComponent<ArenaView>().challengeLeftNum.text);
+                // a win's reputation (10) is kept and synced (22): the arena shows it
+                reputation += win ? 10 : 0;
+                Assert.Equal(reputation.ToString(), game.Label(Arena + "RightTitleDesc/Reputation"));
+            }
+            finally
+            {
+                LeaveBattle();
+            }
         }
-        finally
-        {
-            LeaveBattle();
-        }
+
+        // none left: the challenge is refused (5000, its error's text) and no fight starts
+        Challenge();
+        game.FlyText("desc 2");
+        game.Settle();
+        Assert.True(BattleControl.instrance == null && game.Find(Arena) != null);
         game.BackToCity();
     }
 
@@ -90,6 +104,18 @@ public class ArenaTests
         game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
         game.Click("HallUI/UI_ChallegePanel/Panel/Arena/Bg");
         game.WaitUntil(() => game.Find(Arena + "Rivals/0/Pos")?.transform.childCount > 0, 10);
+    }
+
+    // new rivals (6602, a diamond), then a challenge of the first
+    void Challenge()
+    {
+        Transform pos = game.Find(Arena + "Rivals/0/Pos").transform;
+        GameObject rival = pos.GetChild(0).gameObject;
+        game.Click(Arena + "refleshBtn");
+        game.Click(Arena + "sureBtn");
+        game.WaitUntil(() => !rival && pos.childCount > 0, 10);
+        game.Click(pos.GetChild(0).gameObject);
+        game.Click(Arena + "TipView/ChallengeBtn");
     }
 
     // a battle left unfinished goes back to the Hall as its result panel's button does
