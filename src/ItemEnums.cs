@@ -3,13 +3,13 @@
 /// <summary>page_type of a gem item.</summary>
 public static class BAG_TYPE
 {
-    public const int BAG_TYPE_GEM = 5;
+    public const int BAG_TYPE_GEM = 6;
 }
 
 /// <summary>Bag pages (item page_type) shown by the mosaic view.</summary>
 public enum BagBtnType
 {
-    Diamond = 5
+    Diamond = 6
 }
 
 /// <summary>Bag pages, keys of UIManager.m_bagItemTypeDic (item page_type).</summary>
