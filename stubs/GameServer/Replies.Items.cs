@@ -1,4 +1,4 @@
-// Stand-in game server: skill-book recast, god equipment, gems (one-key synthesis, swap), the benefit shop, the surprise gift.
+// Stand-in game server: skill-book recast, god equipment, gems (single and one-key synthesis, swap), the benefit shop, the surprise gift.
 using System.Collections.Generic;
 
 public static partial class Replies
@@ -96,16 +96,26 @@ public static partial class Replies
             }
             List<string> made = new List<string>();
             foreach (int[] item in stacks)
-            {
-                int n = item[1] / 3;
-                for (int i = 0; i < 3 * n; i++)
-                    TakeGem(p, item[0]);
-                AddItem(p, GemNext[item[0]], n, 6);
-                made.Add(GemNext[item[0]] + "#" + n);
-            }
+                made.Add(Combine(p, item[0], item[1] / 3));
             Gold(s, o, -gold);
             Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
             Add(o, 3604, "ResOneKeySynthesisStoneMsg", "getStone", string.Join(",", made));
+        });
+
+        // a single gem synthesis: num combines of the named gem, as the one-key synthesis makes them;
+        // too few of the gem or too little gold is refused (result 0)
+        On(8702, "ReqSynthesisStoneMsg", (s, q, o) =>
+        {
+            int id = Msg.Int(q, "stoneId"), n = Msg.Int(q, "num");
+            if (!GemNext.ContainsKey(id) || n < 1 || Held(s.player, id) < 3 * n || s.player.gold < 100 * n)
+            {
+                Add(o, 3602, "ResSynthesisStoneMsg", "result", 0);
+                return;
+            }
+            Combine(s.player, id, n);
+            Gold(s, o, -100 * n);
+            Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
+            Add(o, 3602, "ResSynthesisStoneMsg", "result", 1, "targetId", GemNext[id], "num", n);
         });
 
         // gem swap: num gems of the id for as many of the other level-1 gem; gems the bag does not hold swap for none
@@ -183,6 +193,15 @@ public static partial class Replies
     static object[] Offer(int item, int index, int seconds)
     {
         return new object[] { "sellType", 1, "sellPrice", 10, "contactId", item, "index", index, "endTime", seconds * 1000L };
+    }
+
+    // n combines of a gem: 3 each into 1 of its next level (the gold is paid by the caller); "next#n"
+    static string Combine(Player p, int id, int n)
+    {
+        for (int i = 0; i < 3 * n; i++)
+            TakeGem(p, id);
+        AddItem(p, GemNext[id], n, 6);
+        return GemNext[id] + "#" + n;
     }
 
     // whether the bag holds 3 of a gem that has a next level (each bag list carries it as canOneKey)
