@@ -34,7 +34,7 @@ public class AccountTests
             game.Type(Naming + "BgTitle/InputName", name);
             game.Click(Naming + "BgTitle/Button");
             game.WaitUntil(() => GameManager.uInfo.name == name && game.Find(Naming + "BgTitle") == null, 10);
-            Assert.Equal("text 1803", game.Label(Naming + "talk/Label"));
+            Assert.Equal("text 1803 " + name, game.Label(Naming + "talk/Label"));
             // the naming's fade hands on to the intro, which shows the guide's skip button; it leads on to the city
             game.WaitUntil(() => game.Find("GuideManager/pass") != null, 20);
         }

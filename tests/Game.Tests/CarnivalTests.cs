@@ -43,6 +43,7 @@ public class CarnivalTests
         {
             game.Click(view + "giftBtns/" + day + "/btn");
             game.WaitUntil(() => game.First<MailRewardItem>(view + "gift/Grid")?.transform.Find("Num").GetComponent<UILabel>().text == 10 * day + "", 5);
+            Assert.Equal("text 1842 " + day, game.Label(view + "ChargeTitle"));
         }
         game.BackToCity();
     }

@@ -37,7 +37,7 @@ public class Heroes2Tests
 
         // the forget button's event sends the forget (6112 -> 28, 1114): the row locks and its stones come back
         game.Click(row + "ForgetButton");
-        game.FlyText("text 1249");
+        game.FlyText("text 1249 10");
         game.WaitUntil(() => game.Find(row + "ForgetButton") == null, 10);
 
         // activating (6111 -> 28, 1113) opens it again for the stones
@@ -90,7 +90,7 @@ public class Heroes2Tests
         game.Click(Detail + "CurDetail/BreakupBtn");
         game.WaitUntil(() => game.Find(Detail + "NextDetail/BreakupBtn2") != null, 10);
         game.Click(Detail + "NextDetail/BreakupBtn2");
-        Assert.Equal("text 1224", game.Label("HallUI/UI_TipTwoBtn/TweenScale/Desc"));
+        Assert.Equal("text 1224 1", game.Label("HallUI/UI_TipTwoBtn/TweenScale/Desc"));
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/CloseBtn");
         game.Click(Detail + "NextDetail/CloseBtn");
         game.Back();

@@ -129,6 +129,7 @@ public class HubTests
         game.WaitUntil(() => GameManager.uInfo.gold > gold, 10);
         string view = Open(Active, "Active", "NewConsume");
         Assert.EndsWith("/10", game.Label(view + "UI_Reward_Panel/UI_Progress/Label"));
+        Assert.Equal("text 7005 10 " + XMLManager.GetBaseItemSDTplt(40001).name, game.Label(view + "UI_Reward_Panel/UI_Reward_Content"));
 
         // taken (5151 -> 156) once: the button says so
         game.Click(view + "UI_Reward_Panel/UI_Get_Btn");
@@ -230,6 +231,7 @@ public class HubTests
     {
         string view = Open(Welfare, "Welfare", "10");
         int diamond = GameManager.uInfo.diamond, count = GameSession.BagCount(40001);
+        game.WaitUntil(() => game.Label(view + "CoseDiamondStart") == "text 2604 10", 5);
 
         // no reward chosen: drawing is refused
         game.Click(view + "StartBtn");

@@ -172,7 +172,7 @@ public class Pve3Tests
         game.WaitUntil(() => game.Find("BattleUI/UI_BattlePanel") != null, 60);
         // the fight runs out of time with the monster still standing; the settlement reports the damage done (2100: hurt dealt)
         game.WaitUntil(() => game.Find(End + "Win") != null, 240);
-        Assert.Equal("text 2100", game.Label(End + "Win/WineDesc"));
+        Assert.Matches(@"^text 2100 \d+$", game.Label(End + "Win/WineDesc"));
         game.Click(End + "Bg");
         game.WaitUntil(() => game.Find("HallUI/UI_TeamTypePanel") != null, 60);
         game.BackToCity();

@@ -74,7 +74,7 @@ public class Social2Tests
         game.Click(FriendRow("Player 20102").Find("Btn1").gameObject);
         game.FlyText("text 813");
         game.Click(FriendRow("Player 20102").Find("Btn2").gameObject);
-        game.FlyText("text 814");
+        game.FlyText("text 814 1");
         Assert.Equal(energy + 1, GameManager.uInfo.enargy);
         game.Click(FriendRow("Player 20102").Find("Btn2").gameObject);
         game.FlyText("text 993");
