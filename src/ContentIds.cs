@@ -17,7 +17,7 @@ public static class C_HeroInterface
 /// <summary>Content-table text ids of the god equipment attribute panel.</summary>
 public enum ContentList
 {
-    AEPrefix = 1,
+    AEPrefix = 8101,
     AttrBattleHalo,
     LockLineUp,
     FatalismNum,
@@ -27,7 +27,7 @@ public enum ContentList
 /// <summary>Content-table text ids of the gem hang-up screen.</summary>
 public enum DefineContent
 {
-    DiamondNotEnough = 1,
+    DiamondNotEnough = 8201,
     CantNotAddItem,
     CantAddItemMost,
     CantUsingItem,
@@ -39,7 +39,7 @@ public enum DefineContent
 /// <summary>Content-table text ids of the check-in and copter screens.</summary>
 public enum E_ContentDS
 {
-    No_CheckedTimes = 1,
+    No_CheckedTimes = 8301,
     No_Checked,
     IS_NO_DIAMOND,
     Retroactive_Times,
@@ -62,7 +62,7 @@ public static class XMLParams
     /// <summary>Content-table text ids of the bracketed time formats.</summary>
     public enum StringId
     {
-        Brackets_9_2 = 1,
+        Brackets_9_2 = 8401,
         Brackets_10,
         Brackets_11
     }
