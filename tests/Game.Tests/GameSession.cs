@@ -126,9 +126,9 @@ public class GameSession : IDisposable
         return null;
     }
 
-    /// Waits for the game's fly text (its one-line tip) to show text.
-    public void FlyText(string text) => WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
-        && GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text == text, 5);
+    /// Waits for the game's fly text (its one-line tip) to show text (one of the texts given).
+    public void FlyText(params string[] texts) => WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
+        && texts.Contains(GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text), 5);
 
     /// The bag's count of an item (0 when absent).
     public static int BagCount(int id)

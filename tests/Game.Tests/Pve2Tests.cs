@@ -36,8 +36,7 @@ public class Pve2Tests
         Assert.False(game.Find(Elite + "BtnPanel/SweepBtn/RedPoint").GetComponent<UISprite>().enabled);
         // nothing left to sweep: the screen says so and sends nothing
         game.Click(Elite + "BtnPanel/SweepBtn");
-        game.WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
-            && GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text == XMLManager.GetContentDSTplt(1283), 5);
+        game.FlyText(XMLManager.GetContentDSTplt(1283));
         Assert.Equal(gold + 200, GameManager.uInfo.gold);
         game.BackToCity();
     }

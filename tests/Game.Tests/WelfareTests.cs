@@ -36,8 +36,7 @@ public class WelfareTests
         // (showing the prize) and the server refuses it; either way no energy comes
         string[] refused = { XMLManager.GetContentDSTplt(759), XMLManager.GetContentDSTplt(1008), XMLManager.GetBaseErrorCodeDSTplt(3).desc };
         game.Click(Panel + "RightPanel/ViewPanel/5/Button");
-        game.WaitUntil(() => GameManager.m_flyTextObj != null && GameManager.m_flyTextObj.activeInHierarchy
-            && refused.Contains(GameManager.m_flyTextObj.transform.Find("Text").GetComponent<UILabel>().text), 5);
+        game.FlyText(refused);
         game.Settle();
         if (game.Find("GuideManager/UI_ShowReward") != null) game.ClosesReward();
         Assert.True(GameManager.uInfo.enargy < energy + 20);
