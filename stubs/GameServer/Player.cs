@@ -25,7 +25,7 @@ public class Player
     // army: uId, armyId, inLine, break-through level, level
     public List<int[]> armies = new List<int[]> { new[] { 1, 20001, 1, 0, 1 } };
     // bag: uId -> { item id, count [, item type (page type, 1 by default)] }
-    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40090, 8, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } }, { 32, new[] { 288, 50 } }, { 33, new[] { 40003, 1 } }, { 34, new[] { 40010, 1 } }, { 35, new[] { 40101, 2, 7 } }, { 36, new[] { 283, 5 } } };
+    public SortedDictionary<int, int[]> bag = new SortedDictionary<int, int[]> { { 1, new[] { 1, 5 } }, { 2, new[] { 40001, 10 } }, { 3, new[] { 40050, 5, 4 } }, { 4, new[] { 40060, 5, 4 } }, { 5, new[] { 40051, 3, 2 } }, { 6, new[] { 40011, 1 } }, { 7, new[] { 40201, 8, 6 } }, { 8, new[] { 40002, 5 } }, { 20, new[] { 40031, 10 } }, { 30, new[] { 284, 20 } }, { 31, new[] { 40100, 2 } }, { 32, new[] { 288, 50 } }, { 33, new[] { 40003, 1 } }, { 34, new[] { 40010, 1 } }, { 35, new[] { 40101, 2, 7 } }, { 36, new[] { 283, 5 } } };
     // equipment: uId, equip id, worn position (hero site, -1 = in the bag), strengthen level [, gem item ids in holes 0..2 (0 = empty)]
     // (uId 4: god equipment, a t_base_godequip id with strengthen level -1)
     public List<int[]> equips = new List<int[]> { new[] { 1, 50001, -1, 0 }, new[] { 2, 1, -1, 0 }, new[] { 3, 2, -1, 0 }, new[] { 4, 50003, -1, -1 } };

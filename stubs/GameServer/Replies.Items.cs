@@ -5,8 +5,8 @@ public static partial class Replies
 {
     // gems (t_base_stone rows): the next level, made from 3 (t_base_stone_synthesis num) for 100 gold each;
     // a swap gives the other level-1 gem for 10 gold each (swapStoneCost)
-    static readonly Dictionary<int, int> GemNext = new Dictionary<int, int> { { 40090, 40091 } };
-    static readonly Dictionary<int, int> GemSwap = new Dictionary<int, int> { { 40090, 40092 }, { 40092, 40090 } };
+    static readonly Dictionary<int, int> GemNext = new Dictionary<int, int> { { 40201, 40202 } };
+    static readonly Dictionary<int, int> GemSwap = new Dictionary<int, int> { { 40201, 40301 }, { 40301, 40201 } };
     // god equipment (t_base_godequip rows): the next form, by a star-up and then a stage-up
     static readonly Dictionary<int, int> GodNext = new Dictionary<int, int> { { 50003, 50004 }, { 50004, 50005 } };
     // the benefit shop's offers (10 diamonds each, 30 s each); its two slots take turns through them

@@ -96,37 +96,37 @@ public class ItemsTests
     public void GemsCombineSinglyWithOneKeyAndSwap()
     {
         OpenBag("6", "OneKeyComStones");
-        // tab 6 lists the gems held (bag type 6), each with its level label (the id's last two digits, as the game labels it)
-        game.WaitUntil(() => Book(40090) != null, 5);
+        // tab 6 lists the gems held (bag type 6), each labelled with its t_base_stone level, as the inlay shows it
+        game.WaitUntil(() => Book(40201) != null, 5);
         BagItem[] cells = game.Find(Bag + "BagList/Table").GetComponentsInChildren<BagItem>();
         Assert.Equal(GameManager.bagItemDic.Values.Where(b => b.type == 6 && b.num > 0).Select(b => b.id).Order(), cells.Select(c => c.m_id).Order());
-        Assert.All(cells, c => Assert.Equal("lv " + c.m_id % 100, c.transform.Find("Icon/Level").GetComponent<UILabel>().text));
-        int rubies = GameSession.BagCount(40090), great = GameSession.BagCount(40091), sapphires = GameSession.BagCount(40092), gold = GameManager.uInfo.gold;
+        Assert.All(cells, c => Assert.Equal("lv " + XMLManager.GetBaseStone(c.m_id).level, c.transform.Find("Icon/Level").GetComponent<UILabel>().text));
+        int rubies = GameSession.BagCount(40201), great = GameSession.BagCount(40202), sapphires = GameSession.BagCount(40301), gold = GameManager.uInfo.gold;
 
         // a single synthesis (8702 -> 3602) of the ruby: 3 rubies and 100 gold for a Great Ruby (t_base_stone_synthesis)
-        game.Click(Book(40090).transform.Find("Icon").gameObject);
+        game.Click(Book(40201).transform.Find("Icon").gameObject);
         game.Click(Item + "BagGeneral/Sell");
         game.Click(Item + "StoneSynthesis/Panel/Handle");
-        game.WaitUntil(() => GameSession.BagCount(40091) == great + 1, 10);
-        Assert.Equal(rubies - 3, GameSession.BagCount(40090));
+        game.WaitUntil(() => GameSession.BagCount(40202) == great + 1, 10);
+        Assert.Equal(rubies - 3, GameSession.BagCount(40201));
         Assert.Equal(gold - 100, GameManager.uInfo.gold);
-        game.ClosesReward(40091);
+        game.ClosesReward(40202);
         rubies -= 3;
 
         // one-key synthesis asks its cost (8704 type 1 -> 3604: 100 gold a combine of 3), then combines once confirmed (type 2)
         game.Click(Bag + "OneKeyComStones");
         game.WaitUntil(() => game.Label("GuideManager/UI_StoneCompareTips/TweenScale/NeedGlod") == (rubies / 3 * 100).ToString(), 10);
         game.Click("GuideManager/UI_StoneCompareTips/TweenScale/Btn");
-        game.WaitUntil(() => GameSession.BagCount(40091) == great + 1 + rubies / 3, 10);
-        Assert.Equal(rubies % 3, GameSession.BagCount(40090));
+        game.WaitUntil(() => GameSession.BagCount(40202) == great + 1 + rubies / 3, 10);
+        Assert.Equal(rubies % 3, GameSession.BagCount(40201));
         game.ClosesReward();
 
         // a swap (8703 -> 3603) gives a sapphire for the ruby and 10 gold
-        game.Click(Book(40090).transform.Find("Icon").gameObject);
+        game.Click(Book(40201).transform.Find("Icon").gameObject);
         game.WaitUntil(() => game.Label(Item + "Name") == "Ruby", 5);
         game.Click(Item + "BagGeneral/Use");
         game.Click("GuideManager/UI_TipTwoBtn/TweenScale/Btn");
-        game.WaitUntil(() => GameSession.BagCount(40092) == sapphires + 1, 10);
+        game.WaitUntil(() => GameSession.BagCount(40301) == sapphires + 1, 10);
         Assert.Equal(gold - 100 - rubies / 3 * 100 - 10, GameManager.uInfo.gold);
         game.ClosesReward();
         game.BackToCity();

@@ -64,24 +64,24 @@ public class MineTests
         game.WaitUntil(() => (sword = game.Find(EquipBag + "ScrollView/Table")?.GetComponentsInChildren<EquipItem>().FirstOrDefault(e => e.m_equipInfo?.id == 50001)) != null, 10);
         game.Click(sword.transform.Find("Collider").gameObject);
         EquipInfo equip = UIManager.instance.selectEquipInfo;
-        int gems = GameSession.BagCount(40090);
+        int gems = GameSession.BagCount(40201);
         game.Click(Attr + "Buttons/MosaiBtn");
         game.Click(Attr + "MosaicPanel/GemAtt/GemPanel/ScrollViewList/Table/0");
         game.Click(Attr + "MosaicPanel/CloseBtn");
         game.WaitUntil(() => GameManager.equipList[equip.uId].equipStones.Count > 0, 10);
-        Assert.Equal(gems - 1, GameSession.BagCount(40090));
+        Assert.Equal(gems - 1, GameSession.BagCount(40201));
         game.Click(sword.transform.Find("Collider").gameObject);
-        Assert.Equal("item_40090", game.Find(Attr + "ScrollView/EquipAttrShowPanel/MoscAtt/IconList/1").GetComponent<UISprite>().spriteName);
+        Assert.Equal("item_40201", game.Find(Attr + "ScrollView/EquipAttrShowPanel/MoscAtt/IconList/1").GetComponent<UISprite>().spriteName);
 
         game.Click(Attr + "CloseBtn");
         game.Click(EquipBag + "TakeOffStones");
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
-        game.WaitUntil(() => GameSession.BagCount(40090) == gems, 10);
+        game.WaitUntil(() => GameSession.BagCount(40201) == gems, 10);
         Assert.Empty(GameManager.equipList[equip.uId].equipStones);
         game.BackToCity();
     }
 
-    // the bag's count of the gem 40090
+    // the bag's count of the gem 40201
 
     [Fact]
     public void HeroCollectionActivatesEntry()
