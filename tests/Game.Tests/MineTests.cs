@@ -81,8 +81,6 @@ public class MineTests
         game.BackToCity();
     }
 
-    // the bag's count of the gem 40201
-
     [Fact]
     public void HeroCollectionActivatesEntry()
     {
