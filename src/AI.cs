@@ -876,9 +876,9 @@ public class AI : MonoBehaviour
                 }
                 else
                 {
-                    // Non-boss units map use_action 2 to attack3 and any other value to attack4.
+                    // Non-boss units map use_action 2 to attack2 and any other value to attack3.
                     // AutoToSkill sets a cooldown only for attack2 and attack3.
-                    m_skillToRState = (RState)(XMLManager.GetSkillCommonDSTplt(tempSkillList[j].skillId / 100).use_action - 1 == 1 ? RState.attack3 : RState.attack4);
+                    m_skillToRState = (RState)(XMLManager.GetSkillCommonDSTplt(tempSkillList[j].skillId / 100).use_action - 1 == 1 ? RState.attack2 : RState.attack3);
                 }
                 m_saveSkillId = tempSkillList[j].skillId;
                 controller.FindTargetForSkill(list[i].needTarget, AutoToSkill, tempSkillList[j].skillId);
