@@ -604,8 +604,9 @@ public class AbyssHeartView : View
             {
                 if (GameManager.uInfo.vipLv >= needVipLv)
                 {
-                    // needDiamondNum is never assigned in this class, so this check compares
-                    // against 0.
+                    // The diamond cost covers the shortfall of item 284 at the per-item diamond
+                    // rate.
+                    needDiamondNum = (XMLManager.GetBaseHeroexpDSTplt(lineId + 1).heart_need_vlaue - GameManager.instrance.GetItemNum(284)) * XMLManager.GetDiamondAddTrain(284).diamond;
                     if (GameManager.uInfo.diamond >= needDiamondNum)
                     {
                         TcpSend.ReqExploreHeartUp();
