@@ -1834,9 +1834,9 @@ public class ActiveServer : TcpServer
             {
                 UIManager.instance.dailyRechargeMsg = msg.dailyRecharge;
                 GameManager.instrance.activityRedPointFlag[4] = 0;
-                // chargeGift 1 means the daily gift can be claimed. The null check comes after
-                // this dereference, so it does not protect it.
-                if (UIManager.instance.dailyRechargeMsg.chargeGift == 1)
+                // chargeGift 1 means the daily gift can be claimed. A missing daily recharge
+                // part leaves the dot cleared.
+                if (UIManager.instance.dailyRechargeMsg != null && UIManager.instance.dailyRechargeMsg.chargeGift == 1)
                 {
                     GameManager.instrance.activityTips = true;
                     GameManager.instrance.activityRedPointFlag[4] = 1;
