@@ -229,7 +229,7 @@ public class ActiveView : View
 		{
 			DoClickTag(m_tagList[showRPList[0]]);
 		}
-		else
+		else if(null != firstTag)
 		{
 			DoClickTag(firstTag);
 		}
