@@ -24,7 +24,7 @@ public class AddDiamondTrainBtn : MonoBehaviour {
         tip = transform.FindChild("tip").GetComponent<UILabel>();
         bg = GetComponent<UISprite>();
         // The currNum child is optional, so extraTip may be null. The itemId 1 branches of SetInfo
-        // write to it without checking.
+        // check it before writing.
         if (transform.FindChild("currNum")) {
             extraTip = transform.FindChild("currNum").GetComponent<UILabel>();
         }
@@ -47,7 +47,9 @@ public class AddDiamondTrainBtn : MonoBehaviour {
             } else if (itemId == 1) {
                 ComTool.SetReplaceLabel(tip, 1753);
                 // NGUI colour tags make the current count red, for example "[ff0000]2[-]/5".
-                extraTip.text = "[ff0000]" + currNum.ToString() + "[-]/" + needNum.ToString();
+                if (extraTip) {
+                    extraTip.text = "[ff0000]" + currNum.ToString() + "[-]/" + needNum.ToString();
+                }
             } else if (itemId == 2) {
                 ComTool.SetReplaceLabel(tip, 1753);
             }
@@ -61,7 +63,9 @@ public class AddDiamondTrainBtn : MonoBehaviour {
                 ComTool.SetReplaceLabel(tip, 1745, needVipLevel);
             } else if (itemId == 1) {
                 tip.text = string.Format(XMLManager.GetContentDSTplt(1746), needVipLevel.ToString()).Replace("\\n", "\n");
-                extraTip.text = "[ff0000]" + currNum.ToString() + "[-]/" + needNum.ToString();
+                if (extraTip) {
+                    extraTip.text = "[ff0000]" + currNum.ToString() + "[-]/" + needNum.ToString();
+                }
             } else if (itemId == 2) {
                 tip.text = string.Format(XMLManager.GetContentDSTplt(1747), needVipLevel.ToString());
             }
