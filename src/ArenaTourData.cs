@@ -356,9 +356,11 @@ public class ArenaTourData
             // RunAction advances playIndex for every known type. An unknown type leaves playIndex
             // where it is, so each later call stops at that record and nothing after it is
             // replayed.
+            int lastIndex = playIndex;
             RunAction();
 
-            RunNextBattleData();//开始下一个玩家的播放指令
+            if(playIndex > lastIndex)
+                RunNextBattleData();//开始下一个玩家的播放指令
         }
     }
 
