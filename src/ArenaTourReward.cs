@@ -159,6 +159,8 @@ public class ArenaTourReward : MonoBehaviour {
 				}
 			}
 
+			for (int j = 0; j < playerLoseLabel.Count; j++)
+				playerLoseLabel [j].transform.parent.gameObject.SetActive (j < order);
 			compitorLoseGrid.Reposition();
 		}
 	}
@@ -242,6 +244,8 @@ public class ArenaTourReward : MonoBehaviour {
 			}
 		}
 
+		for (int j = 0; j < rewards.Count; j++)
+			rewards [j].transform.parent.gameObject.SetActive (j < order);
 		uGrid.Reposition ();
 	}
 	public void SetBetResult(ArenaPlayCheck mCheck){
