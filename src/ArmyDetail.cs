@@ -494,9 +494,10 @@ public class ArmyDetail : MonoBehaviour
                         //指引到另一个练兵后，需要重新计时
                         GameManager.instrance.isWaitReceive = false;
                         // Tutorial paths 9 and 10 send the practice request with progress-record
-                        // data and raise the mask above the panel. Any other tutorial step sends
-                        // nothing here, but the label and state below still change.
-                        if (GuideManager.instance.m_OpenGuide && !GuideManager.instance.isTipGuide)
+                        // data and raise the mask above the panel. Any other case sends the
+                        // plain practice request.
+                        if (GuideManager.instance.m_OpenGuide && !GuideManager.instance.isTipGuide
+                            && (GuideManager.instance.pathIndex == 9 || GuideManager.instance.pathIndex == 10))
                         {
                             if (GuideManager.instance.pathIndex == 9 || GuideManager.instance.pathIndex == 10)
                             {
