@@ -197,6 +197,7 @@ public class ArmyLevelUpTip : MonoBehaviour
         if (model != null)
         {
             PoolManager.instrance.RecycleResource(model, false);
+            model = null;
 
             // The partial model comes back only when the model was shown and the attribute panel
             // is hidden.
