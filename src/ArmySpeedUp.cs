@@ -26,6 +26,7 @@ public class ArmySpeedUp : MonoBehaviour
     UISprite m_button;
     ArmyInfo info;
     ArmyDetailLevelUp armyLevelUp;
+    bool m_isPractice = false;
 
     public void Awake()
     {
@@ -67,6 +68,7 @@ public class ArmySpeedUp : MonoBehaviour
         GuideManager.instance.GuideCamSwitch(true, CamEffectType.UiCamEffect);
 
         info = tArmyInfo;
+        m_isPractice = false;
         // Rounds seconds up to whole minutes: 121 s gives 3 minutes, so the last partial minute
         // can also be bought.
         m_maxMinute = (int)info.armyLvTime / 60;
@@ -106,6 +108,7 @@ public class ArmySpeedUp : MonoBehaviour
         GuideManager.instance.GuideCamSwitch(true, CamEffectType.UiCamEffect);
 
         info = tArmyInfo;
+        m_isPractice = true;
         m_maxMinute = info.practiceTime / 60;
         if (info.practiceTime % 60 != 0)
             m_maxMinute += 1;
@@ -240,11 +243,12 @@ public class ArmySpeedUp : MonoBehaviour
     /// </summary>
     void UpdateTime(params object[] args)
     {
-        ArmyInfo a = GameManager.instrance.IsContain(ArmyDetailView.instance.mSelectIconId,GameManager.armyDic);
+        ArmyInfo a = m_isPractice ? GameManager.armyPracticeInfo : GameManager.instrance.IsContain(ArmyDetailView.instance.mSelectIconId,GameManager.armyDic);
         if (a != null)
         {
-            m_maxMinute = (int)a.armyLvTime / 60;
-            if ((int)a.armyLvTime % 60 != 0)
+            int secs = m_isPractice ? a.practiceTime : (int)a.armyLvTime;
+            m_maxMinute = secs / 60;
+            if (secs % 60 != 0)
                 m_maxMinute += 1;           
             if (m_limitMinute > m_maxMinute)
                 m_limitMinute = m_maxMinute;
