@@ -201,6 +201,8 @@ public class AttackTarget:MonoBehaviour
         // A pending BuffInvoke would otherwise keep firing on a recycled object and apply heal or
         // damage to whatever self last pointed at.
         CancelInvoke("BuffInvoke");
+        MyBattleTool.RemoveGameDelegate(AttackAction);
+        recordBuffid.Clear();
 
         InitNull();
     }
@@ -441,8 +443,8 @@ public class AttackTarget:MonoBehaviour
         wallUId = uid;
         wallOriHp = hp;
         m_skillId = skillId;
-        // m_playTime is not reset here; it keeps the value left by OnDisable or an earlier Set
-        // call.
+        // The timeline restarts from zero for this use.
+        m_playTime = 0;
         m_triggerIndex = 0;
         syncLeftTime = leftTime;
         m_TempSkillcom = XMLManager.GetSkillCommonDSTplt((int)(skillId * 0.01f));
@@ -987,6 +989,10 @@ public class AttackTarget:MonoBehaviour
                             BattleManager.instrance.otherWallModels.Remove(this.gameObject);
 
                         }
+                        if (null != mHpBar)
+                        {
+                            PoolManager.instrance.RecycleResource(mHpBar);
+                        }
                         PoolManager.instrance.RecycleResource(this.gameObject);
 
                     }
@@ -1317,7 +1323,7 @@ public class AttackTarget:MonoBehaviour
                     buffObj = PoolManager.instrance.GetResource(effectName, mBuffParent, 0);
                     // When the configured visual is missing, the first buff falls back to the
                     // placeholder and later ones reuse the previous buff's effect name.
-                    // prevEffectName is never assigned, though, so that later request passes null.
+                    // prevEffectName holds the effect name used by the buff before this one.
                     if (buffObj == null)
                     {
                         effectName = "FX_buff_null";
@@ -1341,6 +1347,7 @@ public class AttackTarget:MonoBehaviour
                 buffObj.name = "FX_buff_" + temp.id;
             }
 
+            prevEffectName = effectName;
             float value;
             AttackTarget buffTarget = buffObj.GetComponent<AttackTarget>();
             Controller targetControl = target.GetComponent<Controller>();
@@ -2115,11 +2122,10 @@ public class AttackTarget:MonoBehaviour
         } else
         {
             m_playTime += Time.deltaTime;
-            // Allows m_triggerIndex to equal the count, and m_triggerIndex goes up by 2 after each
-            // fire. With an empty list a single 0 entry is added, so the first fire sets the index
-            // to 2 and ends the firing; lists whose fires leave the index exactly on the count can
-            // read past the end.
-            if (m_triggerIndex <= triggerTime.Count)
+            // Fires while m_triggerIndex is below the count, and m_triggerIndex goes up by 2 after
+            // each fire. With an empty list a single 0 entry is added, so the first fire sets the
+            // index to 2 and ends the firing.
+            if (m_triggerIndex < triggerTime.Count || triggerTime.Count == 0)
             {
                 //为了兼容旧的设计
                 if(triggerTime.Count == 0)
@@ -2957,14 +2963,12 @@ public class AttackTarget:MonoBehaviour
                                 {
                                     if (index < mSaveInfo.effectObj.Length && (m_TempSkillcom.hurt_type == 1))
                                     {
-                                        // The hit effect, damage and push use listTarget[i] while
-                                        // the life check and buff use findTargetObj[i], so the
-                                        // unit hit can differ from the unit checked once the
-                                        // rectangle filters out units earlier in the list.
-                                        CreateHurtEffect(mSaveInfo.effectObj[index].name, listTarget[i]);
+                                        // The hit effect, damage, buff and push all use
+                                        // findTargetObj[i], the unit the life check looked at.
+                                        CreateHurtEffect(mSaveInfo.effectObj[index].name, findTargetObj[i]);
                                     }
 
-                                    GetDamage(listTarget[i],self);
+                                    GetDamage(findTargetObj[i],self);
 
                                     if (buffOtherId.Count > 0 && buffOtherId[0] != 0)
                                     {
@@ -2973,7 +2977,7 @@ public class AttackTarget:MonoBehaviour
 
                                     if (m_pushBack)
                                     {
-                                        DoPushBack(listTarget[i], i);
+                                        DoPushBack(findTargetObj[i], i);
                                     }
                                 }
                             }
@@ -3649,10 +3653,10 @@ public class AttackTarget:MonoBehaviour
 
                 control.isNav = false;
                 // index staggers recovery so a group of pushed units does not resume at once.
-                StartCoroutine(PushBackLateOpenNav(control, index));
+                control.StartCoroutine(PushBackLateOpenNav(control, index));
             } else
             {
-                StartCoroutine(OverAnimaToOpenNav(control, target, index));
+                control.StartCoroutine(OverAnimaToOpenNav(control, target, index));
             }
 
             control = null;
