@@ -458,7 +458,7 @@ public class BagGeneral : MonoBehaviour
         // DoShow.
         if (itemBase.use_fun == 9 && XMLManager.baseItemDS.HasTemplate(itemBase.effect_num))
         {
-            m_maxNum = GameManager.instrance.GetItemNum(itemBase.effect_num);
+            m_maxNum = Mathf.Min(GameManager.instrance.GetItemNum(itemBase.effect_num), GameManager.instrance.GetItemNum(itemBase.id));
         }
 		if(obj.name == "Add")
 		{
