@@ -67,13 +67,17 @@ public class BagItem : MonoBehaviour
         else
         {
             IsSelect = true;
-            // Registers this cell in selectBooks only once, and only then writes the
+            // Registers this cell in selectBooks (or updates its count) and writes the
             // "selected/total" count, e.g. "2/5".
             if (!bag.selectBooks.ContainsKey(this))
             {
                 bag.selectBooks.Add(this, bag.selectBookInfo[itemInfo.uId]);
-                m_Num.text = bag.selectBookInfo[itemInfo.uId].ToString() + "/" + info.num.ToString();
             }
+            else
+            {
+                bag.selectBooks[this] = bag.selectBookInfo[itemInfo.uId];
+            }
+            m_Num.text = bag.selectBookInfo[itemInfo.uId].ToString() + "/" + info.num.ToString();
         }
         T_base_item_Template itemT = XMLManager.GetBaseItemSDTplt(info.id);
         m_id = itemInfo.id;
