@@ -96,11 +96,12 @@ public class BagItemHandle : MonoBehaviour
     }
     void SetNum()
     {
-        // Clamps the slider to at least one item, e.g. with 4 owned the floor is 0.25. The price
-        // in this branch uses the previous m_num.
+        // Clamps the slider to at least one item, e.g. with 4 owned the floor is 0.25. The count
+        // in this branch is set to one.
         if (m_slider.value < 1.0f / m_info.num)
         {
             m_slider.value = 1f / m_info.num;
+            m_num = 1;
             m_sellNum.text = "1";
             m_price.text = (m_num * itemBase.price).ToString();
         }
