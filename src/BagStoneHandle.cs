@@ -94,6 +94,7 @@ public class BagStoneHandle : MonoBehaviour
         if (m_slider.value < 1.0f / (m_info.num / tSynthesis.num))
         {
             m_slider.value = 1f / (m_info.num / tSynthesis.num);
+            m_num = 1;
             m_sellNum.text = "1";
             m_costNum.text = tSynthesis.num.ToString();
             if (m_num * tSynthesis.cost != 0)
@@ -205,7 +206,7 @@ public class BagStoneHandle : MonoBehaviour
                 UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(635));
 
             // During the special guide the game waits for the server reply before moving on.
-            if (null != GuideManager.instance && GuideManager.instance.m_OpebSpecialGuide)
+            if (null != GuideManager.instance && GuideManager.instance.m_OpebSpecialGuide && GameManager.uInfo.gold >= m_needGold)
             {
                 GameManager.instrance.isWaitReceive = true;
             }
