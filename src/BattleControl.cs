@@ -14,6 +14,7 @@ public class BattleControl : MonoBehaviour {
 
 	public GameObject m_uiSettlement;
 	GameObject PVPSettlement;
+	bool m_isOverPending = false;
     public UICamera m_cameraUI;
 	void Awake(){
 		instrance = this;
@@ -126,10 +127,10 @@ public class BattleControl : MonoBehaviour {
             return;
         }
 
-		// m_uiSettlement being set marks that a result panel is already open, so repeated end
-		// calls do nothing; every mode below keeps this rule.
-		if(null == m_uiSettlement){			
-			
+		// m_uiSettlement being set, or a win animation still pending, marks that a result panel is
+		// already open or opening, so repeated end calls do nothing; every mode below keeps this rule.
+		if(null == m_uiSettlement && !m_isOverPending){			
+			m_isOverPending = true;
 			InitBattleOver();
 			Debug.Log("打开结束面板");
 
@@ -148,6 +149,7 @@ public class BattleControl : MonoBehaviour {
 					}
 					m_uiSettlement = PoolManager.instrance.GetResource("UI_BattleSettlementPanel", GuideManager.instance.transform,LayerMask.NameToLayer("BlurTip"));
                 }				
+                m_isOverPending = false;
                 m_uiSettlement.GetComponent<View>().InitPage();
             };
 
