@@ -137,6 +137,7 @@ public class Attribute
         isUnAttact = item.isUnAttact;
         isSilent = item.isSilent;
         isUnMove = item.isUnMove; 
+        isPetrifaction = item.isPetrifaction;
         isBuffimmunityMagic = item.isBuffimmunityMagic;
         isGod = item.isGod;
         isUnDead = item.isUnDead;
