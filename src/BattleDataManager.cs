@@ -61,7 +61,7 @@ public class BattleDataManager {
 					tID = target.GetComponent<Controller>().status.statusCal.uId;
 				}else {
 					GameObject target = AiManager.ReleaseSkill(tSkillInfo.skill_ai,mySelf,BattleManager.instrance.heros,skillId);
-					tID = target.GetComponent<Controller>().status.statusCal.uId;
+					tID = target != null ? target.GetComponent<Controller>().status.statusCal.uId : 0;
 				}
 				
 				// A uId of 0 falls back to the selected target's own ID.
@@ -233,11 +233,11 @@ public class BattleDataManager {
 			break;
 		case FindMode.NoFindModelHurt:
 			hArmyList.Add(target.GetComponent<Status>().statusCal.uId);
-			// A max_num of 1 or -1 skips the loop, leaving only the target.
-			if (skillInfo.max_num > 1) {
+			// A max_num of 1 skips the loop, leaving only the target.
+			if (skillInfo.max_num > 1 || skillInfo.max_num == -1) {
 				BattleManager.instrance.enemys.ForEach(delegate (GameObject p) {
 					if (p != target) {
-						if ((hArmyList.Count <= skillInfo.max_num)||(skillInfo.max_num == -1)) {
+						if ((hArmyList.Count < skillInfo.max_num)||(skillInfo.max_num == -1)) {
 							hArmyList.Add(p.GetComponent<Status>().statusCal.uId);
 						}
 					}
@@ -246,10 +246,10 @@ public class BattleDataManager {
 			break;
 		case FindMode.NoFindModelpfull:
 			hArmyList.Add(target.GetComponent<Status>().statusCal.uId);
-			if (skillInfo.max_num > 1) {
+			if (skillInfo.max_num > 1 || skillInfo.max_num == -1) {
 				BattleManager.instrance.heros.ForEach(delegate (GameObject p) {
 					if (p != target) {
-						if ((hArmyList.Count <= skillInfo.max_num)||(skillInfo.max_num == -1)) {
+						if ((hArmyList.Count < skillInfo.max_num)||(skillInfo.max_num == -1)) {
 							hArmyList.Add(p.GetComponent<Status>().statusCal.uId);
 						}
 					}
@@ -270,7 +270,7 @@ public class BattleDataManager {
 		}
 		for (int i=0; i<tTargetCount; i++) {
 			Transform targetPoint = listTart[i].transform;
-			if (Vector3.Distance (target.transform.position, targetPoint.position) < tSkillInfo.find_R && hArmyList.Count < tSkillInfo.max_num) {
+			if (Vector3.Distance (target.transform.position, targetPoint.position) < tSkillInfo.find_R && (hArmyList.Count < tSkillInfo.max_num || tSkillInfo.max_num == -1)) {
 				Vector3 tVect = targetPoint.position - target.transform.position;
 				// Vector3.Angle is unsigned, from 0 to 180, so the test below amounts to less than
 				// 60 degrees.
@@ -297,7 +297,7 @@ public class BattleDataManager {
 				if (m_skillInfo.find_mode == 1) {
 					BattleManager.instrance.enemys.ForEach (delegate(GameObject p) {
 						if (p.transform != null && Vector3.Distance (targetVect, p.transform.position) <= m_skillInfo.find_R
-						    && hArmyList.Count < m_skillInfo.max_num) {
+						    && (hArmyList.Count < m_skillInfo.max_num || m_skillInfo.max_num == -1)) {
 							long tUid = p.GetComponent<Status> ().statusCal.uId;
 							hArmyList.Add (tUid);
 							if (p.GetComponent<Controller>().isNav) {
@@ -319,7 +319,7 @@ public class BattleDataManager {
 				if (m_skillInfo.find_mode == 1) {
 				BattleManager.instrance.heros.ForEach (delegate(GameObject p) {
 					if (p.transform != null && Vector3.Distance (targetVect, p.transform.position) <= m_skillInfo.find_R
-					    && hArmyList.Count < m_skillInfo.max_num) {
+					    && (hArmyList.Count < m_skillInfo.max_num || m_skillInfo.max_num == -1)) {
 						long tUid = p.GetComponent<Status> ().statusCal.uId;
 						hArmyList.Add (tUid);
 						if (p.GetComponent<Controller>().isNav) {
@@ -364,17 +364,21 @@ public class BattleDataManager {
 			// A unit already chosen in getList wins. Otherwise the first enemy within 1.2 of the
 			// point is used.
 			GameObject target = getList.Count > 0 ? getList[0] : FindNearTarget (BattleManager.instrance.enemys, targetVect);
-			long tUid = target.GetComponent<Status>().statusCal.uId;
-			hArmyList.Add(tUid);
-			if(target.GetComponent<Controller>().isNav){
-				moveList.Add(tUid);
+			if (target != null) {
+				long tUid = target.GetComponent<Status>().statusCal.uId;
+				hArmyList.Add(tUid);
+				if(target.GetComponent<Controller>().isNav){
+					moveList.Add(tUid);
+				}
 			}
 		}else if(m_skillInfo.hurt_type == (int)TargetType.toMaster){// 单人技能
 			GameObject target = getList.Count > 0 ? getList[0] : FindNearTarget (BattleManager.instrance.heros, targetVect);
-			long tUid = target.GetComponent<Status>().statusCal.uId;
-			hArmyList.Add(tUid);
-			if(target.GetComponent<Controller>().isNav){
-				moveList.Add(tUid);
+			if (target != null) {
+				long tUid = target.GetComponent<Status>().statusCal.uId;
+				hArmyList.Add(tUid);
+				if(target.GetComponent<Controller>().isNav){
+					moveList.Add(tUid);
+				}
 			}
 		}else if(m_skillInfo.hurt_type == (int)TargetType.toBoth){
 			if (m_skillInfo.find_mode == 4) { // 筛选技能
