@@ -3769,7 +3769,11 @@ public class BattleManager : MonoBehaviour
         {
             battleObj = getBattleObj(heros, uid);
         }
-        // This path has no null check, so uid must belong to a model in enemys or heros.
+        // A uid that matches no model in enemys or heros is ignored.
+        if (battleObj == null)
+        {
+            return;
+        }
         battleObj.LadderMoveBack();
 
         newPos = new Vector3(x, 0, z);
@@ -4994,6 +4998,7 @@ public class BattleManager : MonoBehaviour
                     if (!enemyController.nav.enabled || enemyController.nav.speed == 0)
                     {
                         enemyController.animationControl.SetMoveSpeed();
+                        enemyController.nav.enabled = true;
                         if (enemyController.target && Vector3.Distance(enemyController.transform.position, enemyController.target.transform.position) <= enemyController.skill.activeSkill[0].allowAttackDistance)
                         {
                             enemyController.DoAction(RState.attack1);
