@@ -108,6 +108,16 @@ public class BattleServer : TcpServer
 		RemoveCommandHandler(CMD_BACK_CHAPTER_AWARD_RECEIVE);
 		RemoveCommandHandler(CMD_BACK_ENTER_PVE);
 		RemoveCommandHandler(CMD_BACK_BATTLE_END);
+		RemoveCommandHandler(1656);
+		RemoveCommandHandler(41);
+		RemoveCommandHandler(C_FB_APPLY);
+		RemoveCommandHandler(C_FB_GET_APPLY_INFOS);
+		RemoveCommandHandler(C_FB_GET_BATTLE_DETAIL);
+		RemoveCommandHandler(C_FB_GET_RANK_LIST);
+		RemoveCommandHandler(C_BF_GET_SHOP_ITEMS);
+		RemoveCommandHandler(C_BF_BUY_SHOP_ITEM);
+		RemoveCommandHandler(C_SWEEP_INSTANCE_CHAPTER);
+		RemoveCommandHandler(Cmd.C_ENTER_CHAPTER);
 	}
 
 	/// <summary>
