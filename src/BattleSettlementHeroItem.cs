@@ -59,7 +59,10 @@ public class BattleSettlementHeroItem : MonoBehaviour {
         m_nextExp = XMLManager.GetBaseHeroexpDSTplt(m_heroReward.beforeLv).hero_need_exp;
         m_icon.spriteName = XMLManager.GetHeroTplt(info.heroId).head_pic;
         m_heroNameLab.text = XMLManager.GetHeroTplt(info.heroId).name;
-        m_heroNameLab.color = UIManager.instance.getHeroColor(info.quality);
+        if (null != UIManager.instance)
+        {
+            m_heroNameLab.color = UIManager.instance.getHeroColor(info.quality);
+        }
         m_heroLvLab.text = "LV" + heroReward.nowLv;
         m_exp.text = "+" + 0;
 
