@@ -37,12 +37,12 @@ public class BattleTip : MonoBehaviour
     public void OpenMask(int guideIndex, int eventType = 0)
     {
         mGuideIndex = guideIndex;
-        // The mask is found and shown only on the first call; later calls reuse it.
+        // The mask is found only on the first call; later calls reuse it and show it again.
         if (mask == null)
         {
             mask = transform.FindChild("Mask").gameObject;
-            mask.SetActive(true);
         }
+        mask.SetActive(true);
         // Camera control is turned off unless the event type below turns it back on.
         if (null != ci)
             ci.enabled = false;
@@ -54,15 +54,21 @@ public class BattleTip : MonoBehaviour
         }
         else if (eventType == 1)
         {
-            ci.enabled = true;
-            ci.battleGuide = true;
-            ci.roateEvent = ResponseClick;
+            if (null != ci)
+            {
+                ci.enabled = true;
+                ci.battleGuide = true;
+                ci.roateEvent = ResponseClick;
+            }
         }
         else
         {
-            ci.enabled = true;
-            ci.battleGuide = true;
-            ci.scaleEvent = ResponseClick;
+            if (null != ci)
+            {
+                ci.enabled = true;
+                ci.battleGuide = true;
+                ci.scaleEvent = ResponseClick;
+            }
             UIEventListener.Get(mask).onClick = ResponseClick2;
         }
     }
