@@ -2073,6 +2073,10 @@ public class BattleView : View
 				otcObj = PoolManager.instrance.GetResource("Otc_" + _skill_otc.release_effect);
 				otcObj.transform.localPosition = BattleManager.instrance.enemys[0].transform.position;
 			}
+			else
+			{
+				return;
+			}
 		}
 		else
 		{
