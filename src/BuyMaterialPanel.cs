@@ -84,6 +84,8 @@ public class BuyMaterialPanel : MonoBehaviour
         // The buy button is put back at its two-button position first, because the no-higher-VIP
         // branch moves it to the centre and nothing else restores it.
         buyBtn.transform.localPosition = new Vector3(245.9f, buyBtn.transform.localPosition.y, buyBtn.transform.localPosition.z);
+        m_fiveBtn.gameObject.SetActive(true);
+        cancelBtn.gameObject.SetActive(true);
         // Limit reached: the five-times button is darkened, and the one-time button turns into a
         // link to the VIP recharge page or, with no higher VIP level, a plain close.
         if (cur_buynum == 0)
