@@ -87,6 +87,7 @@ public class CampRule : MonoBehaviour
         m_IsIntegra = true;
         if (flag)
         {
+            m_HaseChooseBattle = null;
             SetPreAward(1);
             SetBattleBtnColor(m_BttaleSBtn.gameObject.name);
         }
