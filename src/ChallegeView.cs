@@ -48,7 +48,7 @@ public class ChallegeView : View {
         for (int i = 0; i < 3; i++) {
             var model = transform.FindChild("RulePanel/" + i).gameObject;
             
-            // Panels 1 and 2 only get a close handler that hides panel 1 and the mask; panel 0 is
+            // Panels 1 and 2 only get a close handler that hides its own panel and the mask; panel 0 is
             // an InnerView that wires its own buttons in DoAwake.
             if (i == 1 || i == 2) {
                 UIEventListener.Get(model.transform.FindChild("CloseBtn").gameObject).onClick = CloseMineRuleView;
@@ -275,13 +275,14 @@ public class ChallegeView : View {
         // treat the action as handled.
         if (m_ruleList[1].activeSelf) {
             m_ruleList[1].SetActive(false);
+            m_maskTA.gameObject.SetActive(false);
             return true;
         }
         return false;
     }
 
     void CloseMineRuleView(GameObject obj) {
-        m_ruleList[1].SetActive(false);
+        obj.transform.parent.gameObject.SetActive(false);
         m_maskTA.gameObject.SetActive(false);
     }
 
