@@ -64,7 +64,7 @@ public class ChatView : View
 
     private GameObject m_ChatView;
     /// <summary>
-    /// Holds the last two sent messages, oldest first, and is used to spot repeated sends.
+    /// Holds the last two submitted messages, oldest first, and is used to spot repeated sends.
     /// </summary>
     private List<string> m_SendContent = new List<string>();
     #endregion
@@ -429,6 +429,7 @@ public class ChatView : View
             // Set before either branch, so both a normal send and a blocked repeat lock the button
             // until the countdown ends.
             m_forbidden = true;
+            SaveContent(content);
             if (!CheckContentAsSame())
             {
                 m_SendLable.fontSize = 30;
@@ -440,15 +441,13 @@ public class ChatView : View
                 }
                 //发送信息.
                 TcpSend.ReqChat(m_ChatType, content, 0);
-                SaveContent(content);
             }
             else
             {
                 m_SendLable.fontSize = 28;
                 GameManager.instrance.ChatDownTimerAction(GlobelManager.CHAT_FROBITTIMER2);
                 UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(1281));
-                // Drops the older entry so one message is left, which means the next send is not
-                // judged a repeat right away.
+                // Drops the older entry so only the latest message is kept.
                 m_SendContent.RemoveAt(0);
             }
             // Both the input value and its label are cleared so that no stale text stays on show.
@@ -564,6 +563,10 @@ public class ChatView : View
                 tempPivot = UIWidget.Pivot.TopRight;
                 m_CreateItem = PoolManager.instrance.GetResource("ChatItem2", m_GlobalTale.transform);
             }
+        }
+        if (null == m_CreateItem)
+        {
+            return;
         }
         // The name is set to a running counter, and the tables lay items out in name order.
         // RestSetChatList and OnDisable reset the counter to 0.

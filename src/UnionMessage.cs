@@ -47,7 +47,7 @@ public class UnionMessage : MonoBehaviour
     /// </summary>
     private List<GameObject> m_queueObj = new List<GameObject>();
     /// <summary>
-    /// Holds up to two of the last sent texts, used to find a repeat.
+    /// Holds up to two of the last submitted texts, used to find a repeat.
     /// </summary>
     private List<string> m_SendContent = new List<string>();
     private int maxChatLength = 50;
@@ -151,6 +151,7 @@ public class UnionMessage : MonoBehaviour
         // Set before the repeat check, so both branches start a cooldown. The normal and repeat
         // cases use different lengths.
         m_forbidden = true;
+        SaveContent(msg);
         //判断上次发送 和 输入框的文字是否一样
         if (!CheckContentAsSame())
         {
@@ -162,15 +163,14 @@ public class UnionMessage : MonoBehaviour
                 msg = msg.Substring(0, maxChatLength);
             }
             TcpSend.ReqChat(6, msg,0);
-            SaveContent(msg);
         }
         else
         {
             m_SendLable.fontSize = 28;
             GameManager.instrance.ChatDownTimerAction(GlobelManager.CHAT_FROBITTIMER2);
             UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(1281));
-            // After a repeat is caught, the oldest entry is dropped, so the next send is not
-            // refused for the same pair.
+            // After a repeat is caught, the oldest entry is dropped, so only the latest message is
+            // kept.
             m_SendContent.RemoveAt(0);
         }
         m_Inputext.value = null;
