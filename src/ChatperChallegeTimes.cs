@@ -49,7 +49,7 @@ public class ChatperChallegeTimes : MonoBehaviour
 
     void DoSupplement(GameObject go)
     {
-        if (GameManager.uInfo.diamond >= XMLManager.GetBaseConfigDSTplt("buyChallegeTimesDiamond").config_value[0])
+        if (GameManager.uInfo.diamond >= XMLManager.GetBaseConfigDSTplt("buySweepTimesDiamond").config_value[0])
         {
             Debugger.Log("补充扫荡次数", "#00ff00");
             TcpSend.RequestBuySweepTime(GameManager.uInfo.playerId);
