@@ -38,8 +38,8 @@ public class CityButtonTip : MonoBehaviour {
         if (m_BtnTip != BtnTipStyle.NONE)
         {
             // Seeds the shared state with false on first enable so later lookups by this key
-            // succeed; NONE is never added.
-            if (!GameManager.instrance.redPointState.ContainsKey(m_BtnTip))
+            // succeed; NONE is never added, and BtnEmail is left for DoEmailTip to scan and seed.
+            if (m_BtnTip != BtnTipStyle.BtnEmail && !GameManager.instrance.redPointState.ContainsKey(m_BtnTip))
             {
                 GameManager.instrance.redPointState.Add(m_BtnTip, false);
             }
@@ -49,7 +49,7 @@ public class CityButtonTip : MonoBehaviour {
         if (m_BtnTip != BtnTipStyle.BtnGodResolve)
         {
 
-            // For every style except NONE the key was just ensured, so this branch runs; the
+            // For every style except NONE and BtnEmail the key was just ensured, so this branch runs; the
             // stored bool is passed as haveData, which only the realtime styles (chat, challenge,
             // gain and the like) use directly.
             if (GameManager.instrance.redPointState.ContainsKey(m_BtnTip))
