@@ -177,11 +177,11 @@ public class CombatCalculation
 		rstHurt[0]=1;
 		float hurt=0;
 		Attribute attempt=resetAttribute(0,att); 
+		hurt=attempt.attact;
 		//计算暴击
 		if(IsPass(attempt.critical)||attempt.isIgnoreCritical)
 		{
-			// Hurt starts at 0, so this multiplier leaves it at 0, and the clamp below makes the
-			// result 1.
+			// A critical scales the attack by 2 plus criticalHurt.
 			hurt*=(2+attempt.criticalHurt);
 		}
 		hurt*=1+att.aphurt;
