@@ -96,17 +96,17 @@ public class CompareReward : MonoBehaviour
         m_GetBtn.color = isNullWard || !isCanCompare ? Color.black : Color.white;
         m_ChangeBtn.color = isNullWard || !isCanCompare ? Color.black : Color.white;
 
-        // When the list is empty, existing rows keep their earlier active state and content.
+        //防止动态池出问题
+        for (int i = 0; i < m_Comperlist.Count; i++)
+        {
+            // Hide every pooled row first so rows left over from a longer earlier list do not
+            // stay visible.
+            m_Comperlist[i].gameObject.SetActive(false);
+        }
+
+        // When the list is empty, all pooled rows stay hidden.
         if (!isNullWard)
         {
-            //防止动态池出问题
-            for (int i = 0; i < m_Comperlist.Count; i++)
-            {
-                // Hide every pooled row first so rows left over from a longer earlier list do not
-                // stay visible.
-                m_Comperlist[i].gameObject.SetActive(false);
-            }
-
             int countItem = UIManager.instance.backpackDataMsgList.Count;
             int comperItem = m_Comperlist.Count;
             for (int i = 0; i < countItem; i++)
@@ -283,7 +283,7 @@ public class CompareReward : MonoBehaviour
             {
                 for (int j = 0; j < m_Comperlist.Count; j++)
                 {
-                    if (m_Comperlist[j].id == UIManager.instance.backpackDataMsgList[i].id)
+                    if (m_Comperlist[j].gameObject.activeSelf && m_Comperlist[j].id == UIManager.instance.backpackDataMsgList[i].id)
                     {
                         number += m_Comperlist[j].m_Ticket;
                     }
@@ -305,9 +305,7 @@ public class CompareReward : MonoBehaviour
 
         UIManager.instance.backpackDataMsgList.Sort((BackpackDataMsg p, BackpackDataMsg q) =>
         {
-            if (p.id > q.id)
-                return -1;
-            else return 1;
+            return q.id.CompareTo(p.id);
         });
 
         for (int i = 0; i < UIManager.instance.backpackDataMsgList.Count; i++)
