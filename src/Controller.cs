@@ -1140,7 +1140,8 @@ public abstract class Controller : MonoBehaviour
             {
                 //格挡暴击
                 attDes = AttackDescript.parryCritical;
-                _controller.status.statusCal.isParry = false;
+                status.statusCal.isParry = false;
+                _controller.status.statusCal.isCritical = false;
             }
             else
             {
@@ -1248,7 +1249,7 @@ public abstract class Controller : MonoBehaviour
                         m_rebound = CombatCalculation.GetRebound(status.statusCal, m_damage);
                     }
 
-                    m_hitHestore = CombatCalculation.GetLifeBack(skillId, con.status.status, ref con.status.statusCal);
+                    m_hitHestore = CombatCalculation.GetLifeBack(m_skillid, con.status.status, ref con.status.statusCal);
                     if (m_damage > 0)
                     {
                         m_filch = CombatCalculation.GetFilchBack(m_damage, con.status.status, ref con.status.statusCal);
@@ -1308,10 +1309,10 @@ public abstract class Controller : MonoBehaviour
                             status.statusCal.isParry = true;
                             break;
                         case (int)AttackDescript.not_hit:
-                            status.statusCal.isHit = true;
+                            con.status.statusCal.isHit = true;
                             break;
                         case (int)AttackDescript.dodge:
-                            status.statusCal.isDodge = true;
+                            con.status.statusCal.isDodge = true;
                             break;
                         case (int)AttackDescript.critical:
                             con.status.statusCal.isCritical = true;
