@@ -38,15 +38,18 @@ public class CopterResultView : View
         GuideManager.instance.GuideCamSwitch(false, CamEffectType.BattleCameEffec);
     }
     /// <summary>
-    /// Fills the win or lose panel from BattleManager state. Reward items are added under
-    /// m_itemParent on every call and never cleared here, so anything left from an earlier use
-    /// stays in the table.
+    /// Fills the win or lose panel from BattleManager state. Reward items left under
+    /// m_itemParent from an earlier use are recycled first, then the new ones are added.
     /// </summary>
     public override  void  InitPage()
     {
         if (GameManager.instrance.audioSource != null)
         {
             GameManager.instrance.audioSource.Stop();
+        }
+        for (int k = this.m_itemParent.transform.childCount - 1; k >= 0; k--)
+        {
+            PoolManager.instrance.RecycleResource(this.m_itemParent.transform.GetChild(k).gameObject, false);
         }
         if (BattleManager.instrance.state == BattleState.Win)
         {
@@ -138,6 +141,7 @@ public class CopterResultView : View
             }
             // Asks the table to lay out again, because rows were added this frame.
             this.m_itemParent.repositionNow = true;
+            this.m_losePanel.SetActive(false);
             this.m_winPanel.SetActive(true);
             // The copter run reports its current level as the id. Other types report instanceId,
             // except ids ending in 11 (for example 1011, since 1011 % 100 == 11), which send no
@@ -154,6 +158,7 @@ public class CopterResultView : View
         }
         else
         {
+            this.m_winPanel.SetActive(false);
             this.m_losePanel.SetActive(true);
             // The failure event always reports copterInfo.currentLevel, even for PVE instances.
             TalkingDataManager.instance.FailedBattle(GameManager.instrance.instanceType, GameManager.instrance.copterInfo.currentLevel, "挑战失败");
