@@ -77,6 +77,7 @@ public class DailyLotteryItem : ItemBase
 		base.SetShowNum(num);
 		if (null != this.m_itenNumLab)
 		{
+			this.m_itenNumLab.gameObject.SetActive(true);
 			this.m_itenNumLab.text = num.ToString();
 			// An amount of zero or less hides the label, though its text is still set.
 			this.m_itenNumLab.enabled = (num > 0);
@@ -90,6 +91,18 @@ public class DailyLotteryItem : ItemBase
 		if (null != this.m_levelLab)
 		{
 			this.m_levelLab.enabled = false;
+		}
+		if (null != this.m_VipOne)
+		{
+			this.m_VipOne.gameObject.SetActive(false);
+		}
+		if (null != this.m_VipTwo)
+		{
+			this.m_VipTwo.gameObject.SetActive(false);
+		}
+		if (null != this.m_VipThree)
+		{
+			this.m_VipThree.gameObject.SetActive(false);
 		}
 		switch (type)
 		{
