@@ -889,7 +889,7 @@ public class DailyLotteryView : View
             m_numList.Clear();
             for (int i = 0; i < showTableList.Count; i++)
             {
-                if (tempList[i] == 1)
+                if (i < tempList.Count && tempList[i] == 1)
                 {
                     showTableList[i].SetActive(false);
                     mainTableList[i].SetActive(true);
