@@ -144,8 +144,8 @@ public class BagItemInfo : System.IComparable
             if (UIManager.instance.uiState == UIState.UI_EquipPanel
                 || UIManager.instance.uiState == UIState.UI_SquadPanel)
             {
-                // Stone level only decides when both items have use_type 6. A mixed pair falls to
-                // the quality rule in the inner else branch.
+                // Stone level only decides when both items have use_type 6. In a mixed pair the gem
+                // sorts first, and two non-gems fall to the quality rule in the inner else branch.
                 if (6 == leftBase.use_type && 6 == rightBase.use_type)
                 {
                     T_base_stone_Template rightStone = XMLManager.GetBaseStone(((BagItemInfo)right).id);
@@ -171,6 +171,10 @@ public class BagItemInfo : System.IComparable
                 }
                 else
                 {
+                    if ((6 == leftBase.use_type) != (6 == rightBase.use_type))
+                    {
+                        return (6 == rightBase.use_type).CompareTo(6 == leftBase.use_type);
+                    }
                     if (leftBase.quality != rightBase.quality)
                     {
                         return leftBase.quality.CompareTo(rightBase.quality);
