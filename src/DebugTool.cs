@@ -126,7 +126,7 @@ public class DebugTool : MonoBehaviour
 
     /// <summary>
     /// Dumps every public field of tClass as name, field signature and value. A null field value
-    /// makes ToString throw, and a null tClass throws at GetType.
+    /// is written as an empty string, and a null tClass throws at GetType.
     /// </summary>
     public static void LogSomeThing<T>(string info, T tClass)
     {
@@ -139,7 +139,7 @@ public class DebugTool : MonoBehaviour
             string fName = f.Name;
             // Fields are read from the runtime type, so fields of a derived class appear even when
             // T is a base type.
-            string fValue = f.GetValue(tClass).ToString();
+            string fValue = Convert.ToString(f.GetValue(tClass));
             newInfo += fName + " " + f + " value== " + fValue + "    ";
         }
         WriteFile(path, info + "\n " + newInfo);
