@@ -82,8 +82,8 @@ public class DetailPanel : View
         UIEventListener.Get(m_soundSpr.transform.FindChild("Bg").gameObject).onClick = DoSetSound;
         UIEventListener.Get(m_musicSpr.transform.FindChild("Bg").gameObject).onClick = DoSetMuisc;
 
-        // Max energy is taken for the level at Awake; a later level change leaves this value as it
-        // was.
+        // Max energy is taken for the level at Awake and refreshed for the current level on each
+        // time update.
         m_maxEnergy = XMLManager.GetBaseHeroexpDSTplt(GameManager.uInfo.level).player_max_energy;
 	}
 
@@ -129,10 +129,6 @@ public class DetailPanel : View
         NotifyManager.AddEventHandle(FunctionAction.Action_UpdateHeadIcon.ToString(), UpdateHeadIcon);
         NotifyManager.AddEventHandle(FunctionAction.Action_GetGift.ToString(), GetGiftResult);
         NotifyManager.AddEventHandle(FunctionAction.Action_UpdateEnergyTime.ToString(), UpdateTime);
-
-        // This runs after the layout above, so the bind button ends up hidden on every enable
-        // whatever the branches set.
-        BindBtn.SetActive(false);
     }
 
 	public override void InitPage()
@@ -161,6 +157,7 @@ public class DetailPanel : View
 		// active.
 		if (gameObject.activeSelf) 
 		{
+			m_maxEnergy = XMLManager.GetBaseHeroexpDSTplt(GameManager.uInfo.level).player_max_energy;
 			//策划需求，体力满的时候，恢复时间就是00:00
 			if(GameManager.uInfo.enargy>=m_maxEnergy || 0>GameManager.uInfo.enargyTime)
 			{
