@@ -168,9 +168,9 @@ public class DialogueView : MonoBehaviour
                                 StoryManager.instanrce.BattleGuide();
                             }
                         }
-                        // Marks that the guide branch ran, so the 999998 handling below does not
-                        // run a second time.
-                        guideHandled = true;
+                        // Marks that the guide branch handled this instance; 999998 has no steps
+                        // there, so its handling below still runs.
+                        guideHandled = GameManager.instrance.instanceId != 999998;
                     }
                 }
                 if (!guideHandled && GameManager.instrance.instanceId == 999998)
@@ -215,6 +215,7 @@ public class DialogueView : MonoBehaviour
             }
             else
             {
+                needRequest = false;
                 PoolManager.instrance.RecycleResource(this.gameObject, false);
                 // Battle-over path: the outcome check runs after the view is pooled, and dialogue
                 // progress is saved only for guideFlag 0 instances.
