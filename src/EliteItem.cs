@@ -225,9 +225,8 @@ public class EliteItem : MonoBehaviour {
         if (m_IsOpen)
         {
             num = temp.award_id.Count;
-            // The list is refilled only when the slot count differs from the number of award
-            // groups. A count that happens to match skips the refill, even if the items differ.
-            if (m_RewardItemlis.Count != num)
+            // The list is refilled whenever the chapter has award groups.
+            if (num > 0)
             {
                 for (int i = 0; i < num; i++) //物品组
                 {
@@ -236,7 +235,7 @@ public class EliteItem : MonoBehaviour {
                     for (int j = 0; j < len; j++) //物品项
                     {                        
                         // One slot is used per item across all groups, and slots are pulled from
-                        // the pool as index grows. Extra slots from earlier are left as they were.
+                        // the pool as index grows.
                         if (index >= m_RewardItemlis.Count)
                         {
                             GameObject go = PoolManager.instrance.GetResource("UI_EliterRewardItem", m_Table.transform, LayerMask.NameToLayer("UI"));
@@ -245,6 +244,12 @@ public class EliteItem : MonoBehaviour {
                         m_RewardItemlis[index].Init(award.item_id[j], award.type[j], award.num[j]);
                         index++;
                     }
+                }
+                // Slots left over from an earlier chapter go back to the pool.
+                while (m_RewardItemlis.Count > index)
+                {
+                    PoolManager.instrance.RecycleResource(m_RewardItemlis[index].gameObject, false);
+                    m_RewardItemlis.RemoveAt(index);
                 }
                 m_Table.repositionNow = true;
             }
@@ -440,10 +445,19 @@ public class EliteItem : MonoBehaviour {
         if (m_EliteInstanceId == instanceId)
         {
             m_Timers = (int)args[1];
-            // Each event for this card adds one to the sweepable count and the list, whatever the
-            // new attempt count is.
-            GameManager.instrance.eliteFightNum++;
-            GameManager.instrance.eliteFightlist.Add(instanceId);
+            // A cleared card with attempts left is counted once; it is removed when none are left.
+            bool counted = GameManager.instrance.eliteFightlist.Contains(instanceId);
+            if (m_Timers > 0 && !counted && GameManager.instanceEliteDic.ContainsKey(instanceId)
+                && GameManager.instanceEliteDic[instanceId].state == 2)
+            {
+                GameManager.instrance.eliteFightNum++;
+                GameManager.instrance.eliteFightlist.Add(instanceId);
+            }
+            else if (m_Timers == 0 && counted)
+            {
+                GameManager.instrance.eliteFightNum--;
+                GameManager.instrance.eliteFightlist.Remove(instanceId);
+            }
             m_ChallengeTimers.text = XMLManager.GetContentDSTplt(116) + " : " + m_Timers.ToString();
 
             //红点
