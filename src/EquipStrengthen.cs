@@ -318,7 +318,7 @@ public class EquipStrengthen : InnerView
             int nString = (int)float.Parse(info.attr_base_value[i]) + (int)(float.Parse(info.attr_strengthen_grow[i]) * UIManager.instance.selectEquipInfo.strengthenLv);
 
             string attrValue = string.Empty;
-            if (nameTpt.desc.Contains("Per") || nameTpt.desc.Contains("Count")||nameTpt.desc.Contains("apReduceHurt"))
+            if (info.attr_name[i].Contains("Per") || info.attr_name[i].Contains("Count")||info.attr_name[i].Contains("apReduceHurt"))
             {
                 attrValue = (nString / 10.0f) + "%";
             }
@@ -706,6 +706,7 @@ public class EquipStrengthen : InnerView
                 m_nextExp = 0;
             }
         }
+        this.StopCoroutine("StartCountTime");
         this.StartCoroutine("StartCountTime");
 
         if (UpLv >= 1)
