@@ -178,8 +178,9 @@ public class EquipSyntheticMaterial : ItemBase {
             else
             {
                 m_numLabel.text = "[FF0000]" + GameManager.instrance.GetEquipNum(id, false) + "[-]/" + num;
-                // For equipment needDiamond is not reset here, so it keeps its earlier value.
+                // For equipment needDiamond is reset to 0, the same as a freshly created slot.
                 isEnough = false;
+                needDiamond = 0;
             }
 		}
     }
