@@ -354,7 +354,7 @@ public class ExchangeGoldPanel : SecondWindowBase
                 T_base_vip_Template _nextVipDST = XMLManager.GetBaseVipDSTplt(GameManager.uInfo.vipLv + 1);
                 m_changeTimes = XMLManager.baseVipDS.GetVipRightValue(_nextVipDST.vip_right_type,_nextVipDST.vip_right_value,VipType.vipExchangeGlod);
                 //拼接并设置内容
-                ComTool.SetReplaceLabel(m_outTipLable, 647, GameManager.uInfo.vipLv + 1, m_baseChangeTimes + int.Parse(m_changeTimes));
+                ComTool.SetReplaceLabel(m_outTipLable, 647, GameManager.uInfo.vipLv + 1, m_baseChangeTimes + (m_changeTimes != null ? int.Parse(m_changeTimes) : 0));
             }
             else
             {

@@ -3069,7 +3069,8 @@ public class GameManager : MonoBehaviour
 					if (XMLManager.baseVipDS.HasTemplate(oldLv))
 					{
 						tempLasteVip = XMLManager.GetBaseVipDSTplt(oldLv);
-						old = int.Parse(XMLManager.baseVipDS.GetVipRightValue(tempLasteVip.vip_right_type, tempLasteVip.vip_right_value, VipType.vipExchangeGlod));
+						string oldTimes = XMLManager.baseVipDS.GetVipRightValue(tempLasteVip.vip_right_type, tempLasteVip.vip_right_value, VipType.vipExchangeGlod);
+						old = oldTimes != null ? int.Parse(oldTimes) : 0;
 					}
 
 					uInfo.exchangeGoldTimes = uInfo.exchangeGoldTimes + int.Parse(tempVip.vip_right_value[i]) - old;
