@@ -903,9 +903,8 @@ public class FBDetail : MonoBehaviour {
 	private void ShowStarDesp(int id){
 		T_base_instance_Template temp = XMLManager.GetbaseInstanceDSTplt (id);
 		int loopCount = m_starDespList.Count;
-		// This reads GameManager's instanceId, not the id argument, for the no-stars rule. Both
-		// must point at the same stage.
-		if (GameManager.instrance.instanceId % 100 != 11) {
+		// This reads the id argument for the no-stars rule, so it matches the stage shown.
+		if (id % 100 != 11) {
 			for (int i = 0; i < loopCount; i++) {
 				// Each clearance_star entry is (condition, parameter). For conditions 3 to 6, a
 				// parameter of 0 or less switches to a fixed text with no number.
