@@ -54,8 +54,8 @@ public class FriendMail : MonoBehaviour
     }
 
     /// <summary>
-    /// Items from earlier Init calls are recycled only in DoCloseMail, so calling Init again
-    /// without closing adds a duplicate set.
+    /// Items from earlier Init calls are recycled only when the chat closes (DoCloseMail or
+    /// CheckFriendExist), so calling Init again without closing adds a duplicate set.
     /// </summary>
     public void Init(int player_id, int friend_id)
     {
@@ -200,6 +200,13 @@ public class FriendMail : MonoBehaviour
                 {
                     UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(862));
 
+                    for (int j = 0, cnt = m_mailItemList.Count; j < cnt; ++j)
+                    {
+                        PoolManager.instrance.RecycleResource(m_mailItemList[j], false);
+                    }
+
+                    m_mailItemList.Clear();
+
                     UIManager.instance.hallView.CloseMask();
                     gameObject.SetActive(false);
                 }
@@ -209,6 +216,13 @@ public class FriendMail : MonoBehaviour
         }
 
         UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(862));
+
+        for (int i = 0, num = m_mailItemList.Count; i < num; ++i)
+        {
+            PoolManager.instrance.RecycleResource(m_mailItemList[i], false);
+        }
+
+        m_mailItemList.Clear();
 
         UIManager.instance.hallView.CloseMask();
         gameObject.SetActive(false);
