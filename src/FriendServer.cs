@@ -324,6 +324,7 @@ public class FriendServer : TcpServer {
         // list.
         if(friendInfo.playerIdA == 0 || friendInfo.playerIdB == 0){
             UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(878));
+            GameManager.instrance.WaitServier(false);
             return;
         }
 
