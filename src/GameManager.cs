@@ -2445,6 +2445,11 @@ public class GameManager : MonoBehaviour
             }
         }
 
+        if (null == selectInfo)
+        {
+            return false;
+        }
+
         //2 当拥有的道具（符文，以后可能会有宝石）可镶嵌的符文数量大于未镶嵌的符文数量时,窗口也显示红点
         foreach (KeyValuePair<int, BagItemInfo> pair in bagItemDic)
         {
@@ -2866,7 +2871,7 @@ public class GameManager : MonoBehaviour
             }
         }
         
-        if(instrance.reqHallFriendTime == 0f || uInfo.sysCurrentTime - instrance.reqHallFriendTime%600f == 0f)
+        if(instrance.reqHallFriendTime == 0f || uInfo.sysCurrentTime - instrance.reqHallFriendTime >= 600f)
         {
             instrance.reqHallFriendTime = uInfo.sysCurrentTime;
             instrance.reqFriendType = ReqFriendInfoType.Hall;
@@ -3969,6 +3974,13 @@ public class GameManager : MonoBehaviour
 				Debug.LogWarning("Loom.Current  == null");
 			}
 		}
+
+        if (null != t)
+        {
+            t.Stop();
+            t.Dispose();
+            t = null;
+        }
 
         if (isSend)
         {
