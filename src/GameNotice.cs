@@ -52,8 +52,8 @@ public class GameNotice : View
     
 	public override void InitPage()
 	{
-		// Title items are pooled once and only ever grown, never removed, so a shorter title list
-		// later leaves extra items still showing their old data.
+		// Title items are pooled once and only ever grown, never removed; when the title list is
+		// shorter, the extra items are hidden.
 		if (m_gameNoticeItemList.Count == 0)
 		{
 			for (int i = 0; i < GameManager.gameNoticeTitlelList.Count; i++)
@@ -87,18 +87,26 @@ public class GameNotice : View
 			}
 		}
 
-		for (int i = 0; i < GameManager.gameNoticeTitlelList.Count; i++)
+		for (int i = 0; i < m_gameNoticeItemList.Count; i++)
 		{
-			m_gameNoticeItemList[i].InitData(GameManager.gameNoticeTitlelList[i]);
+			bool show = i < GameManager.gameNoticeTitlelList.Count;
+			if (m_gameNoticeItemList[i].gameObject.activeSelf != show)
+			{
+				m_gameNoticeItemList[i].gameObject.SetActive(show);
+				m_GameNoticeList.repositionNow = true;
+			}
+			if (show)
+			{
+				m_gameNoticeItemList[i].InitData(GameManager.gameNoticeTitlelList[i]);
+			}
 		}
 		// Only a fresh open (OnDisable clears the selection) auto-selects the first title; with no
-		// titles at all, index 0 throws.
-		if (null == m_lastSelectItem)
+		// titles at all, nothing is selected.
+		if (null == m_lastSelectItem && GameManager.gameNoticeTitlelList.Count > 0)
 		{
-			// If some content is already cached, the first title is shown straight away even
-			// though its content may not be among what is cached; otherwise the click path
-			// requests it from the server.
-			if (GameManager.gameNoticeContentList.Count != 0)
+			// If the first title's content is already cached, it is shown straight away;
+			// otherwise the click path requests it from the server.
+			if (IsContentCached(m_gameNoticeItemList[0].GetNoticeId()))
 			{
 				m_gameNoticeItemList[0].IsSelect = true;
 				m_lastSelectItem = m_gameNoticeItemList[0];
@@ -113,6 +121,18 @@ public class GameNotice : View
 			}
 		}
 	}
+
+    private bool IsContentCached(int id)
+    {
+        for (int i = 0; i < GameManager.gameNoticeContentList.Count; i++)
+        {
+            if (GameManager.gameNoticeContentList[i].id == id)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
 
     void OnEnable()
     {
