@@ -142,16 +142,16 @@ public class GangBoss : MonoBehaviour
         {
             if (!XMLManager.baseGangBoss.HasTemplate(bossLevelTempl.boss[i])) continue;
             T_base_gang_boss_Template bossTempl = XMLManager.GetGangBoss(bossLevelTempl.boss[i]);
-            if (i >= m_bossNameList.Count)
+            if (m_canCallBossNum >= m_bossNameList.Count)
             {
                 BossNameItem bItem = PoolManager.instrance.GetResource("UI_BossNameItem", m_bossItemGrid.transform, -1).GetComponent<BossNameItem>();
                 m_bossNameList.Add(bItem);
             }
-            else if (!m_bossNameList[i].gameObject)
+            else if (!m_bossNameList[m_canCallBossNum].gameObject.activeSelf)
             {
-                m_bossNameList[i].gameObject.SetActive(true);
+                m_bossNameList[m_canCallBossNum].gameObject.SetActive(true);
             }
-            m_bossNameList[i].Init(bossTempl);
+            m_bossNameList[m_canCallBossNum].Init(bossTempl);
             m_iconSprNameList.Add(bossTempl.dropIcon);
 
             // Only bosses with a template count toward whether a summon is possible.
@@ -160,9 +160,9 @@ public class GangBoss : MonoBehaviour
                 m_killTips.text = bossTempl.awardDesc;
         }
         // Hides the items left over from an earlier, longer boss list.
-        if (bossLevelTempl.boss.Count < m_bossNameList.Count)
+        if (m_canCallBossNum < m_bossNameList.Count)
         {
-            for (int i = bossLevelTempl.boss.Count; i < m_bossNameList.Count; i++)
+            for (int i = m_canCallBossNum; i < m_bossNameList.Count; i++)
             {
                 m_bossNameList[i].gameObject.SetActive(false);
             }
