@@ -45,8 +45,8 @@ public class GemHangupReward : MonoBehaviour {
 
     /// <summary>
     /// Each entry is [item id, count]. Entries whose id has an item template get a third value, id
-    /// % 100, used as the grouping key. Entries without a template have no index 2, so they fail in
-    /// the sort.
+    /// % 100, used as the grouping key. Entries without a template are dropped, as no row can show
+    /// them.
     /// </summary>
     public void SetInitData(List<List<int>> list,int openTimer)
     {
@@ -59,19 +59,15 @@ public class GemHangupReward : MonoBehaviour {
                 T_base_item_Template item = XMLManager.GetBaseItemSDTplt(list[i][0]);
                 list[i].Add(item.id % 100);
             }
-        }
-        // The comparer never returns 0, so equal keys end up in no fixed order. Only the grouping
-        // by key matters here.
-        list.Sort(delegate(List<int> q, List<int>p)
-        {
-            if (q[2] < p[2])
-            {
-                return -1;
-            }
             else
             {
-                return 1;
+                list.RemoveAt(i--);
             }
+        }
+        // Equal keys end up in no fixed order. Only the grouping by key matters here.
+        list.Sort(delegate(List<int> q, List<int>p)
+        {
+            return q[2].CompareTo(p[2]);
         });
 
         // Scans the sorted list. A group is written out when the key changes, and the last group
@@ -148,6 +144,7 @@ public class GemHangupReward : MonoBehaviour {
                 PoolManager.instrance.RecycleResource(m_RewardObjList[i].gameObject);
             }
         }
+        m_RewardObjList.Clear();
         // Reward rows go back to the pool first, and then the popup itself is recycled.
         PoolManager.instrance.RecycleResource(gameObject,false);
     }
