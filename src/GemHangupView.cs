@@ -392,7 +392,7 @@ public class GemHangupView : View
             // gaps.
             for (int i = 0; i < count - 2; i++)
             {
-                m_itemObjList[i + 2].SetActive(GameManager.uInfo.vipLv >= m_useItemNeedData[i + 1].config_value[1] || m_addItemNumList[i + 2].enabled);
+                m_itemObjList[i + 2].SetActive(GameManager.uInfo.vipLv >= m_useItemNeedData[i + 2].config_value[1] || m_addItemNumList[i + 2].enabled);
                 m_itemObjList[i + 2].GetComponent<UISprite>().color = m_addItemNumList[i + 2].enabled ? Color.white : Color.black;
             }
             m_itemTable.repositionNow = true;
