@@ -146,7 +146,7 @@ public class GiftpacksView : View
         //旧版充值活动
         else if (m_ActiveTag == ActiveTag.Recharge)
         {
-            for (int i = 0; i < UIManager.instance.rechargeData.Count; i++)
+            for (int i = 0; i < UIManager.instance.rechargeData.Count && index < m_itemList.Count; i++)
             {
 
                 m_itemList[index].Init(UIManager.instance.rechargeData[i], m_scrollView, index, m_ActiveTag, m_NewTag);
@@ -178,7 +178,7 @@ public class GiftpacksView : View
         //旧版消费活动
         else
         {
-            for (int i = 0; i < UIManager.instance.consumeData.Count; i++)
+            for (int i = 0; i < UIManager.instance.consumeData.Count && index < m_itemList.Count; i++)
             {
                 m_itemList[index].Init(UIManager.instance.consumeData[i], m_scrollView, index, m_ActiveTag, m_NewTag);
                 index++;
