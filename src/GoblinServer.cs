@@ -80,9 +80,9 @@ public class GoblinServer : TcpServer {
         selvavel.proto.message.SyncGoblinSearchInfo info = new selvavel.proto.message.SyncGoblinSearchInfo();
         ser.Deserialize(m, info, info.GetType());
 
-        // Sync messages can arrive with no UI or another screen open; in that case the search info
-        // in m_goblinInfo is not stored either.
-        if (null != UIManager.instance && UIManager.instance.uiState == UIState.UI_MinePanel)
+        // Sync messages can arrive with no UI or another screen open; the search info in
+        // m_goblinInfo is stored whenever it exists, and the view is only touched on the mine panel.
+        if (null != UIManager.instance && null != UIManager.instance.m_goblinInfo)
         {
             if (info.type == 2)//完成了
             {
@@ -101,8 +101,11 @@ public class GoblinServer : TcpServer {
                 UIManager.instance.m_goblinInfo.type = 1;
                 UIManager.instance.m_goblinInfo.searchInfo = info.searchInfo;
 
-                UIManager.instance.m_lastPanel.GetComponent<MineView>().CloseSearchAward();
-                UIManager.instance.m_lastPanel.GetComponent<MineView>().ShowSearchBtn();
+                if (UIManager.instance.uiState == UIState.UI_MinePanel)
+                {
+                    UIManager.instance.m_lastPanel.GetComponent<MineView>().CloseSearchAward();
+                    UIManager.instance.m_lastPanel.GetComponent<MineView>().ShowSearchBtn();
+                }
             }
         }
 
