@@ -119,9 +119,16 @@ public class GodEquipTips : MonoBehaviour
             m_attrList[signId].SetInfo(XMLManager.GetBaseFightattrnameDSTplt(base_info.stage_attribute[i][0]).desc + XMLManager.GetContentDSTplt(6196), value + add, percent);
             signId++;
         }
+        for (int i = signId; i < m_attrList.Count; i++)
+        {
+            if (m_attrList[i].gameObject.activeSelf)
+            {
+                m_attrList[i].gameObject.SetActive(false);
+            }
+        }
         m_attrGrid.repositionNow = true;
         // Each row adds 35 to a 140 base, e.g. 4 rows give 280; rows past signId left from a
-        // longer previous tip stay active.
+        // longer previous tip are hidden.
         m_bg.height = 140 + signId * 35;
         SetPosition();
     }
