@@ -21,6 +21,7 @@ public class GoldMineItem : MonoBehaviour {
     private UISlider m_expBar;
     private UILabel m_expNum;
     private GameObject addObj;
+    private string m_defaultIcon;
 
     public int m_proTime;
     public GoldMineMess m_info;
@@ -28,6 +29,7 @@ public class GoldMineItem : MonoBehaviour {
     void Awake()
     {
         m_icon = transform.FindChild("Icon").GetComponent<UISprite>();
+        m_defaultIcon = m_icon.spriteName;
         m_time = transform.FindChild("Time").GetComponent<UILabel>();
         m_isMineFlag = transform.FindChild("IsMine").gameObject;
         m_protectFlag = transform.FindChild("Protect").gameObject;
@@ -51,8 +53,8 @@ public class GoldMineItem : MonoBehaviour {
         m_info = info;
         m_playerName.gameObject.SetActive(false);
 
-        // Only output ids 2, 3 and 4 change the icon; any other id keeps the sprite the tile
-        // already had.
+        // Output ids 2, 3 and 4 have their own icon; any other id uses the sprite the tile had
+        // when it was created.
         T_base_mine_output_Tempate mem = XMLManager.GetMineOutput(info.mineId);
         switch (mem.id)
         {
@@ -64,6 +66,9 @@ public class GoldMineItem : MonoBehaviour {
                 break;
             case 4:
                 m_icon.spriteName = "ming_diamond";
+                break;
+            default:
+                m_icon.spriteName = m_defaultIcon;
                 break;
         }
         m_icon.MakePixelPerfect();
