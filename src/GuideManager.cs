@@ -1264,13 +1264,13 @@ public class GuideManager : MonoBehaviour {
                     // stepIndex.
                     if (guideInfo.ContainsKey(stepIndex) && (int)guideInfo[stepIndex].clickType == 0)
                     {
-                        if (null != m_needClickObj[m_needClickObj.Count - 1].GetComponent<BoxCollider>())
+                        if (null != m_needClickObj[i].GetComponent<BoxCollider>())
                         {
-                            UIEventListener.Get(m_needClickObj[m_needClickObj.Count - 1]).onClick -= CloseTipObj;
+                            UIEventListener.Get(m_needClickObj[i]).onClick -= CloseTipObj;
                         }
-                        else if (null != m_needClickObj[m_needClickObj.Count - 1].GetComponent<MapNode>())
+                        else if (null != m_needClickObj[i].GetComponent<MapNode>())
                         {
-                            m_needClickObj[m_needClickObj.Count - 1].GetComponent<MapNode>().AddEvent(false);
+                            m_needClickObj[i].GetComponent<MapNode>().AddEvent(false);
                         }
                     }
                 }
@@ -2417,7 +2417,7 @@ public class GuideManager : MonoBehaviour {
                         flag = false;
                         //防穿帮，如果玩家做改变，直接把引导关闭
                         godEquipCross = 1;
-                        TcpSend.RequestRecordNoviceProcess(0, 0, 10);
+                        TcpSend.RequestRecordNoviceProcess(0, 0, 22);
                         break;
                     }
                 }
@@ -2520,7 +2520,7 @@ public class GuideManager : MonoBehaviour {
 
     public void CheckSoulGuide()
     {
-        if (teamBattleOpen == 0 && m_hitSpecialGuideType == 0 && !m_OpebSpecialGuide)
+        if (SoulGuideOpen == 0 && m_hitSpecialGuideType == 0 && !m_OpebSpecialGuide)
         {
             if (GameManager.instrance.upLevel >= XMLManager.GetConditionGuide(16)[1].level)
             {
