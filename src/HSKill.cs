@@ -78,7 +78,7 @@ public class HSkill : MonoBehaviour
             if (!isSkillSet)
             {
                 //普通攻击
-                if (sinfo.mAnimClip.name == RState.attack1.ToString())
+                if (sinfo.mAnimClip && sinfo.mAnimClip.name == RState.attack1.ToString())
                 {
                     sinfo.allowAttackDistance = m_controller.status.status.attactDis;
                 }
