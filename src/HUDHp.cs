@@ -139,6 +139,8 @@ public class HUDHp : MonoBehaviour {
     {
         getObj = tarObj;
         offsetY = valueDistance;
+        m_controller = null;
+        m_IsEnemy = false;
 
         m_wallTotalHp = total;
         mSlider.value = (float)hp / (float)total;
