@@ -12,10 +12,12 @@ public class HUDNum : MonoBehaviour
     private UILabel m_num;
     private Transform m_target;
     private Vector3 m_pos;
+    private Color m_defaultColor;
 
     void Awake()
     {
         m_num = transform.FindChild("Num").GetComponent<UILabel>();
+        m_defaultColor = m_num.color;
     }
 
     void OnDisable()
@@ -31,8 +33,9 @@ public class HUDNum : MonoBehaviour
         m_pos = m_target.position;
         m_num.text = null;
         m_num.fontSize = 30;
+        m_num.color = m_defaultColor;
 
-        // Colors are set only in AI or real-time battles; elsewhere the label keeps its previous
+        // Colors are set only in AI or real-time battles; elsewhere the label uses its original
         // color.
         if (GameManager.instrance.AIRun() || GameManager.instrance.TypeRealTimeBattle())
         {
