@@ -177,6 +177,7 @@ public class HalfPriceItem : MonoBehaviour
         StartCoroutine(Reposition());
 
         //领取按钮的显示效果
+        m_buttonSpr.color = Color.white;
         if (m_taskInfo.isComplete)
         {
             m_buttonSpr.spriteName = "common_yellow_btn";
@@ -190,8 +191,8 @@ public class HalfPriceItem : MonoBehaviour
             ComTool.SetLabel(m_buttonLab, 756);
             m_buttonLab.effectColor = new Color(0.04313726f, 0.36078432f, 1f);
             m_finishTimesLab.color = Color.white;
-            // m_canNot is reset for each task, but the button colour set to black below is not
-            // restored in this method.
+            // m_canNot is reset for each task, and the button colour set to black below is
+            // restored to white earlier in this method.
             m_canNot = false;
             // Below the required level the button is painted black; DoTask checks that colour to
             // decide to show the level message instead of jumping.
