@@ -113,6 +113,11 @@ public class HallModelController : MonoBehaviour
 
                     int index = 0;
 
+                    if (!GameManager.instrance.isOpenWWWDownload)
+                    {
+                        UIManager.instance.SetState(UIState.UI_MapPanel);
+                    }
+
                     for (int i = 0; i < 3; i++)
                     {
                         if (GameManager.instrance.isOpenWWWDownload)
