@@ -369,9 +369,9 @@ public class HeadIcon : MonoBehaviour {
 			for (int i = 0; i < odd; i++) {
 				SummonHelperPosInfo s = new SummonHelperPosInfo ();
 				s.armyX = (int)((pos.x + i) * 1000);
-				// The cast happens before the multiply, so z is truncated to whole units first,
-				// e.g. 2.7 becomes 2000, while x keeps three decimals.
-				s.armyY = (int)(pos.z) * 1000; 
+				// z is scaled before the cast, so like x it keeps three decimals, e.g. 2.7
+				// becomes 2700.
+				s.armyY = (int)(pos.z * 1000); 
 				sHerlerPosList.Add (s);
 				
 			}
@@ -447,7 +447,7 @@ public class HeadIcon : MonoBehaviour {
 					// Troop 20001 makes every enemy target the infantry model named here, if one
 					// is found.
 					if (this.id == 20001) { //转魂引导地图
-						GameObject obj = new GameObject();
+						GameObject obj = null;
 						for (int i = 0; i < BattleManager.instrance.heros.Count; ++i) {
 							if (BattleManager.instrance.heros [i].gameObject.name == "Model_BuBing@model_fight") {
 								obj = BattleManager.instrance.heros [i].gameObject;
