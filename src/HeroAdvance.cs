@@ -122,6 +122,10 @@ public class HeroAdvance : MonoBehaviour {
 
     //材料不足 都是弹文字提醒
     private void DoAdvance(GameObject obj) {
+        if (m_info == null)
+        {
+            return;
+        }
         if (m_ownNum < m_upNum)
         {
             UIManager.instance.CreateFlyText(string.Format(XMLManager.GetContentDSTplt(723), m_upNum));
