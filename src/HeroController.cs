@@ -380,7 +380,7 @@ public class HeroController : Controller
             {
                 // Retreat now when free; during an attack it is queued in m_moveAction and runs
                 // later, but only when synced.
-                if (!isAttack && !CheckAllSkillIsFalse())
+                if (!isAttack && CheckAllSkillIsFalse())
                 {
                     m_moveAction = null;
                     MoveBack();
