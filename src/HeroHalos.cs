@@ -255,6 +255,7 @@ public class HeroHalos : MonoBehaviour
             // icon.
             CancelInvoke("RemoveEffect");
             RemoveEffect();
+            m_effectMask.SetActive(true);
             m_attrDesp.enabled = false;
             m_name.enabled = false;
             m_icon.enabled = false;
@@ -274,6 +275,7 @@ public class HeroHalos : MonoBehaviour
             m_iconQuality.MakePixelPerfect();
             CancelInvoke("RemoveEffect");
             RemoveEffect();
+            m_effectMask.SetActive(true);
             m_efftct = PoolManager.instrance.GetResource("FX_Ui_GuangHuanTiHuan", m_icon.transform, LayerMask.NameToLayer("UI"));
             GameManager.instrance.PlaySound("Guanghuantihuan");
             Invoke("RefreshData", 0.5f);
