@@ -280,11 +280,11 @@ public class HeroLevelUp : MonoBehaviour
         }
         int num = items.Count;
         int itemLength = m_Items.Count;
-        // If there are more items than rows, a full new set of rows is taken from the pool and
-        // appended, so older rows are kept and the list grows.
+        // If there are more items than rows, only the missing rows are taken from the pool and
+        // appended; every row is then filled by the loop below.
         if (itemLength < num)
         {
-            for (int i = 0; i < num; i++)
+            for (int i = itemLength; i < num; i++)
             {
                 m_obj = PoolManager.instrance.GetResource("UI_HeroLevelUpItem", m_ItemListParent, LayerMask.NameToLayer("UI"));
                 m_obj.name = i.ToString();
@@ -295,20 +295,24 @@ public class HeroLevelUp : MonoBehaviour
                 {
                     m_lastItem = script;
                     m_lastItem.IsSelect = true;
+                    m_chooseUid = m_lastItem.uid;
                 }
             }
+            itemLength = m_Items.Count;
         }
-        else
+        // A chosen item that is gone (used up) leaves no selection, so the first row is taken.
+        if (!items.Exists(b => b.uId == m_chooseUid)) m_lastItem = null;
         {
             for (int i = 0; i < itemLength; i++)
             {
                 if (i < num)
                 {
-                    // A row already selected is not deselected when its item changes; only rows
-                    // past the item count are cleared.
+                    // Only the row holding the chosen item stays selected, and it becomes the
+                    // current selection.
+                    m_Items[i].IsSelect = items[i].uId == m_chooseUid;
                     if (items[i].uId == m_chooseUid)
                     {
-                        m_Items[i].IsSelect = true;
+                        m_lastItem = m_Items[i];
                     }
                     m_Items[i].gameObject.SetActive(true);
                     m_Items[i].Init(items[i]);
@@ -317,6 +321,7 @@ public class HeroLevelUp : MonoBehaviour
                     {
                         m_lastItem = m_Items[i];
                         m_lastItem.IsSelect = true;
+                        m_chooseUid = m_lastItem.uid;
                     }
                 }
                 else
