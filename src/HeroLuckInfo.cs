@@ -112,8 +112,8 @@ public class HeroLuckInfo : MonoBehaviour
                     if (i + 1 == quality)
                     {
                         m_desc.text = null;
-                        // Same value as the row, scaled by /1000*100, so 70 also shows as 7%.
-                        string hDesc = attrTmp.desc + (fatalismTmp.attr_value + (i + 1) * fatalismTmp.grow_value) / 1000f * 100 + "%";
+                        // Same value as the row, formatted the same way, so 70 also shows as 7%.
+                        string hDesc = attrTmp.desc + desc;
                         m_desc.text = string.Format(XMLManager.GetContentDSTplt(752), XMLManager.GetHeroTplt(fatalismTmp.heroId).name,
                            heroTemp.name, hDesc);
                         m_desc.color = Color.white;
