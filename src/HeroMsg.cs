@@ -920,7 +920,7 @@ public class HeroMsg : MonoBehaviour {
                     
 					if (m_hunNum >= m_maxNum) {
                         #region 新手指导
-                        if (GuideManager.instance.m_OpenGuide && GuideManager.instance.pathIndex == 13)
+                        if (null != GuideManager.instance && GuideManager.instance.m_OpenGuide && GuideManager.instance.pathIndex == 13)
                         {
                             RecordNoviceProcess thisRecordNoviceProcess = new RecordNoviceProcess();
                             thisRecordNoviceProcess.pathIndex = GuideManager.instance.pathIndex;
