@@ -64,6 +64,10 @@ public class HeroSkillMessage : MonoBehaviour
                 {
                     heroSkillNameList.Add(XMLManager.GetSkillCommonDSTplt(hi.skillList[j].skillId / 100).name);
                 }
+                else
+                {
+                    heroSkillNameList.Add(null);
+                }
             }
         }
 
