@@ -138,9 +138,9 @@ public class HeroStarUp : MonoBehaviour
             m_materialNum = 0;
             needDiamondNum = 0;
             int max_count = upInfo2.need_item.Count;
-            for (int i = 0; i < max_count; i++)
+            for (int i = 0; i < m_materialList.Count; i++)
             {
-                // Always true inside this loop, so the else branch never runs.
+                // False for slots past the needed count, which are cleared here.
                 if (max_count > i)
                 {
                     needDiamondNum += m_materialList[i].GetComponent<HeroMaterialItem>().SetInfo(upInfo2.need_item[i], upInfo2.need_num[i], delegate()
@@ -160,9 +160,8 @@ public class HeroStarUp : MonoBehaviour
                     m_materialNum++;
                 });
 
-            // All normal materials plus the camp one must be met; a hero with no camp can never
-            // reach this count.
-            if (m_materialNum >= max_count + 1 && m_info != null)
+            // All normal materials plus the camp one, if the hero has a camp, must be met.
+            if (m_materialNum >= max_count + (camp >= 0 ? 1 : 0) && m_info != null)
             {
                 m_UpAttBtn.gameObject.SetActive(true);
                 m_UpAttBtn2.gameObject.SetActive(false);
@@ -214,7 +213,7 @@ public class HeroStarUp : MonoBehaviour
             m_materialNum = 0;
             needDiamondNum = 0;
             int max_count = upInfo2.need_item.Count;
-            for (int i = 0; i < max_count; i++)
+            for (int i = 0; i < m_materialList.Count; i++)
             {
                 if (max_count > i)
                 {
