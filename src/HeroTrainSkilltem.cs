@@ -231,7 +231,7 @@ public class HeroTrainSkilltem : MonoBehaviour
 
         // Skill points are checked before gold, so with both short the player is only offered the
         // skill-point purchase.
-        if (m_heroInfo.level > m_skilldetail_temp.lv)
+        if (m_heroInfo.level > m_skilldetail_temp.lv && m_skilldetail_temp.next_id != 0)
         {
             //技能点不够
             if (GameManager.uInfo.skillPoint < m_skilldetail_temp.need_skill_point)
