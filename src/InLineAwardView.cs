@@ -155,7 +155,11 @@ public class InLineAwardView : View
                     listIndex++;
                 }
             }
-            // Unused items from an earlier stage are not hidden here, so they may stay visible.
+            // Unused items from an earlier stage are hidden here.
+            for (int i = listIndex; i < m_itemList.Count; i++)
+            {
+                m_itemList[i].gameObject.SetActive(false);
+            }
             m_table.repositionNow = true;
         }
     }
