@@ -50,6 +50,7 @@ public class LadderBattleView : View
         float i = second;
         while (i >= 0)
         {
+            otcSkillCoolTime[id] = i;
             yield return i;
             i -= Time.deltaTime;
         }
