@@ -219,9 +219,9 @@ public class LadderRankPanel : MonoBehaviour
                     m_myRankRewardList[j].gameObject.SetActive(false);
                 }
             }
-            // This repositions the rank grid, not the reward grid; the reward grid is never
-            // flagged here.
-            m_grid.repositionNow = true;
+            // This repositions the reward grid so the visible reward entries are laid out in a
+            // row.
+            m_myRankRewardGrid.repositionNow = true;
         }
         else
         {
