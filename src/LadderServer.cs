@@ -1445,6 +1445,7 @@ public class LadderServer : TcpServer
                 {
                     PoolManager.instrance.RecycleResource(BattleManager.instrance.myWallModels[j], false);
                     BattleManager.instrance.myWallModels.RemoveAt(j);
+                    --j;
                 }
                 at = null;
             }
@@ -1465,6 +1466,7 @@ public class LadderServer : TcpServer
                 {
                     PoolManager.instrance.RecycleResource(BattleManager.instrance.otherWallModels[j], false);
                     BattleManager.instrance.otherWallModels.RemoveAt(j);
+                    --j;
                 }
                 at = null;
             }
