@@ -119,7 +119,7 @@ public class LifeMember : View
             int tem4 = tem3[tem3.Count - 1][ConstanceKey.COMMEN_ONE] + int.Parse(tem[0][2]);
             m_Tip1Value.text = tem4.ToString();
         }
-        else if(GameManager.uInfo.vipLv == int.Parse(tem[0][0]))
+        else if(GameManager.uInfo.vipLv < int.Parse(tem[1][0]))
         {
             m_icon.transform.gameObject.SetActive(true);
             m_lv.transform.gameObject.SetActive(true);
@@ -153,7 +153,7 @@ public class LifeMember : View
             ComTool.SetReplaceLabel(m_vipLvList[0], 1934);
             
         }
-        else if(GameManager.uInfo.vipLv == int.Parse(tem[1][0]))
+        else if(GameManager.uInfo.vipLv < int.Parse(tem[2][0]))
         {
             m_icon.transform.gameObject.SetActive(true);
             m_lv.transform.gameObject.SetActive(true);
