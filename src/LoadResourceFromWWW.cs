@@ -65,14 +65,17 @@ public class LoadResourceFromWWW
 	// 加载音乐资源包
 	public static IEnumerator DownLoadAudioAsset(string name, System.Action<AudioClip> action)
 	{
-		// Only logs on a download error and carries on, so assetBundle below is read even when the
-		// request failed.
+		// On a download error it logs, counts the clip as done, hands null to the callback and
+		// stops before reading assetBundle.
 		using (WWW www = new WWW(XMLManager.GetUrl("Audio/" + name, 1)))
 		{
 			yield return www;
 			if (www.error != null)
 			{
 				Debugger.LogError("加载资源异常信息：" + www.error);
+				audioNum++;
+				action(null);
+				yield break;
 			}
 			AssetBundle bundle = www.assetBundle;
 			AudioClip clip = bundle.mainAsset as AudioClip;
@@ -97,6 +100,8 @@ public class LoadResourceFromWWW
 			if (www.error != null)
 			{
 				Debugger.LogError("加载资源异常信息：" + www.error);
+				action(null);
+				yield break;
 			}
 			AssetBundle bundle = www.assetBundle;
 			GameObject m_go = bundle.mainAsset as GameObject;
@@ -117,6 +122,8 @@ public class LoadResourceFromWWW
             if (www.error != null)
             {
                 Debugger.LogError("加载资源异常信息：" + www.error);
+                action(null);
+                yield break;
             }
             AssetBundle bundle = www.assetBundle;
             GameObject m_go = bundle.mainAsset as GameObject;
@@ -238,9 +245,8 @@ public class LoadResourceFromWWW
 				Debugger.LogError("加载资源异常信息：" + www.error);
 			}
 
-			// After the yield the request has finished, so this holds even on error and the error
-			// bytes are written too.
-			if (www.isDone)
+			// The bytes are written only when the finished request reported no error.
+			if (www.isDone && www.error == null)
 			{
 				byte[] model = www.bytes;
 				int length = model.Length;

@@ -481,7 +481,7 @@ public class XMLReady : MonoBehaviour
                 StartCoroutine(LoadResourceFromWWW.DownLoadAudioAsset(LoadResourceFromWWW.audioHolder.content[i].name, delegate(AudioClip q)
                 {
                     // Clips with the same name are added once; the first one loaded is kept.
-                    if (!GameManager.Audios.ContainsKey(q.name))
+                    if (null != q && !GameManager.Audios.ContainsKey(q.name))
                     {
                         GameManager.Audios.Add(q.name, q);
                     }
