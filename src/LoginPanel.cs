@@ -390,7 +390,7 @@ public class LoginPanel : MonoBehaviour
         else if (result == 1)
         {
             loginManager.SaveUserInfo(userName.text, passWord.GetComponent<UIInput>().value);
-            loginManager.SetCurrentUser(userName.text, passWord.text, string.Empty);
+            loginManager.SetCurrentUser(userName.text, passWord.GetComponent<UIInput>().value, string.Empty);
         }
         else if (result == 2)
         {
