@@ -1094,6 +1094,7 @@ public class Loginmanager : MonoBehaviour
             if (Application.internetReachability == NetworkReachability.NotReachable)
             {
                 GuideManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(6164));
+                NetMgr.GetInstance().isError = false;
             }
             else
             {
