@@ -69,7 +69,7 @@ public class LotteryPvItem :ItemBase{
 		{
 			m_gemLevel.enabled = true;
 
-			m_gemLevel.text = "lv "+ info.id%100;
+			m_gemLevel.text = "lv "+ id%100;
 			m_gemLevel.color=new Color(224/255f,224/255f,2/255f);
 		}
 		else
