@@ -107,6 +107,7 @@ public class LuckyView: View
     {
         NotifyManager.RemoveEventHandle(FunctionAction.Action_StartLuckyAnim.ToString(), StartAnim);
         NotifyManager.RemoveEventHandle(FunctionAction.Action_ShowLuckyScoreRank.ToString(), LuckyScoreRank);
+        UIManager.instance.isLuckyAnimPlaying = false;
     }
 
     public override void InitPage()
@@ -114,6 +115,7 @@ public class LuckyView: View
         // A string-named stop only reaches coroutines started by name, which is how StartAnim
         // starts this one.
         StopCoroutine("StartAnimation");
+        UIManager.instance.isLuckyAnimPlaying = false;
 
         //初始化奖励列表vo
         int index = 0;
