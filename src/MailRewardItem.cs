@@ -65,6 +65,7 @@ public class MailRewardItem : ItemBase
 
         if(null != m_itenNumLab)
         {
+            m_itenNumLab.gameObject.SetActive(true);
             m_itenNumLab.text = num.ToString();
             // A count of zero or less hides the number label.
             m_itenNumLab.enabled = num > 0;
@@ -80,6 +81,18 @@ public class MailRewardItem : ItemBase
         if (null != m_levelLab)
         {
             m_levelLab.enabled = false;
+        }
+        if (null != m_VipOne)
+        {
+            m_VipOne.gameObject.SetActive(false);
+        }
+        if (null != m_VipTwo)
+        {
+            m_VipTwo.gameObject.SetActive(false);
+        }
+        if (null != m_VipThree)
+        {
+            m_VipThree.gameObject.SetActive(false);
         }
         switch (type)
         {
