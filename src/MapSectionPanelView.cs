@@ -230,6 +230,10 @@ public class MapSectionPanelView : InnerView
             camTP.ResetToBeginning();
             camTP.PlayForward();
         }
+        if (m_tpIndex < m_mapList[m_index * 3 + m_lineIndex - 1].Count)
+        {
+            DoAnimation();
+        }
     }
     private void DoAnimation()
     {
