@@ -14,6 +14,10 @@ public class MineCloud : MonoBehaviour
     {
 
         m_anima = this.GetComponent<Animation>();
+    }
+
+    void OnEnable()
+    {
         m_anima.Play("Cloud");
 
         Invoke("EnterMineFight", 1.0f);
