@@ -121,7 +121,7 @@ public class MoneyTree : View
 				GameManager.instrance.activeOverFlagList[ActiveName.MoneyTree] = 1;
 
 				//判断服务器活动状态.
-				if(UIManager.instance.moneyTreeMsg.sign.Contains("1") || UIManager.instance.moneyTreeMsg.sign.Contains("0"))
+				if(signList.Contains(1) || signList.Contains(0))
 				{
 					m_timeLab.gameObject.SetActive(false);
 					m_overTips.enabled = true;
