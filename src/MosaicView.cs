@@ -177,7 +177,7 @@ public class MosaicView : MonoBehaviour
 			bool findItem = false;
 			// The gem goes back onto the stack of the same id when one is listed; otherwise a
 			// one-gem entry is added, reusing a hidden pooled row when there is one.
-			for(int i = 0; i < itemList.Count; i++)
+			for(int i = 0; i < currCount; i++)
 			{
 				if(itemList[i].bagInfo.id == tStone.id)
 				{
