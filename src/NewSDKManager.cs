@@ -117,6 +117,8 @@ public class NewSDKManager : quicksdk.QuickSDKListener
     #region 安卓打包平台
     public void getAndroidBunderId()
     {
+        if (Application.platform != RuntimePlatform.Android)
+            return;
         AndroidJavaObject obj = new AndroidJavaObject("com.garbenix.msgl.AndroidState");
         AndroidBunderId = obj.Call<string>("GetPackageName");
         Debug.Log("get  packname == " + AndroidBunderId);
@@ -511,7 +513,12 @@ public class NewSDKManager : quicksdk.QuickSDKListener
     public void OnDelayGetLogin(string msg)
     {
         delayLoginMsg = msg;
-        Invoke("OnGetMessage", 0.5f);
+        Invoke("DelayGetMessage", 0.5f);
+    }
+
+    private void DelayGetMessage()
+    {
+        OnGetMessage(delayLoginMsg);
     }
 
     /// <summary>
