@@ -80,7 +80,7 @@ public class Notice : MonoBehaviour {
     {
         // Only starts a notice while the banner is hidden; a visible banner pulls the next one
         // itself when its scroll finishes.
-        if (!gameObject.activeSelf)
+        if (!gameObject.activeSelf && !IsInvoking("DoWait"))
         {
             // Throws if the queue is empty, so callers must add a notice before calling.
             curMsgInfo = GameManager.instrance.mNoticList[0];
@@ -117,6 +117,8 @@ public class Notice : MonoBehaviour {
         
         SetNoticText();
         StopCoroutine("CountTime");
+        if (curMsgInfo != null && curMsgInfo.type == (int)TipType.WorldBossKillTip && curMsgInfo.endTime > 0 && ((int)curMsgInfo.endTime - GameManager.instrance.curSysTime) > 0)
+            StartCoroutine("CountTime");
     }
     void SetFinishEvent()
     {
@@ -166,14 +168,13 @@ public class Notice : MonoBehaviour {
     }
     IEnumerator CountTime()
     {
-        // The count drops twice per second, so it ends in about half the remaining seconds: 10
-        // seconds remaining ends after 5 waits.
+        // The count drops once per second, so it ends when the remaining seconds have passed: 10
+        // seconds remaining ends after 10 waits.
         int seconds = (int)curMsgInfo.endTime - GameManager.instrance.curSysTime;
         while (seconds > 0)
         {
             seconds--;
             yield return new WaitForSeconds(1);
-            seconds--;
         }
 
         // Forces the repeat limit so SetFinishEvent moves to the next notice or hides the banner.
