@@ -54,7 +54,8 @@ public class OpenBoxBox : MonoBehaviour
 
         m_view = view; 
         m_info = info;
-        // info is dereferenced here, so a null info throws despite the param note.
+        // A non-openable box has no info, so there is no name, price or prize to show.
+        if (info == null) return;
         mName.text = info.name;
         num.text = info.openPrice.ToString();
         //初始化获得的物品
