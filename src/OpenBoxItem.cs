@@ -173,11 +173,12 @@ public class OpenBoxItem : ItemBase
                 m_icon.spriteName = "common_vitality";
                 m_name.gameObject.SetActive(false);
                 break;
-            // SoulMark leaves the name label in whatever active state it had before.
+            // SoulMark also hides the name label.
             case RewardType.SoulMark:
                 m_icon.atlas = GameManager.AtlasDictionary["Atlas_Common"];
                 m_quality.spriteName = "quality4";
                 m_icon.spriteName = "common_soulmark";
+                m_name.gameObject.SetActive(false);
                 break;
         }
     }
