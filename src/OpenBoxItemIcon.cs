@@ -89,19 +89,19 @@ public class OpenBoxItemIcon : ItemBase
                 int f = GlobelManager.FASHI_INIT_ID;
                 int m = GlobelManager.MAX_ID_NUM;
                 //战士纹级数
-                if (z <= item.id && item.id < z + m)
+                if (null != m_levelLab && z <= item.id && item.id < z + m)
                 {
                     m_levelLab.enabled = true;
                     m_levelLab.text = "lv " + (item.id - z + 1);
                 }
                 //魔法符级数
-                else if (f <= item.id && item.id < f + m)
+                else if (null != m_levelLab && f <= item.id && item.id < f + m)
                 {
                     m_levelLab.enabled = true;
                     m_levelLab.text = "lv " + (item.id - f + 1);
                 }
                 //是否是配置组队地图的钥匙
-                if (GlobelManager.TEAM_MAP_INIT_ID <= item.id && item.id <= GlobelManager.TEAM_MAP_END_ID)
+                if (null != m_levelLab && GlobelManager.TEAM_MAP_INIT_ID <= item.id && item.id <= GlobelManager.TEAM_MAP_END_ID)
                 {
                     m_levelLab.enabled = true;
                     ComTool.SetReplaceLabel(m_levelLab, 5405, item.quality);
@@ -213,19 +213,19 @@ public class OpenBoxItemIcon : ItemBase
                 int f = GlobelManager.FASHI_INIT_ID;
                 int m = GlobelManager.MAX_ID_NUM;
                 //战士纹级数
-                if (z <= item.id && item.id < z + m)
+                if (null != m_levelLab && z <= item.id && item.id < z + m)
                 {
                     m_levelLab.enabled = true;
                     m_levelLab.text = "lv " + (item.id - z + 1);
                 }
                 //魔法符级数
-                else if (f <= item.id && item.id < f + m)
+                else if (null != m_levelLab && f <= item.id && item.id < f + m)
                 {
                     m_levelLab.enabled = true;
                     m_levelLab.text = "lv " + (item.id - f + 1);
                 }
                 //是否是配置组队地图的钥匙
-                if (GlobelManager.TEAM_MAP_INIT_ID <= item.id && item.id <= GlobelManager.TEAM_MAP_END_ID)
+                if (null != m_levelLab && GlobelManager.TEAM_MAP_INIT_ID <= item.id && item.id <= GlobelManager.TEAM_MAP_END_ID)
                 {
                     m_levelLab.enabled = true;
                     ComTool.SetReplaceLabel(m_levelLab, 5405, item.quality);
