@@ -259,7 +259,7 @@ public class OpenBoxView : View
             }
 
             // isStart keeps the stop from firing twice in one spin. It is reset only in
-            // ShowReward, and isFinish is reset only in OpenReward.
+            // ShowReward, and isFinish is reset in ShowReward and OpenReward.
             if (speed <= 0 && rewardScrollbar.value >= MinBarValue && rewardScrollbar.value <= MaxBarValue && !isFinish && !isStart)
             {
                 isFinish = true;
@@ -568,13 +568,18 @@ public class OpenBoxView : View
                         {
                             finalList.Add(list[i]);
                         }
+
+                        if (finalList.Count == maxNum)
+                        {
+                            break;
+                        }
                     }
                 }
                 else
                 {
                     // Here the loop stops after maxNum - finalList.Count entries, counting skipped
-                    // ones, so the list may take several passes to reach exactly 20. finalList can
-                    // also overshoot 20 in the other branch, because a whole pass is appended.
+                    // ones, so the list may take several passes to reach exactly 20. The other
+                    // branch stops its pass as soon as 20 entries are reached.
                     for (int i = 0; i < maxNum - finalList.Count; i++)
                     {
                         if (list[i].itemId != targetInfo.itemId && list[i].itemId != info.itemId)
@@ -679,6 +684,10 @@ public class OpenBoxView : View
         else
         {
             m_null.SetActive(true);
+            for (int i = 0; i < m_rewardBagItemList.Count; i++)
+            {
+                m_rewardBagItemList[i].gameObject.SetActive(false);
+            }
         }
 
         // The culler is paused while rows are repositioned and re-collected, then turned on again,
@@ -912,6 +921,7 @@ public class OpenBoxView : View
         // Each spin starts at full speed from bar value 0, set just above.
         speed = MAX_SPEED;
         isStart = false;
+        isFinish = false;
         TargeTimes = 0;
         // The reel waits WAITTIME seconds (one) after it stops, then the prize popup opens through
         // StartCountTime.
