@@ -596,9 +596,16 @@ public class OtcSkillActive : View
                 }
             }
         }
-        // The category label is set from the first entry of the server list, so an empty list
-        // throws here.
-        m_skillLvLabList[m_upSkillType - 3].text = (otcSkillList[0].skillId % 100).ToString();
+        // The category label is set from the server entry whose skill type matches the upgraded
+        // category.
+        for (int i = 0; i < otcSkillList.Count; i++)
+        {
+            if (XMLManager.GetSkillCommonDSTplt(otcSkillList[i].initSkillId / 100).skill_type == m_upSkillType)
+            {
+                m_skillLvLabList[m_upSkillType - 3].text = (otcSkillList[i].skillId % 100).ToString();
+                break;
+            }
+        }
         M_MagicStone.text = GameManager.uInfo.magicStone.ToString();
     }
 
