@@ -92,9 +92,8 @@ public class ParticipationRecord : MonoBehaviour
         }
         if(m_LogList.Count>0)
         {
-            // Only the first ten rows exist, so a log with more than ten entries runs past
-            // m_RecordList.
-            for(int i=0;i<m_LogList.Count;i++)
+            // Only the first ten rows exist, so entries beyond the available rows are not shown.
+            for(int i=0;i<m_LogList.Count && i<m_RecordList.Count;i++)
             {
                 m_RecordList[i].enabled = true;
                 string playName = m_LogList[i][0] + "[05B3FE]     " + m_LogList[i][1] + "[-]";
