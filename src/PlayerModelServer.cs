@@ -185,7 +185,7 @@ public class PlayerModelServer : TcpServer
                 case 5://更换战阵后的小兵更新
                     if (GameManager.armyDic.ContainsKey(armyInfo.uId))
                     {
-                        // Outside the detail panel the troop is also appended to the lineup, which
+                        // In both cases the troop is also appended to the lineup, which
                         // was emptied for type 5 above.
                         if (UIManager.instance.uiState == UIState.UI_ArmyDetailPanel)
                         {
@@ -194,6 +194,7 @@ public class PlayerModelServer : TcpServer
                             GameManager.armyDic[armyInfo.uId] = armyInfo;
                             GameManager.armyDic[armyInfo.uId].inLine = inLine;
                             GameManager.armyDic[armyInfo.uId].siteId = siteId;
+                            GameManager.lineUpArmyList.Add(armyInfo);
                         }
                         else
                         {
