@@ -203,9 +203,15 @@ public class PoolManager : MonoBehaviour
         }
         else if (type == 2)
         {
-            // There is no ContainsKey check here, so an unknown model name throws
-            // KeyNotFoundException instead of returning null.
-            m_obj = GameManager.Model[name] as GameObject;
+            // An unknown model name is logged and leaves m_obj null, so the call returns null.
+            if (GameManager.Model.ContainsKey(name))
+            {
+                m_obj = GameManager.Model[name] as GameObject;
+            }
+            else
+            {
+                Debug.LogError(name + "不存在");
+            }
         }
         else if (type == 3)
         {
