@@ -3,10 +3,13 @@ using UnityEngine;
 public class PosWithAspect : MonoBehaviour {
     private float aspect;
     private float targetAspect;
+    private Vector3 basePos;
 	// Use this for initialization
 	void Awake () {
-        // Integer division: 1080x1920 gives 0, not 0.5625, so aspect is only ever a whole number.
+        // Integer division: a landscape screen below 2:1 (e.g. 1920x1080) gives 1, the target, so
+        // only wider screens are moved.
         aspect = Screen.width / Screen.height;
+        basePos = transform.localPosition;
         Debug.Log(Screen.width+"     "+Screen.height+"   "+aspect);
         targetAspect = 1f;
 	}
@@ -16,7 +19,7 @@ public class PosWithAspect : MonoBehaviour {
         {
             // Rescales y from a 1920-high layout to the real screen height, e.g. y=960 on a
             // 1280-high screen becomes 640.
-            float posY = transform.localPosition.y / 1920*Screen.height;
+            float posY = basePos.y / 1920*Screen.height;
             Vector3 oriPos = transform.localPosition;
             transform.localPosition = new Vector3(oriPos.x, posY, oriPos.z);
         }
