@@ -568,7 +568,7 @@ public class Preload : MonoBehaviour
                             // for, whichever order downloads finish in; a download that never
                             // calls back stalls the chain.
                             index++;
-                            GameManager.Otcs.Add(q.name, q);
+                            if (null != q) GameManager.Otcs[q.name] = q;
                             if (index == count)
                             {
                                 LoadMyOtc();
@@ -618,7 +618,7 @@ public class Preload : MonoBehaviour
                             // Same counting scheme as the ladder skills: AdvanceResource starts
                             // only after all count effects are either cached or downloaded.
                             index++;
-                            GameManager.Otcs.Add(q.name, q);
+                            if (null != q) GameManager.Otcs[q.name] = q;
                             if (index == count)
                             {
                                 AdvanceResource();
