@@ -94,10 +94,9 @@ public class AllSnatchView : View
 
         m_LuckyShow.SetActive(true);
         m_LuckyResult.gameObject.SetActive(false);
-        // StopCoroutine by name does not stop a coroutine started from an IEnumerator, so this
-        // call does not stop an earlier DoFreshData loop.
+        // Started and stopped by name, so an earlier DoFreshData loop is stopped first.
         StopCoroutine("DoFreshData");
-        StartCoroutine(DoFreshData());
+        StartCoroutine("DoFreshData");
         //重置滚动窗口
         m_LuckyShowTable.ResetPosition();
     }
@@ -422,7 +421,7 @@ public class AllSnatchView : View
         //二十秒刷新一次
         yield return new WaitForSeconds(20f);
         TcpSend.ReqIndianaRefresgActive();
-        StartCoroutine(DoFreshData());
+        StartCoroutine("DoFreshData");
     }
 
 

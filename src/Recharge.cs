@@ -167,7 +167,7 @@ public class Recharge : View
         // once.
         if (args.Length > 1)
         {
-            this.StartCoroutine(Close10Second());
+            this.StartCoroutine("Close10Second");
         }
         else
         {
