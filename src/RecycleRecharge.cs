@@ -33,8 +33,8 @@ public class RecycleRecharge : View
 
     public override void InitPage()
     {
-        // Stays 9999 if no tier exceeds the current total, and the lookup below then fails with an
-        // out-of-range index.
+        // Stays 9999 if no tier exceeds the current total; the last tier is then shown with nothing
+        // missing.
         int index = 9999;
         for (int i = 0; i < UIManager.instance.rechargeData.Count; ++i)
         {
@@ -48,6 +48,11 @@ public class RecycleRecharge : View
             }
         }
 
+        if (index == 9999)
+        {
+            index = UIManager.instance.rechargeData.Count - 1;
+            lackLabel.text = "[i]0[/i]";
+        }
         T_base_activity_recharge_Template data = UIManager.instance.rechargeData[index];
         int length = data.award_item.Count;
         int finalIndex = 0;
