@@ -71,13 +71,13 @@ public class RelicMsgItem: MonoBehaviour
         if (press)
         {
             m_dragFlag=false;
-            m_lastPosY = transform.localPosition.y;
+            m_lastPosY = UICamera.lastTouchPosition.y;
         }
         else
         {
-            // Only vertical movement is measured, judged by this item's own localPosition.y
+            // Only vertical movement is measured, judged by the touch position's y
             // between press and release.
-            if (Mathf.Abs(transform.localPosition.y - m_lastPosY) > 30)
+            if (Mathf.Abs(UICamera.lastTouchPosition.y - m_lastPosY) > 30)
             {
                 m_dragFlag = true;
             }

@@ -130,6 +130,7 @@ public class UICamera : MonoBehaviour
     public static Camera currentCamera;
     public static MouseOrTouch currentTouch = new MouseOrTouch();
     public static RaycastHit lastHit;
+    public static Vector2 lastTouchPosition;
 
     static readonly List<UICamera> cameras = new List<UICamera>();
     static readonly HashSet<GameObject> pressed = new HashSet<GameObject>();
