@@ -412,6 +412,7 @@ public class RelicWarServer:TcpServer {
 			Debugger.Log("已被他人占领","#00ff00");
 			UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(1465));
 		}
+		GameManager.instrance.WaitServier(false);
 	}
 	//增加占领遗迹时间
 	private void OnReceiveAddOccupyTime(RuntimeTypeModel ser, MemoryStream m) {
