@@ -98,6 +98,10 @@ public class RewardItemScript : ItemBase
 		{
 			m_extra.gameObject.SetActive(isExtra);
 		}
+		m_numLab.gameObject.SetActive(true);
+		if(null!=m_VipOne) m_VipOne.gameObject.SetActive(false);
+		if(null!=m_VipTwo) m_VipTwo.gameObject.SetActive(false);
+		if(null!=m_VipThree) m_VipThree.gameObject.SetActive(false);
 
 
 		switch (type)
@@ -134,12 +138,12 @@ public class RewardItemScript : ItemBase
 				int maxId = GlobelManager.MAX_ID_NUM;
 
 				// Ids in [init, init + MAX_ID_NUM) get a 1-based level. For example, with an init
-				// id of 5000, id 5002 shows "lv 3". Unlike the page_type branch, m_levelLab is not
+				// id of 5000, id 5002 shows "lv 3". As in the page_type branch, m_levelLab is
 				// null-checked here.
-				if (zhanshiId <= tagItem.id && tagItem.id<zhanshiId+maxId) {
+				if (null != m_levelLab && zhanshiId <= tagItem.id && tagItem.id<zhanshiId+maxId) {
 					m_levelLab.enabled = true;
 					m_levelLab.text = "lv "+(tagItem.id - zhanshiId + 1);
-				}else if(fashiId <= tagItem.id && tagItem.id<fashiId+maxId){
+				}else if(null != m_levelLab && fashiId <= tagItem.id && tagItem.id<fashiId+maxId){
 					m_levelLab.enabled = true;
 					m_levelLab.text = "lv "+(tagItem.id - fashiId + 1);
 
@@ -147,7 +151,7 @@ public class RewardItemScript : ItemBase
 
 				// The range end is inclusive here, unlike the half-open ranges above. Item ids in
 				// this range show a label from content entry 5405 filled with the quality.
-				if (GlobelManager.TEAM_MAP_INIT_ID <= tagItem.id && tagItem.id <= GlobelManager.TEAM_MAP_END_ID) {
+				if (null != m_levelLab && GlobelManager.TEAM_MAP_INIT_ID <= tagItem.id && tagItem.id <= GlobelManager.TEAM_MAP_END_ID) {
 					m_levelLab.enabled = true;
 					//比如 橙色章节
 
@@ -225,16 +229,19 @@ public class RewardItemScript : ItemBase
                     m_icon.spriteName = "common_vip_icon";
                     // VIP shows the level as digit sprites instead of the number label. One digit
                     // uses vipThree; two digits split into tens and units, so 12 gives "1" and
-                    // "2". These sprites are turned on but never turned off here, so a reused cell
-                    // keeps them.
+                    // "2". These sprites are turned off in the reset above, so a reused cell
+                    // does not keep them.
                     m_numLab.gameObject.SetActive(false);
                     if (m_arenRwardItem.itemNum < 10)
                     {
-                        m_VipThree.gameObject.SetActive(true);
-                        m_VipThree.spriteName = m_arenRwardItem.itemNum.ToString();
+                        if (null != m_VipThree)
+                        {
+                            m_VipThree.gameObject.SetActive(true);
+                            m_VipThree.spriteName = m_arenRwardItem.itemNum.ToString();
+                        }
 
                     }
-                    else
+                    else if (null != m_VipOne && null != m_VipTwo)
                     {
                         m_VipOne.gameObject.SetActive(true);
                         m_VipTwo.gameObject.SetActive(true);
@@ -287,6 +294,10 @@ public class RewardItemScript : ItemBase
 		{
 			m_extra.gameObject.SetActive(isExtra);
 		}
+		if(null!=m_numLab) m_numLab.gameObject.SetActive(true);
+		if(null!=m_VipOne) m_VipOne.gameObject.SetActive(false);
+		if(null!=m_VipTwo) m_VipTwo.gameObject.SetActive(false);
+		if(null!=m_VipThree) m_VipThree.gameObject.SetActive(false);
 
 
 		switch (type)
@@ -314,17 +325,17 @@ public class RewardItemScript : ItemBase
 				int fashiId = GlobelManager.FASHI_INIT_ID;
 				int maxId = GlobelManager.MAX_ID_NUM;
 
-				if (zhanshiId <= tagItem.id && tagItem.id<zhanshiId+maxId) {
+				if (null != m_levelLab && zhanshiId <= tagItem.id && tagItem.id<zhanshiId+maxId) {
 					m_levelLab.enabled = true;
 					m_levelLab.text = "lv "+(tagItem.id - zhanshiId + 1);
-				}else if(fashiId <= tagItem.id && tagItem.id<fashiId+maxId){
+				}else if(null != m_levelLab && fashiId <= tagItem.id && tagItem.id<fashiId+maxId){
 					m_levelLab.enabled = true;
 					m_levelLab.text = "lv "+(tagItem.id - fashiId + 1);
 
 				}
 
 				// Same inclusive range rule as the other overload.
-				if (GlobelManager.TEAM_MAP_INIT_ID <= tagItem.id && tagItem.id <= GlobelManager.TEAM_MAP_END_ID) {
+				if (null != m_levelLab && GlobelManager.TEAM_MAP_INIT_ID <= tagItem.id && tagItem.id <= GlobelManager.TEAM_MAP_END_ID) {
 					m_levelLab.enabled = true;
 					ComTool.SetReplaceLabel (m_levelLab, 5405, tagItem.quality);
 				}
