@@ -86,7 +86,7 @@ public class SelectservicePanel : MonoBehaviour
 
     void DoCenterControl(GameObject obj)
     {
-        int count = m_serverItemList.Count;
+        int count = m_showIndex;
         // The first and last items are never left centred; centring moves one step inward, so the
         // up or down button hides at either end.
         if (count > 2)
