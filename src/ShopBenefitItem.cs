@@ -33,6 +33,7 @@ public class ShopBenefitItem : ItemBase
     {
         m_StoreInfo = info;
         m_showId = info.contactId;
+        m_price.text = info.sellPrice.ToString();
         if (info.sellType == (int)GoodsType.item)
         {
             if (XMLManager.baseItemDS.HasTemplate(m_showId))

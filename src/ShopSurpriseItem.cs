@@ -28,13 +28,14 @@ public class ShopSurpriseItem : ItemBase
     }
 
     /// <summary>
-    /// Only items with sellType 1 and a known template are filled in; anything else leaves the
-    /// previous display.
+    /// The price is always filled in. Otherwise only items with sellType 1 and a known template
+    /// are filled in; anything else leaves the previous display.
     /// </summary>
     public void Init(SurpriseStoreInfo info)
     {
         m_StoreInfo = info;
         m_showId = info.contactId;
+        m_price.text = info.sellPrice.ToString();
 
         if (info.sellType == 1 && XMLManager.baseItemDS.HasTemplate(m_showId))
         {
