@@ -266,8 +266,11 @@ public class ShopLottery : View {
 
         // Both cooldowns restart on every InitPage. A stored value of zero or less never enters
         // the loop, so SetTime is not called for that type.
-        StartCoroutine(CoolDown(GameManager.storeInfo.normalLotteryInfo.goldFree, 1));
-        StartCoroutine(CoolDown(GameManager.storeInfo.normalLotteryInfo.diamondFree, 2));
+        if (GameManager.storeInfo.normalLotteryInfo != null)
+        {
+            StartCoroutine(CoolDown(GameManager.storeInfo.normalLotteryInfo.goldFree, 1));
+            StartCoroutine(CoolDown(GameManager.storeInfo.normalLotteryInfo.diamondFree, 2));
+        }
         if (GameManager.storeInfo.lottery != null)
         {
             m_noticeLab.gameObject.SetActive(true);
@@ -432,10 +435,8 @@ public class ShopLottery : View {
         T_base_item_Template aTemp = XMLManager.GetBaseItemSDTplt(a);
         T_base_item_Template bTemp = XMLManager.GetBaseItemSDTplt(b);
         if (aTemp.use_type == 3 && bTemp.use_type == 3) {//普通道具 升序排列
-            if (aTemp.id < bTemp.id) {
-                sortResult = -1;
-                return sortResult;
-            }
+            sortResult = aTemp.id.CompareTo(bTemp.id);
+            return sortResult;
         } else if (aTemp.use_type == 3 && bTemp.use_type != 3) {
             sortResult = -1;
             return sortResult;
@@ -443,24 +444,19 @@ public class ShopLottery : View {
             sortResult = 1;
             return sortResult;
         } else if (aTemp.use_type == 1 && bTemp.use_type == 1) {//装备类
-            if (aTemp.quality > bTemp.quality) {
-                sortResult = -1;
-                return sortResult;
-            }
-            sortResult = 1;
+            sortResult = bTemp.quality.CompareTo(aTemp.quality);
             return sortResult;
         } else if (aTemp.use_type == 1 && (bTemp.use_type != 1 && bTemp.use_type != 3)) {
             sortResult = -1;
             return sortResult;
         } else if (aTemp.use_type == 2 && bTemp.use_type == 2) {//饰品类
-            if (aTemp.quality > bTemp.quality) {
-                sortResult = -1;
-                return sortResult;
-            }
-            sortResult = 1;
+            sortResult = bTemp.quality.CompareTo(aTemp.quality);
             return sortResult;
-        } else if (aTemp.use_type == 2 && bTemp.use_type != 2) {
+        } else if (aTemp.use_type == 2 && bTemp.use_type != 1) {
             sortResult = -1;
+            return sortResult;
+        } else if (bTemp.use_type == 1 || bTemp.use_type == 2) {
+            sortResult = 1;
             return sortResult;
         } 
        return sortResult;
@@ -472,6 +468,7 @@ public class ShopLottery : View {
             return;
         }
        
+        bool wasGuideLottery = isDoGuideLottery;
         if (GuideManager.instance.m_OpenGuide || GuideManager.instance.m_OpebSpecialGuide)
         {
             // During these guide steps, a second click within 60 seconds is ignored, through
@@ -498,7 +495,7 @@ public class ShopLottery : View {
                 if (m_free || GameManager.storeInfo.normalLotteryInfo.goldPrice <= GameManager.uInfo.gold) {
                     // While the guide is at step 12, the first gold draw sends a progress record
                     // with the request and marks the client as waiting for the reply.
-                    if (GuideManager.instance.pathIndex == 12 && !isDoGuideLottery) {
+                    if (GuideManager.instance.pathIndex == 12 && !wasGuideLottery) {
                         RecordNoviceProcess tmp = new RecordNoviceProcess();
                         tmp.pathIndex = GuideManager.instance.pathIndex;
                         tmp.stepIndex = GuideManager.instance.stepIndex;
