@@ -349,7 +349,7 @@ public class ShopView : View
                 m_isTimeStop = false;
                 yield return m_isTimeStop;
                 print("刷新商店");
-                Init();
+                TcpSend.RequestStoreMsg();
                 break;
             }
             else
@@ -783,6 +783,7 @@ public class ShopView : View
         // Old items are recycled before new ones are pooled in; skipping this leaves the previous
         // shop's objects under the shared table.
         RecycleItem();
+        m_LastShopEnums = GameManager.instrance.m_ShopEnums;
         int count = 0;
         switch (GameManager.instrance.m_ShopEnums)
         {
