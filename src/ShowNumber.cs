@@ -31,8 +31,12 @@ public class ShowNumber : MonoBehaviour {
 	public void SetShowNum(int num)
 	{
 		string numStr=num.ToString();
-		// Clears the list without recycling, so digits from an earlier call stay under the table
-		// and leave the pool's tracking.
+		// Hands digits from an earlier call back to the pool before clearing the list.
+		for(int i=0;i< listNum.Count;i++)
+		{
+			PoolManager.instrance.RecycleResource(listNum[i],false);
+			listNum[i] = null;
+		}
 		listNum.Clear();
 		// For an even digit count the centre falls between two digits. Example: 4 digits of width
 		// w go to -1.5w, -0.5w, 0.5w and 1.5w.
