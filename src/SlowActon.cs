@@ -286,7 +286,7 @@ public class SlowActon : MonoBehaviour
 						
 						isFirst = false;
 						_currState.normalizedTime = _inReversePlaying ? 
-							slowCoefficient-  _progressTime / _currState.length : _progressTime / _currState.length;
+							1f-  _progressTime / _currState.length : _progressTime / _currState.length;
 						
 						// Sample applies the pose now, since a zero timeScale stops Unity from
 						// advancing the animation itself.
@@ -454,9 +454,8 @@ public class SlowActon : MonoBehaviour
 
 			float progressTime = _inReversePlaying ? 
 				slowCoefficient-  _deltaTime / _currState.length : _deltaTime / _currState.length;
-			// Compares a normalized value with the clip length in seconds, so for clips longer
-			// than 1 s the sample stops once normalized time passes the length.
-			bool isPlaying = progressTime >= _currState.length ? false : true;
+			// Sampling stops once normalized time reaches the end of the clip.
+			bool isPlaying = progressTime >= 1f ? false : true;
 			
 
 			animation.Play(clipName);
@@ -483,9 +482,9 @@ public class SlowActon : MonoBehaviour
 		{	
 			float delateTime = Time.realtimeSinceStartup - mTimeOfLastFrame;
 			mTimeOfLastFrame = Time.realtimeSinceStartup;
-			// Simulate is called with a negative step scaled by slowCoefficient, e.g. 0.02 s real
-			// time at 0.5 gives -0.01.
-			mPs.Simulate(delateTime * (-slowCoefficient), false, false);
+			// Simulate is called with a step scaled by slowCoefficient, e.g. 0.02 s real
+			// time at 0.5 gives 0.01.
+			mPs.Simulate(delateTime * slowCoefficient, false, false);
 			mPs.time += mTimeOfLastFrame;
 			mPs.Play ();	
 			yield return new WaitForEndOfFrame();
