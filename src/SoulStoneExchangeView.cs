@@ -63,8 +63,8 @@ public class SoulStoneExchangeView : View {
 		if(m_countTime>0){
 			StartCoroutine("StartCountTime");
 		}else{
-			GameManager.instrance.activeOverFlagList[ActiveName.Exchange]=1;
-			NotifyManager.RaiseEventHandle(System.Enum.GetName(typeof(FunctionAction),FunctionAction.Action_CloseActiveUi),ActiveTag.Exchange,1338);
+			GameManager.instrance.activeOverFlagList[ActiveName.SoulStoneExchange]=1;
+			NotifyManager.RaiseEventHandle(System.Enum.GetName(typeof(FunctionAction),FunctionAction.Action_CloseActiveUi),ActiveTag.SoulStoneExchange,1338);
 			return;
 		}
 		// Sorting must run after isComplete is recomputed; the initial value 1 is overwritten
@@ -127,6 +127,14 @@ public class SoulStoneExchangeView : View {
 			// seconds shows 0 h 59 m rather than 1 h 0 m.
 			int changeTagValue=(m_countTime>0 && m_countTime%60==0) ? 1 : 0;
 			overTimeMinute-=changeTagValue;
+			if(overTimeMinute<0){
+				overTimeMinute+=60;
+				overTimeHour--;
+				if(overTimeHour<0){
+					overTimeHour+=24;
+					overTimeDay--;
+				}
+			}
 			ComTool.SetReplaceLabel(m_timeLab,1336,overTimeDay,overTimeHour,overTimeMinute);
 			// Sleeps until the next whole-minute boundary, or a full minute when already on one,
 			// so the label changes once a minute.
@@ -137,7 +145,7 @@ public class SoulStoneExchangeView : View {
 			yield return new WaitForSeconds(waitTime);
 			m_countTime-=(int)waitTime;
 		}
-		GameManager.instrance.activeOverFlagList[ActiveName.Exchange]=1;
+		GameManager.instrance.activeOverFlagList[ActiveName.SoulStoneExchange]=1;
 		NotifyManager.RaiseEventHandle(System.Enum.GetName(typeof(FunctionAction),FunctionAction.Action_CloseActiveUi),ActiveTag.SoulStoneExchange,1338);
 		yield return new WaitForEndOfFrame();
 	}
