@@ -55,7 +55,7 @@ public class SpawerPositionShow : MonoBehaviour {
 
     public void SetSpawerPosition(Transform leftSpawer, Transform rightSpawer)
     {
-        if (GameManager.instrance.BattleMapType != MapType.Quartet || GameManager.instrance.BattleMapType != MapType.Maze)
+        if (GameManager.instrance.BattleMapType != MapType.Quartet && GameManager.instrance.BattleMapType != MapType.Maze)
         {
             leftSpawer.position = leftObj.transform.position;
             rightSpawer.position = rightSideObj.transform.position;
