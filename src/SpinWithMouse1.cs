@@ -141,9 +141,10 @@ public class SpinWithMouse1 : MonoBehaviour {
 		else
 		{
 			// A missing clip moves to the next index and retries; if none of attack1 to attack3
-			// exists this recurses without end.
+			// exists it stops once the index is back at the starting one.
 			m_ramIndex = m_ramIndex < 3 ? ++m_ramIndex : 1;
-			PlayAnimate(m_ramIndex);
+			if (m_ramIndex != index)
+				PlayAnimate(index);
 		}
 	}
 
