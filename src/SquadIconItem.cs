@@ -745,7 +745,7 @@ public class SquadIconItem : MonoBehaviour
             bool isBattle = false;//判断位置是否点中
             foreach (RaycastHit hit in sphereHits)
             {
-                if (sphereHits.Length > 0 && hit.collider.gameObject.CompareTag("ClickModel"))
+                if (sphereHits.Length > 0 && mArmyInfo != null && SquadArmyView.SelectArmy == mArmyInfo && hit.collider.gameObject.CompareTag("ClickModel"))
                 {
                     int sitId = int.Parse(hit.collider.gameObject.name);
                     // During any special guide, army drops are only accepted on seat 1.
