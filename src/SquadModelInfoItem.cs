@@ -65,14 +65,14 @@ public class SquadModelInfoItem : MonoBehaviour {
         mLevel.text = tHero.armyLv.ToString();
         mConsume.text = armyTemplate.consume.ToString();
         mType.spriteName = UIManager.instance.GetAttackTypeIcon(armyTemplate.attact_type);
-        // Counts how many halo slots have been filled. heroHalos holds three, so more than three
-        // matching heroes in one lineup would index past the end of the array.
+        // Counts how many halo slots have been filled. heroHalos holds three, so matching stops
+        // once every slot has been filled.
         int index = 0;
         // The state picks which lineup's heroes give auras. Each branch repeats the same match for
         // a different list.
         if (UIManager.instance.m_squadState == SquadState.RelicAttack)
         {
-            for (int i = 0; i < GameManager.instrance.m_relicAttackHeroUpList.Count; i++)
+            for (int i = 0; i < GameManager.instrance.m_relicAttackHeroUpList.Count && index < heroHalos.Length; i++)
             {
                 T_base_hero_Template tTemplate = XMLManager.GetHeroTplt(GameManager.instrance.m_relicAttackHeroUpList[i].heroId);
                 if (GameManager.instrance.m_relicAttackHeroUpList[i].halosId > 0)
@@ -91,7 +91,7 @@ public class SquadModelInfoItem : MonoBehaviour {
         }
         else if (UIManager.instance.m_squadState == SquadState.RelicDefence)
         {
-            for (int i = 0; i < GameManager.instrance.m_relicDefHeroUpList.Count; i++)
+            for (int i = 0; i < GameManager.instrance.m_relicDefHeroUpList.Count && index < heroHalos.Length; i++)
             {
                 T_base_hero_Template tTemplate = XMLManager.GetHeroTplt(GameManager.instrance.m_relicDefHeroUpList[i].heroId);
                 if (GameManager.instrance.m_relicDefHeroUpList[i].halosId > 0)
@@ -107,7 +107,7 @@ public class SquadModelInfoItem : MonoBehaviour {
         }
         else if (UIManager.instance.m_squadState == SquadState.ArenaDefence)
         {
-            for (int i = 0; i < GameManager.instrance.m_arenaDefHeroUpList.Count; i++)
+            for (int i = 0; i < GameManager.instrance.m_arenaDefHeroUpList.Count && index < heroHalos.Length; i++)
             {
                 T_base_hero_Template tTemplate = XMLManager.GetHeroTplt(GameManager.instrance.m_arenaDefHeroUpList[i].heroId);
                 if (GameManager.instrance.m_arenaDefHeroUpList[i].halosId > 0)
@@ -123,7 +123,7 @@ public class SquadModelInfoItem : MonoBehaviour {
         }
         else if (UIManager.instance.m_squadState == SquadState.LadderDefence)
         {
-            for (int i = 0; i < GameManager.instrance.m_ladderDefHeroUpList.Count; i++)
+            for (int i = 0; i < GameManager.instrance.m_ladderDefHeroUpList.Count && index < heroHalos.Length; i++)
             {
                 T_base_hero_Template tTemplate = XMLManager.GetHeroTplt(GameManager.instrance.m_ladderDefHeroUpList[i].heroId);
                 if (GameManager.instrance.m_ladderDefHeroUpList[i].halosId > 0)
@@ -139,7 +139,7 @@ public class SquadModelInfoItem : MonoBehaviour {
         }
         else
         {
-            for (int i = 0; i < GameManager.lineUpHeroList.Count; i++)
+            for (int i = 0; i < GameManager.lineUpHeroList.Count && index < heroHalos.Length; i++)
             {
                 T_base_hero_Template tTemplate = XMLManager.GetHeroTplt(GameManager.lineUpHeroList[i].heroId);
                 if (GameManager.lineUpHeroList[i].halosId > 0)
