@@ -470,9 +470,9 @@ public class SquadOtcSkillView : MonoBehaviour
             }
         }
 
-        // Removing inside ForEach changes the list while it is being walked. List<T>.ForEach
-        // throws InvalidOperationException when that happens.
-        tempOtcUpList.ForEach(p =>
+        // ForEach walks a copy of the matching entries, so removing from the working list does
+        // not change the list being walked.
+        tempOtcUpList.FindAll(p => p.skillId == skillId).ForEach(p =>
             {
 
                 if (p.skillId == skillId)
