@@ -192,7 +192,7 @@ public class Status : MonoBehaviour {
                 {
                     statusCal.moveSpeed += (int)num;
                 }
-                else if (statusCal.isIgnoreControl == false)
+                else if (num == 0 || statusCal.isIgnoreControl == false)
                 {
                     if (num != 0)
                     {
@@ -200,14 +200,15 @@ public class Status : MonoBehaviour {
                         controller.animationControl.SetMoveSpeed();
                         statusCal.isUnMove = true;
                         if (controller.state == RState.run)
-                            controller.SetNavMeshObstacle(false, Vector3.zero);
+                            controller.SetNavMeshObstacle(true, Vector3.zero);
                     }
                     else
                     {
                         statusCal.moveSpeed = status.moveSpeed;
                         statusCal.isUnMove = false;
                         controller.animationControl.SetMoveSpeed();
-                        controller.SetNavMeshObstacle(true, Vector3.zero);
+                        if (controller.state == RState.run)
+                            controller.SetNavMeshObstacle(false, Vector3.zero);
                     }
                 }
                 break;
@@ -294,7 +295,7 @@ public class Status : MonoBehaviour {
                 if (addAttack == 0)
                 {
                     // A zero amount in a non-plus mode resets attack to base.
-                    SetAttribute(mAddType, status.attact, status.attact, ref statusCal.attact);
+                    SetAttribute(mAddType, 0, status.attact, ref statusCal.attact);
                 }
                 else
                 {
@@ -422,7 +423,7 @@ public class Status : MonoBehaviour {
                 }
                 break;
             case AttackAttributeType.petrifaction://石化（角色无法进行任何攻击和移动）21
-                if (statusCal.isIgnoreControl == false && statusCal.isBuffimmunityMagic == false && statusCal.isGod == false)
+                if (num <= 0 || (statusCal.isIgnoreControl == false && statusCal.isBuffimmunityMagic == false && statusCal.isGod == false))
                 {
                     if (num > 0)
                     {
@@ -559,7 +560,7 @@ public class Status : MonoBehaviour {
                 break;
 
             case AttackAttributeType.slumber://沉睡26
-                if (statusCal.isIgnoreControl == false && statusCal.isBuffimmunityMagic == false && statusCal.isGod == false)
+                if (num <= 0 || (statusCal.isIgnoreControl == false && statusCal.isBuffimmunityMagic == false && statusCal.isGod == false))
                 {
                     if (num > 0)
                     {
@@ -639,11 +640,12 @@ public class Status : MonoBehaviour {
                             shapeshiftingObj.SetActive(false);
                         }
                         controller.m_skillAction = null;
-                        // If a sheep object is already held, it is returned to the pool, and that
-                        // same reference is then shown again.
+                        // If a sheep object is already held, it is returned to the pool, and a
+                        // sheep is then taken from the pool again and shown.
                         if (Cinderella)
                         {
                             PoolManager.instrance.RecycleResource(Cinderella, false);
+                            Cinderella = PoolManager.instrance.GetResource("ShanYang", controller.transform, controller.gameObject.layer);
                         }
                         else
                         {
@@ -839,7 +841,6 @@ public class Status : MonoBehaviour {
                 else
                 {
                     statusCal.isInterimHpMax = false;
-                    statusCal.isInterimHpMax = true;
                     float value = 1 + recordValue / 1000f;
                     status.life = (int)(status.life * 1f  / value);
                     // Int truncation can leave a value slightly off from before. Current life is
