@@ -149,8 +149,9 @@ public class StoryAnimaEvent : MonoBehaviour {
 			if(child.FindChild("effect") != null)//添加特效
 			{
 				Transform posHolder = child.FindChild("effect");
-				foreach(Transform childHolder in posHolder )
+				for(int i = posHolder.childCount - 1; i >= 0; i--)
 				{
+					Transform childHolder = posHolder.GetChild(i);
 					string str= childHolder.FindChild("ParentPath").GetChild(0).name;
 					// Effect nodes are moved under the model bone named in ParentPath, so they
 					// leave the template.
