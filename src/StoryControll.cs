@@ -72,10 +72,10 @@ public class StoryControll : MonoBehaviour {
 		ClearModel ();
 		GameObject storyCamera = GameObject.Find ("JuqingCamera");
 		string CameraName = "Camera" + cameraName;
-		// Transform.Find returns null for a missing camera, so .gameObject throws before the null
-		// check below.
-		showCamera = storyCamera.transform.Find(CameraName).gameObject;
-		if (showCamera != null) {
+		// Transform.Find returns null for a missing camera; the current camera then stays shown.
+		Transform nextCamera = storyCamera.transform.Find(CameraName);
+		if (nextCamera != null) {
+			showCamera = nextCamera.gameObject;
 			if(lastCamera != null){
 				lastCamera.SetActive(false);
 			}
