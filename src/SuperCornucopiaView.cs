@@ -64,6 +64,9 @@ public class SuperCornucopiaView :  View
 
     void OnDisable()
     {
+        m_effectMask.SetActive(false);
+        // A reveal cut off by the page closing still adds the player's own result to the feed.
+        AddOwnResult();
         m_msgList.ForEach(p => p.gameObject.SetActive(false));
 
         // These are the same event names that CornucopiaView uses. If both views are enabled at
@@ -226,30 +229,10 @@ public class SuperCornucopiaView :  View
         m_effectAnim.CrossFade("shuijing");
     }
 
-    IEnumerator ShowDiamondGain()
+    void AddOwnResult()
     {
-        m_effectAnim.CrossFade("shuijing2");
-        yield return new WaitForSeconds(1);
-        List<CornucopiaEffectItem> list = new List<CornucopiaEffectItem>();
-        string numStr = m_gainDiamond.ToString();
-        int count = numStr.Length;
-        // The digits are centred on the panel, 0.07 apart. For 4 digits initPosX is -0.105, which
-        // puts them at -0.105, -0.035, 0.035 and 0.105.
-        float initPosX = -0.07f * ((count - 1) / 2.0f);
-        for (int i = 0; i < count; i++)
-        {
-            GameObject obj = PoolManager.instrance.GetResource("UI_CornucopiaEffectItem", m_effectPanel, LayerMask.NameToLayer("UI"));
-            CornucopiaEffectItem item = obj.GetComponent<CornucopiaEffectItem>();
-            item.transform.localPosition = new Vector3(initPosX + i * 0.07f, 0.0f, 0.0f);
-            // Index i counts from the right of the string, so the least significant digit is
-            // placed at the left slot and shown first. One digit appears every 0.6 s.
-            item.InitNum(numStr[count - 1 - i].ToString());
-            list.Add(item);
-            yield return new WaitForSeconds(0.6f);
-        }
-
-        // The player's own result joins the feed only after every digit has been shown, and it is
-        // cleared afterwards so it is added only once.
+        // The player's own result joins the feed after every digit has been shown, or when the page
+        // closes first, and it is cleared afterwards so it is added only once.
         if (UIManager.instance.m_myCornucopiaPutIn != null)
         {
             var msg = new CornucopiaMsg();
@@ -266,6 +249,31 @@ public class SuperCornucopiaView :  View
             AddMsg(new object[] { msg });
             UIManager.instance.m_myCornucopiaPutIn = null;
         }
+    }
+
+    IEnumerator ShowDiamondGain()
+    {
+        m_effectAnim.CrossFade("shuijing2");
+        yield return new WaitForSeconds(1);
+        List<CornucopiaEffectItem> list = new List<CornucopiaEffectItem>();
+        string numStr = m_gainDiamond.ToString();
+        int count = numStr.Length;
+        // The digits are centred on the panel, 0.07 apart. For 4 digits initPosX is -0.105, which
+        // puts them at -0.105, -0.035, 0.035 and 0.105.
+        float initPosX = -0.07f * ((count - 1) / 2.0f);
+        for (int i = 0; i < count; i++)
+        {
+            GameObject obj = PoolManager.instrance.GetResource("UI_CornucopiaEffectItem", m_effectPanel, LayerMask.NameToLayer("UI"));
+            CornucopiaEffectItem item = obj.GetComponent<CornucopiaEffectItem>();
+            item.transform.localPosition = new Vector3(initPosX + i * 0.07f, 0.0f, 0.0f);
+            // Index i counts from the left of the string, so the most significant digit is
+            // placed at the left slot and shown first. One digit appears every 0.6 s.
+            item.InitNum(numStr[i].ToString());
+            list.Add(item);
+            yield return new WaitForSeconds(0.6f);
+        }
+
+        AddOwnResult();
 
         yield return new WaitForSeconds(2);
         count = list.Count;
