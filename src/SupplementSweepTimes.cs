@@ -59,7 +59,7 @@ public class SupplementSweepTimes : MonoBehaviour
     {
         // Throws if AddHideEnvent was never called, because m_hideAction would be null.
         m_hideAction();
-        if (GameManager.uInfo.diamond >= XMLManager.GetBaseConfigDSTplt("buyChallegeTimesDiamond").config_value[0])
+        if (GameManager.uInfo.diamond >= XMLManager.GetBaseConfigDSTplt("buySweepTimesDiamond").config_value[0])
         {
             Debugger.Log("补充扫荡次数", "#00ff00");
             // This request is keyed by player id, not instance id.
