@@ -1,5 +1,6 @@
 using System.Xml;
 using System.Collections.Generic;
+using System.Globalization;
 
 #if DUPLICATE_COPY // a second copy of this row type; the build keeps the one in DataStruct_base.cs
 /// <summary>
@@ -27,8 +28,8 @@ public class T_base_diamond_add_train :XMLReader
         Template = new T_base_diamond_add_train_Template();
         Template.id = int.Parse(node["id"].InnerText);
 		Template.name = node["name"].InnerText;
-        // float.Parse depends on the current culture's decimal separator.
-        Template.diamond = float.Parse(node["diamond"].InnerText);
+        // Parsed with the invariant culture so the decimal separator is always a dot.
+        Template.diamond = float.Parse(node["diamond"].InnerText, CultureInfo.InvariantCulture);
 
         // The first row with an id wins.
         if (!DataSet.ContainsKey(Template.id))
