@@ -514,7 +514,7 @@ public class AttackTarget:MonoBehaviour
                 // column.
                 if(temp.effect.Count >= 2)
                 {
-                    m_attributeNum.Add(float.Parse(temp.effect[j][1]));
+                    m_attributeNum.Add(float.Parse(temp.effect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else if(temp.effect[j][0] == "0")
                 {
@@ -522,7 +522,7 @@ public class AttackTarget:MonoBehaviour
                 }
                 else
                 {
-                    m_attributeNum.Add(float.Parse(temp.effect[j][1]));
+                    m_attributeNum.Add(float.Parse(temp.effect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                 }
 
             }
@@ -532,7 +532,7 @@ public class AttackTarget:MonoBehaviour
                 if(temp.special_effect[j][0] != "0")
                 {
                     m_attackAttribute.Add(GlobelManager.GetAttributeType(temp.special_effect[j][0]));
-                    m_attributeNum.Add(float.Parse(temp.special_effect[j][1]));
+                    m_attributeNum.Add(float.Parse(temp.special_effect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
         }
@@ -1416,7 +1416,7 @@ public class AttackTarget:MonoBehaviour
                     // here.
                     if (temp.effect.Count >= 2)
                     {
-                        value = float.Parse(temp.effect[j][1]);
+                        value = float.Parse(temp.effect[j][1], System.Globalization.CultureInfo.InvariantCulture);
                         m_attributeNum.Add(value);
                         attributeNum.Add(value);
                     }
@@ -1427,8 +1427,8 @@ public class AttackTarget:MonoBehaviour
                     }
                     else
                     {
-                        m_attributeNum.Add(float.Parse(temp.effect[j][1]));
-                        attributeNum.Add(float.Parse(temp.effect[j][1]));
+                        m_attributeNum.Add(float.Parse(temp.effect[j][1], System.Globalization.CultureInfo.InvariantCulture));
+                        attributeNum.Add(float.Parse(temp.effect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
             }
@@ -3376,7 +3376,7 @@ public class AttackTarget:MonoBehaviour
                     }
                     if (temp.effect[j][0] == "callRange")
                     {
-                        mCRange = float.Parse(temp.effect[j][1]);
+                        mCRange = float.Parse(temp.effect[j][1], System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
                 // Skill group 1240 first places a spawn marker for each summon; LateCreateSummon

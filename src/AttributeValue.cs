@@ -30,7 +30,7 @@ public static class AttributeValue
         int power = 0;
         for (int i = 0; i < equip.attr_name.Count && i < equip.attr_base_value.Count; i++)
         {
-            power += GetCombatPower(equip.attr_name[i], (int)float.Parse(equip.attr_base_value[i]));
+            power += GetCombatPower(equip.attr_name[i], (int)float.Parse(equip.attr_base_value[i], System.Globalization.CultureInfo.InvariantCulture));
         }
         return power;
     }

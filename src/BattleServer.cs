@@ -2075,7 +2075,7 @@ public class BattleServer : TcpServer
 				{
 					if (myVipTpl.vip_right_type[i] == 5)
 					{
-						incressTime = incressTime + float.Parse(myVipTpl.vip_right_value[i]) * 60;
+						incressTime = incressTime + float.Parse(myVipTpl.vip_right_value[i], System.Globalization.CultureInfo.InvariantCulture) * 60;
 						break;
 					}
 				}

@@ -35,7 +35,7 @@ public class EquipAttrItem : MonoBehaviour
                     m_attrList[i].enabled = true;
                     // Base value plus growth per strengthen level; e.g. base 100 and growth 5 at
                     // level 3 gives 115.
-                    float value = float.Parse(equip.attr_base_value[i]) + float.Parse(equip.attr_strengthen_grow[i]) * Mathf.Max(0, info.strengthenLv);
+                    float value = float.Parse(equip.attr_base_value[i], System.Globalization.CultureInfo.InvariantCulture) + float.Parse(equip.attr_strengthen_grow[i], System.Globalization.CultureInfo.InvariantCulture) * Mathf.Max(0, info.strengthenLv);
                     string strValue = string.Empty;
                     T_base_fightattrname_Template key = XMLManager.GetBaseFightattrnameDSTplt(equip.attr_name[i]);
                     // Percentage stats are stored times ten, so 115 shows as 11.5%.

@@ -116,7 +116,7 @@ public class EquipAttrShowPanel : MonoBehaviour
             // percent, so a base value of "125" displays as "12.5%".
             if (m_equipTemplate.attr_name[i].Contains("Per") || m_equipTemplate.attr_name[i].Contains("Count") || m_equipTemplate.attr_name[i].Contains("apReduceHurt"))
             {
-                showText = (float.Parse(m_equipTemplate.attr_base_value[i]) / 10 + "%");
+                showText = (float.Parse(m_equipTemplate.attr_base_value[i], System.Globalization.CultureInfo.InvariantCulture) / 10 + "%");
             }
             else
             {
@@ -144,7 +144,7 @@ public class EquipAttrShowPanel : MonoBehaviour
             // "2.5" shows "+7". No bonus text appears at level 0.
             if (info.strengthenLv > 0)
             {
-                showGrow = "+[6DEC2B]" + ((int)(info.strengthenLv * float.Parse(m_equipTemplate.attr_strengthen_grow[i])));
+                showGrow = "+[6DEC2B]" + ((int)(info.strengthenLv * float.Parse(m_equipTemplate.attr_strengthen_grow[i], System.Globalization.CultureInfo.InvariantCulture)));
             }
             m_mainAttrLabList[i].SetInfo(string.Format(XMLManager.GetContentDSTplt(16), fightAttrTemplate.desc, showText), showGrow, 1f);
         }

@@ -453,7 +453,7 @@ public class EquipAttribute : View
             m_growValue.gameObject.SetActive(true);
             // Only the first growth entry is shown, parsed as float and rounded, so "2.6" shows as
             // 3. A value that does not parse throws.
-            m_growValue.text = Mathf.RoundToInt(float.Parse(item.attr_strengthen_grow[0])).ToString();
+            m_growValue.text = Mathf.RoundToInt(float.Parse(item.attr_strengthen_grow[0], System.Globalization.CultureInfo.InvariantCulture)).ToString();
             if (null != m_stageTips)
             {
                 m_stageTips.enabled = false;

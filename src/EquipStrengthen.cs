@@ -315,7 +315,7 @@ public class EquipStrengthen : InnerView
             m_attrItemList[i].gameObject.SetActive(true);
             T_base_fightattrname_Template nameTpt = XMLManager.GetBaseFightattrnameDSTplt(info.attr_name[i]);
             // Percent-type attributes are stored in tenths, so 125 is shown as 12.5%.
-            int nString = (int)float.Parse(info.attr_base_value[i]) + (int)(float.Parse(info.attr_strengthen_grow[i]) * UIManager.instance.selectEquipInfo.strengthenLv);
+            int nString = (int)float.Parse(info.attr_base_value[i], System.Globalization.CultureInfo.InvariantCulture) + (int)(float.Parse(info.attr_strengthen_grow[i], System.Globalization.CultureInfo.InvariantCulture) * UIManager.instance.selectEquipInfo.strengthenLv);
 
             string attrValue = string.Empty;
             if (info.attr_name[i].Contains("Per") || info.attr_name[i].Contains("Count")||info.attr_name[i].Contains("apReduceHurt"))
@@ -654,7 +654,7 @@ public class EquipStrengthen : InnerView
             for (int i = 0; i < count; ++i)
             {
                 T_base_fightattrname_Template nameTpt = XMLManager.GetBaseFightattrnameDSTplt(info2.attr_name[i]);
-                int nString = (int)float.Parse(info2.attr_base_value[i]) + (int)(float.Parse(info2.attr_strengthen_grow[i]) * (UIManager.instance.selectEquipInfo.strengthenLv + UpLv));
+                int nString = (int)float.Parse(info2.attr_base_value[i], System.Globalization.CultureInfo.InvariantCulture) + (int)(float.Parse(info2.attr_strengthen_grow[i], System.Globalization.CultureInfo.InvariantCulture) * (UIManager.instance.selectEquipInfo.strengthenLv + UpLv));
 
                 string attrValue = string.Empty;
                 if (info2.attr_name[i].Contains("Per") || info2.attr_name[i].Contains("Count") || info2.attr_name[i].Contains("apReduceHurt"))

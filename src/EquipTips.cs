@@ -57,7 +57,7 @@ public class EquipTips : MonoBehaviour {
         m_powerLab.text = power.ToString();
         // Only the first attribute shows; e.g. base "100" with growth "2.5" at level 3 shows 107,
         // truncated toward zero.
-        m_attrValue.text = XMLManager.GetBaseFightattrnameDSTplt(base_info.attr_name[0]).desc + "：" + (int)(float.Parse(base_info.attr_base_value[0]) + float.Parse(base_info.attr_strengthen_grow[0]) * str_lv);
+        m_attrValue.text = XMLManager.GetBaseFightattrnameDSTplt(base_info.attr_name[0]).desc + "：" + (int)(float.Parse(base_info.attr_base_value[0], System.Globalization.CultureInfo.InvariantCulture) + float.Parse(base_info.attr_strengthen_grow[0], System.Globalization.CultureInfo.InvariantCulture) * str_lv);
         int count = 0;
         // Null and empty stone lists both hide every slot; more stones than slots throws on
         // indexing.

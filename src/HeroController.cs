@@ -535,7 +535,7 @@ public class HeroController : Controller
                     List<float> tmpAttNum = new List<float>();
                     // Only the first effect entry of the buff template is applied: its attribute
                     // and value.
-                    tmpAttNum.Add(float.Parse(lTmp.effect[0][1]));
+                    tmpAttNum.Add(float.Parse(lTmp.effect[0][1], System.Globalization.CultureInfo.InvariantCulture));
                     lBufferAttackTarger.SetSkillBuffInfo(BattleManager.instrance.heros[i], lTmp.duration, tmpAtt, tmpAttNum, lTmp.id);
                     s = null;
                 }

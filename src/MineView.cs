@@ -1331,7 +1331,7 @@ public class MineView : View
             {
                 if (vipTmp.vip_right_type[i] == 5)
                 {
-                    addCaptureTime += float.Parse(vipTmp.vip_right_value[i]) * 60;
+                    addCaptureTime += float.Parse(vipTmp.vip_right_value[i], System.Globalization.CultureInfo.InvariantCulture) * 60;
                     break;
                 }
             }

@@ -283,11 +283,11 @@ public class MsgTips : MonoBehaviour
                         {
                             // Level 1 shows the base value. Example: base 100 and grow 20 at level
                             // 3 give 140, or 14% for a percentage attribute.
-                            value = (float.Parse(et.attr_base_value[i]) + float.Parse(et.attr_strengthen_grow[i]) * (ei.strengthenLv - 1)) / 10 + "%";
+                            value = (float.Parse(et.attr_base_value[i], System.Globalization.CultureInfo.InvariantCulture) + float.Parse(et.attr_strengthen_grow[i], System.Globalization.CultureInfo.InvariantCulture) * (ei.strengthenLv - 1)) / 10 + "%";
                         }
                         else
                         {
-                            value = ((int)(float.Parse(et.attr_base_value[i]) + float.Parse(et.attr_strengthen_grow[i]) * (ei.strengthenLv - 1))).ToString();
+                            value = ((int)(float.Parse(et.attr_base_value[i], System.Globalization.CultureInfo.InvariantCulture) + float.Parse(et.attr_strengthen_grow[i], System.Globalization.CultureInfo.InvariantCulture) * (ei.strengthenLv - 1))).ToString();
                         }
                         m_desp.text += "\n" + temp.desc + "[ff00f0]+" + value + "[-]";
                     }
@@ -333,7 +333,7 @@ public class MsgTips : MonoBehaviour
                     if (et.attr_name[i].Contains("Per") || et.attr_name[i].Contains("Count") || et.attr_name[i].Contains("apReduceHurt")) 
                     {
                         // Unowned equipment shows base values only, with no strengthen growth.
-                        value = float.Parse(et.attr_base_value[i]) / 10 + "%";
+                        value = float.Parse(et.attr_base_value[i], System.Globalization.CultureInfo.InvariantCulture) / 10 + "%";
                     }
                     else
                     {

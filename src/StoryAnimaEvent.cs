@@ -173,7 +173,7 @@ public class StoryAnimaEvent : MonoBehaviour {
 				
 				string str = child.FindChild("nav").GetChild(0).name;
 				// The speed text must parse as a float or float.Parse throws.
-				m_obj.GetComponent<NavMeshAgent>().speed = float.Parse(str);
+				m_obj.GetComponent<NavMeshAgent>().speed = float.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
 			}
 
 			if(m_obj.name.Contains("ShiXiangGui"))

@@ -13,12 +13,12 @@ public class T_base_ai : XMLReader
     public override void ParseNode(XmlNode node)
     {
         Template.id = int.Parse(node["id"].InnerText);
-        // float.Parse(string) follows the current culture, so the decimal separator in the file
-        // must match it. radius is read the same way.
-        Template.unit_interval = float.Parse(node["unit_interval"].InnerText);
+        // Parsed with the invariant culture, so the decimal separator in the file is always a dot.
+        // radius is read the same way.
+        Template.unit_interval = float.Parse(node["unit_interval"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         Template.life_retreat_type = int.Parse(node["life_retreat_type"].InnerText);
         Template.life_retreat_value = int.Parse(node["life_retreat_value"].InnerText);
-        Template.radius = float.Parse(node["radius"].InnerText);
+        Template.radius = float.Parse(node["radius"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         Template.warn_value = int.Parse(node["warn_value"].InnerText);
         Template.warn_period = int.Parse(node["warn_period"].InnerText);
         Template.retreat_last_time = int.Parse(node["retreat_last_time"].InnerText);

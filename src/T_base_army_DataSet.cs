@@ -27,14 +27,14 @@ public class T_base_army_DataSet : XMLReader
         Template.once_num = int.Parse(node["once_num"].InnerText);
         Template.attact_type = int.Parse(node["attact_type"].InnerText);
         Template.attack_time = int.Parse(node["attack_time"].InnerText);
-        // float.Parse uses the current culture, so attack_dis through life_grow must use the
-        // decimal separator that culture expects.
-        Template.attack_dis = float.Parse(node["attack_dis"].InnerText);
-        Template.move_speed = float.Parse(node["move_speed"].InnerText);
-        Template.init_attack = float.Parse(node["init_attack"].InnerText);
-        Template.init_life = float.Parse(node["init_life"].InnerText);
-        Template.attak_grow = float.Parse(node["attak_grow"].InnerText);
-        Template.life_grow = float.Parse(node["life_grow"].InnerText);
+        // attack_dis through life_grow are parsed with the invariant culture, so the decimal
+        // separator is always a dot.
+        Template.attack_dis = float.Parse(node["attack_dis"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.move_speed = float.Parse(node["move_speed"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.init_attack = float.Parse(node["init_attack"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.init_life = float.Parse(node["init_life"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.attak_grow = float.Parse(node["attak_grow"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.life_grow = float.Parse(node["life_grow"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         Template.skill = MyTool.GetXmlChild(node["skill"].InnerText);
         Template.init_power = int.Parse(node["init_power"].InnerText);
         Template.grow_power = int.Parse(node["grow_power"].InnerText);

@@ -15,9 +15,8 @@ public class T_base_army_train : XMLReader
         Template.id = int.Parse(node["id"].InnerText);
         Template.show_model = node["show_model"].InnerText;
         Template.property_type = node["property_type"].InnerText;
-        // This float parse depends on the culture, so the separator must match the current
-        // culture.
-        Template.grow_value = float.Parse(node["grow_value"].InnerText);
+        // Parsed with the invariant culture, so the decimal separator is always a dot.
+        Template.grow_value = float.Parse(node["grow_value"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         Template.fight_capacity = int.Parse(node["fight_capacity"].InnerText);
         // For duplicate ids only the first row is kept.
         if (!DataSet.ContainsKey(Template.id))

@@ -14,8 +14,8 @@ public class T_base_armybreak_DataSet : XMLReader
     {
         Template.lv = int.Parse(node["lv"].InnerText);
         Template.need_item_num = int.Parse(node["need_item_num"].InnerText);
-        Template.init_attack_per = float.Parse(node["init_attack_per"].InnerText);
-        Template.init_life_per = float.Parse(node["init_life_per"].InnerText);
+        Template.init_attack_per = float.Parse(node["init_attack_per"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.init_life_per = float.Parse(node["init_life_per"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         // Keyed by lv, not an id column, so HasTemplate and GetTemplate take a level. The first
         // row per level wins.
         if (!DataSet.ContainsKey(Template.lv))

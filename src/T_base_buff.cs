@@ -62,10 +62,9 @@ public class T_base_buff : XMLReader
 		Template.buff_type = int.Parse(node["buff_type"].InnerText);
 		Template.hurt_type = int.Parse(node["hurt_type"].InnerText);
 
-        // float.Parse uses the current culture, so the decimal separator in the data must match
-        // it.
-        Template.duration = float.Parse(node["duration"].InnerText);
-        Template.interval = float.Parse(node["interval"].InnerText);
+        // Parsed with the invariant culture, so the decimal separator in the data is always a dot.
+        Template.duration = float.Parse(node["duration"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.interval = float.Parse(node["interval"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
 		Template.overlay_count = int.Parse(node["overlay_count"].InnerText);
 		Template.die_disappear = int.Parse(node["die_disappear"].InnerText);

@@ -16,10 +16,9 @@ public class T_base_halos:XMLReader
 		   Template.halos_pic = node["halos_pic"].InnerText;
 		   Template.halos_type = int.Parse(node["halos_type"].InnerText);
 		   Template.add_attribute = node["add_attribute"].InnerText;
-		   // float.Parse uses the current culture, so the decimal separator in the data must match
-		   // it.
-		   Template.add_value = float.Parse(node["add_value"].InnerText);
-		   Template.add_growth = float.Parse(node["add_growth"].InnerText);
+		   // Parsed with the invariant culture, so the decimal separator in the data is always a dot.
+		   Template.add_value = float.Parse(node["add_value"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+		   Template.add_growth = float.Parse(node["add_growth"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		   Template.add_power = int.Parse(node["add_power"].InnerText);
 		   Template.add_growth_power = int.Parse(node["add_growth_power"].InnerText);
 		if (!DataSet.ContainsKey(Template.id)) 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 /// <summary>
@@ -20,16 +21,16 @@ public class T_base_hero_DataSet:XMLReader
 		   Template.quality = int.Parse(node["quality"].InnerText);
 		   Template.star = int.Parse(node["star"].InnerText);
 		   Template.need_item = int.Parse(node["need_item"].InnerText);
-		   // The float fields depend on the current culture's decimal separator.
-		   Template.attack_time = float.Parse(node["attack_time"].InnerText);
-		   Template.attack_dis = float.Parse(node["attack_dis"].InnerText);
-		   Template.move_speed = float.Parse(node["move_speed"].InnerText);
-		   Template.init_attack = float.Parse(node["init_attack"].InnerText);
-		   Template.init_life = float.Parse(node["init_life"].InnerText);
-		   Template.init_armor = float.Parse(node["init_armor"].InnerText);
-		   Template.attak_grow = float.Parse(node["attak_grow"].InnerText);
-		   Template.life_grow = float.Parse(node["life_grow"].InnerText);
-		   Template.armor_grow = float.Parse(node["armor_grow"].InnerText);
+		   // The float fields are parsed with the invariant culture's decimal separator.
+		   Template.attack_time = float.Parse(node["attack_time"].InnerText, CultureInfo.InvariantCulture);
+		   Template.attack_dis = float.Parse(node["attack_dis"].InnerText, CultureInfo.InvariantCulture);
+		   Template.move_speed = float.Parse(node["move_speed"].InnerText, CultureInfo.InvariantCulture);
+		   Template.init_attack = float.Parse(node["init_attack"].InnerText, CultureInfo.InvariantCulture);
+		   Template.init_life = float.Parse(node["init_life"].InnerText, CultureInfo.InvariantCulture);
+		   Template.init_armor = float.Parse(node["init_armor"].InnerText, CultureInfo.InvariantCulture);
+		   Template.attak_grow = float.Parse(node["attak_grow"].InnerText, CultureInfo.InvariantCulture);
+		   Template.life_grow = float.Parse(node["life_grow"].InnerText, CultureInfo.InvariantCulture);
+		   Template.armor_grow = float.Parse(node["armor_grow"].InnerText, CultureInfo.InvariantCulture);
 		   // List fields go through MyTool.GetXmlChild, which turns one text cell into a list.
 		   Template.lot = MyTool.GetXmlChild(node["lot"].InnerText);
 		   Template.skill = MyTool.GetXmlChild(node["skill"].InnerText);

@@ -13,10 +13,10 @@ public class T_base_modelshow:XMLReader
 	public override void ParseNode(XmlNode node)
 	{
 		   Template.model_name = node["model_name"].InnerText;
-		   Template.yposition = float.Parse(node["yposition"].InnerText);
-		   Template.scale = float.Parse(node["scale"].InnerText);
-		   Template.battleScale = float.Parse(node["battleScale"].InnerText);
-		   Template.yHallPosition = float.Parse(node["yHallPosition"].InnerText);
+		   Template.yposition = float.Parse(node["yposition"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+		   Template.scale = float.Parse(node["scale"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+		   Template.battleScale = float.Parse(node["battleScale"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+		   Template.yHallPosition = float.Parse(node["yHallPosition"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		// A repeated model_name keeps its first row.
 		if (!DataSet.ContainsKey(Template.model_name)) 
 	    {

@@ -32,9 +32,9 @@ public class T_base_quality_DataSet : XMLReader
         Template.id = int.Parse(node["id"].InnerText);
         Template.get_need_stone = int.Parse(node["get_need_stone"].InnerText);
         Template.up_need_stone = int.Parse(node["up_need_stone"].InnerText);
-        Template.ap_attack_per = float.Parse(node["ap_attack_per"].InnerText);
-        Template.ap_life_per = float.Parse(node["ap_life_per"].InnerText);
-        Template.ap_armor_per = float.Parse(node["ap_armor_per"].InnerText);
+        Template.ap_attack_per = float.Parse(node["ap_attack_per"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.ap_life_per = float.Parse(node["ap_life_per"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        Template.ap_armor_per = float.Parse(node["ap_armor_per"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         
         // Only the first row with a given id is kept; later duplicates are silently dropped.
         if (!DataSet.ContainsKey(Template.id))

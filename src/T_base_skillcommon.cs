@@ -58,14 +58,14 @@ public class T_base_skillcommon : XMLReader
         Template.skill_type = int.Parse(node["skill_type"].InnerText);
         Template.is_initiatived = int.Parse(node["is_initiatived"].InnerText);
         Template.find_type = int.Parse(node["find_type"].InnerText);
-        // find_R, release_dis and skill_param are parsed as float with the current culture, so a
-        // decimal point in the XML depends on the culture's separator.
-        Template.find_R = float.Parse(node["find_R"].InnerText);
+        // find_R, release_dis and skill_param are parsed as float with the invariant culture, so
+        // the decimal separator in the XML is always a dot.
+        Template.find_R = float.Parse(node["find_R"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         Template.max_num = int.Parse(node["max_num"].InnerText);
         Template.immune_control = int.Parse(node["immune_control"].InnerText);
-        Template.release_dis = float.Parse(node["release_dis"].InnerText);
+        Template.release_dis = float.Parse(node["release_dis"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         Template.cd = int.Parse(node["cd"].InnerText);
-        Template.skill_param = float.Parse(node["skill_param"].InnerText);
+        Template.skill_param = float.Parse(node["skill_param"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         Template.release_action = int.Parse(node["release_action"].InnerText);
         Template.find_mode = int.Parse(node["find_mode"].InnerText);
         Template.use_action = int.Parse(node["use_action"].InnerText);

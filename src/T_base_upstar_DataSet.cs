@@ -19,11 +19,11 @@ public class T_base_upstar_DataSet :XMLReader {
 		
 		Template.need_num = MyTool.GetXmlChild(node["need_num"].InnerText);
 		
-		Template.init_attack_per = float.Parse(node["init_attack_per"].InnerText);
+		Template.init_attack_per = float.Parse(node["init_attack_per"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		
-		Template.init_life_per = float.Parse(node["init_life_per"].InnerText);
+		Template.init_life_per = float.Parse(node["init_life_per"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		
-		Template.init_armor_per = float.Parse(node["init_armor_per"].InnerText);
+		Template.init_armor_per = float.Parse(node["init_armor_per"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		
 		Template.need_extra = MyTool.GetXmlChild(node["need_extra"].InnerText);
 		
