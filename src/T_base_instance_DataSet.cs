@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 
@@ -54,10 +55,10 @@ public class T_base_instance_DataSet:XMLReader
 		   // list fields use the flat GetXmlChild.
 		   Template.clearance_star = MyTool.GetXmlSecondaryChild(node["clearance_star"].InnerText);
 		   Template.place_picture = node["place_picture"].InnerText;	
-		   // The scale and rotation values are parsed with the current culture's decimal
+		   // The scale and rotation values are parsed with the invariant culture's decimal
 		   // separator.
-		   Template.scale_model = float.Parse(node["scale_model"].InnerText);	
-		   Template.rotation_model = float.Parse(node["rotation_model"].InnerText);	
+		   Template.scale_model = float.Parse(node["scale_model"].InnerText, CultureInfo.InvariantCulture);	
+		   Template.rotation_model = float.Parse(node["rotation_model"].InnerText, CultureInfo.InvariantCulture);	
 		   Template.map_type= int.Parse(node["map_type"].InnerText);
 		   Template.equip_pic= MyTool.GetXmlChild(node["equip_pic"].InnerText);	
 		   // A repeated stage id keeps the first record.
