@@ -94,7 +94,7 @@ public class T_base_vip_DataSet:XMLReader {
 		int vipLv = 0;
 		// The scan starts one level above the player's and stops at the first level number with no
 		// row.
-		for (int i = (GameManager.uInfo.vipLv + 1); i < XMLManager.baseVipDS.DataSet.Count - 1 && XMLManager.baseVipDS.HasTemplate(i); i++)
+		for (int i = (GameManager.uInfo.vipLv + 1); i <= XMLManager.baseVipDS.DataSet.Count && XMLManager.baseVipDS.HasTemplate(i); i++)
 		{
 			T_base_vip_Template itemData = XMLManager.GetBaseVipDSTplt(i);
 			for (int j = 0; j < itemData.vip_right_type.Count; j++)
