@@ -141,16 +141,16 @@ public class TaskItem : MonoBehaviour {
             if (info.finishedTimes.Count > 0) {
                 int finishedTimes = info.finishedTimes[0];
                 // Progress is capped at the target, so 7 done of a 5 target shows 5/5.
-                m_finishTimesLab.text = "( " + (doTimes > finishedTimes ? finishedTimes : doTimes) + "/" + finishedTimes + " )";
+                m_finishTimesLab.text = "( " + (doTimes > finishedTimes ? finishedTimes : doTimes) + "/" + finishedTimes;
                 count = info.finishedTimes.Count;
-                // Each later pair assigns text, not appends, so only the last pair is left on the
-                // label. doTimes is read at the same index, so it must be at least as long as
-                // finishedTimes.
+                // Each later pair is appended, so every pair is shown on the label. doTimes is
+                // read at the same index, so it must be at least as long as finishedTimes.
                 for (int i = 1; i < count; i++) {
                     doTimes = info.doTimes[i];
                     finishedTimes = info.finishedTimes[i];
-                    m_finishTimesLab.text = "," + (doTimes > finishedTimes ? finishedTimes : doTimes) + "/" + finishedTimes;
+                    m_finishTimesLab.text += "," + (doTimes > finishedTimes ? finishedTimes : doTimes) + "/" + finishedTimes;
                 }
+                m_finishTimesLab.text += " )";
             }
             else {
                 m_finishTimesLab.text = string.Empty;
