@@ -31,7 +31,7 @@ public class TaskServer : TcpServer {
         List<int> _halfPriceId = XMLManager.GetBaseConfigDSTplt("HalfPriceTask").config_value;
         // A null task is left alone, so a reply for a task the client does not hold changes no
         // list.
-        if (_taskInfo != null && !_halfPriceId.Contains(_taskInfo.taskId) && _taskInfo.taskType != 3 && _taskInfo.taskType != 5)
+        if (cMsg.result != 0 && _taskInfo != null && !_halfPriceId.Contains(_taskInfo.taskId) && _taskInfo.taskType != 3 && _taskInfo.taskType != 5)
         {
             GameManager.TaskList.Remove(_taskInfo);
         }
