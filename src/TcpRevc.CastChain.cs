@@ -65,6 +65,8 @@ public class MeshStrength : MonoBehaviour {
 	}
 	#region 饼瓒よ塦
 	public void CastChain(float length) {
+		mRender.transform.localScale -= mScale * currentNum;
+		mRender.material.SetTextureScale("_MainTex", mRender.material.mainTextureScale - new Vector2(0, currentNum));
 		StartInit();
 		Size = length;
 		// A recast restarts from step zero instead of running two loops on the same scale and
