@@ -274,9 +274,9 @@ public class ModelDragController : MonoBehaviour
             m_animation.CrossFade(m_clipName);
             m_isPlay = true;
         }
-        else
+        else if (m_animation.GetClip("attack1") != null || m_animation.GetClip("attack2") != null || m_animation.GetClip("attack3") != null)
         {
-            // If the clip is missing, the next index in the 1 to 3 cycle is tried.
+            // If the clip is missing and another attack clip exists, the next index in the 1 to 3 cycle is tried.
             m_ramIndex = m_ramIndex < 3? m_ramIndex += 1 : 1;
             PlayAnimate(m_ramIndex);
         }
