@@ -672,9 +672,9 @@ public class TeamChatView:View
     #region Notify CallBack
     private void CreateChatInfoList(params System.Object[] args)
     {
-        // Messages that arrive while the view is inactive are not shown here; InitPage rebuilds
-        // them from ChatTeamList.
-        if ((gameObject.activeSelf))
+        // Messages that arrive while the view or its chat list is inactive are not shown here;
+        // InitPage rebuilds them from ChatTeamList.
+        if ((gameObject.activeSelf) && (m_ChatView.activeSelf || IsInvoking("CreateChatInfo")))
         {
             ShowChatInfo((ChatInfo)args[0],GameManager.instrance.ChatTeamList.Count-1);
         }
