@@ -75,19 +75,7 @@ public class TeamEndView : View {
 
 		m_rewardList.Clear ();
 
-		m_playerNameList.Clear ();
-
-		m_levelList.Clear ();
-
-		m_hurtList.Clear ();
-
-		m_addBtnList.Clear ();
-
-		m_isFriendList.Clear ();
-
 		addNumList.Clear ();
-
-		m_BgList.Clear ();
 	}
 
 	public override void InitPage () {
