@@ -322,6 +322,13 @@ public class TeamInfoVIew : View {
 		if (infoCount == 0) {
 			m_teamMsg.SetActive(false);
 			m_noMapTip.gameObject.SetActive(true);
+			for (int i = 0; i < dataNum; ++i) {
+				m_Items [i].gameObject.SetActive (false);
+			}
+			if (null != m_lastItem) {
+				m_lastItem.IsSelect = false;
+				m_lastItem = null;
+			}
 		} 
 		else {
 
@@ -369,14 +376,30 @@ public class TeamInfoVIew : View {
 				}
 			}
 
-			// A selection made earlier is kept across reloads. Only the first load picks row 0.
+			// A selection made earlier is kept while its map is still present. Otherwise row 0 is picked.
+			if (null != m_lastItem) {
+
+				var lastUid = m_lastItem.uid;
+
+				m_lastItem.IsSelect = false;
+
+				m_lastItem = null;
+
+				for (int i = 0; i < infoCount; ++i) {
+					if (m_Items [i].uid == lastUid) {
+						m_lastItem = m_Items [i];
+						break;
+					}
+				}
+			}
+
 			if (null == m_lastItem) {
 
 				m_lastItem = m_Items [0];
 
-				m_lastItem.IsSelect = true;
-
 			}
+
+			m_lastItem.IsSelect = true;
 
 			m_teamMsg.SetActive(true);
 
