@@ -146,9 +146,9 @@ public class TeamMapItem : ItemBase {
         m_nowSelectScore = 0;//复位为0
         IsSelect = true;
         if (btnType == 2) {
+            // Score for the copies not yet picked, e.g. effect_num 30 with 4 copies and none picked gives 120.
+            m_nowSelectScore = m_temp.effect_num*(num - m_selectNum);
             m_selectNum = num;
-            // Score for the whole stack, e.g. effect_num 30 with 4 copies gives 120.
-            m_nowSelectScore = m_temp.effect_num*m_selectNum;
             NotifyManager.RaiseEventHandle(Enum.GetName(typeof(FunctionAction), FunctionAction.Action_TeamComposeMapSelect), new object[] { this });
             m_numLab.text = num + "/" + num;
         }   
