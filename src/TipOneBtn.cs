@@ -25,6 +25,8 @@ public class TipOneBtn : MonoBehaviour
         // Handlers are rebound on every enable because pooled instances are reused across
         // different states.
         pveConnect = false;
+        if (GameManager.instrance.TypeRealTimeBattle())
+            BattleManager.instrance.canController = false;
         if (!GameManager.needToBackLogin)
         {
             if (GameManager.noServerList)
