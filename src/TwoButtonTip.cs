@@ -82,8 +82,8 @@ public class TwoButtonTip : MonoBehaviour
         }
 
         m_Desc.text = strDesc;
-        // A null callback leaves the previous m_action in place; it is cleared only after a click
-        // runs it.
+        // A null callback leaves the current m_action in place; it is cleared when either button
+        // closes the popup.
         if (mDelefuntion != null)
         {
             m_action = mDelefuntion;
@@ -193,6 +193,7 @@ public class TwoButtonTip : MonoBehaviour
     /// </summary>
     private void DoSureAction(GameObject go)
     {
+        m_cancelAction = null;
         if (m_action != null)
         {
             m_action();
@@ -204,6 +205,7 @@ public class TwoButtonTip : MonoBehaviour
 
     private void DoCancleAction(GameObject go)
     {
+        m_action = null;
         if (m_cancelAction != null)
         {
             m_cancelAction();
