@@ -154,14 +154,15 @@ public class LuckDrawItem
     public void Update()
     {
         pos.y -= mLine.Speed;
-        // Below -150 the item wraps to the top at 1200, keeping all ten on a 1500-unit loop.
+        // Below -150 the item wraps up by 1500, keeping all ten on a 1500-unit loop.
         if (pos.y < -150)
         {
-            pos.y = 10 * 150 - 150;
+            pos.y += 10 * 150;
         }
         item.transform.localPosition = pos;
-        // Target slows to 10 above 605 and 5 near 600, then lands in the window around 300; round
-        // starts at 0, so the first pass through stops it.
+        // Target slows to 10 above 605 and 5 from 605 down to 595 (ends included, as the wrap keeps
+        // each item's offset), then lands in the window around 300; round starts at 0, so the
+        // first pass through stops it.
         if (isFlagFinish && mLine.Stop)
         {
             if (pos.y > 295 && pos.y < 305)
@@ -183,7 +184,7 @@ public class LuckDrawItem
             {
                 mLine.NextSpeed = 10;
             }
-            else if (pos.y > 595 && pos.y < 605)
+            else if (pos.y >= 595 && pos.y <= 605)
             {
                 mLine.NextSpeed = 5f;
             }
