@@ -36,6 +36,7 @@ public class UITool
                     tmpPos.z = 0f;
                     return tmpPos;
                 }
+                return Vector3.zero;
             }else{
                 Debug.LogWarning("Camera or UICamera.currentCamera  is null");
                 GameObject tmpCameraObj = GameObject.Find("HallCity/zhucheng/Main Camera");
