@@ -256,6 +256,7 @@ public class UnionChangeJob : MonoBehaviour {
         {
             viewPanel.transform.localPosition = viewOriPos;
         }
+        m_bgCorners = m_bg.worldCorners;
         viewPanel.SetActive(true);
         arrowFlag.SetActive(true);
     }
