@@ -133,7 +133,7 @@ public class UnionExperiseIconItem : MonoBehaviour {
             bool isTrue = false;
             foreach (RaycastHit hit in hits) {
 				if (hits.Length > 0) {
-                    if (hit.collider.gameObject.CompareTag("ClickModel"))
+                    if (hit.collider.gameObject.CompareTag("ClickModel") && UnionExperiseView.Instance.SelectHero != null)
                     {
                         int num = int.Parse(hit.collider.gameObject.name);
                         //引导的时候需要 锁定 1号位置
