@@ -138,6 +138,15 @@ public class PvpTests
         game.Click("HallUI/UI_ChallegePanel/Panel/Camp/Bg");
         game.WaitUntil(() => game.Find(Camp + "ApplyGroup/0/HaseApply") != null, 10);
         Assert.Equal(CampState.CanApply, CampView.instance.mCampState);
+        // the rules: the second battlefield is chosen, the rules closed and reopened (on the first), and the second chosen again
+        game.Click(Camp + "RuleBtn");
+        game.Click(Camp + "UI_Rule/BtnList/AlxBtn");
+        game.Click(Camp + "UI_Rule/Close");
+        game.Click(Camp + "RuleBtn");
+        Assert.Equal("common_forget_back2", game.Sprite(Camp + "UI_Rule/BtnList/BttaleSBtn"));
+        game.Click(Camp + "UI_Rule/BtnList/AlxBtn");
+        Assert.Equal("common_forget_back2", game.Sprite(Camp + "UI_Rule/BtnList/AlxBtn"));
+        game.Click(Camp + "UI_Rule/Close");
         // each group still open takes a team of one hero (9150); the last one closes sign-up and the war is fought
         for (int g = 0; g < 3; g++)
         {
