@@ -71,7 +71,12 @@ public class PvpTests
             game.Click(goblin);
         }
         game.WaitUntil(() => GameManager.uInfo.gold == gold + 30 && UIManager.instance.m_goblinInfo.type == 3, 10);
-        // the mines again (the clouds back from the fight come from the pool, whose copy does not wake again): its shop is open
+        // its rewards closed, the clouds back from the fight (the pool's copy) take the player to the mines again
+        game.ClosesReward();
+        game.ClosesReward();
+        game.ClosesReward();
+        game.WaitUntil(() => UIManager.instance.uiState == UIState.UI_MinePanel && game.Find(Mine + "SearchBtn") != null, 10);
+        // the mines again: its shop is open
         game.BackToCity();
         OpenMine();
         Assert.Equal("ming_search_3", game.Sprite(Mine + "SearchBtn"));
