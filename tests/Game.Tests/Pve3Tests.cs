@@ -35,6 +35,11 @@ public class Pve3Tests
         game.Click(Popup + "ChallegeBtn");
         Assert.Equal("text 206", game.Label(Buy + "SupplementBtn/Label"));
         game.Click(Buy + "Cancel");
+        // at VIP 2 (its row grants no purchase) the popup points to the top level, VIP 5, that grants one
+        Vip(2);
+        game.Click(Popup + "ChallegeBtn");
+        Assert.Equal("text 650 5", game.Label(Buy + "ChallengeOutTip"));
+        game.Click(Buy + "Cancel");
         Vip(5);
         game.Click(Popup + "ChallegeBtn");
         Assert.Equal("text 1126", game.Label(Buy + "SupplementBtn/Label"));
