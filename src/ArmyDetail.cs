@@ -499,29 +499,26 @@ public class ArmyDetail : MonoBehaviour
                         if (GuideManager.instance.m_OpenGuide && !GuideManager.instance.isTipGuide
                             && (GuideManager.instance.pathIndex == 9 || GuideManager.instance.pathIndex == 10))
                         {
-                            if (GuideManager.instance.pathIndex == 9 || GuideManager.instance.pathIndex == 10)
+                            m_guideMask.transform.parent.parent.GetComponent<UIPanel>().depth = 3;
+                            m_guideMask.SetActive(true);
+                            RecordNoviceProcess data = new RecordNoviceProcess();
+                            data.pathIndex = GuideManager.instance.pathIndex;
+                            data.stepIndex = (int)XMLManager.GetGuide(GuideManager.instance.pathIndex)[1].key_step;
+                            data.type = 0;
+                            TcpSend.RequestArmyPractice(mArmyInfo.armyId, mArmyInfo.inLine, mArmyInfo.inLine, 0, data);
+                            GameManager.instrance.isWaitReceive = true;
+                            GuideManager.instance.CloseNeedClick();
+                            data = null;
+                            if (GuideManager.instance.pathIndex == 9)
                             {
-                                m_guideMask.transform.parent.parent.GetComponent<UIPanel>().depth = 3;
-                                m_guideMask.SetActive(true);
-                                RecordNoviceProcess data = new RecordNoviceProcess();
-                                data.pathIndex = GuideManager.instance.pathIndex;
-                                data.stepIndex = (int)XMLManager.GetGuide(GuideManager.instance.pathIndex)[1].key_step;
-                                data.type = 0;
-                                TcpSend.RequestArmyPractice(mArmyInfo.armyId, mArmyInfo.inLine, mArmyInfo.inLine, 0, data);
-                                GameManager.instrance.isWaitReceive = true;
-                                GuideManager.instance.CloseNeedClick();
-                                data = null;
-                                if (GuideManager.instance.pathIndex == 9)
-                                {
-                                    // If the tutorial has not moved past step 4 of that path after
-                                    // this delay, the check sends the player back to login. Path 9
-                                    // waits 10 seconds and path 10 waits 35.
-                                    Invoke("LateCheckNet", 10);
-                                }
-                                else
-                                {
-                                    Invoke("LateCheckNet1", 35);
-                                }
+                                // If the tutorial has not moved past step 4 of that path after
+                                // this delay, the check sends the player back to login. Path 9
+                                // waits 10 seconds and path 10 waits 35.
+                                Invoke("LateCheckNet", 10);
+                            }
+                            else
+                            {
+                                Invoke("LateCheckNet1", 35);
                             }
                         }
                         else
