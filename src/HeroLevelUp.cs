@@ -302,33 +302,31 @@ public class HeroLevelUp : MonoBehaviour
         }
         // A chosen item that is gone (used up) leaves no selection, so the first row is taken.
         if (!items.Exists(b => b.uId == m_chooseUid)) m_lastItem = null;
+        for (int i = 0; i < itemLength; i++)
         {
-            for (int i = 0; i < itemLength; i++)
+            if (i < num)
             {
-                if (i < num)
+                // Only the row holding the chosen item stays selected, and it becomes the
+                // current selection.
+                m_Items[i].IsSelect = items[i].uId == m_chooseUid;
+                if (items[i].uId == m_chooseUid)
                 {
-                    // Only the row holding the chosen item stays selected, and it becomes the
-                    // current selection.
-                    m_Items[i].IsSelect = items[i].uId == m_chooseUid;
-                    if (items[i].uId == m_chooseUid)
-                    {
-                        m_lastItem = m_Items[i];
-                    }
-                    m_Items[i].gameObject.SetActive(true);
-                    m_Items[i].Init(items[i]);
-                    // When nothing is selected, the first item shown becomes the selection.
-                    if (null == m_lastItem)
-                    {
-                        m_lastItem = m_Items[i];
-                        m_lastItem.IsSelect = true;
-                        m_chooseUid = m_lastItem.uid;
-                    }
+                    m_lastItem = m_Items[i];
                 }
-                else
+                m_Items[i].gameObject.SetActive(true);
+                m_Items[i].Init(items[i]);
+                // When nothing is selected, the first item shown becomes the selection.
+                if (null == m_lastItem)
                 {
-                    m_Items[i].IsSelect = false;
-                    m_Items[i].gameObject.SetActive(false);
+                    m_lastItem = m_Items[i];
+                    m_lastItem.IsSelect = true;
+                    m_chooseUid = m_lastItem.uid;
                 }
+            }
+            else
+            {
+                m_Items[i].IsSelect = false;
+                m_Items[i].gameObject.SetActive(false);
             }
         }
 
