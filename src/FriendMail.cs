@@ -127,17 +127,22 @@ public class FriendMail : MonoBehaviour
 
     void DoCloseMail(GameObject obj)
     {
+        RecycleMailItems();
+
+        UIManager.instance.hallView.CloseMask();
+        NotifyManager.RaiseEventHandle(Enum.GetName(typeof(FunctionAction), FunctionAction.Action_CloseFriendMask));
+
+        gameObject.SetActive(false);
+    }
+
+    void RecycleMailItems()
+    {
         for (int i = 0, num = m_mailItemList.Count; i < num; ++i)
         {
             PoolManager.instrance.RecycleResource(m_mailItemList[i], false);
         }
 
         m_mailItemList.Clear();
-
-        UIManager.instance.hallView.CloseMask();
-        NotifyManager.RaiseEventHandle(Enum.GetName(typeof(FunctionAction), FunctionAction.Action_CloseFriendMask));
-
-        gameObject.SetActive(false);
     }
 
     void RefreshMailList(params object[] args)
@@ -200,12 +205,7 @@ public class FriendMail : MonoBehaviour
                 {
                     UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(862));
 
-                    for (int j = 0, cnt = m_mailItemList.Count; j < cnt; ++j)
-                    {
-                        PoolManager.instrance.RecycleResource(m_mailItemList[j], false);
-                    }
-
-                    m_mailItemList.Clear();
+                    RecycleMailItems();
 
                     UIManager.instance.hallView.CloseMask();
                     gameObject.SetActive(false);
@@ -217,12 +217,7 @@ public class FriendMail : MonoBehaviour
 
         UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(862));
 
-        for (int i = 0, num = m_mailItemList.Count; i < num; ++i)
-        {
-            PoolManager.instrance.RecycleResource(m_mailItemList[i], false);
-        }
-
-        m_mailItemList.Clear();
+        RecycleMailItems();
 
         UIManager.instance.hallView.CloseMask();
         gameObject.SetActive(false);
