@@ -79,6 +79,12 @@ public class UnionExperiseModelItem: MonoBehaviour {
 		if (!hasInit)
 			Reset (index);
 		CloseAll (true);
+		StopAllCoroutines ();
+		if (modelClone != null) 
+		{
+			PoolManager.instrance.RecycleResource (modelClone, false);
+			modelClone = null;
+		}
 		hasOpen = false;
 		hasmodel = false;
 		if(heroId != 0){
@@ -95,9 +101,9 @@ public class UnionExperiseModelItem: MonoBehaviour {
 			{
 				nameLab.color =UIManager.instance.getHeroColor(thero.quality);
 			}
-			// Reads the level from the owned hero directly, with no null check as there is for the
+			// Reads the level from the owned hero, with a null check as there is for the
 			// colour above.
-			levelLab.text = GameManager.instrance.IsContain(heroId,GameManager.heroDic).level.ToString();
+			levelLab.text = heroinfo != null ? heroinfo.level.ToString() : "";
 			levelLab.gameObject.SetActive (true);
 			StartCoroutine (CountTimeOver(overTime));
 			typeLab.text = GetExpType(type);
