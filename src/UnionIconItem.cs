@@ -133,7 +133,8 @@ public class UnionIconItem : MonoBehaviour {
             // On release, a hit on an object tagged ClickModel picks the target slot. The object's
             // name must parse as the slot number, or int.Parse throws.
             RaycastHit[] hits = Physics.RaycastAll(UICamera.currentCamera.ScreenPointToRay(Input.mousePosition), Mathf.Infinity);
-            for (int i = 0; i < hits.Length; i++) {
+            bool canPick = mHeroInfo != null && mHeroInfo.inLine != 1;
+            for (int i = 0; canPick && i < hits.Length; i++) {
                 if (hits.Length > 0 && hits[i].collider.gameObject.CompareTag("ClickModel")) {
                     UnionExperiseView.Instance.upHeroPostion = int.Parse(hits[i].collider.gameObject.name);
                     UnionExperiseView.Instance.ShowTypeView();
