@@ -171,6 +171,7 @@ public class UnionPanel : View
         unionInfo = null;
         gangInfo = null;
         m_applyListMsg = null;
+        DoCloseSecondUI();
         m_secondUIType = OpenGangSecondUIType.None;
         //***反注册打开二级按钮消息处理函数***/
         NotifyManager.RemoveEventHandle(Enum.GetName(typeof(FunctionAction), FunctionAction.Action_OpenGangSecondUI), DoOpenSecondUI);
@@ -354,15 +355,15 @@ public class UnionPanel : View
             case 10:        // 新发的一条聊聊天信息
                 if (null != m_unionSecondPanel && m_secondUIType == OpenGangSecondUIType.PriviteChatDetail)
                 {
-                    // A new message is added to the open private chat only if the local player
-                    // sent it or received it. It is marked read only when the local player is the
-                    // receiver.
-                    if (((SyncSendGangChatInfoMsg)args[1]).chatInfo.receive == GameManager.uInfo.playerId ||
-                        ((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender == GameManager.uInfo.playerId)
+                    // A new message is added to the open private chat only if it passes between the
+                    // local player and the open chat's partner. It is marked read only when the local
+                    // player received it from that partner.
+                    if ((((SyncSendGangChatInfoMsg)args[1]).chatInfo.receive == GameManager.uInfo.playerId && ((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender == privateChatPlayerId) ||
+                        (((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender == GameManager.uInfo.playerId && ((SyncSendGangChatInfoMsg)args[1]).chatInfo.receive == privateChatPlayerId))
                     {
                         m_unionSecondPanel.GetComponent<UnionPrivateChatPanel>().RefreshMailList(((SyncSendGangChatInfoMsg)args[1]).chatInfo);
                     }
-                    if (((SyncSendGangChatInfoMsg)args[1]).chatInfo.receive == GameManager.uInfo.playerId)
+                    if (((SyncSendGangChatInfoMsg)args[1]).chatInfo.receive == GameManager.uInfo.playerId && ((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender == privateChatPlayerId)
                     {
                         TcpSend.ReqGangChatRecordRead(((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender);
                     }
