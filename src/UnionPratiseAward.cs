@@ -47,8 +47,9 @@ public class UnionPratiseAward : MonoBehaviour {
 	/// <param name="reward">Reward.</param>
 	public void SetInfo(ResAwardPracticeMsg reward){
 		//数据初始化
-		foreach(var m_tf in m_RewardTable.transform)
+		for(int i = m_RewardTable.transform.childCount - 1; i >= 0; i--)
 		{
+			Transform m_tf = m_RewardTable.transform.GetChild(i);
 			// Every row except the permanent "Exp" row is destroyed, so the table only ever holds
 			// the Exp row plus this call's reward items.
 			if(((Transform)m_tf).name!="Exp")
@@ -104,8 +105,9 @@ public class UnionPratiseAward : MonoBehaviour {
 
 	void DoClose(GameObject go){
 		//数据初始化
-		foreach(var m_tf in m_RewardTable.transform)
+		for(int i = m_RewardTable.transform.childCount - 1; i >= 0; i--)
 		{
+			Transform m_tf = m_RewardTable.transform.GetChild(i);
 			if(((Transform)m_tf).name!="Exp")
 			{
 				DestroyImmediate(((Transform)m_tf).gameObject);
