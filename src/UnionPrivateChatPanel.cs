@@ -58,6 +58,7 @@ public class UnionPrivateChatPanel : MonoBehaviour {
 
 		noticePane = noticePanel;
 		privateChatPlayerId = tprivateChatPlayerId;
+		m_curFriendId = tprivateChatPlayerId;
 		m_mailFriendName.text = privateChatPlayerName;
 
 		GameObject mailNode;
