@@ -95,10 +95,10 @@ public class ConsumeRankRewardItem : MonoBehaviour
             m_awardItemList[i].Init(itemList[i].id, itemList[i].itemNum, itemList[i].type);
         }
 
-        // Because count stays 0, this loop hides every pooled item, including the ones just
-        // filled.
+        // Pooled items past this template's rewards are hidden.
         if (length < m_awardItemList.Count)
         {
+            count = length;
             length = m_awardItemList.Count;
             for (int i = count; i < length; i++)
             {

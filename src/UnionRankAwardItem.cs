@@ -77,8 +77,8 @@ public class UnionRankAwardItem : MonoBehaviour {
 		m_PesonaReward.InitData(list[0]);
 		list.RemoveAt(0);
 		int count = list.Count;
-		// The loop runs to count - 1, so the last remaining reward is not shown.
-		for (int i = 0; i < count - 1; i++) {
+		// The loop runs over every remaining reward.
+		for (int i = 0; i < count; i++) {
 			if(i >= m_awardItemList.Count){
 				obj = PoolManager.instrance.GetResource("UI_UnionRewardItem",m_Table.transform,LayerMask.NameToLayer("UI"));
 				m_awardItemList.Add(obj.GetComponent<LadderRewardItem>());
@@ -87,11 +87,10 @@ public class UnionRankAwardItem : MonoBehaviour {
 			}
 			m_awardItemList[i].InitData(list[i]);
 		}
-		// When fewer rewards are needed than pooled items exist, every pooled item is hidden,
-		// including the ones just shown.
+		// When fewer rewards are needed than pooled items exist, the unused pooled items are hidden.
 		if (count < m_awardItemList.Count) {
 			count = m_awardItemList.Count;
-			for(int j = 0;j < count; j++){
+			for(int j = list.Count;j < count; j++){
 				m_awardItemList[j].gameObject.SetActive(false);
 			}
 		}
