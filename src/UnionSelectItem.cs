@@ -196,9 +196,8 @@ public class UnionSelectItem : MonoBehaviour {
     {
         if (isOpen)
         {
-            // Reading cost[0] and cost[1] here assumes at least two entries, while ShowInfo also
-            // accepts shorter cost lists.
-            if (tempInfo.cost[0] != 0 && tempInfo.cost[0] > GameManager.uInfo.gold)
+            // Cost lists with fewer than two entries are treated as free, matching ShowInfo.
+            if (tempInfo.cost.Count > 1 && tempInfo.cost[0] != 0 && tempInfo.cost[0] > GameManager.uInfo.gold)
             {     //金币不足
                 UIManager.instance.ShowButtonTips(XMLManager.GetContentDSTplt(707), () =>
                 {      //提示：金币不足，是否立即前往商店添加金币
@@ -207,7 +206,7 @@ public class UnionSelectItem : MonoBehaviour {
               
                 return;
             }
-            if (tempInfo.cost[1] != 0 && tempInfo.cost[1] > GameManager.uInfo.diamond)
+            if (tempInfo.cost.Count > 1 && tempInfo.cost[1] != 0 && tempInfo.cost[1] > GameManager.uInfo.diamond)
             {    //钻石不足
                 UIManager.instance.ShowButtonTips(XMLManager.GetContentDSTplt(1163), () =>{
                     NotifyManager.RaiseEventHandle(System.Enum.GetName(typeof(FunctionAction), FunctionAction.Action_CloseGangSecondUI));
