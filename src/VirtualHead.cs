@@ -209,6 +209,8 @@ public class VirtualHead : MonoBehaviour
 						m_SingleOtcObj = CameraControl.currCameraHero.GetComponent<Controller> ().target.gameObject;
 						chooesTargetFlag = ChooseSigleTarget (m_SingleOtcObj, tempSkillCom.hurt_type);
 					}
+					if (m_SingleOtcObj == null || !chooesTargetFlag)
+						return;
 				} else {
 					return;
 				}
