@@ -167,10 +167,11 @@ public class VitalityItem : MonoBehaviour
 			m_finishTimesLab.color = Color.white;
 
 			m_canNot = false;
+			m_buttonSpr.color = Color.white;
 
 			// A black button marks a level lock. DoTask checks the sprite colour, not m_canNot, so
-			// both must stay in step. The colour is never set back here, so a row reused after a
-			// lock keeps the black button.
+			// both must stay in step. The colour is set back to white above, so a row reused after
+			// a lock loses the black button.
 			if(GameManager.uInfo.level<template.need_level)
 			{
 				m_buttonSpr.color = Color.black;
