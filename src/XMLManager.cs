@@ -952,9 +952,13 @@ public class XMLManager
                 if (www.error != null)
                 {
                     Debugger.LogError("加载资源异常信息：" + www.error);
+                    action();
+                    yield break;
                 }
 
-                string cfgText = (www.assetBundle.mainAsset as TextAsset).text;
+                AssetBundle bundle = www.assetBundle;
+                string cfgText = (bundle.mainAsset as TextAsset).text;
+                bundle.Unload(false);
 
                 if (delayLoadCfgStr.Contains(name))
                 {
