@@ -226,6 +226,12 @@ public class XMLReady : MonoBehaviour
                                 action();
                             });
                         }
+                        else if (allNum == count)
+                        {
+                            XMLManager.xmlHolder = null;
+                            Slider = 100;
+                            action();
+                        }
                     }));
                 }
             }
