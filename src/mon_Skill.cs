@@ -213,7 +213,7 @@ public class GetPlayActionEffect : MonoBehaviour
             }
             else
             {
-                if (null != m_controller && XMLManager.armyDS.HasTemplate((int)m_controller.status.status.heroId))
+                if (null != m_controller && XMLManager.armyDS.HasTemplate((int)m_controller.status.status.heroId) && null != GetComponent<SelectLeveArmy>())
                 {
                     GetComponent<SelectLeveArmy>().SetShowLvModel(5);
                 }
