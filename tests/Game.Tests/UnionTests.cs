@@ -116,8 +116,24 @@ public class UnionTests
             .Select(i => i.transform.Find("UnionName").GetComponent<UILabel>().text).ToArray();
         Assert.Equal(new[] { "Union 1", "Eagles" }, names);
         Assert.Equal("Eagles", game.Label(rank + "UI_SelfRankAwardItem/UnionName"));
+        // the row's tier rewards: the first in its own slot, every other one in the row's table
+        T_base_rankaward_Template tier = XMLManager.baseRankAwardDS.DataSet.Values.First(t => t.type == 8 && t.start_rank == 1);
+        Assert.Equal(UIManager.instance.GetRewardItems(tier).Count - 1,
+            game.Find(rank + "UI_SelfRankAwardItem/Parent/Table").GetComponentsInChildren<LadderRewardItem>().Length);
+
         game.Click(rank + "CloseBtn");
         game.WaitUntil(() => game.Find(rank) == null || !game.Find(rank).activeInHierarchy, 10);
+
+        // left by the Hall's Back with the rank open, the union home opens another screen (donating) when entered again
+        game.Click(Home + "ButtomPanel/RankBtn");
+        game.WaitUntil(() => game.Find(rank)?.activeInHierarchy == true, 10);
+        game.Back();
+        game.Click(City + "EnterUnion");
+        game.WaitUntil(() => game.Find(Home) != null, 10);
+        Assert.Null(game.Find(rank));
+        game.Click(Left + "donateBtn");
+        game.WaitUntil(() => game.Find(Home + "UI_GangDonate/Center/Gold/Button") != null, 10);
+        game.Click(Home + "UI_GangDonate/Center/CloseBtn");
         LeaveUnion();
     }
 
