@@ -358,14 +358,15 @@ public class UnionPanel : View
                     // A new message is added to the open private chat only if it passes between the
                     // local player and the open chat's partner. It is marked read only when the local
                     // player received it from that partner.
-                    if ((((SyncSendGangChatInfoMsg)args[1]).chatInfo.receive == GameManager.uInfo.playerId && ((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender == privateChatPlayerId) ||
-                        (((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender == GameManager.uInfo.playerId && ((SyncSendGangChatInfoMsg)args[1]).chatInfo.receive == privateChatPlayerId))
+                    GangChatInfoMsg chat = ((SyncSendGangChatInfoMsg)args[1]).chatInfo;
+                    bool fromPartner = chat.receive == GameManager.uInfo.playerId && chat.sender == privateChatPlayerId;
+                    if (fromPartner || (chat.sender == GameManager.uInfo.playerId && chat.receive == privateChatPlayerId))
                     {
-                        m_unionSecondPanel.GetComponent<UnionPrivateChatPanel>().RefreshMailList(((SyncSendGangChatInfoMsg)args[1]).chatInfo);
+                        m_unionSecondPanel.GetComponent<UnionPrivateChatPanel>().RefreshMailList(chat);
                     }
-                    if (((SyncSendGangChatInfoMsg)args[1]).chatInfo.receive == GameManager.uInfo.playerId && ((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender == privateChatPlayerId)
+                    if (fromPartner)
                     {
-                        TcpSend.ReqGangChatRecordRead(((SyncSendGangChatInfoMsg)args[1]).chatInfo.sender);
+                        TcpSend.ReqGangChatRecordRead(chat.sender);
                     }
                 }
                 break;
