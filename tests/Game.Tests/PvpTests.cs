@@ -121,14 +121,14 @@ public class PvpTests
         game.Click(Relic + "UI_RelicPlayerMsg/Panel/LeftPanel/Button");
         game.Click(Relic + "Panel/SelfRelicPanel/AddTimeBtn");
         game.WaitUntil(() => GameManager.uInfo.diamond == diamond - 1, 10);
+        // the added time refreshes the zones (9101 type 0); the relic is given up from the zone's map again
+        EnterRelicZone();
         game.Click(Relic1 + "BoxCollider");
         game.WaitUntil(() => game.Find(Relic + "UI_RelicPlayerMsg/Panel/RightPanel/AutoSetSquad") != null, 10);
         game.Click(Relic + "UI_RelicPlayerMsg/Panel/RightPanel/AutoSetSquad");
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
         // back to the zones (9101 type 0); the zone's map shows the relic held by its holder before
-        game.WaitUntil(() => game.Find("HallUI/UI_RelicEnterPanel/Panel/1/Icon") != null, 10);
-        game.Click("HallUI/UI_RelicEnterPanel/Panel/1/Icon");
-        game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
+        EnterRelicZone();
         game.WaitUntil(() => game.Label(Relic1 + "GangName")?.EndsWith("Union 2") == true, 10);
         game.BackToCity();
     }
@@ -211,6 +211,12 @@ public class PvpTests
         game.Click(City + "Anchor_RightBottom/Table/EnterChallege");
         game.WaitUntil(() => game.Find("HallUI/UI_ChallegePanel") != null, 10);
         game.Click("HallUI/UI_ChallegePanel/Panel/Relic/Bg");
+        EnterRelicZone();
+    }
+
+    // from the zones, zone 1's map of relics
+    void EnterRelicZone()
+    {
         game.WaitUntil(() => game.Find("HallUI/UI_RelicEnterPanel/Panel/1/Icon") != null, 10);
         game.Click("HallUI/UI_RelicEnterPanel/Panel/1/Icon");
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
