@@ -105,9 +105,9 @@ public class MosaicView : MonoBehaviour
 			foreach(KeyValuePair<int,BagItemInfo> item in GameManager.bagItemDic)
 			{
 				T_base_item_Template temp = XMLManager.GetBaseItemSDTplt(item.Value.id);
-				if(UIManager.instance.m_bagItemTypeDic.ContainsKey((int)temp.page_type))
+				if(UIManager.instance.m_bagItemTypeDic.ContainsKey(temp.page_type))
 				{
-					UIManager.instance.m_bagItemTypeDic[(int)temp.page_type].Add(item.Value);
+					UIManager.instance.m_bagItemTypeDic[temp.page_type].Add(item.Value);
 				}
 			}
 			foreach(KeyValuePair<int,List<BagItemInfo>> item in UIManager.instance.m_bagItemTypeDic)

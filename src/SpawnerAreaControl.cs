@@ -145,7 +145,7 @@ public class SpawnerAreaControl : MonoBehaviour {
             armyPosList.Add(pos);
             // The event payload order is army id, null, 0, position list; the
             // BattleUIAction.clickSoliderBtn handler reads it by index.
-            NotifyManager.RaiseEventHandle(System.Enum.GetName(typeof(BattleUIAction), BattleUIAction.clickSoliderBtn), new object[] { m_RecordArmyId, null, (int)0, armyPosList });
+            NotifyManager.RaiseEventHandle(System.Enum.GetName(typeof(BattleUIAction), BattleUIAction.clickSoliderBtn), new object[] { m_RecordArmyId, null, 0, armyPosList });
             if (BattleManager.instrance.WaitToAutoTime != 1f)
             {
                 MyBattleTool.RemoveGameDelegate(SetSpawnerAreaPostion);

@@ -532,9 +532,9 @@ public class SquadIconItem : MonoBehaviour
                 // Red point when a next break level exists (breakNum + 1) and the player has
                 // enough of the needed item and a high enough player level. At the top break level
                 // there is no template, so no point shows.
-                if (XMLManager.baseArmyBreakDS.HasTemplate((int)mArmyInfo.breakNum + 1))
+                if (XMLManager.baseArmyBreakDS.HasTemplate(mArmyInfo.breakNum + 1))
                 {
-                    T_base_armybreak_Template armyBreakTpl = XMLManager.GetBaseArmyBreakDSTplt((int)mArmyInfo.breakNum + 1);
+                    T_base_armybreak_Template armyBreakTpl = XMLManager.GetBaseArmyBreakDSTplt(mArmyInfo.breakNum + 1);
                     int num = GameManager.instrance.GetItemNum(mTemplateInfo.need_item);
                     if (num >= armyBreakTpl.need_item_num && GameManager.uInfo.level >= armyBreakTpl.need_player_lv)
                     {

@@ -312,17 +312,17 @@ public class Status : MonoBehaviour {
                 }
                 break;
             case AttackAttributeType.apReflectHurtPer://增减反弹伤害11
-                SetAttribute(mAddType, (float)num * 0.001f, status.reflectHurt, ref statusCal.reflectHurt);
+                SetAttribute(mAddType, num * 0.001f, status.reflectHurt, ref statusCal.reflectHurt);
                 break;
             case AttackAttributeType.resistControl://增减抗控制成功率12
-                SetAttribute(mAddType, (float)num * 0.001f, status.resistControl, ref statusCal.resistControl);
+                SetAttribute(mAddType, num * 0.001f, status.resistControl, ref statusCal.resistControl);
                 break;
             case AttackAttributeType.apReduceHurt://增减免伤13
-                SetAttribute(mAddType, ((float)num) * 0.001f, status.reduceHurt, ref statusCal.reduceHurt);
+                SetAttribute(mAddType, num * 0.001f, status.reduceHurt, ref statusCal.reduceHurt);
                 break;
 
             case AttackAttributeType.apCriticalRateCount://增减暴击率14
-                SetAttribute(mAddType, ((float)num) * 0.001f, status.critical, ref statusCal.critical);
+                SetAttribute(mAddType, num * 0.001f, status.critical, ref statusCal.critical);
                 break;
             case AttackAttributeType.unattact://禁止攻击15
                 if (statusCal.isIgnoreControl == false)

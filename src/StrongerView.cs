@@ -880,7 +880,7 @@ public class StrongerView : View {
                                     int num = 0;
                                     foreach (HeroInfo heroInfo in GameManager.heroDic.Values)
                                     {
-                                        if (heroInfo.level >= (int)temList[j].type[1])
+                                        if (heroInfo.level >= temList[j].type[1])
                                         {
                                             num++;
                                             if (num >= temList[j].need_hero)
@@ -908,7 +908,7 @@ public class StrongerView : View {
                                 int num = 0;
                                 foreach (HeroInfo heroInfo in GameManager.heroDic.Values)
                                 {
-                                    if (heroInfo.level >= (int)temp2.type[1])
+                                    if (heroInfo.level >= temp2.type[1])
                                     {
                                         num++;
                                         if (num >= temp2.need_hero)
@@ -933,7 +933,7 @@ public class StrongerView : View {
                                     int num = 0;
                                     foreach (HeroInfo heroInfo in GameManager.heroDic.Values)
                                     {
-                                        if (heroInfo.star >= (int)temList[j].type[1])
+                                        if (heroInfo.star >= temList[j].type[1])
                                         {
                                             num++;
                                             if (num >= temList[j].need_hero)
@@ -959,7 +959,7 @@ public class StrongerView : View {
                                 int num = 0;
                                 foreach (HeroInfo heroInfo in GameManager.heroDic.Values)
                                 {
-                                    if (heroInfo.star >= (int)temp2.type[1])
+                                    if (heroInfo.star >= temp2.type[1])
                                     {
                                         num++;
                                         if (num >= temp2.need_hero)
