@@ -66,8 +66,8 @@ public class OpenBoxRewardItem : MonoBehaviour
 
 		if (m_info.awardType == 1)
 		{
-			T_base_item_Template item1 = XMLManager.GetBaseItemSDTplt(m_info.awardId); ;
-			if (item1.recycle_ticket == 0)
+			T_base_item_Template itemTplt = XMLManager.GetBaseItemSDTplt(m_info.awardId); ;
+			if (itemTplt.recycle_ticket == 0)
 			{
 				m_ChangeBtn.SetActive(false);
 				return;
@@ -87,10 +87,10 @@ public class OpenBoxRewardItem : MonoBehaviour
 				id = XMLManager.GetGodequip(id).equip_type;
 			}
 
-			T_base_equip_Template item1 = XMLManager.GetBaseEquipDSTplt(id);
+			T_base_equip_Template equipTplt = XMLManager.GetBaseEquipDSTplt(id);
 			// A zero recycle_ticket hides the change button; otherwise it is shown again, because
 			// the row may be reused for another reward.
-			if (item1.recycle_ticket == 0)
+			if (equipTplt.recycle_ticket == 0)
 			{
 				m_ChangeBtn.SetActive(false);
 				return;

@@ -902,16 +902,16 @@ public class StrongerView : View {
                         T_base_hero_collection_Template temp = XMLManager.GetHeroCollection(msg.list[i].level);
                         if (XMLManager.baseHeroCollection.HasTemplate(temp.after_id[0]))
                         {
-                            T_base_hero_collection_Template temp2 = XMLManager.GetHeroCollection(temp.after_id[0]);
-                            if (GameManager.uInfo.gold >= temp2.need_price)
+                            T_base_hero_collection_Template nextTplt = XMLManager.GetHeroCollection(temp.after_id[0]);
+                            if (GameManager.uInfo.gold >= nextTplt.need_price)
                             {
                                 int num = 0;
                                 foreach (HeroInfo heroInfo in GameManager.heroDic.Values)
                                 {
-                                    if (heroInfo.level >= temp2.type[1])
+                                    if (heroInfo.level >= nextTplt.type[1])
                                     {
                                         num++;
-                                        if (num >= temp2.need_hero)
+                                        if (num >= nextTplt.need_hero)
                                         {
                                             temList = null;
                                             return true;
@@ -953,16 +953,16 @@ public class StrongerView : View {
                         T_base_hero_collection_Template temp = XMLManager.GetHeroCollection(msg.list[i].star);
                         if (XMLManager.baseHeroCollection.HasTemplate(temp.after_id[0]))
                         {
-                            T_base_hero_collection_Template temp2 = XMLManager.GetHeroCollection(temp.after_id[0]);
-                            if (GameManager.uInfo.gold >= temp2.need_price)
+                            T_base_hero_collection_Template nextTplt = XMLManager.GetHeroCollection(temp.after_id[0]);
+                            if (GameManager.uInfo.gold >= nextTplt.need_price)
                             {
                                 int num = 0;
                                 foreach (HeroInfo heroInfo in GameManager.heroDic.Values)
                                 {
-                                    if (heroInfo.star >= temp2.type[1])
+                                    if (heroInfo.star >= nextTplt.type[1])
                                     {
                                         num++;
-                                        if (num >= temp2.need_hero)
+                                        if (num >= nextTplt.need_hero)
                                         {
                                             temList = null;
                                             return true;

@@ -369,14 +369,14 @@ public class TeamChatView:View
             {
                 if (str.Contains(item.Value.word))
                 {
-                    string str2 = String.Empty;
+                    string stars = String.Empty;
                     int lenoff = item.Value.word.Length;
                     for (int i = 0; i < lenoff; i++)
                     {
-                        str2 += "*";
+                        stars += "*";
                     }
 
-                    str = str.Replace(item.Value.word, str2);
+                    str = str.Replace(item.Value.word, stars);
                 }
             }
             m_forbidden = true;
@@ -617,14 +617,14 @@ public class TeamChatView:View
         {
             if (str.Contains(item.Value.word))
             {
-                string str2 = String.Empty;
+                string stars = String.Empty;
                 int lenoff = item.Value.word.Length;
                 for (int i = 0; i < lenoff; i++)
                 {
-                    str2 += "*";
+                    stars += "*";
                 }
 
-                str = str.Replace(item.Value.word, str2);
+                str = str.Replace(item.Value.word, stars);
             }
         }
         TcpSend.ReqChat((int)m_ChatType, str, 0);

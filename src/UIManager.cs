@@ -2533,10 +2533,10 @@ public class UIManager : MonoBehaviour
                 {
                     idEquip = XMLManager.GetGodequip(id).equip_type;
                 }
-                T_base_equip_Template temp1 = XMLManager.GetBaseEquipDSTplt(idEquip);
+                T_base_equip_Template equipTplt = XMLManager.GetBaseEquipDSTplt(idEquip);
                 t.type = RewardType.Equip;
                 t.id = id;
-                t.strName = temp1.pic;
+                t.strName = equipTplt.pic;
                 t.itemNum = num;
                 break;
             case RewardType.Honor:

@@ -440,16 +440,16 @@ public class VitalityView : View {
         }
         for(int i = 0;i < itemList.Count;i ++)
         {
-            GameObject go1 = PoolManager.instrance.GetResource("UI_MailRewardItem", m_giftGrid.transform, LayerMask.NameToLayer("UI"));
+            GameObject giftItem = PoolManager.instrance.GetResource("UI_MailRewardItem", m_giftGrid.transform, LayerMask.NameToLayer("UI"));
             // Each reward entry is [id, count, kind]. Kind 1 is an item, 2 is equipment, and
             // anything else is matched against ResourcesType. Gold and unknown kinds stay None.
             if (itemList[i][2] == 1)
             {
-                go1.GetComponent<MailRewardItem>().Init(itemList[i][0], itemList[i][1], RewardType.Item);
+                giftItem.GetComponent<MailRewardItem>().Init(itemList[i][0], itemList[i][1], RewardType.Item);
             }
             else if (itemList[i][2] == 2)
             {
-                go1.GetComponent<MailRewardItem>().Init(itemList[i][0], itemList[i][1], RewardType.Equip);
+                giftItem.GetComponent<MailRewardItem>().Init(itemList[i][0], itemList[i][1], RewardType.Equip);
             }
             else
             {
@@ -482,10 +482,10 @@ public class VitalityView : View {
                     default:
                         break;
                 }
-                go1.GetComponent<MailRewardItem>().Init(itemList[i][0], itemList[i][1], type1);
+                giftItem.GetComponent<MailRewardItem>().Init(itemList[i][0], itemList[i][1], type1);
 
             }
-            m_giftItemList.Add(go1);
+            m_giftItemList.Add(giftItem);
         }
         m_giftGrid.repositionNow = true;
 
