@@ -52,9 +52,9 @@ public class UnionPratiseAward : MonoBehaviour {
 			Transform m_tf = m_RewardTable.transform.GetChild(i);
 			// Every row except the permanent "Exp" row is destroyed, so the table only ever holds
 			// the Exp row plus this call's reward items.
-			if(((Transform)m_tf).name!="Exp")
+			if(m_tf.name!="Exp")
 			{
-				DestroyImmediate(((Transform)m_tf).gameObject);
+				DestroyImmediate(m_tf.gameObject);
 			} 
 		}
 		// The scale tween plays before the early return below, so the popup still animates in even
@@ -108,9 +108,9 @@ public class UnionPratiseAward : MonoBehaviour {
 		for(int i = m_RewardTable.transform.childCount - 1; i >= 0; i--)
 		{
 			Transform m_tf = m_RewardTable.transform.GetChild(i);
-			if(((Transform)m_tf).name!="Exp")
+			if(m_tf.name!="Exp")
 			{
-				DestroyImmediate(((Transform)m_tf).gameObject);
+				DestroyImmediate(m_tf.gameObject);
 			} 
 		}
 		
