@@ -226,7 +226,7 @@ public class RelicShopView : View
                 m_show = false;
                 RemoveEffect();
 
-                m_effect = (GameObject)PoolManager.instrance.GetResource("Fx_Ui_YiJiFenJie", m_effectParent.transform, LayerMask.NameToLayer("UI"));
+                m_effect = PoolManager.instrance.GetResource("Fx_Ui_YiJiFenJie", m_effectParent.transform, LayerMask.NameToLayer("UI"));
                 GameManager.instrance.PlaySound("Shenqifenjie");
 
                 // m_show marks that this effect belongs to a resolve result. The 1.6 s timer later
@@ -303,7 +303,7 @@ public class RelicShopView : View
             {
                 if (i >= m_equips.Count)
                 {
-                    GameObject obj = (GameObject)PoolManager.instrance.GetResource("UI_RelicItem", m_parent.transform, LayerMask.NameToLayer("UI"));
+                    GameObject obj = PoolManager.instrance.GetResource("UI_RelicItem", m_parent.transform, LayerMask.NameToLayer("UI"));
                     RelicItem script = obj.GetComponent<RelicItem>();
                     script.GetComponent<RelicItem>().InitEquipInfo(list[i], EquipItemState.EquipBagView);
                     m_equips.Add(script);
