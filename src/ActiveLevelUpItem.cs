@@ -33,40 +33,40 @@ public class ActiveLevelUpItem : MonoBehaviour
 		// A black button means the level is not reached yet. Clicks are still handled and show a
 		// tip instead.
 		m_button.color = GameManager.uInfo.level >= template.start_level ? Color.white : Color.black;
-		int index1 = 0;
+		int rewardIndex = 0;
 		// Reward slots are filled in a fixed order, gold first and then diamond. Only rewards
 		// above zero take a slot, and unused slots are hidden.
 		if(template.money_reward > 0)
 		{
-			if(index1 >= m_rewardList.Count)
+			if(rewardIndex >= m_rewardList.Count)
 			{
 				GameObject itemObj = PoolManager.instrance.GetResource("UI_MailRewardItem",m_grid.transform);
 				m_rewardList.Add(itemObj.GetComponent<MailRewardItem>());
 			}
-			else if(!m_rewardList[index1].gameObject.activeSelf)
+			else if(!m_rewardList[rewardIndex].gameObject.activeSelf)
 			{
-				m_rewardList[index1].gameObject.SetActive(true);
+				m_rewardList[rewardIndex].gameObject.SetActive(true);
 			}
-			m_rewardList[index1].Init(10000,template.money_reward,RewardType.Gold);
-			index1++;
+			m_rewardList[rewardIndex].Init(10000,template.money_reward,RewardType.Gold);
+			rewardIndex++;
 		}
 		if(template.diamond_reward > 0)
 		{
-			if(index1 >= m_rewardList.Count)
+			if(rewardIndex >= m_rewardList.Count)
 			{
 				GameObject itemObj = PoolManager.instrance.GetResource("UI_MailRewardItem",m_grid.transform);
 				m_rewardList.Add(itemObj.GetComponent<MailRewardItem>());
 			}
-			else if(!m_rewardList[index1].gameObject.activeSelf)
+			else if(!m_rewardList[rewardIndex].gameObject.activeSelf)
 			{
-				m_rewardList[index1].gameObject.SetActive(true);
+				m_rewardList[rewardIndex].gameObject.SetActive(true);
 			}
-			m_rewardList[index1].Init(20000,template.diamond_reward,RewardType.Diamond);
-			index1++;
+			m_rewardList[rewardIndex].Init(20000,template.diamond_reward,RewardType.Diamond);
+			rewardIndex++;
 		}
-		if(index1 < m_rewardList.Count)
+		if(rewardIndex < m_rewardList.Count)
 		{
-			for(int i = index1; i < m_rewardList.Count;i++)
+			for(int i = rewardIndex; i < m_rewardList.Count;i++)
 			{
 				m_rewardList[i].gameObject.SetActive(false);
 			}
