@@ -101,10 +101,10 @@ public class HalfPriceItem : MonoBehaviour
         ComTool.SetReplaceLabel(m_score, 1927, template.award_resource_list[1]);
 
 
-        // index2 counts the reward slots used so far; it is passed by ref through every reward
-        // kind, so the order here is the order shown in the grid.
+        // rewardIndex counts the reward slots used so far; it is passed by ref through every
+        // reward kind, so the order here is the order shown in the grid.
         int countNum = 0;
-        int index2 = 0;
+        int rewardIndex = 0;
         int itemId = 0;
         if (template.award_equip_list != null && 0 < template.award_equip_list.Count)//装备
         {
@@ -115,7 +115,7 @@ public class HalfPriceItem : MonoBehaviour
                 // Equipment ids with no template are skipped, so a reward slot is never filled
                 // with an unknown id.
                 if (!XMLManager.baseEquipDS.HasTemplate(itemId)) { continue; }
-                InitTaskRewardItem(template.award_equip_list[i][1], RewardType.Equip, itemId, ref index2);
+                InitTaskRewardItem(template.award_equip_list[i][1], RewardType.Equip, itemId, ref rewardIndex);
             }
         }
 
@@ -129,18 +129,18 @@ public class HalfPriceItem : MonoBehaviour
 
                 // Slots are reused across calls: a new pooled item is made only when every
                 // existing one is already in use, otherwise the old one is shown again.
-                if (index2 >= m_rewardList.Count)
+                if (rewardIndex >= m_rewardList.Count)
                 {
                     obj = PoolManager.instrance.GetResource("UI_TaskRewardItem", m_rewardGrid.transform, LayerMask.NameToLayer("UI"));
                     m_rewardList.Add(obj.GetComponent<TaskRewardItem>());
                 }
                 else
                 {
-                    m_rewardList[index2].gameObject.SetActive(true);
+                    m_rewardList[rewardIndex].gameObject.SetActive(true);
                 }
                 // Each entry is a pair: index 0 is the item id and index 1 is the count.
-                m_rewardList[index2].Init(RewardType.Item, itemId, template.award_item_list[i][1].ToString());
-                index2++;
+                m_rewardList[rewardIndex].Init(RewardType.Item, itemId, template.award_item_list[i][1].ToString());
+                rewardIndex++;
             }
         }
 
@@ -148,26 +148,26 @@ public class HalfPriceItem : MonoBehaviour
         // Amounts of zero or less make no slot (see InitTaskRewardItem).
         if (template.award_resource_list.Count >= 5)
         {
-            InitTaskRewardItem(template.award_resource_list[0], RewardType.Gold, 10000, ref index2);
-            InitTaskRewardItem(template.award_resource_list[1], RewardType.Diamond, 20000, ref index2);
-            InitTaskRewardItem(template.award_resource_list[2], RewardType.Honor, 30000, ref index2);
-            InitTaskRewardItem(template.award_resource_list[3], RewardType.MagicStone, 40000, ref index2);
-            InitTaskRewardItem(template.award_resource_list[4], RewardType.Essence, 60000, ref index2);
+            InitTaskRewardItem(template.award_resource_list[0], RewardType.Gold, 10000, ref rewardIndex);
+            InitTaskRewardItem(template.award_resource_list[1], RewardType.Diamond, 20000, ref rewardIndex);
+            InitTaskRewardItem(template.award_resource_list[2], RewardType.Honor, 30000, ref rewardIndex);
+            InitTaskRewardItem(template.award_resource_list[3], RewardType.MagicStone, 40000, ref rewardIndex);
+            InitTaskRewardItem(template.award_resource_list[4], RewardType.Essence, 60000, ref rewardIndex);
         }
         // Experience comes after the resources and before vitality, so it is always shown in that
         // place.
-        InitTaskRewardItem(template.award_exp, RewardType.Exp, 2, ref index2);
+        InitTaskRewardItem(template.award_exp, RewardType.Exp, 2, ref rewardIndex);
         if (template.award_active > 0)
         {
-            InitTaskRewardItem(template.award_active, RewardType.Vitality, 70000, ref index2);
+            InitTaskRewardItem(template.award_active, RewardType.Vitality, 70000, ref rewardIndex);
         }
 
         // Slots left over from a row that had more rewards are hidden, not destroyed, so they can
         // be reused.
-        if (index2 < m_rewardList.Count)
+        if (rewardIndex < m_rewardList.Count)
         {
             countNum = m_rewardList.Count;
-            for (int i = index2; i < countNum; i++)
+            for (int i = rewardIndex; i < countNum; i++)
             {
                 m_rewardList[i].gameObject.SetActive(false);
             }
