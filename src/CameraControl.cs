@@ -208,7 +208,7 @@ public class CameraControl : MonoBehaviour {
 		if(null == currCameraHero)return;
 
 		// Eases a large smoothTime back toward 0.2 each frame; it only nears 0.2 and never drops
-		// to 0.21 or below, so the first branch at line 228 is not reached while this runs.
+		// to 0.21 or below, so the smoothTime < 0.21 branch below is not reached while this runs.
 		if(smoothTime > 0.21f)
 			smoothTime = Mathf.Lerp(smoothTime,0.2f,Time.deltaTime);
 

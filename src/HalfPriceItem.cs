@@ -96,8 +96,8 @@ public class HalfPriceItem : MonoBehaviour
         m_change_type = template.change_type;
         m_icon.spriteName = template.pic;
 
-        // Index 1 of award_resource_list is the diamond amount (see line 123); the lookup throws
-        // if the list has fewer than two entries.
+        // Index 1 of award_resource_list is the diamond amount (the Diamond reward below); the lookup
+        // throws if the list has fewer than two entries.
         ComTool.SetReplaceLabel(m_score, 1927, template.award_resource_list[1]);
 
 
