@@ -396,16 +396,16 @@ public class ArmyDetail : MonoBehaviour
             // The skill id divided by 100 selects the common template, and the full id selects the
             // detailed one. Only type 2 skills add to the value, and each matching effect entry
             // must parse as an int.
-            T_base_skillcommon_Template tem1 = XMLManager.GetSkillCommonDSTplt(skill_list[i] / 100);
-            T_base_skilldetailed_Template tem2 = XMLManager.GetSkilldetailedDSTplt(skill_list[i]);
-            if (tem1.skill_type == 2)
+            T_base_skillcommon_Template commonTplt = XMLManager.GetSkillCommonDSTplt(skill_list[i] / 100);
+            T_base_skilldetailed_Template detailedTplt = XMLManager.GetSkilldetailedDSTplt(skill_list[i]);
+            if (commonTplt.skill_type == 2)
             {
-                int addCount = tem2.effect.Count;
+                int addCount = detailedTplt.effect.Count;
                 for (int j = 0; j < addCount; j++)
                 {
-                    if (tem2.effect[j][0] == value_name)
+                    if (detailedTplt.effect[j][0] == value_name)
                     {
-                        value += int.Parse(tem2.effect[j][1]);
+                        value += int.Parse(detailedTplt.effect[j][1]);
                     }
                 }
             }
@@ -592,10 +592,10 @@ public class ArmyDetail : MonoBehaviour
         //下级伤害
         m_nextDpsLab.text = mArmyInfo.dps + "[16DC28](+" + (tNextAttri.dps - mArmyInfo.dps) + ")";
         //下级攻击速度     
-        string data2 = (1f / tNextAttri.attackFreg).ToString("f1").Equals((1f / (mArmyInfo.attackFrequency)).ToString("f1")) ? string.Empty : "[16DC28](" + (1f / tNextAttri.attackFreg).ToString("f1") + " S)";
+        string nextAttackTime = (1f / tNextAttri.attackFreg).ToString("f1").Equals((1f / (mArmyInfo.attackFrequency)).ToString("f1")) ? string.Empty : "[16DC28](" + (1f / tNextAttri.attackFreg).ToString("f1") + " S)";
         // Current time is shown to two decimals. The next value is added only when the two differ
         // at one decimal.
-        m_nextAttackTimeLab.text = (1f / mArmyInfo.attackFrequency).ToString("f2") + " S" + data2;   //攻速 = 帧数/30     指引端点 只 显示 一位
+        m_nextAttackTimeLab.text = (1f / mArmyInfo.attackFrequency).ToString("f2") + " S" + nextAttackTime;   //攻速 = 帧数/30     指引端点 只 显示 一位
         //下级生命
         m_nextLifeLab.text = mArmyInfo.life + "[16DC28](+" + (tNextAttri.life - mArmyInfo.life) + ")";
 
