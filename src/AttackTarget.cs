@@ -1897,11 +1897,11 @@ public class AttackTarget:MonoBehaviour
                         {
                             if (obj != null)
                             {
-                                foreach (Transform obj1 in obj)
+                                foreach (Transform child in obj)
                                 {
-                                    if(obj1 != null)
+                                    if(child != null)
                                     {
-                                        obj1.gameObject.SetActive(false);
+                                        child.gameObject.SetActive(false);
                                     }
                                 }
                             }
@@ -3591,22 +3591,22 @@ public class AttackTarget:MonoBehaviour
     }
 
     /// <summary>
-    /// Deals this skill's damage from obj2 to obj1, routing walls to wall damage. Does nothing when
-    /// m_noHurt is set or obj1 is inactive.
+    /// Deals this skill's damage from attacker to target, routing walls to wall damage. Does nothing
+    /// when m_noHurt is set or target is inactive.
     /// </summary>
-    public void GetDamage(GameObject obj1,GameObject obj2)
+    public void GetDamage(GameObject target,GameObject attacker)
     {
         if (!m_noHurt)
         {
-            if (obj1.name.Contains("YanShiZhiQiang"))
+            if (target.name.Contains("YanShiZhiQiang"))
             {
-                if(obj1.activeSelf)
+                if(target.activeSelf)
                 {
-                    obj1.GetComponent<AttackTarget>().GetDamage(obj2.GetComponent<Controller>());
+                    target.GetComponent<AttackTarget>().GetDamage(attacker.GetComponent<Controller>());
                 }
-            } else if (obj1.activeSelf)
+            } else if (target.activeSelf)
             {
-                obj1.GetComponent<Controller>().GetDamage(obj2, this.gameObject, m_skillId);
+                target.GetComponent<Controller>().GetDamage(attacker, this.gameObject, m_skillId);
 
             }
         }
