@@ -396,8 +396,8 @@ public class CasinoPanelView : View
             return;
         }
         Debug.Log("积分不够");
-        GameObject obj1 = PoolManager.instrance.GetResource("UI_BuyLotteryPanel",UIManager.instance.uiParent.transform, LayerMask.NameToLayer("UI"));
-        obj1.GetComponent<BuyLotteryScript>().InitData(false);
+        GameObject lotteryPanel = PoolManager.instrance.GetResource("UI_BuyLotteryPanel",UIManager.instance.uiParent.transform, LayerMask.NameToLayer("UI"));
+        lotteryPanel.GetComponent<BuyLotteryScript>().InitData(false);
     }
 
     private void GoShopEvent(GameObject obj) 
