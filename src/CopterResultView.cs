@@ -132,8 +132,8 @@ public class CopterResultView : View
                     this.m_obj = PoolManager.instrance.GetResource("UI_MailRewardItem", this.m_itemParent.transform, LayerMask.NameToLayer("BlurTip"));
                     this.m_obj.GetComponent<MailRewardItem>().Init(30000, copterAwardInfo.reputation, RewardType.Honor);
                 }
-                int num2 = copterAwardInfo.item.Count;
-                for (int j = 0; j < num2; j = j + 1)
+                int itemCount = copterAwardInfo.item.Count;
+                for (int j = 0; j < itemCount; j = j + 1)
                 {
                     this.m_obj = PoolManager.instrance.GetResource("UI_MailRewardItem", this.m_itemParent.transform, LayerMask.NameToLayer("BlurTip"));
                     this.m_obj.GetComponent<MailRewardItem>().Init(copterAwardInfo.item[j].itemId, copterAwardInfo.item[j].num, (RewardType)copterAwardInfo.item[j].type);
