@@ -170,14 +170,14 @@ public class DailyLotteryItem : ItemBase
 		}
 		case RewardType.Equip:
 		{
-			int num2 = id;
+			int equipId = id;
 			// An id found only in the god-equip table is resolved to its base equip type, so the
 			// name, quality and icon come from the base equip template.
 			if (!XMLManager.baseEquipDS.HasTemplate(id) && XMLManager.baseGodequip.HasTemplate(id))
 			{
-				num2 = XMLManager.GetGodequip(id).equip_type;
+				equipId = XMLManager.GetGodequip(id).equip_type;
 			}
-			T_base_equip_Template baseEquipDSTplt = XMLManager.GetBaseEquipDSTplt(num2);
+			T_base_equip_Template baseEquipDSTplt = XMLManager.GetBaseEquipDSTplt(equipId);
 			this.m_Name = baseEquipDSTplt.name;
 			this.m_qualityNum = (int)baseEquipDSTplt.quality;
 			if (null != this.m_icon)
