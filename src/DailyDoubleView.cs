@@ -193,10 +193,8 @@ public class DailyDoubleView : View
                 if (item1.Count > 0)
                     if (item1[0] == nowDay)
                     {
-                        T_base_activity_daily_double item2 = item.Value;
-                        doubleType = item2.doubleValue[0];
-                        T_base_activity_daily_double item3 = item.Value;
-                        doubleNum = item3.doubleValue[1];
+                        doubleType = test.doubleValue[0];
+                        doubleNum = test.doubleValue[1];
                         break;
                     }
             }
