@@ -100,10 +100,10 @@ public class DailyDoubleView : View
             // 从新设置systemId
             foreach (var item in XMLManager.baseActivityDouble.DataSet)
             {
-                foreach (var item1 in item.Value.open_parameter)
+                foreach (var openParam in item.Value.open_parameter)
                 {
-                    if(item1.Count > 0)
-                        if (item1[0] == systemId[0])
+                    if(openParam.Count > 0)
+                        if (openParam[0] == systemId[0])
                         {
                             // Overwrites the day with the row key; the break only leaves the inner
                             // loop, so if several rows list the same day, the last one matched
@@ -187,14 +187,14 @@ public class DailyDoubleView : View
         int doubleNum = 0;
         foreach (var item in XMLManager.baseActivityDouble.DataSet)
         {
-            T_base_activity_daily_double test = item.Value;
-            foreach (var item1 in test.open_parameter)
+            T_base_activity_daily_double row = item.Value;
+            foreach (var openParam in row.open_parameter)
             {
-                if (item1.Count > 0)
-                    if (item1[0] == nowDay)
+                if (openParam.Count > 0)
+                    if (openParam[0] == nowDay)
                     {
-                        doubleType = test.doubleValue[0];
-                        doubleNum = test.doubleValue[1];
+                        doubleType = row.doubleValue[0];
+                        doubleNum = row.doubleValue[1];
                         break;
                     }
             }
