@@ -2397,8 +2397,7 @@ public class GameManager : MonoBehaviour
     }
     public bool CheckEquipGemFlag(int line_index, int site)
     {
-        T_base_config_Template temp2 = XMLManager.GetBaseConfigDSTplt("GemMosaicOpenLv");
-        int lvOpen = temp2.config_value[0];
+        int lvOpen = XMLManager.GetBaseConfigDSTplt("GemMosaicOpenLv").config_value[0];
 
         if (uInfo.level < lvOpen)
         {
