@@ -1693,7 +1693,7 @@ public class AttackTarget:MonoBehaviour
             {
                 transform.LookAt(m_aimPos);
                 transform.Translate(Vector3.forward * Time.deltaTime * m_skill.speed);
-                lineEff = ((GameObject)transform.gameObject).GetComponent<DoubleLineEffect>();
+                lineEff = transform.gameObject.GetComponent<DoubleLineEffect>();
                 if (null != lineEff && mTarget != self)
                 {
                     lineEff.SetPosition(transform.localPosition);
@@ -2108,7 +2108,7 @@ public class AttackTarget:MonoBehaviour
             return;
         }
 
-        lineEff = ((GameObject)transform.gameObject).GetComponent<DoubleLineEffect>();
+        lineEff = transform.gameObject.GetComponent<DoubleLineEffect>();
 
         if (Vector3.Distance(transform.position, m_aimPos) > 0.3f)
         {
@@ -2629,7 +2629,7 @@ public class AttackTarget:MonoBehaviour
             {
                 // Needs temp to be the buff row set in SetSkillBuffInfo; its hurt_type picks which
                 // buff list the entry is removed from.
-                controller.RemoveInBuffList(temp.hurt_type, ((GameObject)gameObject).name);
+                controller.RemoveInBuffList(temp.hurt_type, gameObject.name);
             }
 
             // Turns back on the children that other chest buffs hid when they were mounted. The
@@ -3772,7 +3772,7 @@ public class AttackTarget:MonoBehaviour
     {
         m_playTime += Time.deltaTime;
 
-        lineEff = ((GameObject)transform.gameObject).GetComponent<DoubleLineEffect>();
+        lineEff = transform.gameObject.GetComponent<DoubleLineEffect>();
         //目标两个的跳转
         if (m_triggerIndex < triggerTime.Count && (mTarget != null) && (m_playTime > triggerTime[m_triggerIndex]))
         {

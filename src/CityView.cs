@@ -1316,7 +1316,7 @@ public class CityView : View
         Vector3 tarpos = GetTarPos(btn.transform.parent, btn.gameObject);
         // The copy's collider is turned off so it cannot be clicked while it flies. It starts at
         // the world origin and tweens over 0.3 s to the slot position found above.
-        GameObject child = UnityEngine.Object.Instantiate((GameObject)btn) as GameObject;
+        GameObject child = UnityEngine.Object.Instantiate(btn) as GameObject;
         child.GetComponent<BoxCollider>().enabled = false;
         child.transform.position = Vector3.zero;
         child.transform.parent = m_uiHallObj.transform;

@@ -92,13 +92,13 @@ public static class ComTool
 		switch (effect_color) {
 
 		case LabEffectColor.Gray:
-			button_lab.effectColor = new Color ( 73f/(float)255f , 73f/(float)255f, 73f/(float)255f );
+			button_lab.effectColor = new Color ( 73f/255f , 73f/255f, 73f/255f );
 			break;
 		case LabEffectColor.Yellow:
-			button_lab.effectColor = new Color( 135f/(float)255f , 100f/(float)255f, 0f);
+			button_lab.effectColor = new Color( 135f/255f , 100f/255f, 0f);
 			break;
 		case LabEffectColor.Blue:
-			button_lab.effectColor = new Color ( 0f , 87f/(float)255f, 120f/(float)255f );
+			button_lab.effectColor = new Color ( 0f , 87f/255f, 120f/255f );
 			break;
 		}
 	}
