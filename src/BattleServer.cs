@@ -30,9 +30,7 @@ public class BattleServer : TcpServer
 		AddCommandHandler(CMD_BACK_READY_ARENA_MATCH, OnReceiveReadyArenaMatch);
 		AddCommandHandler(CMD_BACK_ARENA_MATCH_BET, OnReceiveReadyArenaMatchBet);
 		AddCommandHandler(CMD_BACK_MATCH_PLAYER_CHAT, OnReceiveReadyArenaMatchChat);
-		// Some replies are bound by bare numbers rather than named constants, and the same numbers
-		// must be used again in CancelServer to unbind them.
-		AddCommandHandler(1704, OnReceiveBattleData);
+		AddCommandHandler(CMD_BACK_GET_ARENA_RECORD, OnReceiveBattleData);
 		AddCommandHandler(CMD_BACK_GET_ARENA_Result, OnReceiveReadyArenaResult);
 		AddCommandHandler(CMD_BACK_SYN_BET_DATA, OnReceiveTicketSync);
 		AddCommandHandler(CMD_BACK_COPTER_GET_INFO, OnReceiveCopterInfo);
@@ -46,13 +44,13 @@ public class BattleServer : TcpServer
 		AddCommandHandler(CMD_BACK_UP_OTC_SKILL, OnReceiveUpOtcSkill);
 		AddCommandHandler(CMD_BACK_SYN_OTC_SKILL, OnReceiveSYNOtcSkill);
 		AddCommandHandler(CMD_BACK_OTC_WALL, OnReceiveSYNOtcWall);
-		AddCommandHandler(1656, OnReceiveCopterReset);
+		AddCommandHandler(C_COPTER_RESET_COPTER, OnReceiveCopterReset);
 		AddCommandHandler(CMD_BACK_ARENA_INFO, OnReceiveArenaMyInfo);
-		AddCommandHandler(41, OnReceiveEmbattle);
+		AddCommandHandler(C_DEF_EMBATTLE, OnReceiveEmbattle);
 		AddCommandHandler(CMD_BACK_ARENA_GET_ENEMY, OnReceiveArenaEnemyInfo);
 		AddCommandHandler(CMD_BACK_ARENA_CHALLENGE, OnReceiveArenaDate);
 		AddCommandHandler(CMD_BACK_ARENA_RESULT, OnReceiveArenaResult);
-		AddCommandHandler(8, OnReceiveInstanceSweepMsg);
+		AddCommandHandler(CMD_BACK_GET_SWEEP_TIMES, OnReceiveInstanceSweepMsg);
 		AddCommandHandler(CMD_BACK_SINGLE_INSTANCE_SWEEP, OnReceiveInstanceSingleSweepMsg);
 		AddCommandHandler(CMD_BACK_CHAPTER_AWARD_RECEIVE, OnRecriveInstanceStarReward);
 		AddCommandHandler(CMD_BACK_ENTER_PVE, OnReceiveInstanceAttribute);
@@ -85,7 +83,7 @@ public class BattleServer : TcpServer
 		RemoveCommandHandler(CMD_BACK_READY_ARENA_MATCH);
 		RemoveCommandHandler(CMD_BACK_ARENA_MATCH_BET);
 		RemoveCommandHandler(CMD_BACK_MATCH_PLAYER_CHAT);
-		RemoveCommandHandler(1704);
+		RemoveCommandHandler(CMD_BACK_GET_ARENA_RECORD);
 		RemoveCommandHandler(CMD_BACK_GET_ARENA_Result);
 		RemoveCommandHandler(CMD_BACK_SYN_BET_DATA);
 		RemoveCommandHandler(CMD_BACK_COPTER_GET_INFO);
@@ -103,13 +101,13 @@ public class BattleServer : TcpServer
 		RemoveCommandHandler(CMD_BACK_ARENA_GET_ENEMY);
 		RemoveCommandHandler(CMD_BACK_ARENA_CHALLENGE);
 		RemoveCommandHandler(CMD_BACK_ARENA_RESULT);
-		RemoveCommandHandler(8);
+		RemoveCommandHandler(CMD_BACK_GET_SWEEP_TIMES);
 		RemoveCommandHandler(CMD_BACK_SINGLE_INSTANCE_SWEEP);
 		RemoveCommandHandler(CMD_BACK_CHAPTER_AWARD_RECEIVE);
 		RemoveCommandHandler(CMD_BACK_ENTER_PVE);
 		RemoveCommandHandler(CMD_BACK_BATTLE_END);
-		RemoveCommandHandler(1656);
-		RemoveCommandHandler(41);
+		RemoveCommandHandler(C_COPTER_RESET_COPTER);
+		RemoveCommandHandler(C_DEF_EMBATTLE);
 		RemoveCommandHandler(C_FB_APPLY);
 		RemoveCommandHandler(C_FB_GET_APPLY_INFOS);
 		RemoveCommandHandler(C_FB_GET_BATTLE_DETAIL);
