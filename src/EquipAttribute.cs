@@ -552,10 +552,10 @@ public class EquipAttribute : View
                     for (int i = 0; i < count; ++i)
                     {
                         //装备Id
-                        int id1 = GameManager.EnEquipList[UIManager.instance.equipSelectHeroSite][i].strengthenLv >= 0 ?
+                        int equipId = GameManager.EnEquipList[UIManager.instance.equipSelectHeroSite][i].strengthenLv >= 0 ?
                             GameManager.EnEquipList[UIManager.instance.equipSelectHeroSite][i].id : XMLManager.GetGodequip(GameManager.EnEquipList[UIManager.instance.equipSelectHeroSite][i].id).equip_type;
 
-                        T_base_equip_Template equipTplt = XMLManager.GetBaseEquipDSTplt(id1);
+                        T_base_equip_Template equipTplt = XMLManager.GetBaseEquipDSTplt(equipId);
 
                         if (equipTplt.type == equipType)
                         {
