@@ -1735,11 +1735,11 @@ public class BattleServer : TcpServer
 		// with nothing added shows another.
 		if (tempBetter.myAddTicket > 0 && tempBetter.myTicket >= 1)
 		{
-			UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(CMD_BACK_LADDER_POSTION));
+			UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(1512));
 		}
 		else if (tempBetter.myTicket == 1 && tempBetter.myAddTicket == 0)
 		{
-			UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(CMD_BACK_LADDER_RELINE));
+			UIManager.instance.CreateFlyText(XMLManager.GetContentDSTplt(1511));
 		}
 		//添加或刷新数据
 		bool isExit1 = false;
