@@ -148,16 +148,16 @@ namespace UnityEngine
 			}
 		}
 
-		static readonly JsonSerializerOptions Json = new JsonSerializerOptions { IncludeFields = true, PropertyNameCaseInsensitive = true, Converters = { new Objects() } };
+		static readonly JsonSerializerOptions Json = new JsonSerializerOptions { IncludeFields = true, PropertyNameCaseInsensitive = true, Converters = { new ObjectConverterFactory() } };
 
-		sealed class Objects : System.Text.Json.Serialization.JsonConverterFactory
+		sealed class ObjectConverterFactory : System.Text.Json.Serialization.JsonConverterFactory
 		{
 			public override bool CanConvert(Type t) => typeof(Object).IsAssignableFrom(t);
 			public override System.Text.Json.Serialization.JsonConverter CreateConverter(Type t, JsonSerializerOptions o) =>
-				(System.Text.Json.Serialization.JsonConverter)Activator.CreateInstance(typeof(One<>).MakeGenericType(t));
+				(System.Text.Json.Serialization.JsonConverter)Activator.CreateInstance(typeof(ObjectConverter<>).MakeGenericType(t));
 		}
 
-		sealed class One<T> : System.Text.Json.Serialization.JsonConverter<T> where T : Object
+		sealed class ObjectConverter<T> : System.Text.Json.Serialization.JsonConverter<T> where T : Object
 		{
 			public override T Read(ref Utf8JsonReader reader, Type t, JsonSerializerOptions o)
 			{
