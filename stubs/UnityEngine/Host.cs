@@ -144,8 +144,8 @@ namespace UnityEngine
 	static class Coroutines
 	{
 		internal static readonly List<Coroutine> running = new List<Coroutine>();
-		internal static readonly List<Inv> invokes = new List<Inv>();
-		internal class Inv { public MonoBehaviour owner; public string method; public float time, repeat; }
+		internal static readonly List<PendingInvoke> invokes = new List<PendingInvoke>();
+		internal class PendingInvoke { public MonoBehaviour owner; public string method; public float time, repeat; }
 
 		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string method)
 		{
@@ -205,7 +205,7 @@ namespace UnityEngine
 		}
 
 		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat) =>
-			invokes.Add(new Inv { owner = owner, method = method, time = Time.time + time, repeat = repeat });
+			invokes.Add(new PendingInvoke { owner = owner, method = method, time = Time.time + time, repeat = repeat });
 
 		internal static void RunInvokes()
 		{
