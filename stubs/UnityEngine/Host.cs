@@ -534,7 +534,7 @@ namespace UnityEngine
 		static GameObject CloneTree(GameObject g, Transform parent, Dictionary<object, object> map)
 		{
 			var c = new GameObject(g.name, false, g.placeholder) { layer = g.layer, tag = g.tag, closed = g.closed };
-			c.self = g.self;
+			c.selfActive = g.selfActive;
 			all.Add(c);
 			map[g] = c;
 			map[g.transform] = c.transform;

@@ -59,7 +59,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool self = true, template, placeholder, keep, closed;
+		internal bool selfActive = true, template, placeholder, keep, closed;
 		Transform tr;
 
 		public GameObject() : this("New Game Object") { }
@@ -80,13 +80,13 @@ namespace UnityEngine
 		public int layer { get; set; }
 		public string tag { get; set; } = "Untagged";
 		public bool CompareTag(string t) => tag == t;
-		public bool activeSelf => self;
-		public bool activeInHierarchy => !destroyed && !template && self && (tr.parent == null || tr.parent.gameObject.activeInHierarchy);
+		public bool activeSelf => selfActive;
+		public bool activeInHierarchy => !destroyed && !template && selfActive && (tr.parent == null || tr.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value)
 		{
-			if (self == value || destroyed) return;
+			if (selfActive == value || destroyed) return;
 			bool was = activeInHierarchy;
-			self = value;
+			selfActive = value;
 			World.ActiveChanged(this, was);
 		}
 
