@@ -27,7 +27,7 @@ namespace UnityEngine
 			return System.IO.Directory.GetCurrentDirectory();
 		}
 
-		/// One frame: Start, FixedUpdate, Update, invokes, coroutines, LateUpdate, end of frame, destroys, level load.
+		/// One frame: Start, FixedUpdate, Update, the components' step (animations, agents), invokes, coroutines, LateUpdate, end of frame, destroys, level load.
 		public static void Step()
 		{
 			Time.Advance();
@@ -231,7 +231,7 @@ namespace UnityEngine
 		internal static bool Concrete(Type t) => typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface && !t.ContainsGenericParameters
 			&& t != typeof(Transform) && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour);
 
-		// params: 0 = no parameter, 1 = one, -1 = none or one
+		// args: 0 = no parameter, 1 = one, -1 = none or one
 		internal static MethodInfo FindMethod(Type type, string name, int args)
 		{
 			var key = (type, name, args);

@@ -136,7 +136,8 @@ namespace UnityEngine
 			return added;
 		}
 
-		// public fields by name; an engine object inside is a blank one of the field's type (or of its "type"), with its "name"
+		// fields by name (private ones too; else a settable property); an engine object inside is a path below the prefab being
+		// built, the prefab of its "name", or a blank one of the field's type (or of its "type") with its "name"
 		static void Fill(object target, JsonElement json, bool typed = true, bool loose = true)
 		{
 			var type = target.GetType();
