@@ -7,7 +7,7 @@ public static class NGUITools
     /// <summary>An instance of the prefab as the last child of parent, at its origin, on its layer.</summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = (GameObject)Object.Instantiate(prefab);
+        GameObject go = Object.Instantiate(prefab);
         if (go != null && parent != null)
         {
             Transform t = go.transform;
