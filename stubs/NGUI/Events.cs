@@ -1,4 +1,4 @@
-// Replaces NGUI's events and controls (UIEventListener, EventDelegate, UICamera, UIButton, UIButtonScale, UIToggle, UIInput, UIPopupList, UISlider, UIScrollBar): they answer the engine's messages OnClick, OnPress, OnDrag, OnDragOut, OnDragEnd.
+// Replaces NGUI's events and controls (UIEventListener, EventDelegate, UICamera, UIButton, UIButtonScale, UIToggle, UIInput, UIPopupList, UIProgressBar, UISlider, UIScrollBar): they answer the engine's messages OnClick, OnPress, OnDrag, OnDragOut, OnDragEnd.
 using System.Collections.Generic;
 using UnityEngine;
 
