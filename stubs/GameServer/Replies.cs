@@ -78,7 +78,7 @@ public static partial class Replies
         RegisterMine();
         RegisterUnion();
         RegisterPve2();
-        RegisterEquip2();
+        RegisterCompound();
         RegisterRelic();
         RegisterUnion3();
         RegisterWelfare();

@@ -7,7 +7,7 @@ public static partial class Replies
     // compound (t_base_synthetic_system rows): fragment item id -> { equipment id made, fragments spent }
     static readonly Dictionary<int, int[]> Compounds = new Dictionary<int, int[]> { { 40031, new[] { 2, 5 } } };
 
-    static void RegisterEquip2()
+    static void RegisterCompound()
     {
         // bag compound: the fragments leave the bag, the equipment joins the list and is shown as a reward
         On(6303, "ReqCompoundItemMsg", (s, q, o) =>
