@@ -87,7 +87,7 @@ public static partial class Replies
         RegisterSocial2();
         RegisterAccount();
         RegisterHub();
-        RegisterHeroes2();
+        RegisterGrowth();
         RegisterPvp();
         RegisterItems();
         RegisterCarnival();

@@ -5,7 +5,7 @@ using System.Linq;
 
 public static partial class Replies
 {
-    static void RegisterHeroes2()
+    static void RegisterGrowth()
     {
         // summon: spends the hero's shard (40000 + heroId - 10000, t_base_quality get_need_stone 1) and adds the hero (type 1)
         On(6103, "ReqCallHeroMsg", (s, q, o) =>
