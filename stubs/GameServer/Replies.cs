@@ -77,7 +77,7 @@ public static partial class Replies
         RegisterPve();
         RegisterMine();
         RegisterUnion();
-        RegisterPve2();
+        RegisterDungeons();
         RegisterCompound();
         RegisterRelic();
         RegisterUnion3();

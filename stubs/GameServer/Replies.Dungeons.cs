@@ -7,7 +7,7 @@ public static partial class Replies
     // the abyss floor's cells: 0 empty, 1 boss, 2 monster, 3 box (its monsters and boxes are t_base_exploremonster / explorebox 1)
     static readonly int[] AbyssCells = { 0, 2, 2, 2, 2, 2, 1, 3, 1 };
 
-    static void RegisterPve2()
+    static void RegisterDungeons()
     {
         // elite sweep: each stage asked for uses up its challenges and pays gold and an item
         On(6012, "ReqEliteInstanceSweepMsg", (s, q, o) =>
