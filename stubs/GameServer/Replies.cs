@@ -92,7 +92,7 @@ public static partial class Replies
         RegisterItems();
         RegisterCarnival();
         RegisterCasino();
-        RegisterPve3();
+        RegisterDungeonBattles();
         RegisterTour();
     }
 

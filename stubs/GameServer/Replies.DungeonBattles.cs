@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public static partial class Replies
 {
-    static void RegisterPve3()
+    static void RegisterDungeonBattles()
     {
         // buying sweeps refills the free sweeps to 10 for a diamond; buying a stage's challenges gives it its 5 again, each buy a diamond dearer
         On(5015, null, (s, q, o) =>
