@@ -84,7 +84,7 @@ public static partial class Replies
         RegisterWelfare();
         RegisterSoul();
         RegisterHall();
-        RegisterSocial2();
+        RegisterContacts();
         RegisterAccount();
         RegisterHub();
         RegisterGrowth();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public static partial class Replies
 {
-    static void RegisterSocial2()
+    static void RegisterContacts()
     {
         // private chat: a player's card (7102 -> 2102: the line-up's heroes and power), the messages held with a friend (7103 -> 2103)
         On(7102, "reqChatPlayerInfoMsg", (s, q, o) =>
