@@ -80,7 +80,7 @@ public static partial class Replies
         RegisterDungeons();
         RegisterCompound();
         RegisterRelic();
-        RegisterUnion3();
+        RegisterUnionActivities();
         RegisterWelfare();
         RegisterSoul();
         RegisterHall();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public static partial class Replies
 {
-    static void RegisterUnion3()
+    static void RegisterUnionActivities()
     {
         // union rank: another union first, the player's own second (t_base_rankaward type 8 rows give the rewards)
         On(9023, null, (s, q, o) =>
