@@ -12,7 +12,6 @@ public static partial class Replies
         // elite sweep: each stage asked for uses up its challenges and pays gold and an item
         On(6012, "ReqEliteInstanceSweepMsg", (s, q, o) =>
         {
-            Player p = s.player;
             List<int> ids = (List<int>)Msg.Get(q, "instanceId");
             Gold(s, o, 200 * ids.Count);
             Give(s, o, 40020, ids.Count);
