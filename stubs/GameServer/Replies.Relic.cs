@@ -14,7 +14,7 @@ public static partial class Replies
                 Add(o, 4050, "ResRelicwarListMsg", "relicwarType", type, "resetTime", 3600L, "infos", new[]
                 {
                     s.player.relicHeld == 1001 ? new object[] { "relicwarId", 1001, "type", 2, "occupyPlayerId", s.player.userId, "occupyName", s.player.name }
-                        : new object[] { "relicwarId", 1001, "type", 2, "occupyPlayerId", (int)Others[0][0], "occupyName", Others[0][1], "gangName", "Union 2" },
+                        : new object[] { "relicwarId", 1001, "type", 2, "occupyPlayerId", Others[0][0], "occupyName", Others[0][1], "gangName", "Union 2" },
                     new object[] { "relicwarId", 1002, "type", 1 },
                 });
         });
