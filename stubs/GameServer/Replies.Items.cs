@@ -31,7 +31,7 @@ public static partial class Replies
             {
                 first = first == 0 ? Msg.Int(b, "skillBookId") : first;
                 for (int i = 0; i < Msg.Int(b, "num"); i++)
-                    TakeGem(p, Msg.Int(b, "skillBookId"));
+                    TakeOne(p, Msg.Int(b, "skillBookId"));
                 p.skillBookPoint += Msg.Int(b, "num");
             }
             int book = first == 0 ? 0 : 40101 + (first - 40100) % 6;
@@ -69,7 +69,7 @@ public static partial class Replies
             }
             if (type == 1)
             {
-                TakeGem(p, 283);
+                TakeOne(p, 283);
                 Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(p));
             }
             e[1] = GodNext[e[1]];
@@ -128,7 +128,7 @@ public static partial class Replies
                 return;
             }
             for (int i = 0; i < num; i++)
-                TakeGem(s.player, id);
+                TakeOne(s.player, id);
             AddItem(s.player, to, num, 6);
             Gold(s, o, -10 * num);
             Add(o, 1301, "ResUdpateBagItemMsg", "bagItemList", Bag(s.player));
@@ -199,7 +199,7 @@ public static partial class Replies
     static string Combine(Player p, int id, int n)
     {
         for (int i = 0; i < 3 * n; i++)
-            TakeGem(p, id);
+            TakeOne(p, id);
         AddItem(p, GemNext[id], n, 6);
         return GemNext[id] + "#" + n;
     }

@@ -76,7 +76,7 @@ public static partial class Replies
                 if (e[4 + h] > 0)
                     s.player.AddItem(e[4 + h], 1);
                 if (ids[h] > 0)
-                    TakeGem(s.player, ids[h]);
+                    TakeOne(s.player, ids[h]);
                 e[4 + h] = ids[h];
             }
             Add(o, 1400, "ResPlayerEquipListMsg", "info", new[] { Equip(e) });
@@ -105,7 +105,7 @@ public static partial class Replies
     }
 
     // one of an item from its first stack; a stack used up stays at count 0 for the next bag list (Bag) to send
-    static void TakeGem(Player p, int id)
+    static void TakeOne(Player p, int id)
     {
         foreach (KeyValuePair<int, int[]> kv in p.bag)
             if (kv.Value[0] == id && kv.Value[1] > 0)
