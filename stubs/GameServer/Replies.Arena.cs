@@ -95,10 +95,10 @@ public static partial class Replies
         // another player's line-up (their first hero at position 0)
         On(6551, "reqShowInfoMsg", (s, q, o) =>
         {
-            object[] x = Array.Find(Others, y => (int)y[0] == Msg.Int(q, "playerId")) ?? Others[0];
-            Add(o, 1514, "resShowInfoMsg", "playerName", x[1], "playerLv", 20, "playerVip", 1, "playerPower", 100, "heros", new[]
+            object[] other = Array.Find(Others, y => (int)y[0] == Msg.Int(q, "playerId")) ?? Others[0];
+            Add(o, 1514, "resShowInfoMsg", "playerName", other[1], "playerLv", 20, "playerVip", 1, "playerPower", 100, "heros", new[]
             {
-                new object[] { "heroId", x[3], "level", 20, "position", 0, "quality", 1, "combatPower", 100, "star", 1, "life", 1000, "dps", 100,
+                new object[] { "heroId", other[3], "level", 20, "position", 0, "quality", 1, "combatPower", 100, "star", 1, "life", 1000, "dps", 100,
                     "attackFrequency", 1f, "heroSkillInfo", new[] { new object[] { "skillId", 100101 }, new object[] { "skillId", 100201 } } },
             });
         });

@@ -27,7 +27,7 @@ public static partial class Replies
         // a challenge: the line-up against the target's hero (-> Loading -> the Arena scene)
         On(6510, "reqBattleDataMsg", (s, q, o) =>
         {
-            object[] x = System.Array.Find(Others, y => (int)y[0] == Msg.Int(q, "targetId")) ?? Others[0];
+            object[] target = System.Array.Find(Others, y => (int)y[0] == Msg.Int(q, "targetId")) ?? Others[0];
             List<object[]> heroes = new List<object[]>(), armies = new List<object[]>();
             foreach (int[] h in s.player.heroes)
                 if (h[2] > 0)
@@ -36,20 +36,20 @@ public static partial class Replies
                 if (a[2] > 0)
                     armies.Add(new object[] { "fightInfo", Fight(a[1], a[0]) });
             Add(o, 1516, "resBattleDataMsg", "lPlayer", new object[] { "heroList", heroes, "armyList", armies, "playerId", s.player.userId, "playerName", s.player.name },
-                "rPlayer", new object[] { "heroList", new[] { new object[] { "fightInfo", Fight((int)x[3], 1001), "x", 0, "y", 0 } },
-                    "playerId", x[0], "playerName", x[1], "fightPower", 100 });
+                "rPlayer", new object[] { "heroList", new[] { new object[] { "fightInfo", Fight((int)target[3], 1001), "x", 0, "y", 0 } },
+                    "playerId", target[0], "playerName", target[1], "fightPower", 100 });
         });
         // the settlement (a sweep too): a challenge point spent; a win gains 10 score and a place, a loss costs 5 score; logged
         On(6511, "reqSettleBattleMsg", (s, q, o) =>
         {
             Player p = s.player;
-            object[] x = System.Array.Find(Others, y => (int)y[0] == Msg.Int(q, "targetId")) ?? Others[0];
+            object[] target = System.Array.Find(Others, y => (int)y[0] == Msg.Int(q, "targetId")) ?? Others[0];
             bool win = EncryptionManager.DataDecrypy(Msg.Str(q, "result"), Msg.Long(q, "sysTime")) == "1";
             p.ladderPoint = System.Math.Max(0, p.ladderPoint - 1);
             p.ladderScore += win ? 10 : -5;
             if (win)
                 p.ladderRank = System.Math.Max(1, p.ladderRank - 1);
-            p.ladderLogs.Insert(0, new object[] { "targetId", x[0], "targetName", x[1], "win", win ? 1 : 0, "score", win ? 10 : 5, "type", 1 });
+            p.ladderLogs.Insert(0, new object[] { "targetId", target[0], "targetName", target[1], "win", win ? 1 : 0, "score", win ? 10 : 5, "type", 1 });
             Add(o, 1517, "resSettleBattleMsg", "rank", p.ladderRank, "score", win ? 10 : -5);
         });
         RegisterGoblin();
@@ -152,7 +152,7 @@ public static partial class Replies
         // the attack (type 2, the holder): both line-ups (-> Loading -> the relic's PvP battle)
         On(9103, "ReqRelicwarBattleMsg", (s, q, o) =>
         {
-            object[] x = Others[0];
+            object[] holder = Others[0];
             List<object[]> heroes = new List<object[]>(), armies = new List<object[]>(), pos = new List<object[]>();
             foreach (int[] h in s.player.heroes)
                 if (h[2] > 0)
@@ -163,10 +163,10 @@ public static partial class Replies
             foreach (int[] a in s.player.armies)
                 if (a[2] > 0)
                     armies.Add(new object[] { "fightInfo", Fight(a[1], a[0]) });
-            Add(o, 4053, "ResRelicwarBattleMsg", "type", 2, "armyName", x[1], "armyPower", 100, "selfPower", 100,
+            Add(o, 4053, "ResRelicwarBattleMsg", "type", 2, "armyName", holder[1], "armyPower", 100, "selfPower", 100,
                 "relicwarNodeInfo", new object[] { "relicwarId", Msg.Int(q, "relicwarId") },
                 "battleInfo", new object[] { "heroList", heroes, "armyList", armies, "posList", pos },
-                "armybattleInfo", new object[] { "heroList", new[] { new object[] { "fightInfo", Fight((int)x[3], 1001) } }, "posList", new[] { new object[] { "x", 0, "y", 0 } } });
+                "armybattleInfo", new object[] { "heroList", new[] { new object[] { "fightInfo", Fight((int)holder[3], 1001) } }, "posList", new[] { new object[] { "x", 0, "y", 0 } } });
         });
         // the battle's end (hurt 1: won): a won relic is held by the player
         On(9104, "ReqRelicwarBattleEndMsg", (s, q, o) =>
