@@ -18,7 +18,7 @@ public class Player
     public int gold = 100000, diamond = 1000, energy = 100, level = 23, skillPoint = 10, vipLv, gangId;
     public string gangName;
     // (hero 2 is level 2: above its skills' level 1, so they can rise)
-    // (hero 10003 is not owned: its shard 40003 summons it; hero 7 is level 2: a rebirth gives its level's potion back)
+    // (hero 10003 is not owned: its shard 40003 summons it; hero 10007 is level 2: a rebirth gives its level's potion back)
     // hero: uId, heroId, inLine (line-up site + 1: 1..3 in the line-up, 0 = out), level, star [, quality, skill ids 1 and 2,
     // the talents in t_base_hero talent_skills' 3 slots (0: not active; a shorter row has the first, 100301)]
     public List<int[]> heroes = new List<int[]> { new[] { 1, 10001, 1, 1, 1 }, new[] { 2, 10002, 2, 2, 1 }, new[] { 3, 10007, 0, 2, 1 } };

@@ -38,7 +38,7 @@ public static partial class Replies
         });
 
         // the countdowns ended (5022 -> 31 by type): the free gold and diamond draws (1, 2) wait for nothing (8002 takes them free),
-        // the world tree's fruit (3) for its ripening; the energy's (4) gives a point back below the maximum (10) and starts the next
+        // the world tree's fruit (3) for its ripening; the energy's (4) gives a point back (reply 10) below the maximum and starts the next
         On(5022, "ReqTimeMsg", (s, q, o) =>
         {
             Player p = s.player;
