@@ -20,7 +20,7 @@ public class PlayAnimation : MonoBehaviour
     }
 
     /// <summary>
-    /// Back to the run loop once the clip now playing has ended.
+    /// Back to the run loop: at once when no clip is playing, otherwise half a second later.
     /// </summary>
     public void ReturnRun()
     {
