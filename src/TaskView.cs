@@ -9,8 +9,8 @@ using UnityEngine;
 /// </summary>
 public class TaskView : View
 {
-    private const int DAILY_TAG = 0;
-    private const int DAILY_TASK_TYPE = 3;
+    private const int DAILY_TAG = (int)TaskShowType.DayTask;
+    private const int DAILY_TASK_TYPE = (int)TaskShowType.Daily;
     private const int TARGET_TASK_TYPE = 5;
 
     private UIScrollView m_scrollView;
@@ -18,7 +18,7 @@ public class TaskView : View
     private List<UISprite> m_tagList = new List<UISprite>();
     private List<TaskItem> m_itemList = new List<TaskItem>();
     private TaskModel m_model;
-    private int m_showTag = 1;
+    private int m_showTag = (int)TaskShowType.OtherTask;
 
     void Awake()
     {
