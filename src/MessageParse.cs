@@ -48,17 +48,17 @@ public static class MessageParse
     /// </summary>
     public static MessageData Read(Stream stream)
     {
-        byte[] h = new byte[MessageConst.HEADER_LENGTH];
-        if (!ReadFull(stream, h))
+        byte[] headBytes = new byte[MessageConst.HEADER_LENGTH];
+        if (!ReadFull(stream, headBytes))
             return null;
         Message_Head head = new Message_Head();
-        head.HEADER = ReadShort(h, 0);
-        head.Length = ReadShort(h, 2);
-        head.CHECK_SUM = ReadShort(h, 4);
-        head.Command = ReadShort(h, 6);
-        head.TOID = ReadInt(h, 8);
-        head.EXTID1 = ReadInt(h, 12);
-        head.EXTID2 = ReadInt(h, 16);
+        head.HEADER = ReadShort(headBytes, 0);
+        head.Length = ReadShort(headBytes, 2);
+        head.CHECK_SUM = ReadShort(headBytes, 4);
+        head.Command = ReadShort(headBytes, 6);
+        head.TOID = ReadInt(headBytes, 8);
+        head.EXTID1 = ReadInt(headBytes, 12);
+        head.EXTID2 = ReadInt(headBytes, 16);
         int length = (ushort)head.Length;
         if (head.HEADER != MessageConst.HEADER || length < MessageConst.HEADER_LENGTH)
             throw new IOException("bad message head");
