@@ -54,8 +54,7 @@ public class SoulStoneView : View
     {
         m_accountPanel.SetActive(false);
         m_supplementSweepTimes.SetActive(false);
-        int item_id = GameManager.instrance.itemId;
-        T_base_item_Template item = XMLManager.GetBaseItemSDTplt(item_id);
+        T_base_item_Template item = XMLManager.GetBaseItemSDTplt(GameManager.instrance.itemId);
         m_icon.spriteName = item.pic_id;
         m_nameLab.text = item.name;
 
