@@ -4,11 +4,11 @@ using Xunit;
 
 // Compound in the bag, equipment sell, the VIP lottery and the first recharge, each opened from the Hall as a player does.
 [Collection("game")]
-public class Equip2Tests
+public class EquipLotteryAndRechargeTests
 {
     readonly GameSession game;
 
-    public Equip2Tests(GameSession game)
+    public EquipLotteryAndRechargeTests(GameSession game)
     {
         this.game = game;
     }
