@@ -3,11 +3,11 @@ using Xunit;
 
 // Summon, talents, halos and rebirth of heroes; troop break-through, training and attribute training; outfield skills.
 [Collection("game")]
-public class Heroes2Tests
+public class HeroAndTroopDevelopmentTests
 {
     readonly GameSession game;
 
-    public Heroes2Tests(GameSession game)
+    public HeroAndTroopDevelopmentTests(GameSession game)
     {
         this.game = game;
     }
