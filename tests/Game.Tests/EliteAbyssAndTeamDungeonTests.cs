@@ -4,11 +4,11 @@ using Xunit;
 
 // Elite stages, abyss exploration, team dungeon.
 [Collection("game")]
-public class Pve2Tests
+public class EliteAbyssAndTeamDungeonTests
 {
     readonly GameSession game;
 
-    public Pve2Tests(GameSession game)
+    public EliteAbyssAndTeamDungeonTests(GameSession game)
     {
         this.game = game;
     }
