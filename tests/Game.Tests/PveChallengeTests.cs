@@ -3,11 +3,11 @@ using Xunit;
 
 // Buying sweeps and challenges, the tower battle, abyss exploration and the team dungeon battle, each from the Hall as a player does.
 [Collection("game")]
-public class Pve3Tests
+public class PveChallengeTests
 {
     readonly GameSession game;
 
-    public Pve3Tests(GameSession game)
+    public PveChallengeTests(GameSession game)
     {
         this.game = game;
     }
