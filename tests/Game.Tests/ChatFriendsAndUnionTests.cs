@@ -4,12 +4,12 @@ using Xunit;
 
 // Private chat, union member chat, friends' energy, search and delete, and union management, each from the Hall as a player does.
 [Collection("game")]
-public class Social2Tests
+public class ChatFriendsAndUnionTests
 {
     readonly GameSession game;
     readonly UnionTests union;
 
-    public Social2Tests(GameSession game)
+    public ChatFriendsAndUnionTests(GameSession game)
     {
         this.game = game;
         union = new UnionTests(game);
