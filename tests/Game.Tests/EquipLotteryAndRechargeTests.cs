@@ -84,7 +84,7 @@ public class EquipLotteryAndRechargeTests
         Assert.NotNull(game.Find(City + "Anchor_RightTop/TopTable/EnterFirstRecharge"));
     }
 
-    // the bag's count of an item, the count of owned equipment of an id
+    // the count of owned equipment of an id
 
     static int Equips(int id) => GameManager.equipList.Values.Count(e => e.id == id);
 }
