@@ -215,7 +215,7 @@ public class PveChallengeTests
     // the VIP level as the server syncs it (30) after a paid recharge; the stand-in never pays, so the test sends it
     void Vip(int level)
     {
-        GameHost.Push(MessageParse.Parse(Msg.Make("synPlayerVipLvMsg", "oldLv", GameManager.uInfo.vipLv, "newLv", level), 30, 0, 0, 0));
+        GameHost.Push(MessageParse.Parse(Msg.Make("synPlayerVipLvMsg", "oldLv", GameManager.uInfo.vipLv, "newLv", level), Cmd.CMD_BACK_SYN_PLAYER_VIP_LV, 0, 0, 0));
         game.WaitUntil(() => GameManager.uInfo.vipLv == level, 5);
     }
 }

@@ -44,7 +44,7 @@ public class SessionTests
     {
         game.LoginToHall();
         int id = GameManager.uInfo.playerId;
-        GameHost.Push(MessageParse.Parse(Msg.Make("ResLoginOtherMsg", "notifyMsg", "logged in elsewhere"), 102, 0, 0, 0));
+        GameHost.Push(MessageParse.Parse(Msg.Make("ResLoginOtherMsg", "notifyMsg", "logged in elsewhere"), Cmd.CMD_BACK_LOGIN_OTHER, 0, 0, 0));
         game.WaitUntil(() => game.Find(Login) != null, 30);
         Assert.False(NetMgr.GetInstance().Connected);
         Assert.Equal(0, GameManager.uInfo.playerId);
@@ -70,7 +70,7 @@ public class SessionTests
     {
         game.LoginToHall();
         byte[] unknown = MessageParse.Parse(Msg.Make("resLoginErrorMsg", "msg", "not for anyone"), 12345, 0, 0, 0);
-        byte[] tip = MessageParse.Parse(Msg.Make("resLoginErrorMsg", "msg", "split reply"), 35, 0, 0, 0);
+        byte[] tip = MessageParse.Parse(Msg.Make("resLoginErrorMsg", "msg", "split reply"), Cmd.C_LOGIN_BEFORE_ERROR, 0, 0, 0);
         // one stream: the unknown frame whole, then the reply cut inside its head and inside its body
         GameHost.Push(unknown.Concat(tip).ToArray(), unknown.Length + 5, unknown.Length + 24);
         game.FlyText("split reply");
