@@ -33,7 +33,7 @@ public class BattleTests
         game.WaitUntil(() => game.Find("JuqingCamera/Camera1_02") != null && game.Label("StoryUI/Dialogue/Bottom/Content") == "text 5501", 10);
         game.WaitUntil(() => game.Find(Settlement + "Panel/BtnPanel/BackButton") != null, 180);
         Assert.Null(game.Find(Settlement + "FailPanel"));
-        Assert.Equal(2, GameManager.instanceDic[101].state);
+        Assert.Equal((int)InstanceState.Passed, GameManager.instanceDic[101].state);
         // the won battle's experience raised the level in the battle; the settlement's clips end with the level-up popup
         game.WaitUntil(() => game.Find("GuideManager/UI_LevelUpPanel") != null, 10);
         Assert.Equal((level + 1).ToString(), game.Label("GuideManager/UI_LevelUpPanel/Panel/UpLevel"));
