@@ -27,7 +27,7 @@ public class ItemsTests
         while (GameSession.BagCount(40101) > 0)
         {
             int books = GameSession.BagCount(40101), next = GameSession.BagCount(40102);
-            game.Click(Book(40101).transform.Find("Icon").gameObject);
+            game.Click(BagCell(40101).transform.Find("Icon").gameObject);
             Assert.Equal("1/1", game.Label(Item + "BagRecoin/Slider/Process"));
             game.Click(Item + "BagRecoin/recoin");
             game.WaitUntil(() => GameSession.BagCount(40102) == next + 1 && game.Label(Item + "BagRecoin/Slider/Process") == "0/1", 10);
@@ -35,7 +35,7 @@ public class ItemsTests
             game.ClosesReward(40102);
         }
         // the last book came back with count 0 (1301): its cell is gone
-        Assert.Null(Book(40101));
+        Assert.Null(BagCell(40101));
         game.BackToCity();
     }
 
@@ -97,14 +97,14 @@ public class ItemsTests
     {
         OpenBag("6", "OneKeyComStones");
         // tab 6 lists the gems held (bag type 6), each labelled with its t_base_stone level, as the inlay shows it
-        game.WaitUntil(() => Book(40201) != null, 5);
+        game.WaitUntil(() => BagCell(40201) != null, 5);
         BagItem[] cells = game.Find(Bag + "BagList/Table").GetComponentsInChildren<BagItem>();
         Assert.Equal(GameManager.bagItemDic.Values.Where(b => b.type == 6 && b.num > 0).Select(b => b.id).Order(), cells.Select(c => c.m_id).Order());
         Assert.All(cells, c => Assert.Equal("lv " + XMLManager.GetBaseStone(c.m_id).level, c.transform.Find("Icon/Level").GetComponent<UILabel>().text));
         int rubies = GameSession.BagCount(40201), great = GameSession.BagCount(40202), sapphires = GameSession.BagCount(40301), gold = GameManager.uInfo.gold;
 
         // a single synthesis (8702 -> 3602) of the ruby: 3 rubies and 100 gold for a Great Ruby (t_base_stone_synthesis)
-        game.Click(Book(40201).transform.Find("Icon").gameObject);
+        game.Click(BagCell(40201).transform.Find("Icon").gameObject);
         game.Click(Item + "BagGeneral/Sell");
         game.Click(Item + "StoneSynthesis/Panel/Handle");
         game.WaitUntil(() => GameSession.BagCount(40202) == great + 1, 10);
@@ -122,7 +122,7 @@ public class ItemsTests
         game.ClosesReward();
 
         // a swap (8703 -> 3603) gives a sapphire for the ruby and 10 gold
-        game.Click(Book(40201).transform.Find("Icon").gameObject);
+        game.Click(BagCell(40201).transform.Find("Icon").gameObject);
         game.WaitUntil(() => game.Label(Item + "Name") == "Ruby", 5);
         game.Click(Item + "BagGeneral/Use");
         game.Click("GuideManager/UI_TipTwoBtn/TweenScale/Btn");
@@ -219,7 +219,7 @@ public class ItemsTests
     }
 
     // the bag tab's cell of an item (null when none)
-    BagItem Book(int id) => game.Find(Bag + "BagList/Table").GetComponentsInChildren<BagItem>().FirstOrDefault(b => b.m_id == id);
+    BagItem BagCell(int id) => game.Find(Bag + "BagList/Table").GetComponentsInChildren<BagItem>().FirstOrDefault(b => b.m_id == id);
 
     string[] Names(string book) => game.Find(book + "ItemList/Grid").GetComponentsInChildren<EquipBookItem>().Select(i => i.transform.Find("Name").GetComponent<UILabel>().text).ToArray();
 }
