@@ -51,8 +51,8 @@ public class BagTests
     public void EquipWearThenUnload()
     {
         OpenEquip();
-        string pic = game.Sprite(EquipBag + "/Icon");
-        game.Click(EquipBag + "/Collider");
+        string pic = game.Sprite(SwordCell + "/Icon");
+        game.Click(SwordCell + "/Collider");
         game.Click(Attr + "Buttons/Weared");
         game.WaitUntil(() => game.Sprite(Slot) == pic, 10);
 
@@ -67,7 +67,7 @@ public class BagTests
     {
         OpenEquip();
         string str = Equip + "Panel/EquipStrengthen/";
-        game.Click(EquipBag + "/Collider");
+        game.Click(SwordCell + "/Collider");
         game.Click(Attr + "Buttons/Strengthen");
         game.WaitUntil(() => game.Label(str + "CurName/strengNum") == "+0", 5);
         int gold = GameManager.uInfo.gold;
@@ -124,5 +124,5 @@ public class BagTests
     }
 
     // the Iron Sword's cell (god equipment leads the list)
-    string EquipBag => EquipTable + "/" + game.Find(EquipTable).GetComponentsInChildren<EquipItem>().First(e => e.m_equipInfo?.id == 50001).name;
+    string SwordCell => EquipTable + "/" + game.Find(EquipTable).GetComponentsInChildren<EquipItem>().First(e => e.m_equipInfo?.id == 50001).name;
 }
