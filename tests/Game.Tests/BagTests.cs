@@ -66,17 +66,17 @@ public class BagTests
     public void EquipStrengthenConsumesMaterial()
     {
         OpenEquip();
-        string str = Equip + "Panel/EquipStrengthen/";
+        string strengthen = Equip + "Panel/EquipStrengthen/";
         game.Click(SwordCell + "/Collider");
         game.Click(Attr + "Buttons/Strengthen");
-        game.WaitUntil(() => game.Label(str + "CurName/strengNum") == "+0", 5);
+        game.WaitUntil(() => game.Label(strengthen + "CurName/strengNum") == "+0", 5);
         int gold = GameManager.uInfo.gold;
 
-        game.Click(str + "AddEquipPanel/Table/EquipStrengthenItem/Icon");
-        game.Click(str + "StrengthenButton");
-        game.WaitUntil(() => game.Label(str + "CurName/strengNum") == "+1" && GameManager.uInfo.gold < gold, 10);
-        Assert.Null(game.Find(str + "AddEquipPanel/Table/EquipStrengthenItem/Icon"));
-        game.Click(str + "CloseBtn");
+        game.Click(strengthen + "AddEquipPanel/Table/EquipStrengthenItem/Icon");
+        game.Click(strengthen + "StrengthenButton");
+        game.WaitUntil(() => game.Label(strengthen + "CurName/strengNum") == "+1" && GameManager.uInfo.gold < gold, 10);
+        Assert.Null(game.Find(strengthen + "AddEquipPanel/Table/EquipStrengthenItem/Icon"));
+        game.Click(strengthen + "CloseBtn");
         game.Back();
     }
 
