@@ -40,10 +40,10 @@ public class GameSession : IDisposable
 
     static int FreePort()
     {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
         return port;
     }
 
@@ -120,8 +120,8 @@ public class GameSession : IDisposable
         if (parent == null) return null;
         foreach (Transform t in parent.transform)
         {
-            T[] c = t.gameObject.GetComponents<T>();
-            if (c.Length > 0 && t.gameObject.activeInHierarchy) return c[0];
+            T[] components = t.gameObject.GetComponents<T>();
+            if (components.Length > 0 && t.gameObject.activeInHierarchy) return components[0];
         }
         return null;
     }
