@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// PvP: the ladder's battle, logs, enemies and points; the goblin of the gold mine; attacking a relic; the arena's tournament.
+// PvP: the ladder's battle, logs, enemies and points; the goblin of the gold mine; attacking a relic; the camp war; the arena's tournament.
 [Collection("game")]
 public class PvpTests
 {

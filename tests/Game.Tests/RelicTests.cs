@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The relic war (from the challenge hub): its zone screen, then a zone's map with the relics and their owners.
+// The relic war (from the challenge hub): its zone screen, then a zone's map with the relics and their owners; the camp war's sign-up and shop; the relic shop's draw.
 [Collection("game")]
 public class RelicTests
 {
