@@ -181,6 +181,7 @@ public class ChatFriendsAndUnionTests
         game.WaitUntil(() => FriendRow("Player " + id) != null, 5);
         game.Click(Friends + "Buttom/Buttons/2");
         game.WaitUntil(() => GameManager.friendList.Exists(f => f.friendName == "Player " + id), 5);
+        game.Wait(1); // the apply's reply opens the add tab again, and its suggestions (7159) redraw the list when they come
         game.Click(Friends + "Top/TagButtons/0");
     }
 
