@@ -47,16 +47,7 @@ public class UnionPratiseAward : MonoBehaviour {
 	/// <param name="reward">Reward.</param>
 	public void SetInfo(ResAwardPracticeMsg reward){
 		//数据初始化
-		for(int i = m_RewardTable.transform.childCount - 1; i >= 0; i--)
-		{
-			Transform m_tf = m_RewardTable.transform.GetChild(i);
-			// Every row except the permanent "Exp" row is destroyed, so the table only ever holds
-			// the Exp row plus this call's reward items.
-			if(m_tf.name!="Exp")
-			{
-				DestroyImmediate(m_tf.gameObject);
-			} 
-		}
+		DestroyRewardRows();
 		// The scale tween plays before the early return below, so the popup still animates in even
 		// when nothing is filled.
 		m_tw.PlayForward ();
@@ -105,6 +96,16 @@ public class UnionPratiseAward : MonoBehaviour {
 
 	void DoClose(GameObject go){
 		//数据初始化
+		DestroyRewardRows();
+		
+		// Reward items were removed by DestroyImmediate in DestroyRewardRows, so only this panel
+		// itself goes back to the pool.
+		PoolManager.instrance.RecycleResource (gameObject, false);
+	}
+
+	// Every row except the permanent "Exp" row is destroyed, so the table only ever holds the Exp
+	// row plus the last call's reward items. The loop runs backwards, as each destroy removes a child.
+	void DestroyRewardRows(){
 		for(int i = m_RewardTable.transform.childCount - 1; i >= 0; i--)
 		{
 			Transform m_tf = m_RewardTable.transform.GetChild(i);
@@ -113,9 +114,5 @@ public class UnionPratiseAward : MonoBehaviour {
 				DestroyImmediate(m_tf.gameObject);
 			} 
 		}
-		
-		// Reward items were removed by DestroyImmediate above, so only this panel itself goes back
-		// to the pool.
-		PoolManager.instrance.RecycleResource (gameObject, false);
 	}
 }
