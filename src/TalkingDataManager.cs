@@ -215,7 +215,6 @@ public class TalkingDataManager : MonoBehaviour {
         }
 
         instance = this;
-        Login();
 
         switch (GameManager.instrance.channelNumber)
         {
@@ -260,6 +259,7 @@ public class TalkingDataManager : MonoBehaviour {
                 break;
 
         }
+        Login();
     }
 
     public void SetYijieChangeID()
