@@ -282,7 +282,8 @@ public class GangSearchPanel : View
     }
 
     /// <summary>
-    /// True only for code points in U+4E00 to U+9FFF, the CJK Unified Ideographs block.
+    /// True only for code points in U+4E00 to U+9FFF, the CJK Unified Ideographs block; each half
+    /// of a surrogate pair is read alone, as another letter.
     /// </summary>
     bool IsChineseLetter(string input, int index)
     {
@@ -290,7 +291,7 @@ public class GangSearchPanel : View
         int chineseBegin = System.Convert.ToInt32("4e00", 16);
         int chineseEnd = System.Convert.ToInt32("9fff", 16);
 
-        code = char.ConvertToUtf32(input, index);
+        code = input[index];
 
         if (code >= chineseBegin && code <= chineseEnd)
         {

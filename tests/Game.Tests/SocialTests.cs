@@ -74,15 +74,16 @@ public class SocialTests
         game.Click(Gangs + "GangList/Table/0/EnterBtn");
         game.WaitUntil(() => game.Label(Gangs + "GangList/Table/0/EnterBtn/Label") == "text 1507", 5);
 
+        // a name with a character outside the basic plane (two chars) is checked and sent
         game.Click("HallUI/UI_GangListPanel/Anchor_Botton/Botton/Create");
-        game.Type(Gangs + "CreatePanel/Account/AccountInput", "Lions");
+        game.Type(Gangs + "CreatePanel/Account/AccountInput", "Lions\U0001F981");
         game.Click(Gangs + "CreatePanel/Create");
-        game.WaitUntil(() => game.Label(Union) == "Lions", 5);
+        game.WaitUntil(() => game.Label(Union) == "Lions\U0001F981", 5);
         game.BackToCity();
 
         // a member's union button opens the union home (9002 -> 4002); leaving it (9010 -> 4012) brings the list back
         game.Click(City + "Anchor_LeftBottom/Table/EnterUnion");
-        game.WaitUntil(() => game.Label(Union) == "Lions", 5);
+        game.WaitUntil(() => game.Label(Union) == "Lions\U0001F981", 5);
         game.Click("HallUI/UI_UnionPanel/RightPanel/RightBg/MenberListPanel/UI_UnioPlayerInfo/Exit");
         game.Click("HallUI/UI_TipTwoBtn/TweenScale/Btn");
         game.WaitUntil(() => game.Find(Gangs) != null && GameManager.uInfo.gangId == 0, 5);
