@@ -302,20 +302,18 @@ public class GangSearchPanel : View
     }
 
 	/// <summary>
-	/// Asks for the page starting at the current count and flips isFilter the same way ClickFilter
+	/// Asks for the page starting at the current count in the list's current mode, as SearchByName
 	/// does.
 	/// </summary>
 	public void GetNextGang()
 	{
-        if (!isFilter)
+        if (isFilter)
         {
             TcpSend.ReqGangList(1, currentGangCount, searchPut.value);
-            isFilter = !isFilter;
         }
         else
         {
             TcpSend.ReqGangList(0, currentGangCount, searchPut.value);
-            isFilter = !isFilter;
         }
 	}
 

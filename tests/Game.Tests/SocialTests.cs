@@ -74,6 +74,12 @@ public class SocialTests
         game.Click(Gangs + "GangList/Table/0/EnterBtn");
         game.WaitUntil(() => game.Label(Gangs + "GangList/Table/0/EnterBtn/Label") == "text 1507", 5);
 
+        // the next page (9000 -> 4000), asked for as a row near the end comes into view, keeps the list unfiltered
+        GangSearchPanel list = game.Find("HallUI/UI_GangListPanel").GetComponent<GangSearchPanel>();
+        list.GetNextGang();
+        game.WaitUntil(() => GameManager.instrance.m_waitObj == null, 5);
+        Assert.False(list.isFilter || game.Find(Gangs + "FilterBtn").GetComponent<UISprite>().enabled);
+
         // a name with a character outside the basic plane (two chars) is checked and sent
         game.Click("HallUI/UI_GangListPanel/Anchor_Botton/Botton/Create");
         game.Type(Gangs + "CreatePanel/Account/AccountInput", "Lions\U0001F981");
