@@ -50,6 +50,7 @@ public class SlowActon : MonoBehaviour
 		particleGroup = new List<ParticleSystem>();
 		uvsGroup = new List<UVScroller>();
 		specialGroup = new List<Animation>();
+		isOpen = true;
 		// A second SlowActon leaves the existing instance in place.
 		if(instance == null)
 		{
@@ -62,8 +63,7 @@ public class SlowActon : MonoBehaviour
 	/// </summary>
 	public void AddSlowObj(GameObject obj)
 	{		
-		// isOpen is never assigned in this class, so registration stays off unless it is set
-		// elsewhere and the lists stay empty.
+		// isOpen is set in Awake once the lists exist; before that nothing is registered.
 		if(!isOpen) return;
 		HAnimation anima = obj.GetComponentInChildren<HAnimation>() as HAnimation;
 		if(anima != null)
