@@ -485,7 +485,7 @@ public class SlowActon : MonoBehaviour
 			// Simulate is called with a step scaled by slowCoefficient, e.g. 0.02 s real
 			// time at 0.5 gives 0.01.
 			mPs.Simulate(delateTime * slowCoefficient, false, false);
-			mPs.time += mTimeOfLastFrame;
+			mPs.time += delateTime * slowCoefficient;
 			mPs.Play ();	
 			yield return new WaitForEndOfFrame();
 		}
