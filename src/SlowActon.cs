@@ -296,6 +296,9 @@ public class SlowActon : MonoBehaviour
 						// the slow ends.
 						if(_progressTime >= _currState.length) 
 						{
+							// One full pass ends this clip's hold on the slow, so CheckOver can end it
+							// even for a clip that loops or clamps.
+							animaGroup.Remove(animation);
 							switch(_currState.wrapMode) 
 							{
 							case WrapMode.Loop:
