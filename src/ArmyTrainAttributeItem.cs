@@ -82,11 +82,9 @@ public class ArmyTrainAttributeItem : MonoBehaviour
             case 4:
                 title.text = XMLManager.GetContentDSTplt(1151); break;//"医师攻防";
             case 5:
-                // Type 5 reads text 1153 and type 6 reads 1152, the reverse of the numbering
-                // order.
-                title.text = XMLManager.GetContentDSTplt(1153); break;//"战车攻防";
-            case 6:
                 title.text = XMLManager.GetContentDSTplt(1152); break;//"巨兽攻防";
+            case 6:
+                title.text = XMLManager.GetContentDSTplt(1153); break;//"战车攻防";
         }
     }
 

@@ -141,6 +141,7 @@ public class HeroAndTroopDevelopmentTests
         game.Settle();
         game.Click(Troops + "trainBtn");
         string train = Troops + "trainAttributView/Train/";
+        Assert.Equal("text 1152", game.Label(train + "5/Title")); // rows 1 to 5 take titles 1148 to 1152 in order
         game.Click(train + "2/Up");
         game.FlyText("text 6069");
 
