@@ -2580,7 +2580,7 @@ public class AttackTarget:MonoBehaviour
     void BuffControl()
     {
         m_playTime += Time.deltaTime;
-        Controller controller = self.GetComponent<Controller>();
+        Controller controller = null != self ? self.GetComponent<Controller>() : null;
 
         // The attributes are applied once when the index is below the triggerTime count. If the
         // list is empty, no stats are applied at all.
