@@ -109,7 +109,7 @@ public class BattleDataManager {
 							hArmyList = FindWithinTarget (FindMode.RoundSelfHelpfull, mySelf, tTarget, tSkillInfo);           
 						}
 						else if(tSkillInfo.find_mode ==2){
-							hArmyList = FindWithinTarget (FindMode.SectorTargetHelpfull, mySelf, tTarget, tSkillInfo);  
+							hArmyList = FindWithinTarget (FindMode.SectorSelfHelpfull, mySelf, tTarget, tSkillInfo);  
 						}
 					}else{
 				//玩家技能
@@ -118,7 +118,7 @@ public class BattleDataManager {
 					} else if (tSkillInfo.find_mode == 1) {      // 以自身为点，一定的范围（圆）的
 						hArmyList = FindWithinTarget (FindMode.RoundSelfHelpfull, mySelf, tTarget, tSkillInfo);           
 					} else if (tSkillInfo.find_mode == 2) { // 以自身为顶点的扇形面积里的
-						hArmyList = FindWithinTarget (FindMode.SectorTargetHelpfull, mySelf, tTarget, tSkillInfo); 
+						hArmyList = FindWithinTarget (FindMode.SectorSelfHelpfull, mySelf, tTarget, tSkillInfo); 
 					}
 					}
 				}  
