@@ -311,7 +311,6 @@ public class SlowActon : MonoBehaviour
 							case WrapMode.ClampForever:
 								break;
 							case WrapMode.Default:
-								animaGroup.Remove(animation);
 								Debug.LogWarning("A Default Anim Finished. animation.mAnimation should be played with wrap mode specified.");
 								isPlaying = false;
 								break;
