@@ -77,7 +77,7 @@ public class SocialTests
         // the next page (9000 -> 4000), asked for as a row near the end comes into view, keeps the list unfiltered
         GangSearchPanel list = game.Find("HallUI/UI_GangListPanel").GetComponent<GangSearchPanel>();
         list.GetNextGang();
-        game.WaitUntil(() => GameManager.instrance.m_waitObj == null, 5);
+        game.Settle();
         Assert.False(list.isFilter || game.Find(Gangs + "FilterBtn").GetComponent<UISprite>().enabled);
 
         // a name with a character outside the basic plane (two chars) is checked and sent
